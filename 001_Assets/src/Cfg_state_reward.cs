@@ -1,0 +1,13 @@
+/// <summary>
+/// Plain reward row. reward is kept as a raw string.
+/// </summary>
+public class cfg_state_reward {
+    public int id {get;set;} 
+
+    public int type {get;set;} 
+
+    public int count {get;set;} 
+
+    public string reward {get;set;} 
+
+}

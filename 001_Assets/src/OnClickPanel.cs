@@ -1,0 +1,7 @@
+/// <summary>
+/// Adds button wiring to NamePanel.
+/// </summary>
+public interface OnClickPanel : NamePanel
+{
+    void SetButtonFunction();
+}

@@ -1,0 +1,4 @@
+public class P_GainSkillBook
+{
+	public string get_items;
+}

@@ -1,0 +1,6 @@
+public class P_HarvestTech
+{
+	public int tstep;
+	public int finished;
+	public long ts;
+}

@@ -1,0 +1,5 @@
+public class P_ProduceSpeedup
+{
+	public int gold;
+	public int new_id;
+}

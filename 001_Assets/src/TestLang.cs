@@ -1,0 +1,11 @@
+using Ss.Common;
+
+public class TestLang
+{
+    /// <summary>
+    /// An empty constructor; creating the object has no effect.
+    /// </summary>
+    public TestLang()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Values follow the declaration order from 0, so inserting a member renumbers the later ones.
+/// </summary>
+public enum TriggerType
+{
+	SolderSpeedUp5M,
+	BuildingSpeedUp5M,
+	TechSpeedUp5M
+}

@@ -1,0 +1,39 @@
+/// <summary>
+/// Help entry whose title and description skip translation when null or empty.
+/// </summary>
+public class cfg_help
+{ 
+    public int id { get; set; }
+    private string _title;
+    public string title
+    {
+        get
+        {
+            // Empty or null is returned as is instead of being translated.
+            if (!string.IsNullOrEmpty(_title))
+            {
+                return Lang.TranslateFromDb(_title);
+            }
+            else
+            {
+                return _title;
+            }
+        }
+        set { _title = value; }
+    }
+    private string _desc;
+    public string desc {
+        get
+        {
+            if (!string.IsNullOrEmpty(_desc))
+            {
+                return Lang.TranslateFromDb(_desc);
+            }
+            else
+            {
+                return _desc;
+            }
+        }
+        set { _desc = value; }
+    }
+}
