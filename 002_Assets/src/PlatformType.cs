@@ -1,0 +1,7 @@
+public enum PlatformType
+{
+    Local,
+    Android,
+    Ios,
+    PC
+}
