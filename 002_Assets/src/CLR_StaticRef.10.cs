@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-class CLR_StaticRef
+partial class CLR_StaticRef
 {
     /// <summary>
     /// The method is never run. It exists so that a code generator scanning this assembly finds

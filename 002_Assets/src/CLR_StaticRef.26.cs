@@ -10,7 +10,7 @@ using ILRuntime.CLR.Utils;
 /// This is a static holder for the calls below, and nothing here depends on an instance. The file's
 /// job is done by compiling it, not by running it.
 /// </summary>
-unsafe class CLR_StaticRef
+unsafe partial class CLR_StaticRef
 {
     /// <summary>
     /// The results are never used. Each statement names one closed generic instantiation of

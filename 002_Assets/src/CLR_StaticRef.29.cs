@@ -6,9 +6,6 @@ using UnityEngine.Networking.Match;
 using ILRuntime.Runtime.Generated;
 using I2.Loc;
 using EZCameraShake;
-using CLRBinding;
-using CLRReflection;
-using CoroutineLib;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using System.Text.RegularExpressions;
@@ -20,7 +17,7 @@ using System.Text.RegularExpressions;
 /// among an object's parents. To cover a new type, add one more line in the same form. Removing a
 /// line takes away the only reference to that instantiation in this class.
 /// </summary>
-internal class CLR_StaticRef
+internal partial class CLR_StaticRef
 {
 	/// <summary>
 	/// The signature follows the GameObject.GetComponentsInParent(bool, List&lt;Component&gt;)

@@ -13,7 +13,7 @@ using ILRuntime.CLR.Utils;
 /// the ILRuntime interpreter, which has no generic code of its own to run for a type argument the
 /// build lacks.
 /// </summary>
-class CLR_StaticRef
+partial class CLR_StaticRef
 {
   /// <summary>
   /// Both parameters are ignored: the lookups run only to name their type arguments, so no result,

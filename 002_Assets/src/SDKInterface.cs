@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using JDMethod;
 using JetBrains.Annotations;
 using LitJson;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using JDResources = Language.JDResources;
 using UnityEngine;
 
 public class ScreenAdapt

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using Utils;
 public class _Galaxy_NameTag : MonoBehaviour {
 	[SerializeField]
 	private Text _txtName;

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
-using DotNetEssentials;
 using I2.Loc;
-using Zalrano;
 using Object = UnityEngine.Object;
 using UnityEngine;
 
