@@ -37,7 +37,7 @@ public class JDZip
             FastZipEvents events = new FastZipEvents();
             events.ProcessFile = ProcessFileMethod;
             events.Progress = Progress;
-            events.ProcessDirectory = ProcessDirectory;
+            events.ProcessDirectory += ProcessDirectory;
             events.CompletedFile = CompletedFile;
             events.DirectoryFailure = DirectoryFailure;
             events.FileFailure = FileFailure;
@@ -336,7 +336,7 @@ public class JDZip
             FastZipEvents events = new FastZipEvents();
             events.ProcessFile = ProcessFileMethod;
             events.Progress = Progress;
-            events.ProcessDirectory = ProcessDirectory;
+            events.ProcessDirectory += ProcessDirectory;
             events.CompletedFile = CompletedFile;
             events.DirectoryFailure = DirectoryFailure;
             events.FileFailure = FileFailure;

@@ -20,7 +20,7 @@ public abstract class WeaponSystem
         _fireInfoPool = PoolFactory.Create<FireInfo>(delegate
         {
             return new FireInfo();
-        }, init: null, uninit: delegate(FireInfo fireInfo)
+        }, onGet: null, onPut: delegate(FireInfo fireInfo)
         {
             fireInfo.Weapon = null;
             fireInfo.FireTarget = null;
@@ -33,12 +33,12 @@ public abstract class WeaponSystem
             fireInfo.IsShowHitEffect = true;
             fireInfo.IsFollowTarget = true;
             fireInfo.IsHitEffectFollowTarget = true;
-        }, defaultCapacity: 4);
+        }, initSize: 4);
 
         _aoeFireInfoPool = PoolFactory.Create<AoeFireInfo>(delegate
         {
             return new AoeFireInfo();
-        }, init: null, uninit: delegate(AoeFireInfo fireInfo)
+        }, onGet: null, onPut: delegate(AoeFireInfo fireInfo)
         {
             fireInfo.Bullet = null;
             fireInfo.FireTarget = null;
@@ -51,7 +51,7 @@ public abstract class WeaponSystem
             fireInfo.WillHit = false;
             fireInfo.IsShowHitEffect = true;
             fireInfo.IsFollowTarget = true;
-        }, defaultCapacity: 4);
+        }, initSize: 4);
     }
 
     /// <summary>

@@ -526,7 +526,7 @@ public class _Login : MonoBehaviour
                                         udid,
                                         imei,
                                         mac
-                                        ));
+                                        ), null);
     }
 
     private void UpdateCurrentServer(P_ServerList.ServerInfo serverInfo)

@@ -233,7 +233,7 @@ public class _OpDirector : MonoBehaviour {
             return;
         }
         PlatformSdk.GetInstance().PlatformLogEvent("_tdFinishOP", User.Uid + "|" + isSkip);
-        AudioManager.Instace.StopSound(AudioType.AS_Tip, 0.25f);
+        AudioManager.Instace.StopSound(AudioType.AS_Role, 0.25f);
         // Dropping the timeline stops Update from firing pending subtitle or scene actions.
         this._timeLine = null;
         _isFinish = true;

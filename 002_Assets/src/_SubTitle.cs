@@ -107,7 +107,7 @@ public class _SubTitle : MonoBehaviour
         if (!_LangManager.IsForeign()) {
             // Plays the clip from _dubbing[0] on every line switch, so _dubbing must hold at least
             // one entry when not foreign.
-            AudioManager.Instace.PlaySound(AudioType.AS_Tip, _dubbing[0], 1f, 0f, 1f, true);
+            AudioManager.Instace.PlaySound(AudioType.AS_Role, _dubbing[0], 1f, 0f, 1f, true);
         }
         // Index is clamped to a valid line.
         index = Math.Max(0, Math.Min(_lines.Length - 1, index));

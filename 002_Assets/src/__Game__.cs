@@ -238,7 +238,7 @@ public class __Game__ : MonoBehaviour
 		Time.fixedDeltaTime = 0.033f;
 
 
-		if (ScreenAdapt.Resolution == ScreenAdapt.Resolutions.A) {
+		if (ScreenAdapt.Resolution == AdaptResolution.Unset) {
 			Debug.LogError("Setting Adapt Resolution failed");
 		}
 
