@@ -63,6 +63,7 @@ namespace UnityEngine
             foreach (var mb in live) if (mb && mb.m_live && mb.m_started && mb.m_lateUpdate != null) Call(mb.m_lateUpdate);
             RunCoroutines(true);
 
+            Input.EndFrame();
             foreach (var d in s_destroy.ToArray())
                 if (d.Value <= Time.time) { s_destroy.Remove(d); DestroyNow(d.Key); }
         }
