@@ -35,6 +35,7 @@ namespace UnityEngine
         public T GetComponentInParent<T>() => m_go.GetComponentInParent<T>();
         public Component GetComponentInParent(Type type) => m_go.GetComponentInParent(type);
         public T[] GetComponentsInParent<T>(bool includeInactive = false) => m_go.GetComponentsInParent<T>(includeInactive);
+        public void GetComponentsInParent<T>(bool includeInactive, List<T> results) => m_go.GetComponentsInParent(includeInactive, results);
 
         public void SendMessage(string methodName) => m_go.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => m_go.SendMessage(methodName, value);

@@ -1,6 +1,13 @@
 // Stand-in for UnityEngine (Unity engine API): engine types that the code only names (keep-alive lists, GetComponent<T>), one line each.
 namespace UnityEngine
 {
+    public class UnityException : System.Exception { public UnityException() { } public UnityException(string message) : base(message) { } }
+    public class MissingReferenceException : System.Exception { public MissingReferenceException() { } public MissingReferenceException(string message) : base(message) { } }
+    public class MissingComponentException : System.Exception { public MissingComponentException(string message) : base(message) { } }
+    public class UnassignedReferenceException : System.Exception { public UnassignedReferenceException(string message) : base(message) { } }
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum HorizontalWrapMode { Wrap, Overflow }
+    public enum VerticalWrapMode { Truncate, Overflow }
     public interface ICanvasRaycastFilter { bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera); }
     public interface ISerializationCallbackReceiver { void OnBeforeSerialize(); void OnAfterDeserialize(); }
     public class BillboardAsset : Object { }
@@ -63,8 +70,8 @@ namespace UnityEngine
     public class TextMesh : Component { public string text { get; set; } public Color color { get; set; } = Color.white; }
     public class Rigidbody : Component { }
     public class Rigidbody2D : Component { }
-    public class Collider : Component { public bool enabled { get; set; } = true; }
-    public class BoxCollider : Collider { }
+    public class Collider : Component { public bool enabled { get; set; } = true; public bool isTrigger { get; set; } public Bounds bounds => new Bounds(transform.position, transform.lossyScale); }
+    public class BoxCollider : Collider { public Vector3 center { get; set; } public Vector3 size { get; set; } = Vector3.one; public new Bounds bounds => new Bounds(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size)); }
     public class SphereCollider : Collider { }
     public class CapsuleCollider : Collider { }
     public class MeshCollider : Collider { }
@@ -82,6 +89,7 @@ namespace UnityEngine
     public class CircleCollider2D : Collider2D { }
     public class CapsuleCollider2D : Collider2D { }
     public class EdgeCollider2D : Collider2D { }
+    public class PolygonCollider2D : Collider2D { public Vector2[] points { get; set; } = new Vector2[0]; public int pathCount { get; set; } = 1; }
     public class Effector2D : Behaviour { }
     public class AreaEffector2D : Effector2D { }
     public class BuoyancyEffector2D : Effector2D { }
@@ -101,6 +109,10 @@ namespace UnityEngine
     public class WheelJoint2D : AnchoredJoint2D { }
     public class RelativeJoint2D : Joint2D { }
     public class TargetJoint2D : Joint2D { }
+}
+namespace UnityEngine.Assertions
+{
+    public class AssertionException : System.Exception { public AssertionException(string message, string userMessage) : base(message + " " + userMessage) { } }
 }
 namespace UnityEngine.AI
 {

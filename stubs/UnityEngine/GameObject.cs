@@ -113,12 +113,12 @@ namespace UnityEngine
                 if (t.m_go.ActiveChain) foreach (var c in t.m_go.m_comps) if (type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
+        public T[] GetComponentsInParent<T>(bool includeInactive = false) { var l = new List<T>(); GetComponentsInParent(includeInactive, l); return l.ToArray(); }
+        public void GetComponentsInParent<T>(bool includeInactive, List<T> l)
         {
-            var l = new List<T>();
+            l.Clear();
             for (var t = transform; t != null; t = t.m_parent)
                 if (includeInactive || t.m_go.ActiveChain) foreach (var c in t.m_go.m_comps) if (c is T x) l.Add(x);
-            return l.ToArray();
         }
 
         public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
