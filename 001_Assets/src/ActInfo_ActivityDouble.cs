@@ -1,10 +1,7 @@
-using cn.sharesdk.unity3d;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using com.nucleus;
-using cs;
 
 /// <summary>
 /// Declares no members and behaves exactly as ActivityInfo under its own type name.

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using cc;
-using com.nucleus;
-using cs;
 
 
 /// <summary>

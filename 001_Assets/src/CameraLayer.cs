@@ -1,4 +1,3 @@
-using Ss.Common;
 using UnityEngine;
 
 public static class CameraLayer

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Dorvalia;
 using System.Linq;
 
 public class DataShip

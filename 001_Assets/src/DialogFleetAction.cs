@@ -1,6 +1,5 @@
 using System;
 using LitJson;
-using Ss.Common;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Ss.Common;
 
 /// <summary>
 /// 打开窗口（用于用户新手指导）

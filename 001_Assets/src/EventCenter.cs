@@ -1,4 +1,5 @@
 using System;
+using Assets.Scripts.Tools;
 
 /// <summary>
 /// Holds one shared event per game occurrence; senders raise them and UI code subscribes, so

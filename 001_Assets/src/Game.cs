@@ -9,6 +9,7 @@ using UnityEngine.SceneManagement;
 using DG.Tweening;
 using System.Collections;
 using LitJson;
+using Assets.Scripts.Tools;
 
 /// <summary>
 /// Plain class, not a MonoBehaviour. Its Awake, Update, CoroutineUpdate and OnApplicationFocus run

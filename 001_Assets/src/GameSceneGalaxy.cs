@@ -1,5 +1,4 @@
 using UnityEngine;
-using GamePath;
 
 public class GameSceneGalaxy : GameScene
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using LitJson;
-using Client;
 using UnityEngine.UI;
 using System.Linq;
 using UnityEngine.SceneManagement;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UI;
-using TableConfig;
 
 /// <summary>
 /// Maps a share type to a new info object to send to chat.

@@ -1,4 +1,3 @@
-using Ss.Common;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Ss.Common;
 using LitJson;
 
 /// <summary>

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Object = UnityEngine.Object;
-using SimpleJson;
 using LitJson;
+using Assets.Scripts.Tools;
 
 [Serializable]
 public class MissionInfo : DataModel

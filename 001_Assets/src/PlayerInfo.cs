@@ -4,6 +4,7 @@ using System.Linq;
 using DG.Tweening;
 using LitJson;
 using UnityEngine;
+using Assets.Scripts.Tools;
 
 /// <summary>
 /// Client copy of the player's state from the server; server answers replace Info wholesale, while

@@ -1,9 +1,6 @@
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
-using GarveZa;
-using Spine;
-using Spine.Unity;
 using DG.Tweening;
 using System.Linq.Expressions;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GarveZa;
 
 /// <summary>
 /// One purchasable ship experience item slot; shows owned count or gold price, and locks below a

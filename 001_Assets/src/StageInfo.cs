@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NsCfg;
 public class StageInfo : DataModel 
 {
     public getUserRebelInfo_r RebelInfo { get; private set; }

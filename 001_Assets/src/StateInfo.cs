@@ -1,5 +1,4 @@
 using System;
-using NsCfg;
 using UnityEngine;
 
 public class StateInfo : DataModel

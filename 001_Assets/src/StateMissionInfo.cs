@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NsCfg;
 
 public class StateMissionInfo : DataModel
 {

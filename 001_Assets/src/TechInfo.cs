@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NsCfg;
 using UnityEngine;
 
 public class P_TechClone{

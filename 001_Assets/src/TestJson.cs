@@ -1,5 +1,4 @@
 using LitJson;
-using Ss.Common;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Ss.Common;
 
 public class TestLang
 {

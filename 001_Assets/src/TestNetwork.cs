@@ -1,5 +1,4 @@
 using System;
-using Ss.Common;
 
 public class TestNetwork
 {

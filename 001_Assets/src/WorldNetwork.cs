@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Boomlagoon.JSON;
 /// <summary>
 /// 用于和服务器通信
 /// </summary>

@@ -1,4 +1,3 @@
-using GarveZa;
 using UnityEngine;
 using UnityEngine.UI;
 

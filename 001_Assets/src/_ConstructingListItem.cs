@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using GarveZa;
 
 /// <summary>
 /// Construction queue row: busy shows progress and speed-ups; free shows build time and the upgrade

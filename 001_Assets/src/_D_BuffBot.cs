@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using LitJson;
 using UnityEngine.Events;
 using DG.Tweening;
-using ClientDataModel;
 #pragma warning disable 0612 
 #pragma warning disable 1591 
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using AlvaRel;
 using UnityEngine;
 using UnityEngine.UI;
 using System;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using AlvaRel;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using DG.Tweening;

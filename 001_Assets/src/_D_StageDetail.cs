@@ -1,12 +1,9 @@
 #region using
 
 using System.Collections.Generic;
-using Json = cn.sharesdk.unity3d.Json;
 using System;
-using LuaInterface;
 using UnityEngine;
 using UnityEngine.UI;
-using ProtoBuf;
 using Random = UnityEngine.Random;
 
 #endregion

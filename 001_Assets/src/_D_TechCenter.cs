@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using dataconfig;
 
 public class _D_TechCenter: BuildingDialog {
 #pragma warning disable 649

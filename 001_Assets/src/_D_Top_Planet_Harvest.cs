@@ -1,7 +1,5 @@
-using Cfg;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// 太空站征收

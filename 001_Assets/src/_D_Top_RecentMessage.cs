@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Dialog listing recent messages: fleet and drop types each go to a fixed slot, and everything

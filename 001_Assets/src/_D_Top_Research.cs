@@ -1,7 +1,5 @@
-using Cfg;
 using UnityEngine;
 using UnityEngine.UI;
-using ProtoBuf;
 
 /// <summary>
 /// Dialog for starting one research step of a technology, showing its materials, time and progress.

@@ -1,8 +1,6 @@
-using Cfg;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ProtoBuf;
 
 /// <summary>
 /// Dialog for raising a ship's star level with parts, showing the current and next state and the

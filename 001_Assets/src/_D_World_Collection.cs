@@ -1,4 +1,3 @@
-using JDFramework;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using GarveZa;
 
 /// <summary>
 /// Bag list row; the use button does one of three things depending on _state set in SetButtonState.

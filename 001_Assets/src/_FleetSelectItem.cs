@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using Module.Log;
-using Keepsake.Common;
 
 public class _FleetSelectItem : ListItem
 {

@@ -1,7 +1,6 @@
 using UnityEngine.UI;
 using UnityEngine;
 using System.Collections.Generic;
-using FastBuf;
 
 /// <summary>
 /// 侦察战报——舰队情报或战力副本信息

@@ -2,7 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using LitJson;
 using System.Linq;
-using ProtoBuf;
 using UnityEngine.Events;
 using UnityEngine.UI;
 

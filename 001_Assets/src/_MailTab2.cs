@@ -4,7 +4,6 @@ using DG.Tweening;
 using System.Collections.Generic;
 using LitJson;
 using System.Text.RegularExpressions;
-using ProtoBuf;
 using UnityEngine.UI;
 
 /// <summary>

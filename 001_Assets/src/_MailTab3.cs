@@ -4,7 +4,6 @@ using DG.Tweening;
 using System.Collections.Generic;
 using LitJson;
 using System.Linq;
-using ProtoBuf;
 using UnityEngine.Events;
 using UnityEngine.UI;
 

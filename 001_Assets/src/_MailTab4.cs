@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using Data;
 using DG.Tweening.Core;
 
 /// <summary>

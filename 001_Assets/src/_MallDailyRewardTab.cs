@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Data;
 using DG.Tweening;
 
 public class _MallDailyRewardTab : TabViewBase

@@ -1,4 +1,3 @@
-using EnumerateExtension;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

@@ -1,4 +1,3 @@
-using Regulus.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleJson;
 using DG.Tweening;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Snake.UI;
 
 /// <summary>
 /// Recent-activity line with two modes: _modes[0] is Free and may be missing, and _modes[1] is Busy

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Snake.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

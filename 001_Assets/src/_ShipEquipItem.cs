@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using System;
-using Snake.UGUI;
 
 // 舰船装备格子
 public class _ShipEquipItem

@@ -28,7 +28,7 @@ public class _StageItem_Normal
     public cfg_rebel_dungeon _info { get; private set; }
 
     // 叛军状态信息
-    public MisaRix.Proto.P_Rebel_state _rebel_state { get; private set; }
+    public P_Rebel_state _rebel_state { get; private set; }
 
     [SerializeField, Tooltip("对应实体")]
     public Transform transform;
@@ -152,7 +152,7 @@ public class _StageItem_Normal
     }
 
     //设置每个关卡的数据
-    public void SetInfo(cfg_rebel_dungeon info, MisaRix.Proto.P_Rebel_state detail_info)
+    public void SetInfo(cfg_rebel_dungeon info, P_Rebel_state detail_info)
     {
         gameObject.SetActive(true);
 
@@ -189,7 +189,7 @@ public class _StageItem_Normal
 
     void AddEffectToRebel()
     {
-        ExposedUI.Expose(new MisaRix.UI.S_RebelItemBtn(GetActiveButton(), _info.mid, incoming_mid));
+        ExposedUI.Expose(new S_RebelItemBtn(GetActiveButton(), _info.mid, incoming_mid));
     }
 
     public void OnCreate(Transform trans)

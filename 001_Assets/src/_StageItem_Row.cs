@@ -1,5 +1,3 @@
-using Cysalix.Script.IL;
-using ProtoBuf;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -65,7 +63,7 @@ class _StageItem_Row : ListItem
         return _items[column - 1];
     }
 
-    public void SetStageItem(int column, cfg_rebel_dungeon data, MisaRix.Proto.P_Rebel_state state)
+    public void SetStageItem(int column, cfg_rebel_dungeon data, P_Rebel_state state)
     {
         if (!_activeRebel.Contains(column))
         {

@@ -1,4 +1,3 @@
-using Cysalix.Script.IL;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -62,7 +62,7 @@ public class _StateMissionItem : ListItem {
             ShowTip[i] = transform.Find<Button>("Busy/Icon/0" + (i + 1) + "/Icon", true);
         }
     }
-    public void OnShow(MisaRix.Proto.P_StateMission missionInfo)
+    public void OnShow(P_StateMission missionInfo)
     {
         cfg_state_mission mission = Cfg.StateMission.GetData(missionInfo.tid);
         _txtTitle.text = mission.mission_desc;

@@ -1,5 +1,4 @@
 using System;
-using DisplayNew.Constellation; 
 using System.Linq;
 using DG.Tweening;
 using UnityEngine;

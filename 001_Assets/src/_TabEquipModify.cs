@@ -1,5 +1,3 @@
-using DisplayNew.Constellation; 
-using DisplayNew;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;

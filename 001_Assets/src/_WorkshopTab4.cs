@@ -2,10 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using DG.Tweening.Plugins.Options;
-using GameEvent;
-using GameNet;
-using Beltazo.Pro.Ext;
-using Utils.UIHelper;
 public class _WorkshopTab4 : ProduceTab
 {
     private ListView _listViewMatPre;

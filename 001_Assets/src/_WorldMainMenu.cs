@@ -1,5 +1,3 @@
-using Cfg;
-using CSV;
 using UnityEngine;
 using UnityEngine.UI;
 
