@@ -1,29 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// 舰船生产线工程状态
-/// </summary>
-public enum TechCloneStateType
-{
-    /// <summary>
-    /// 隐藏
-    /// </summary>
-    hide = 0,
-    /// <summary>
-    /// 锁住
-    /// </summary>
-    lock_ = 1,
-    /// <summary>
-    /// 可升级
-    /// </summary>
-    opan = 2,
-    used = 3,
-    /// <summary>
-    /// 满级
-    /// </summary>
-    max = 4
-}
-
 public class cfg_ship_tech_clone {
     public string id {get;set;} 
 

@@ -127,14 +127,14 @@ public class DataTechClone
         for (int i = list.Count - 1; i >= 0; i--)
         {
             cfg_ship_tech_clone t = list[i];
-            // Shows the NotUnlock step right after the active one; for example, active pro_id 2
+            // Shows the Lock step right after the active one; for example, active pro_id 2
             // shows pro_id 3. A type with no active step shows its pro_id 0 entry.
-            if (actived.ContainsKey(t.type) && actived[t.type].pro_id == t.pro_id - 1  && t.state == TechCloneStateType.NotUnlock)
+            if (actived.ContainsKey(t.type) && actived[t.type].pro_id == t.pro_id - 1  && t.state == TechCloneStateType.Lock)
             {
                 data.Add(t.id, t);
                 list.Remove(t);
             }
-            else if (t.pro_id == 0 && !actived.ContainsKey(t.type) && t.state == TechCloneStateType.NotUnlock)
+            else if (t.pro_id == 0 && !actived.ContainsKey(t.type) && t.state == TechCloneStateType.Lock)
             {
                 data.Add(t.id, t);
                 list.Remove(t);

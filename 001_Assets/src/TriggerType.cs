@@ -5,5 +5,9 @@ public enum TriggerType
 {
 	SolderSpeedUp5M,
 	BuildingSpeedUp5M,
-	TechSpeedUp5M
+	TechSpeedUp5M,
+	/// <summary>
+	/// 世界界面自動收藏欄
+	/// </summary>
+	World_AutoExpand
 }

@@ -242,10 +242,3 @@ public class WorldTrigger {
     #endregion
 
 }
-
-public enum TriggerType { 
-    /// <summary>
-    /// 世界界面自動收藏欄
-    /// </summary>
-    World_AutoExpand
-}

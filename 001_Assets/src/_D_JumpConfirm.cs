@@ -2,17 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 
-public enum JumpType
-{
-    AF,
-    Exploit,
-    ResRobot,
-    TechRobot,
-    Soldier,
-    Kr
-}
-
-
 /// <summary>
 /// Shortage dialog with four mutually exclusive panels: Inf_01 offers "get" and "buy" jumps, Inf_02
 /// buys action points, Inf_03 is a close-only panel, Inf_04 jumps to the payment dialog. Each entry
