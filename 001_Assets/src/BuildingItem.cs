@@ -147,7 +147,7 @@ public sealed class BuildingItem {
             return;
         }
         if (Game.Instance != null) {
-            Game.Instance.AudioManager.PlaySound(AudioType.FX, 10, 1.0f, 0, 1.0f, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 10, 1.0f, 0, 1.0f, true);
         }
         OnClick();
     }
@@ -394,7 +394,7 @@ public sealed class BuildingItem {
     }
 
     void ShowUnlockEffect(System.Action callback) {
-        Game.Instance.AudioManager.PlaySound(AudioType.FX, 15, 1.0f, 0, 1.0f, true);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 15, 1.0f, 0, 1.0f, true);
         new EffectBuildingUnlock(transform);
         if (callback != null) {
             _Scheduler.Instance.PerformWithDelay(0.5f, callback);

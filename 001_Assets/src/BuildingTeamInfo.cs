@@ -224,7 +224,7 @@ public class BuildingTeamInfo : DataModel
             {
                 case 1:
                     {
-                        Game.Instance.AudioManager.PlaySound(AudioType.Effect, 12);
+                        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 12);
                         MessageManager.Show(Lang.Get("{0}开始升级，请耐心等待"), Cfg.Building.GetBuildingName(type));
                         JsonData jsonData = data[1];
                         int metal2 = (int)jsonData[0];

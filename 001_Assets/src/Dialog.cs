@@ -113,7 +113,7 @@ public abstract class Dialog : JDBehaviour
         if(Game.Instance == null){
             return;
         }
-        Game.Instance.AudioManager.PlaySound(AudioType.SE, (int)SESoundId.CloseButton);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, (int)SESoundId.CloseButton);
     }
 
     /// <summary>

@@ -513,14 +513,14 @@ public class Game
     {
         AudioManager = transform.gameObject.GetComponent<AudioManager>();
         _GameSetting_Sound.InitDefault();
-        AudioManager.PlaySound(AudioType.Music, (int)SoundMusicType.Login,1f);
+        AudioManager.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Login,1f);
         _AlertOk.SetOpenCallback(()=>
         {
-            AudioManager.PlaySound(AudioType.Effect, (int)SoundEffectType.dialog,1f);
+            AudioManager.PlaySound(AudioType.AS_UI, (int)SoundEffectType.dialog,1f);
         });
         _AlertYesNo.SetOpenCallback(() =>
         {
-            AudioManager.PlaySound(AudioType.Effect, (int)SoundEffectType.dialog,1f);
+            AudioManager.PlaySound(AudioType.AS_UI, (int)SoundEffectType.dialog,1f);
         });
         // City and Galaxy share the Main track, and Battle and OP share the Battle track. Any
         // unlisted target leaves the music playing.
@@ -528,31 +528,31 @@ public class Game
         {
             if (to == "City")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.Music, (int)SoundMusicType.Main,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Main,1f);
             }
             else if (to == "Battle")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.Music, (int)SoundMusicType.Battle,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Battle,1f);
             }
             else if (to == "Loading")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.Music, (int)SoundMusicType.Login,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Login,1f);
             }
             else if (to == "World")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.Music, (int)SoundMusicType.World,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.World,1f);
             }
             else if (to == "Galaxy")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.Music, (int)SoundMusicType.Main,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Main,1f);
             }
             else if (to == "OP")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.Music, (int)SoundMusicType.Battle,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Battle,1f);
             }
             else if (to == "None")
             {
-                global::AudioManager.Instace.StopSound(AudioType.Music,0.25f);
+                global::AudioManager.Instace.StopSound(AudioType.AS_Bgm,0.25f);
             }
         };
         EventCenter.Instance.SceneSwitch.AddListener(action);

@@ -203,7 +203,7 @@ public class GameSceneLoading : GameScene
         BroadcastManager.Init();
         _mainMenuBottom.SetActive(true);
         _mainMenuBottom.AddBehaviour<_MainMenu>();
-        AudioManager.Instace.PlaySound(AudioType.MenuBackground, 2, 0.5F);
+        AudioManager.Instace.PlaySound(AudioType.AS_Bgm, 2, 0.5F);
         EventCenter.Instance.LoadingFinish.Broadcast();
         MainEventCenter.Instance.LoadingFinish.Broadcast();
         _GameSceneManager.Instance.SwitchScene("City");

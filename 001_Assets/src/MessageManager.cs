@@ -120,7 +120,7 @@ public static class MessageManager
     public static void ShowRewards(P_Item[] items)
     {
         // The sound plays even if every item is skipped or the array is empty.
-        Game.Instance.AudioManager.PlaySound(AudioType.SOUND, 22);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 22);
         if (!_hasInited)
         {
             Init();
@@ -295,7 +295,7 @@ public static class MessageManager
         var ce = _poolCEPromote.Get();
         _effectRoot.GetComponent<Camera>().enabled = true;
         ce.OnShow(powerUp);
-        Game.Instance.AudioManager.PlaySound(AudioType.UI, 30);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 30);
     }
     #endregion
 

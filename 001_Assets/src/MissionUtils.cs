@@ -530,7 +530,7 @@ public class _FakeBattleShipItem : JDBehaviour {
     }
 
     private void OnClick() {
-        Game.Instance.AudioManager.PlaySound(AudioType.SOUND_SHIP, 10);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_Role, 10);
         EventCenter.Instance.TryEnterBattle.Broadcast();
 
         // When data[0] is 1, data[1] carries battle_report and the battle is shown. Otherwise
@@ -598,7 +598,7 @@ public class _RescueShipItem : JDBehaviour, IUpdate {
     }
 
     private void OnClick() {
-        Game.Instance.AudioManager.PlaySound(AudioType.SOUND_SHIP, 10);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_Role, 10);
         // Listeners are removed so a second click cannot start the animation again.
         _listener.RemoveAllListener();
         _animator.enabled = true;

@@ -132,7 +132,7 @@ public class MonthCardInfo : DataModel
                 Uinfo.Instance.AddItem(itemid, count, false);
                 MessageManager.ShowRewards(itemid + "|" + count);
             }
-            Game.Instance.AudioManager.PlaySound(AudioType.UI, 22, 1f, 0f, 1f, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 22, 1f, 0f, 1f, true);
             if (callback != null)
                 callback();
         });

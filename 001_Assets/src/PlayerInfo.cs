@@ -48,7 +48,7 @@ public class PlayerInfo : DataModel
             {
                 _needShowLvUpDialog = false;
                 DialogManager.Show<_D_CommanderLvUp>().Show();
-                Game.Instance.AudioManager.PlaySound(AudioType.UI_Sound, 44);
+                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 44);
             }
         });
 
@@ -255,7 +255,7 @@ public class PlayerInfo : DataModel
                 {
                     _needShowLvUpDialog = false;
                     DialogManager.Show<_D_CommanderLvUp>().Show();
-                    Game.Instance.AudioManager.PlaySound(AudioType.UI_Sound, 44);
+                    Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 44);
                 }
             }
         }

@@ -725,7 +725,7 @@ public class MatProduceInfo : ProduceTeamInfo
 
         Produce(graph.itemid, teamType, delegate ()
         {
-            Game.Instance.AudioManager.PlaySound (AudioType.UI , 12,1f);
+            Game.Instance.AudioManager.PlaySound (AudioType.AS_UI , 12,1f);
             MessageManager.Show(Lang.Get("开始生产"));
             if (callback != null)
             {
@@ -770,7 +770,7 @@ public class MatProduceInfo : ProduceTeamInfo
 
         PreProduce(graph.itemid, teamType,teamid, delegate ()
         {
-            Game.Instance.AudioManager.PlaySound(AudioType.UI, 12, 1f);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 12, 1f);
             MessageManager.Show(Lang.Get("已预订生产"));
             if (callback != null)
             {

@@ -245,7 +245,7 @@ public class ShipShopInfo {
                 }
             }
 
-            Game.Instance.AudioManager.PlaySound(AudioType.Sfx, 22, 1);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 22, 1);
             if(callback1 != null){
                 callback1();
             }

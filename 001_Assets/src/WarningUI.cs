@@ -45,7 +45,7 @@ public static class WarningUI
 		{
 			_Scheduler.Instance.PerformWithDelay(num * (float)i, delegate
 			{
-				Game.Instance.AudioManager.PlaySound(AudioType.SOUND_UI, 31, 1f, 0f, 1f, true);
+				Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 31, 1f, 0f, 1f, true);
 			});
 		}
 	}

@@ -504,7 +504,7 @@ public class _BattleAnimationSystem
         //顺便播放入场声音，为了能自动适配美术动画时间长度，从Animation Clip中获取
         if (Game.Instance != null)
         {
-            Game.Instance.AudioManager.PlaySound(AudioType.kBattle, 34, 1f, 0, 1f, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_BattldSkill, 34, 1f, 0, 1f, true);
         }
 
         return GetActiveCameraAnimator().runtimeAnimatorController.animationClips[0].length;

@@ -194,7 +194,7 @@ public class _BlockUnlock
         JDTimeLine newBlockTimeLine = _blocks[(int) id].PlayBlockUnlock(
             ()=>
             {
-                AudioManager.Instace.PlaySound(AudioType.Ui, 12);
+                AudioManager.Instace.PlaySound(AudioType.AS_UI, 12);
                 // Marks the region unlocked only when the animation ends, so UpdateStatus leaves
                 // it alone from then on.
                 IsUnlocked[id] = true;

@@ -927,7 +927,7 @@ public class _BuildingTab : TabViewBase {
 
                 EventCenter.Instance.ChangeFreeState.Broadcast(btinfo);
                 SetButton();
-                Game.Instance.AudioManager.PlaySound(AudioType.Effect, 29);
+                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 29);
             });
         }
     }
@@ -953,7 +953,7 @@ public class _BuildingTab : TabViewBase {
 
             EventCenter.Instance.ChangeFreeState.Broadcast(btinfo);
             SetButton();
-            Game.Instance.AudioManager.PlaySound(AudioType.Effect, 29);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 29);
         });
     }
 
@@ -999,7 +999,7 @@ public class _BuildingTab : TabViewBase {
             // inside CheckWithFalseHandle.
             if (new ItemGold(price).CheckWithFalseHandle()) {
                 Uinfo.Instance.BuildingTeam.SpeedUp(buildInfo.building_pos, () => {
-                    Game.Instance.AudioManager.PlaySound(AudioType.Effect, 23);
+                    Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 23);
                     MessageManager.Show(Lang.Get("完成加速"));
                 });
             }

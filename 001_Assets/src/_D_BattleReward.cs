@@ -257,11 +257,11 @@ public class _D_BattleReward : Dialog, IUpdate
         int win = bl.win;
         if (win == 0)
         {
-            Game.Instance.AudioManager.PlaySound(AudioType.Sfx, 37, 1, 0, 1, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 37, 1, 0, 1, true);
         }
         else
         {
-            Game.Instance.AudioManager.PlaySound(AudioType.Sfx, 36, 1, 0, 1, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 36, 1, 0, 1, true);
         }
         // win is used as an index: 0 picks Defeat and 1 picks Victory, so it must be 0 or 1.
         _views[win].SetActive(true);
@@ -300,11 +300,11 @@ public class _D_BattleReward : Dialog, IUpdate
 
         if (win == 0)
         {
-            Game.Instance.AudioManager.PlaySound(AudioType.Sfx, 37, 1, 0, 1, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 37, 1, 0, 1, true);
         }
         else
         {
-            Game.Instance.AudioManager.PlaySound(AudioType.Sfx, 36, 1, 0, 1, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 36, 1, 0, 1, true);
         }
         _views[win].SetActive(true);
         _views[1 - win].SetActive(false);

@@ -313,7 +313,7 @@ public class _D_BuyProp : Dialog
     /// </summary>
     private void SetButton(int index, int id)
     {
-        Game.Instance.AudioManager.PlaySound(AudioType.SE, 9);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 9);
         switch (_type)
         {
             case PropType.Building:
@@ -497,7 +497,7 @@ public class _D_BuyProp : Dialog
                 RefreshUI();
                 DoEffectAddNum();
 
-                Game.Instance.AudioManager.PlaySound(AudioType.UI, 26);
+                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 26);
                 if (_callback != null) _callback();
             });
         }
@@ -528,7 +528,7 @@ public class _D_BuyProp : Dialog
                             EventCenter.Instance.BuyUseConstructTeam.Broadcast();
                             DoEffectAddNum();
 
-                            Game.Instance.AudioManager.PlaySound(AudioType.UI, 26);
+                            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 26);
                             if (_callback != null) _callback();
                         });
                     }
@@ -554,7 +554,7 @@ public class _D_BuyProp : Dialog
                         EventCenter.Instance.BuyUseConstructTeam.Broadcast();
                         DoEffectAddNum();
 
-                        Game.Instance.AudioManager.PlaySound(AudioType.UI, 26);
+                        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 26);
                         if (_callback != null) _callback();
                     });
                 }

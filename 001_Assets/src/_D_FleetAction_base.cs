@@ -188,8 +188,8 @@ public class _D_FleetAction_base : Dialog, DialogFleetAction, IUpdate
         {
             // The two sounds play before the empty-fleet check, so they play even when the order
             // is then refused.
-            Game.Instance.AudioManager.PlaySound(AudioType.UI, 17, 1.0f, 0.0f, 1.0f);
-            Game.Instance.AudioManager.PlaySound(AudioType.UI, 18, 1.0f, 1.0f, 1.0f);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 17, 1.0f, 0.0f, 1.0f);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 18, 1.0f, 1.0f, 1.0f);
 
             string soldierData = _myFleetMod.GetAtkList();
             if (string.IsNullOrEmpty(soldierData))

@@ -137,7 +137,7 @@ public class _D_FleetAction_war : Dialog, DialogFleetAction
                     MessageManager.Show(Lang.Get("舰队已出击"));
                     Close();
 
-                    Game.Instance.AudioManager.PlaySound(AudioType.BGM, 17, 1.0f, 0.0f, 1.0f);
+                    Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 17, 1.0f, 0.0f, 1.0f);
                 }
                 else
                 {

@@ -166,7 +166,7 @@ public class _D_GetResources : Dialog
 
     private void SetButton(int id)
     {
-        Game.Instance.AudioManager.PlaySound(AudioType.UI, 9);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 9);
         //优先使用道具
         long count = Uinfo.Instance.Bag.GetItemCount(id);
         if (count > 0)

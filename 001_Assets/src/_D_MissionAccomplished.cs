@@ -66,7 +66,7 @@ public class _D_MissionAccomplished : Dialog
 
     public void OnShow(P_Mission info)
     {
-        Game.Instance.AudioManager.PlaySound(AudioType.AT_UI, 11, 1, 0);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 11, 1, 0);
         // Walk children backwards so removing them doesn't shift the indices still to visit;
         // Destroy is deferred to the end of the frame.
         for (int i = _grid.transform.childCount - 1; i >= 0; i--)

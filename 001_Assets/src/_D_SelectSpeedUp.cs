@@ -351,7 +351,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
     void OnClickButton(int index)
     {
 
-        Game.Instance.AudioManager.PlaySound(AudioType.SFX, 9);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 9);
 
         long count = Uinfo.Instance.Bag.GetItemCount(_speedUpList[index]);
 
@@ -368,7 +368,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                 {
                     Uinfo.Instance.BuildingTeam.SpeedUpByProp(_buildingPos, _speedUpList[index], count > 0, _speedTimeList[index], (time) =>
                     {
-                        Game.Instance.AudioManager.PlaySound(AudioType.SFX, 29);
+                        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 29);
                         MessageManager.Show(string.Format(Lang.Get("完成加速")));
                         StartSpeedUpEfeect(time);
                         if (_callback != null) _callback(time);
@@ -395,7 +395,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                                 ui.Close();
                                 Uinfo.Instance.BuildingTeam.SpeedUpByProp(_buildingPos, _speedUpList[index], count > 0, _speedTimeList[index], (time) =>
                                 {
-                                    Game.Instance.AudioManager.PlaySound(AudioType.SFX, 29);
+                                    Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 29);
 
                                     MessageManager.Show(string.Format(Lang.Get("购买  {0}x{1} ,并成功使用"), Cfg.Item.GetItemName(_speedUpList[index]), 1));
                                     StartSpeedUpEfeect(time);
@@ -415,7 +415,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                         {
                             Uinfo.Instance.BuildingTeam.SpeedUpByProp(_buildingPos, _speedUpList[index], count > 0, _speedTimeList[index], (time) =>
                             {
-                                Game.Instance.AudioManager.PlaySound(AudioType.SFX, 29);
+                                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 29);
 
                                 MessageManager.Show(string.Format(Lang.Get("购买  {0}x{1} ,并成功使用"), Cfg.Item.GetItemName(_speedUpList[index]), 1));
                                 StartSpeedUpEfeect(time);
@@ -434,7 +434,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                 {
                     _teamInfo.SpeedUpByProp(_info, _speedUpList[index], count > 0, _speedTimeList[index], (time) =>
                     {
-                        Game.Instance.AudioManager.PlaySound(AudioType.SFX, 29);
+                        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 29);
 
                         RefreshUI();
                         MessageManager.Show(string.Format(Lang.Get("征兵加速")));
@@ -457,7 +457,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                                 ui.Close();
                                 _teamInfo.SpeedUpByProp(_info, _speedUpList[index], count > 0, _speedTimeList[index], (time) =>
                                 {
-                                    Game.Instance.AudioManager.PlaySound(AudioType.SFX, 29);
+                                    Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 29);
                                     RefreshUI();
                                     MessageManager.Show(string.Format(Lang.Get("购买  {0}x{1} ,并成功使用"), Cfg.Item.GetItemName(_speedUpList[index]), 1));
                                     StartSpeedUpEfeect(time);
@@ -475,7 +475,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                         {
                             _teamInfo.SpeedUpByProp(_info, _speedUpList[index], count > 0, _speedTimeList[index], (time) =>
                             {
-                                Game.Instance.AudioManager.PlaySound(AudioType.SFX, 29);
+                                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 29);
                                 RefreshUI();
                                 MessageManager.Show(string.Format(Lang.Get("购买  {0}x{1} ,并成功使用"), Cfg.Item.GetItemName(_speedUpList[index]), 1));
                                 StartSpeedUpEfeect(time);
@@ -516,7 +516,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                             ui.Close();
                             Uinfo.Instance.BuildingTeam.SpeedUp(_buildingPos, () =>
                             {
-                                Game.Instance.AudioManager.PlaySound(AudioType.SFX, 23);
+                                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 23);
                                 MessageManager.Show(Lang.Get("完成加速"));
                             });
                         }
@@ -532,7 +532,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                     {
                         Uinfo.Instance.BuildingTeam.SpeedUp(_buildingPos, () =>
                         {
-                            Game.Instance.AudioManager.PlaySound(AudioType.SFX, 23);
+                            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 23);
                             MessageManager.Show(Lang.Get("完成加速"));
                         });
                     }
@@ -552,7 +552,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                             ui.Close();
                             _teamInfo.Speedup(_info.id, () =>
                             {
-                                Game.Instance.AudioManager.PlaySound(AudioType.SFX, 23);
+                                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 23);
                                 MessageManager.Show(Lang.Get("完成加速"));
                             });
                         }
@@ -568,7 +568,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                     {
                         _teamInfo.Speedup(_info.id, () =>
                         {
-                            Game.Instance.AudioManager.PlaySound(AudioType.SFX, 23);
+                            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 23);
                             MessageManager.Show(Lang.Get("完成加速"));
                         });
                     }

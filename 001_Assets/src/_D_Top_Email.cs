@@ -123,7 +123,7 @@ public class _D_Top_Email : Dialog {
 		var yesno = Alert.YesNo (Lang.Get ("是否删除此邮件？"));
 		yesno.SetYesCallback (() => {
 			int mailClass = Cfg.Mail.GetMailClass (_info.mtype);
-			Game.Instance.AudioManager.PlaySound(AudioType.Embed, 20, 1f, 0f, 1f, true);
+			Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 20, 1f, 0f, 1f, true);
 			Uinfo.Instance.Mail.DeleteOne (_info, deleteCount => {
 				if (deleteCount > 0)
 					MessageManager.Show (Lang.Get ("删除成功"), deleteCount);

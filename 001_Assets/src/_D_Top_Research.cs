@@ -78,7 +78,7 @@ public class _D_Top_Research : Dialog
 
             Uinfo.Instance.Produce.Tech.Produce(_info.tid, () =>
             {
-                Game.Instance.AudioManager.PlaySound(AudioType.Notice, 12, 1, 0, 1, true);
+                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 12, 1, 0, 1, true);
                 Close();
                 DialogManager.Show<_D_TechCenter>().OnShow(1);
             });

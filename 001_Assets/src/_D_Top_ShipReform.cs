@@ -184,9 +184,9 @@ public class _D_Top_ShipReform : Dialog
 
     private System.Collections.IEnumerator StartSoundEffect()
     {
-        Game.Instance.AudioManager.PlaySound(AudioType.Effect, 13, 1, 0, 1, true);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 13, 1, 0, 1, true);
         yield return new _WaitForSeconds(1);
-        Game.Instance.AudioManager.PlaySound(AudioType.Effect, 15, 1, 0, 1, true);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 15, 1, 0, 1, true);
     }
 
     private void StartReform(int shipid)

@@ -155,7 +155,7 @@ public class _Dialog_MilitaryRank : Dialog
                 // SetListener, not AddListener, so repeated refreshes keep one handler per button;
                 // id is captured per call.
                 _addBtn [index].onClick.SetListener (()=>{
-                    Game.Instance.AudioManager.PlaySound(AudioType.UI, 9, 1f, 0f, 1f, true);
+                    Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 9, 1f, 0f, 1f, true);
                     OnClickAddBtn (id);
                 });
             } else{
@@ -197,7 +197,7 @@ public class _Dialog_MilitaryRank : Dialog
 			Uinfo.Instance.ShipYard.Refresh(delegate {
 				EventCenter.Instance.ShipAttributeChanged.Broadcast();
 			});
-			Game.Instance.AudioManager.PlaySound(AudioType.Effect, 43, 1f, 0f, 1f, true);
+			Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 43, 1f, 0f, 1f, true);
 		});
     }
     /// <summary>
@@ -218,7 +218,7 @@ public class _Dialog_MilitaryRank : Dialog
     }
 
     void OnClickAddBtn(int itemId){
-        Game.Instance.AudioManager.PlaySound(AudioType.UI, 9, 1f, 0f, 1f, true);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 9, 1f, 0f, 1f, true);
         int maxCount = 0;
         // No break: if an id appears twice, the later row's demand wins; an id not listed leaves
         // maxCount at 0.

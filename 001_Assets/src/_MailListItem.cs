@@ -61,7 +61,7 @@ public class _MailListItem : ListItem
                     // Passes 2 so SetLockState takes the non-class-1 branch and redraws the lock
                     // icon from the updated is_lock.
                     SetLockState(2);
-                    Game.Instance.AudioManager.PlaySound(AudioType.FX, 27);
+                    Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 27);
                 });
             }
             else
@@ -71,7 +71,7 @@ public class _MailListItem : ListItem
                 {
                     Info.is_lock = 0;
                     SetLockState(2);
-                    Game.Instance.AudioManager.PlaySound(AudioType.FX, 28);
+                    Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 28);
                 });
             }
         });

@@ -276,7 +276,7 @@ public class _MainMenu : JDBehaviour
         EventCenter.Instance.NewMail.AddListener(delegate(P_Mail mail)
         {
             this.RefreshUnreadMailNum(0);
-            Game.Instance.AudioManager.PlaySound(AudioType.SFX, 21, 1, 0, 1, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 21, 1, 0, 1, true);
         });
         EventCenter.Instance.ChangeFleetAtk.AddListener(new Action(this.SetFleetRedPointDirty));
         EventCenter.Instance.ShipLvChanged.AddListener(new Action(this.SetFleetRedPointDirty));

@@ -97,7 +97,7 @@ public class _PlnDlg_Grid : _PlanetPage {
             }
         });
         _btnWarpBase.onClick.AddListener (() => {
-            Game.Instance.AudioManager.PlaySound(AudioType.Effects, 5);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 5);
             // A positive land_type means the square already holds the base, so warp enters the
             // city instead.
             if (GetPlanetInfo ().land_type > 0) {

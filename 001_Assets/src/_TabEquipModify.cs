@@ -234,10 +234,10 @@ public class _TabEquipModify : TabViewBase
         });
     }
     private IEnumerator StartAudioEffect() {
-        Game.Instance.AudioManager.PlaySound(AudioType.System, 14, 1.0f, 0.0f, 1.0f, true);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 14, 1.0f, 0.0f, 1.0f, true);
         // The second sound plays 0.2 s after the first.
         yield return new WaitForSeconds(0.2f);
-        Game.Instance.AudioManager.PlaySound(AudioType.System, 16, 1.0f, 0.0f, 1.0f, true);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 16, 1.0f, 0.0f, 1.0f, true);
         
     }
 

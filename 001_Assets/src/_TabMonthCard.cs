@@ -268,7 +268,7 @@ public class _TabMonthCard : TabViewBase
                 DialogManager.Show<_D_ItemTip>().
                     OnShow(awards[index].id, awards[index].count, _awardIcon[index].gameObject.transform.position);
 
-                Game.Instance.AudioManager.PlaySound(AudioType.UI, 9, 1f, 0);
+                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 9, 1f, 0);
             });
         }
 

@@ -50,7 +50,7 @@ public class _UpgradeShipLv
 
     private void OnClickBtn(int itemId)
     {
-        Game.Instance.AudioManager.PlaySound(AudioType.UI, 9);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 9);
         long count = Uinfo.Instance.Bag.GetItemCount(itemId);
         if (count > 0)
         {
