@@ -80,7 +80,7 @@ public class _MailTab1:MailTab
         _btnDelOneEmail.gameObject.SetActive(false);
 
         // Type 160 lists gathered resources with no claim step, so its claim button stays hidden.
-        if (info.mtype == MailType.MailType160)
+        if (info.mtype == MailType.ResHarvest)
         {
           _textPrizeTitle.text = Lang.Get("获取资源");
           _btnGetPrize.gameObject.SetActive(false);

@@ -108,7 +108,7 @@ public class _MailTab2:MailTab
   public override void OnShow(P_Mail info)
   {
     _info = info;
-    if (info.mtype == MailType.MailType171) //侦查成功
+    if (info.mtype == MailType.ScoutSuccess) //侦查成功
     {
       // Only type 171 carries a spy report as JSON in params; every other scout mail type uses the
       // failure layout.
@@ -194,7 +194,7 @@ public class _MailTab2:MailTab
     SetScoutToWorld(_textContent);
     _cid = GetCid(_info.@params);
     // Only type 172 offers a rescout from the failure view.
-    if (_info.mtype == MailType.MailType172)
+    if (_info.mtype == MailType.ScoutFailed)
     {
       _btnReScout.gameObject.SetActive(true);
     }

@@ -231,7 +231,7 @@ public class _MailTab3:MailTab
     }
     int type = data.mtype;
     //详细通用 后面做区分
-    if (type == MailType.MailType200 || type == MailType.MailType240 || type == MailType.MailType350)//胜利
+    if (type == MailType.SingleAttackSuccess || type == MailType.TeamAttackSuccess || type == MailType.AttackMonsterSuccess)//胜利
     {
       SetResultView(true);
       _textResult[0].text = Cfg.Mail.GetMailInTitle(type, data.mail_params);
@@ -239,7 +239,7 @@ public class _MailTab3:MailTab
       _itemView.SetActive(true);
       isDefSize = false;
     }
-    if (type == MailType.MailType210 || type == MailType.MailType250 || type == MailType.MailType360)//失败
+    if (type == MailType.SingleAttackFailed || type == MailType.TeamAttackFailed || type == MailType.AttackMonsterFailed)//失败
     {
       SetResultView(false);
       _textResult[1].text = Cfg.Mail.GetMailInTitle(type, data.mail_params);
@@ -247,7 +247,7 @@ public class _MailTab3:MailTab
       _itemView.SetActive(true);
       isDefSize = false;
     }
-    if (type == MailType.MailType220 || type == MailType.MailType260)//矿点战斗胜利
+    if (type == MailType.SingleDefenseSuccess || type == MailType.TeamDefenseSuccess)//矿点战斗胜利
     {
       SetResultView(true);
       _textResult[0].text = Cfg.Mail.GetMailInTitle(type, data.mail_params);
@@ -256,7 +256,7 @@ public class _MailTab3:MailTab
       _itemView.SetActive(false);
       isDefSize =true;
     }
-    if (type == MailType.MailType230 || type == MailType.MailType270)//矿点战斗失败
+    if (type == MailType.SingleDefenseFailed || type == MailType.TeamDefenseFailed)//矿点战斗失败
     {
       SetResultView(false);
       _textResult[1].text = Cfg.Mail.GetMailInTitle(type, data.mail_params);
@@ -266,7 +266,7 @@ public class _MailTab3:MailTab
     }
     // These types only add the extra description line and set isDefSize, without choosing a win or
     // lose view.
-    if (type == MailType.MailType370 || type == MailType.MailType380 || type == MailType.MailType400 || type == MailType.MailType390)//婴儿杀手
+    if (type == MailType.AttackResSuccess || type == MailType.AttackResFailed || type == MailType.In_AttackResFailed || type == MailType.In_AttackResSuccess)//婴儿杀手
     {
       _resDesc.gameObject.SetActive(true);//虫族2021担保特殊
       _resDesc.text = Cfg.Mail.GetMailInDesc(type, _mailInfo.mail_params);
