@@ -44,4 +44,14 @@ public class Constans
 		{3,Lang.Get("军长")},
 		{4,Lang.Get("团长")}
 	};
+
+	/// <summary>
+	/// 商店商品类型 (P_VipShopInfo.type); DISCOUNT_SHOW is the enable_reduce value of a discounted item
+	/// </summary>
+	public enum VIPGoodsType { GIFT_PACK = 1, FREE_PACK = 2, ITEM_PACK = 3, FREE_PACK2 = 4, PAY_PACK = 5, DISCOUNT_SHOW = 1 }
+
+	/// <summary>
+	/// 舰船战斗类型; AD ships get a " -D" name suffix
+	/// </summary>
+	public enum SHIP_BATTLE_TYPE { AD = 17 }
 }

@@ -182,7 +182,7 @@ public class GoodsItem : ListItem {
     private void InitItem() {
         _isTehui.SetActive(false);
         _textCount.text = "";
-        if (_info.sell_itemid == (int)Constans.ITEM_TYPE.WARSHIP) {            
+        if (GLobal.IsShip(_info.sell_itemid)) {            
             _textCount.text = "x" + GLobal.NumFormat(data.count);
         }
         if (DataItem.IsRes(data.itemid)) {
@@ -192,7 +192,7 @@ public class GoodsItem : ListItem {
         }
         
         // 士兵
-        if (_info.sell_itemid == (int)Constans.ITEM_TYPE.SOLDIER) {
+        if (_info.sell_itemid == ItemId.Soldier) {
             // The soldier count comes from the player's current hourly soldier output, not from
             // the config.
             _textCount.text = "x" + GLobal.NumFormat(Uinfo.Instance.Soldier.Get1hourCount());
@@ -297,7 +297,7 @@ public class GoodsItem : ListItem {
         _mask.SetActive(false);
         int itemId = Cfg.VipShop.GetBuyItemId(_info.id);
 		// 军舰
-		if (_info.sell_itemid == (int)Constans.ITEM_TYPE.WARSHIP) {            
+		if (GLobal.IsShip(_info.sell_itemid)) {            
 			_textCount.text = "x" + GLobal.NumFormat(data.count);
 		}
 		// 资源
@@ -306,7 +306,7 @@ public class GoodsItem : ListItem {
 		}
 
 		// 士兵
-		if (_info.sell_itemid == (int)Constans.ITEM_TYPE.SOLDIER) {
+		if (_info.sell_itemid == ItemId.Soldier) {
 			_textCount.text = "x" + GLobal.NumFormat(Uinfo.Instance.Soldier.Get1hourCount());
 		}
         _imgKr.gameObject.SetActive(true);

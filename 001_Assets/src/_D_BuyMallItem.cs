@@ -517,7 +517,7 @@ public class _D_BuyMallItem : Dialog
                         _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + Mathf.RoundToInt(total) * count;
                     }
 
-                    if (_info.sell_itemid == (int)DataItem.DataItemSubType.LOOKER)
+                    if (GLobal.IsShip(_info.sell_itemid))
                     {
                         _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + _data.count * count;
                     }
@@ -627,7 +627,7 @@ public class _D_BuyMallItem : Dialog
                     float total = DataItem.GetResTotal(DataItem.GetResType(_data.itemid));
                     _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + Mathf.RoundToInt(total) * count;
                 }
-                if (_info.sell_itemid == (int)DataItem.DataItemSubType.LOOKER)
+                if (GLobal.IsShip(_info.sell_itemid))
                 {
                     _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + _data.count * count;
                 }
@@ -717,7 +717,7 @@ public class _D_BuyMallItem : Dialog
                 float total = DataItem.GetResTotal(DataItem.GetResType(_data.itemid));
                 _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + Mathf.RoundToInt(total) * count;
             }
-            if (_info.sell_itemid == (int)DataItem.DataItemSubType.LOOKER)
+            if (GLobal.IsShip(_info.sell_itemid))
             {
                 _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + _data.count * count;
             }
