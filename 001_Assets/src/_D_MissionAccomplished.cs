@@ -153,7 +153,7 @@ public class _D_MissionAccomplished : Dialog
             img.sprite = itemShow.GetIcon();
             textCount.text = "x" + GLobal.NumFormat(itemNum);
             textName.text = itemShow.GetName();
-            textName.color = itemId == (int)ItemId.ItemIdUfoAppear ? _goldColor : _normalColor;
+            textName.color = itemId == (int)ItemId.Gold ? _goldColor : _normalColor;
         }
     }
 }

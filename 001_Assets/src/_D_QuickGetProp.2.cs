@@ -41,7 +41,7 @@ public class _D_QuickGetProp : Dialog
         EventCenter.Instance.UpdatePlayerHonor.AddListener(() =>
         {
             // Honor changes only matter while this dialog is shown for the honor item.
-            if (DialogManager.IsDialogShown(nameof(_D_QuickGetProp)) && _itemId == (int)ItemId.ItemIdHonor)
+            if (DialogManager.IsDialogShown(nameof(_D_QuickGetProp)) && _itemId == (int)ItemId.Exploit)
             {
                 RefreshItemCount();
             }

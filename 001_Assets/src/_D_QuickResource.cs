@@ -26,10 +26,10 @@ public class _D_QuickResource : DialogWithTabs
             transform.Find("Main/Tab_2").gameObject.AddBehaviour<_QuickResTab>(),
             transform.Find("Main/Tab_3").gameObject.AddBehaviour<_QuickResTab>()
         };
-        // Each tab is set up with the resource itself plus its carrier and coin items.
-        _quickResTab[0].Init((int)ItemId.ItemIdMetal, (int)ItemId.ItemIdMetalCarrier, (int)ItemId.ItemIdMetalCoin);
-        _quickResTab[1].Init((int)ItemId.ItemIdCrystal, (int)ItemId.ItemIdCrystalCarrier, (int)ItemId.ItemIdCrystalCoin);
-        _quickResTab[2].Init((int)ItemId.ItemIdEnergy, (int)ItemId.ItemIdEnergyCarrier, (int)ItemId.ItemIdEnergyCoin);
+        // Each tab is set up with its resource's 1W, 5W and 30W packs.
+        _quickResTab[0].Init((int)ItemId.QuickBuyResMetal1W, (int)ItemId.QuickBuyResMetal5W, (int)ItemId.QuickBuyResMetal30W);
+        _quickResTab[1].Init((int)ItemId.QuickBuyResCrystal1W, (int)ItemId.QuickBuyResCrystal5W, (int)ItemId.QuickBuyResCrystal30W);
+        _quickResTab[2].Init((int)ItemId.QuickBuyResEnergy1W, (int)ItemId.QuickBuyResEnergy5W, (int)ItemId.QuickBuyResEnergy30W);
 
         _textNum1 = UI.Text("Text_Num1");
         _textNum2 = UI.Text("Text_Num2");
