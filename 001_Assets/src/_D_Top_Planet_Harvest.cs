@@ -159,11 +159,11 @@ public class _D_Top_Planet_Harvest : Dialog, IUpdate
         _AlertYesNo alert;
         if (Uinfo.Instance.Bag.GetItemCount(bigCastlePlanId) > 0)
         {
-            alert = Alert.YesNo(string.Format(Lang.Get("是否使用 {0}x{1} 征收本次产出的物资？\n双倍征收，消耗 {2}x{3}"), "<Color=" + _ColorConfig.GetQuaColorText(Item.GetItemQua(needItem[0].id)) + ">" + Item.GetItemName(needItem[0].id) + "</Color>", count, "<Color=" + _ColorConfig.GetQuaColorText(Item.GetItemQua(bigCastlePlanId)) + ">" + Item.GetItemName(bigCastlePlanId) + "</Color>", 1));
+            alert = Alert.YesNo(string.Format(Lang.Get("是否使用 {0}x{1} 征收本次产出的物资？\n双倍征收，消耗 {2}x{3}"), "<Color=" + _ColorConfig.GetQuaColorText(Cfg.Item.GetItemQua(needItem[0].id)) + ">" + Cfg.Item.GetItemName(needItem[0].id) + "</Color>", count, "<Color=" + _ColorConfig.GetQuaColorText(Cfg.Item.GetItemQua(bigCastlePlanId)) + ">" + Cfg.Item.GetItemName(bigCastlePlanId) + "</Color>", 1));
         }
         else
         {
-            alert = Alert.YesNo(string.Format(Lang.Get("是否使用 <Color={2}>{0}</Color>x{1} 征收本次产出的物资？"), Item.GetItemName(needItem[0].id), count, _ColorConfig.GetQuaColorText(Item.GetItemQua(needItem[0].id))));
+            alert = Alert.YesNo(string.Format(Lang.Get("是否使用 <Color={2}>{0}</Color>x{1} 征收本次产出的物资？"), Cfg.Item.GetItemName(needItem[0].id), count, _ColorConfig.GetQuaColorText(Cfg.Item.GetItemQua(needItem[0].id))));
         }
 
         alert.SetYesCallback(() =>

@@ -65,7 +65,7 @@ public class _D_Top_Research : Dialog
                     }
                     else
                     {
-                        var alert = Alert.YesNo(Lang.Get("{0}数量不足{1},是否前去获取"), Item.GetItemName(item.id), item.count);
+                        var alert = Alert.YesNo(Lang.Get("{0}数量不足{1},是否前去获取"), Cfg.Item.GetItemName(item.id), item.count);
                         alert.SetYesCallback(() =>
                         {
                             DialogManager.Show<_D_QuickGetProp>().OnShowDrawing(item.id, item.count);
@@ -95,13 +95,13 @@ public class _D_Top_Research : Dialog
     public void OnShow(cfg_tech techInfo, bool show)
     {
         _info = techInfo;
-        _textName.text = string.Format("{0} Lv.{1}", Tech.GetTechName(_info.tid), _info.tlv);
+        _textName.text = string.Format("{0} Lv.{1}", Cfg.Tech.GetTechName(_info.tid), _info.tlv);
         //需要时间
         _textTime.text = GLobal.TimeFormat(_info.needtime);
-        _textDesc.text = Tech.GetTechDesc(_info.tid, _info.tvalue);
+        _textDesc.text = Cfg.Tech.GetTechDesc(_info.tid, _info.tvalue);
         _textStep.text = Lang.Get("研究进度: ") + Uinfo.Instance.Tech.GetCurrentStep(_info.tid) + "/" + _info.totalstep;
 
-        _icon.sprite = Tech.GetTechIcon(techInfo.tid);
+        _icon.sprite = Cfg.Tech.GetTechIcon(techInfo.tid);
         _btnProduce.gameObject.SetActive(show);
         _textSub.SetActive(!show);
         RefreshRes();

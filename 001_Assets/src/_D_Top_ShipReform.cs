@@ -87,12 +87,12 @@ public class _D_Top_ShipReform : Dialog
             }
         }
 
-        _shipStar.text = string.Format("<Color={1}>{0}{2}</Color>", Ship.GetShipName(info.ship_id), _ColorConfig.GetQuaColorText(ori_qua), Constans.ReformNum[shipStarLv]);
-        _nextShipStar.text = string.Format("<Color={1}>{0}{2}</Color>", Ship.GetShipName(info.ship_id), _ColorConfig.GetQuaColorText(next_qua), Constans.ReformNum[nextShipStarLv]);
-        _shipImg.sprite = Ship.GetShipIcon(info.ship_id, info.star_lv);
-        _nextShipImg.sprite = Ship.GetShipIcon(info.ship_id, next_qua);
-        _shipBgImg.sprite = Ship.GetShipQuaIcon(ori_qua);
-        _nextShipBgImg.sprite = Ship.GetShipQuaIcon(next_qua);
+        _shipStar.text = string.Format("<Color={1}>{0}{2}</Color>", Cfg.Ship.GetShipName(info.ship_id), _ColorConfig.GetQuaColorText(ori_qua), Constans.ReformNum[shipStarLv]);
+        _nextShipStar.text = string.Format("<Color={1}>{0}{2}</Color>", Cfg.Ship.GetShipName(info.ship_id), _ColorConfig.GetQuaColorText(next_qua), Constans.ReformNum[nextShipStarLv]);
+        _shipImg.sprite = Cfg.Ship.GetShipIcon(info.ship_id, info.star_lv);
+        _nextShipImg.sprite = Cfg.Ship.GetShipIcon(info.ship_id, next_qua);
+        _shipBgImg.sprite = Cfg.Ship.GetShipQuaIcon(ori_qua);
+        _nextShipBgImg.sprite = Cfg.Ship.GetShipQuaIcon(next_qua);
     }
 
     //属性相关
@@ -143,14 +143,14 @@ public class _D_Top_ShipReform : Dialog
     {
         var shipData = Uinfo.Instance.ShipYard.FindShip(_ShipId);
 
-        var needNum = Ship.GetNextLvPickNum(shipData.ship_id, shipData.star_lv);
+        var needNum = Cfg.Ship.GetNextLvPickNum(shipData.ship_id, shipData.star_lv);
         ReformNeedPickNum = needNum;
-        var item = Uinfo.Instance.Bag.GetItem(Ship.GetPlayerShipData(shipData.ship_id).itemid);
+        var item = Uinfo.Instance.Bag.GetItem(Cfg.Ship.GetPlayerShipData(shipData.ship_id).itemid);
         // A missing bag entry counts as zero parts.
         var itemCount = item == null ? 0 : item.count;
-        var shipPickId = Ship.GetPlayerShipData(_ShipId).itemid;
-        _needShipClipImage.sprite = Item.GetItemIcon(shipPickId);
-        _textShipClipName.text = Item.GetItemName(Ship.GetPlayerShipData(shipData.ship_id).itemid);
+        var shipPickId = Cfg.Ship.GetPlayerShipData(_ShipId).itemid;
+        _needShipClipImage.sprite = Cfg.Item.GetItemIcon(shipPickId);
+        _textShipClipName.text = Cfg.Item.GetItemName(Cfg.Ship.GetPlayerShipData(shipData.ship_id).itemid);
         _textShipClip.text = GLobal.NumFormat(itemCount);
         _textNeedShipClip.text = needNum.ToString();
         if (itemCount < needNum)
@@ -208,9 +208,9 @@ public class _D_Top_ShipReform : Dialog
             return;
         }
 
-        var nextLvNeedNum = Ship.GetNextLvPickNum(shipInfo.ship_id, shipInfo.star_lv);
+        var nextLvNeedNum = Cfg.Ship.GetNextLvPickNum(shipInfo.ship_id, shipInfo.star_lv);
         //蓝图
-        var item = Uinfo.Instance.Bag.GetItem(Ship.GetPlayerShipData(shipInfo.ship_id).itemid);
+        var item = Uinfo.Instance.Bag.GetItem(Cfg.Ship.GetPlayerShipData(shipInfo.ship_id).itemid);
         var itemCount = item == null ? 0 : item.count;
         if (itemCount < nextLvNeedNum)
         {
@@ -220,7 +220,7 @@ public class _D_Top_ShipReform : Dialog
 
         Uinfo.Instance.ShipYard.ReformShip(_ShipId, () =>
         {
-            var data = Ship.GetPlayerShipData(_ShipId);
+            var data = Cfg.Ship.GetPlayerShipData(_ShipId);
             // The quality change event fires only when this step crosses quality, which depends on
             // ori_qua and next_qua from the last refresh.
             if (ori_qua != next_qua)
@@ -244,11 +244,11 @@ public class _D_Top_ShipReform : Dialog
     private void ToGetShipPick()
     {
         var shipInfo = Uinfo.Instance.ShipYard.FindShip(_ShipId);
-        var shipPick = Ship.GetPlayerShipBlueprint(_ShipId);
+        var shipPick = Cfg.Ship.GetPlayerShipBlueprint(_ShipId);
 
         // The callback closes the ship, fleet and reform dialogs once the parts have been
         // obtained; this dialog is also closed right away.
-        DialogManager.Show<_D_QuickGetProp>().OnShowDrawing(shipPick, Ship.GetNextLvPickNum(shipInfo.ship_id, shipInfo.star_lv), () =>
+        DialogManager.Show<_D_QuickGetProp>().OnShowDrawing(shipPick, Cfg.Ship.GetNextLvPickNum(shipInfo.ship_id, shipInfo.star_lv), () =>
         {
             if ((JDBehaviour)DialogManager.GetInstanceOfDialog<_D_Airship>())
             {

@@ -67,7 +67,7 @@ public class _WorldMainMenu : IUpdate
         int areaId = WorldPositionCul.GetAreaIndex(WorldPosition.Inst.Position());
         if(areaId != _area_record)
         {
-            _txtArea.text = CastleName.GetAreaName(areaId);
+            _txtArea.text = Cfg.CastleName.GetAreaName(areaId);
             _area_record = areaId;
         }
         
@@ -129,8 +129,8 @@ public class _WorldMainMenu : IUpdate
         //检查图标开启
         EventCenter.Instance.PlayerLvUp.AddListener(() =>
         {
-            IconOpen.CurrentPlayerLv = Uinfo.Instance.Player.Info.ulevel;
-            var list = IconOpen.CheckUnlockIconByLv();
+            Cfg.IconOpen.CurrentPlayerLv = Uinfo.Instance.Player.Info.ulevel;
+            var list = Cfg.IconOpen.CheckUnlockIconByLv();
             // A level-up can unlock the battle guide icon (id 32). Update re-checks it on the next
             // frame.
             _checkBattleGuide = true;
@@ -149,10 +149,10 @@ public class _WorldMainMenu : IUpdate
         EventCenter.Instance.MissionGotReward.AddListener((mid) =>
         {
             //只检测主线任务
-            if (Mission.GetMissionType(mid) == 0)
+            if (Cfg.Mission.GetMissionType(mid) == 0)
             {
-                IconOpen.CurrentMissionSeq = Mission.GetMissionShowSeq(mid);
-                var list = IconOpen.CheckUnlockIconByMid();
+                Cfg.IconOpen.CurrentMissionSeq = Cfg.Mission.GetMissionShowSeq(mid);
+                var list = Cfg.IconOpen.CheckUnlockIconByMid();
             
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -170,7 +170,7 @@ public class _WorldMainMenu : IUpdate
 
     private void InitCheckIconOpen()
     {
-        IconOpen.CheckAllUnlockIcons();
+        Cfg.IconOpen.CheckAllUnlockIcons();
         // Icon ids 1 to 4 are the four resource and soldier counters handled by FindIconById. Each
         // one is shown or hidden as a whole through its parent object.
         for (int i = 1; i <= 4; i++)
@@ -178,7 +178,7 @@ public class _WorldMainMenu : IUpdate
             var icon = FindIconById(i);
             if (icon != null)
             {
-                icon.transform.parent.gameObject.SetActive(IconOpen.IsUnlock(i));
+                icon.transform.parent.gameObject.SetActive(Cfg.IconOpen.IsUnlock(i));
             }
         }
     }
@@ -400,7 +400,7 @@ public class _WorldMainMenu : IUpdate
 
     void CheckBattleGuideNeedDisplay()
     {
-        var list = IconOpen.CheckAllUnlockIcons();
+        var list = Cfg.IconOpen.CheckAllUnlockIcons();
         for (int i = 0; i < list.Count; i++)
         {
             var id = list[i];
