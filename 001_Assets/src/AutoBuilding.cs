@@ -61,7 +61,7 @@ public class AutoBuilding : DataModel {
                 // The count is raised locally, and the response to the start request then replaces
                 // it.
                 autoBuilding.left_count = autoBuilding.left_count + data.auto_num;
-                Uinfo.Instance.AddItem((int)Item.ugold, -data.cost_gold);
+                Uinfo.Instance.AddItem(ItemId.Gold, -data.cost_gold);
                 EventCenter.Instance.UpdateAutoBuilding.Broadcast();
                 RequestStartAutoBuilding();
                 if (callback != null) {

@@ -12,4 +12,9 @@ public class WorldConfig{
 
     public static int SEE_RADIUS = 4;
     public static int CENTER_AREA_INDEX = 12;
+
+    // Boss land types (fixed battle prepare times) and the commander level needed to attack an NPC planet.
+    public const int PLANET_BOSS_TYPE = 601;
+    public const int PLANET_GUILD_BOSS = 602;
+    public static int UserLevelLord_lord = 30;
 }
