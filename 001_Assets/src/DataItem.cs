@@ -10,6 +10,14 @@ public class DataItem
     {
         Data = data;
     }
+
+    /// <summary>
+    /// First step of Uinfo's init list; the table is already loaded by Cfg, so it only reports done.
+    /// </summary>
+    public void Refresh(Action callback)
+    {
+        if (callback != null) callback();
+    }
     //根据物品ID获取对应物品
     public cfg_item GetItemData(int itemId)
     {
