@@ -197,7 +197,7 @@ public class BuildingProgressBar
         {
             if (type == ProduceType.Tech)
             {
-                if (Cfg.Tech.GetTechType(data.pid) == (int)TechType.TechTypeReSearch)
+                if (Cfg.Tech.GetTechType(data.pid) == (int)TechType.ConstructingSpeedup)
                 {
                     SetButton();
                 }
@@ -346,10 +346,10 @@ public class BuildingProgressBar
                     return;
                 }
                 _speedupBtn.gameObject.SetActive(true);
-                P_Tech speedUpData = Uinfo.Instance.Tech.GetCurrentTech((int) TechType.TechTypeReSearch);
+                P_Tech speedUpData = Uinfo.Instance.Tech.GetCurrentTech((int) TechType.ConstructingSpeedup);
                 bool isStudyingSpeedUp = speedUpData != null;
                 // The free button replaces the paid one only when the team allows it and a
-                // research speed-up tech is current.
+                // construction speed-up tech is current.
                 _oriFree = t.do_free && isStudyingSpeedUp;
                 _freeBtn.gameObject.SetActive(_oriFree);
                 _speedupBtn.gameObject.SetActive(!_oriFree);
@@ -448,13 +448,13 @@ public class BuildingProgressBar
                     {
                         return;
                     }
-                    // The research-tech free speed-up comes before the other-free one when both
+                    // The construction speed-up tech's free speed-up comes before the other-free one when both
                     // apply.
                     if (btinfo.do_free)
                     {
                         bInfo.BuildSpeedUpTechFree(btinfo, () =>
                         {
-                            P_Tech tech = Uinfo.Instance.Tech.GetCurrentTech((int)TechType.TechTypeReSearch);
+                            P_Tech tech = Uinfo.Instance.Tech.GetCurrentTech((int)TechType.ConstructingSpeedup);
                             int value = Cfg.Tech.GetTechData(tech.tid).tvalue;
                             MessageManager.Show(Lang.Get("免费加速{0}秒完毕"), value);
                         });

@@ -265,7 +265,7 @@ public class _CityOutlineItem {
                 if(info.team_id == 1 && _constructingType == 0)
                 {
                     //王城建造
-                    if(info.used == (int) BuildingState.IDLE)
+                    if(info.used == ProduceState.Free)
                     {
                         _unlock.gameObject.SetActive(false);
                         _tipLock.gameObject.SetActive(true);
@@ -326,7 +326,7 @@ public class _CityOutlineItem {
 
                     }
 
-                    if (info.used == (int)BuildingState.IDLE)
+                    if (info.used == ProduceState.Free)
                     {
                         _unlock.gameObject.SetActive(false);
                         _tipLock.gameObject.SetActive(true);
@@ -498,7 +498,7 @@ public class _CityOutlineItem {
                 _btnGo.gameObject.SetActive(false);
                 _btnToTechCenter.gameObject.SetActive(true);
             }
-            else if ((int)info.used == (int)BuildingState.IDLE)
+            else if ((int)info.used == ProduceState.Free)
             {
                 _unlock.gameObject.SetActive(false);
                 _tipLock.gameObject.SetActive(true);
