@@ -498,7 +498,7 @@ public class _CityOutlineItem {
                 _btnGo.gameObject.SetActive(false);
                 _btnToTechCenter.gameObject.SetActive(true);
             }
-            else if ((int)info.used == ProduceState.Free)
+            else if ((int)info.used == (int)ProduceState.Free)
             {
                 _unlock.gameObject.SetActive(false);
                 _tipLock.gameObject.SetActive(true);
