@@ -78,7 +78,7 @@ public class WorldUtils
 				// item 12004 gives n 2 with m 3. Any other item, 11000 included, leaves n at 0.
 				int n = 0;
 				int m;
-				if (type == SelectUseItem.BUY)
+				if (type == SelectUseItem.BUY_USE)
 				{
 					m = 1;
 				}

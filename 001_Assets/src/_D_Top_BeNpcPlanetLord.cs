@@ -128,7 +128,7 @@ public class _D_Top_BeNpcPlanetLord : Dialog {
                 rNum = int.Parse(tmp[1]);
                 // Only two cost slots exist: ore goes to slot 0 and every other type to slot 1, so
                 // a second non-ore type overwrites the first.
-                resTypeIndex = rType == (int)ResType.ORE ? 0 : 1;
+                resTypeIndex = rType == (int)ResType.Metal ? 0 : 1;
                 // An amount the player cannot afford is shown in red, using rich-text color
                 // markup.
                 if (Uinfo.Instance.Res.GetResNum((ResType)rType) >= rNum) {
@@ -226,7 +226,7 @@ public class _D_Top_BeNpcPlanetLord : Dialog {
     }
 
     /// <summary>
-    /// Before the request is sent, checks only the cost types below ResType.ITEM. On the first
+    /// Before the request is sent, checks only the resource cost types (DataItem.IsRes). On the first
     /// shortfall it opens the resource-jump dialog, closes this one, and returns false.
     /// </summary>
     bool CheckRes() {
@@ -242,7 +242,7 @@ public class _D_Top_BeNpcPlanetLord : Dialog {
             rType = int.Parse(tmp[0]);
             rNum = int.Parse(tmp[1]);
 
-            if (rType < (int)ResType.ITEM) {
+            if (DataItem.IsRes(rType)) {
                 if (Uinfo.Instance.Res.GetResNum((ResType)rType) < rNum) {
                     DialogManager.Show<_D_JumpConfirm>().DoRes((ResType)rType);
                     Close();

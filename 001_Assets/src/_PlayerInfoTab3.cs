@@ -307,7 +307,7 @@ public class _PlayerInfoTab3 : TabViewBase
                 Alert.Ok(Lang.Get("您的氪晶不足！"));
             }
         }
-        else if (useItem == SelectUseItem.NONE_USE)
+        else if (useItem == SelectUseItem.USE)
         {
             Rpc.SendWithTouchBlocking<P_BuyUse_ConstructionTeam>("useBuildingTeamItem", Json.ToJsonString(itemId, 1),
                 (P_BuyUse_ConstructionTeam data) =>
