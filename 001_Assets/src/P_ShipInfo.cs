@@ -8,6 +8,7 @@ public class P_ShipInfo
 	public Int32 ship_lv;
 	public Int32 ship_exp;
 	public Int32 status;
+	public enum StatusEnum { Idle = 0, Busy = 1 }	// status values; 2 is defending
 	public Int32 in_attack;
 	public float atk_interval;
 	public Int32 team_id;
