@@ -18,6 +18,9 @@ public static class MapSearchType
 /// </summary>
 public class _D_World_Collection : DialogWithTabs
 {
+    // Tab indexes: 1 is the resource-mine tab, 3 the bookmark tab.
+    public enum CollectChildPan { record = 1, collection = 3 }
+
     public override bool IsFullScreen()
     {
         return true;
