@@ -13,9 +13,9 @@ public class P_ItemInBag
     {
         get
         {
-            // The type is looked up in config once and cached. If config answers None, the lookup
+            // The type is looked up in config once and cached. If config answers Unknown, the lookup
             // repeats on each access.
-            if (_type == ItemType.None)
+            if (_type == ItemType.Unknown)
             {
                 _type = Cfg.Item.GetItemType(itemid);
             }

@@ -503,7 +503,7 @@ public class WorldFleetInfo {
 				});
 
 			} else {
-				DialogManager.Show<_D_BuyProp> ().SetFleetAction (_fleetInfo).OnShow_2 (PropType.FleetReturn, (itemId, use_type, price) => {
+				DialogManager.Show<_D_BuyProp> ().SetFleetAction (_fleetInfo).OnShow_2 (PropType.FleetRecall, (itemId, use_type, price) => {
 					string param = "";
 					int item_type = 0;
 					// Example: item 12001 gives 6, item 11005 gives 1, and any other item gives 2;

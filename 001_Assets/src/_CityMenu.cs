@@ -182,7 +182,7 @@ public class _CityMenu : JDBehaviour
         //开启充值
         _btnPay.onClick.AddListener(delegate
         {
-            DialogManager.Show<_D_Pay>().OnShow((int)PayType.Gold);
+            DialogManager.Show<_D_Pay>().OnShow(0);
         });
     }
 

@@ -47,7 +47,7 @@ public class _D_Shipyard : BuildingDialog
         
         UpdateBuildingTitleLv();
 
-        helpType = Dialog.HelpType.ShipYard;
+        helpType = HelpType.ShipYard;
     }
 
     public override int GetBuildingType()

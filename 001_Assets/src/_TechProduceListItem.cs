@@ -70,7 +70,7 @@ public class _TechProduceListItem
         }
 
         // Empty slots have no tech id, so the step, icon and harvest exposure below are skipped.
-        if (info.used == ProduceState.Empty) { return; }
+        if (info.used == ProduceState.Free) { return; }
 
         int id = info.pid;
         var cfg = Cfg.Tech.GetTechData(id);
