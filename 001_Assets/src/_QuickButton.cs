@@ -185,7 +185,7 @@ public class _QuickButtons : JDBehaviour
 		EventCenter.Instance.MissionGotReward.AddListener(mid =>
 				{
 					// Only main-line missions advance the story unlock sequence.
-					if (Cfg.Mission.GetMissionType(mid) == MissionType.主线)
+					if (Cfg.Mission.GetMissionType(mid) == MissionType.Main)
 					{
 						// 9999 is passed straight through as the second argument to
 						// GetMissionShowSeq.
