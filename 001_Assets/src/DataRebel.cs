@@ -222,7 +222,7 @@ public class DataRebel
         {
             return null;
         }
-        string[][] list = mdata.ship_reward.ParseWithMarks(',', PARSE_CHARS.BAR);
+        string[][] list = GLobal.ParseWithMarks(mdata.ship_reward, ',', PARSE_CHARS.BAR);
         cfg_battle_ship data;
         // The first ship is used once the second is taken or when only one exists; otherwise the
         // second one is shown.

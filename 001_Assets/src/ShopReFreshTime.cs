@@ -23,7 +23,7 @@ public class ShopReFreshTime : JDBehaviour
         _goShop = transform.Find<Button>("Icon/Btn_Shop");
         _time = transform.Find<Text>("Icon/Btn_Shop/Text_ShopTime");
         BelowDialogVisibility.Create(this.gameObject, "City");
-        this.GetComponent<Canvas>().worldCamera = GameSceneLoading.Instance._menuCamera;
+        this.gameObject.GetComponent<Canvas>().worldCamera = GameSceneLoading.Instance._menuCamera;
         InitEvent();
         // Must run after BelowDialogVisibility.Create, since CheckOpen fetches that behaviour from
         // this object.

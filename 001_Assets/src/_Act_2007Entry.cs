@@ -20,7 +20,7 @@ public class _Act_2007Entry : JDBehaviour {
         _btnEntry = transform.Find<Button>("Top/Btn_Entry");
         _remind = transform.Find("Top/Btn_Remind").gameObject;
 
-        this.GetComponent<Canvas>().worldCamera = GameSceneLoading.Instance._menuCamera;
+        this.gameObject.GetComponent<Canvas>().worldCamera = GameSceneLoading.Instance._menuCamera;
 
         BelowDialogVisibility.Create(this.gameObject, "City");
         InitEvent();

@@ -384,7 +384,7 @@ public class _Galaxy:IUpdate
     {
         string iconName = "PFB_world_circular_halo_blue_1";
         string color = "";
-        switch (p.ustate.GetState())
+        switch (STATE_Utils.GetState(p.ustate))
         {
             case PLANET_STATE.Empire:
                 color = "green";
@@ -430,7 +430,7 @@ public class _Galaxy:IUpdate
         string color = "purple";
         int scale = 1;
 
-        switch (p.ustate.GetState())
+        switch (STATE_Utils.GetState(p.ustate))
         {
             case PLANET_STATE.Empire:
                 color = "green";
