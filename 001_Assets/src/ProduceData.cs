@@ -138,7 +138,7 @@ public abstract class ProduceTeamInfo
             });
     }
 
-    public void Speedup(int id, Action callback)
+    public void Speedup(int id, Action callback = null)
     {
         string rpc = GetSpeedupFunctionName();
         Rpc.SendWithTouchBlocking<P_ProduceSpeedup>(rpc, Json.ToJsonString(id),

@@ -9,7 +9,7 @@ using UnityEngine;
 public class SoldierInfo : DataModel
 {
 	private P_AllSoldiers _info;
-	public void Refresh(System.Action onFinish)
+	public void Refresh(System.Action onFinish = null)
 	{
 		Rpc.Send<P_AllSoldiers>("getAllSoldiers", null, (data) =>
 		{

@@ -149,7 +149,7 @@ public struct ItemGold : IItemBase,IItemCheckable
     /// Passes when Count is not above current gold, so 100 against 100 passes. Otherwise it shows
     /// the jump dialog and returns false; callback is not used.
     /// </summary>
-    public bool CheckWithFalseHandle(Action callback)
+    public bool CheckWithFalseHandle(Action callback = null)
     {
         var has = Uinfo.Instance.Player.Info.ugold;
         if (Count > has)

@@ -190,7 +190,7 @@ public class WorldTrigger {
     /// </summary>
     private bool _worldUpdate = false;
 
-    public void SetWorldUpdate(bool x) {
+    public void SetWorldUpdate(bool x = true) {
         _worldUpdate = x;
     }
     public bool CheckWorldUpdate() {
