@@ -53,7 +53,7 @@ public class AutoBuilding : DataModel {
         });
     }
 
-    public void RequestBuyAutoBuilding(Action callback) {
+    public void RequestBuyAutoBuilding(Action callback = null) {
         // The client checks against the fixed price of 100. The amount actually deducted is
         // cost_gold from the response.
         if (Uinfo.Instance.Player.Info.ugold >= price) {

@@ -258,7 +258,7 @@ public class BagInfo : DataModel
     /// The server reply carries both gains and costs, so the local bag is updated from it rather
     /// than from the requested count.
     /// </summary>
-    public void UseItemInBag(int itemid, int count, Action<string> callback)
+    public void UseItemInBag(int itemid, int count, Action<string> callback = null)
     {
         Rpc.SendWithTouchBlocking<P_UseItem>("useItem", Json.ToJsonString(itemid, count), delegate(P_UseItem data)
         {

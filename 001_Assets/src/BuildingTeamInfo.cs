@@ -19,7 +19,7 @@ public class BuildingTeamInfo : DataModel
         private set;
     }
 
-    public void Refresh(Action callback)
+    public void Refresh(Action callback = null)
     {
         Rpc.Send<List<P_BuildingTeamInfo>>("getBuildingTeamInfo", null, delegate (List<P_BuildingTeamInfo> data)
         {

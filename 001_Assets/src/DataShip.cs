@@ -471,7 +471,7 @@ public class DataShip
     }
 
 
-    public Sprite GetShipTypeIcon(int shipType, bool isHighLight)
+    public Sprite GetShipTypeIcon(int shipType, bool isHighLight = false)
     {
         int flag = isHighLight ? 1 : 0;
         return JDResources.Load<Sprite>(string.Format("ShipTypeIcons/{0}_0_{1}", shipType, flag));

@@ -35,7 +35,7 @@ public class GetResourcesItem : SelectSpeedUpItem
         InitUIItems(UI.transform);
     }
 
-    public override void Init(int id, int price, string desc)
+    public override void Init(int id, int price, string desc = null)
     {
         base.Init(id,price,desc);
         _itemId = id;

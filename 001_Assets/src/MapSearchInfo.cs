@@ -61,7 +61,7 @@ public class MapSearchInfo : DataModel
         }
     }
 
-    public void GetPirateInfo(Action callback, int type = 0)
+    public void GetPirateInfo(Action callback = null, int type = 0)
     {
         // A status of anything other than 1 throws inside the response handler. In that case none
         // of the lists are replaced and the callback is not called.
@@ -83,7 +83,7 @@ public class MapSearchInfo : DataModel
         });
     }
 
-    public void GetResourceInfo(Action callback)
+    public void GetResourceInfo(Action callback = null)
     {
         Rpc.SendWithTouchBlocking("mapSearch", Json.ToJsonString(2), delegate(LitJson.JsonData message)
         {

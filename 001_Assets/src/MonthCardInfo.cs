@@ -76,7 +76,7 @@ public class MonthCardInfo : DataModel
     }
 
 
-    public void Refresh(System.Action callback)
+    public void Refresh(System.Action callback = null)
     {
         Rpc.SendWithTouchBlocking<P_MonthCard>("getUserGiftInfo", null, delegate(P_MonthCard data)
         {

@@ -312,7 +312,7 @@ public class PlayerInfo : DataModel
     }
 
     //购买行动力
-    public void BuyTili(Action callback)
+    public void BuyTili(Action callback = null)
     {
         Rpc.SendWithTouchBlocking<P_BuyTili>(
                     "buyUserTili",

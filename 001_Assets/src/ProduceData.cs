@@ -343,7 +343,7 @@ public abstract class ProduceTeamInfo
         Refresh(null);
     }
 
-    public abstract void Harvest(int id, Action<P_Item[]> callback);
+    public abstract void Harvest(int id, Action<P_Item[]> callback = null);
 
     public abstract void HarvestWithAction(int id, Action callback);
 

@@ -134,7 +134,7 @@ public class ShipYardInfo : DataModel {
 	/// <summary>
 	/// Replaces the whole ship list with server data and sorts it before the callback.
 	/// </summary>
-	public void Refresh (Action callback) {
+	public void Refresh (Action callback = null) {
 		Rpc.Send<P_ShipYardInfo>("getShipYardInfo", null, (data) => {
 			Inited = false;
 			_info = data;

@@ -11,7 +11,7 @@ public class P_TechClone{
 public class TechInfo : DataModel
 {
     private List<P_Tech> _info;
-    public void Refresh(Action callback) {
+    public void Refresh(Action callback = null) {
         Rpc.SendWithTouchBlocking<P_TechResearched>("getTechResearchInfo", null, (data) => {
             _info = data.u_tech;
 

@@ -90,7 +90,7 @@ public class WorldFleetInfo {
 	}
 
 	//打开窗口前检测，有护盾时给出二次确认提示校验
-	public void CheckFleet_Alert (P_WorldUnitInfo targetInfo, Action callBackPositive, Action callBackNagetive, bool skipProtectCheck = false, bool firstAttack = true)
+	public void CheckFleet_Alert (P_WorldUnitInfo targetInfo, Action callBackPositive, Action callBackNagetive = null, bool skipProtectCheck = false, bool firstAttack = true)
 	{
 		// Warns only while the player's protection timestamp is still ahead of server time; with
 		// skipProtectCheck set, or once protection has lapsed, the positive callback runs straight

@@ -136,7 +136,7 @@ public class _D_QuickGetProp : Dialog
     /// <summary>
     /// _count must be set before InitInfo, because RefreshItemCount compares against it.
     /// </summary>
-    public void OnShowDrawing(int itemId, int count, System.Action callback)
+    public void OnShowDrawing(int itemId, int count, System.Action callback = null)
     {
         this._callback = callback;
         this._itemId = itemId;

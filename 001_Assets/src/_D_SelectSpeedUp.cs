@@ -245,7 +245,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
     /// </summary>
     /// <param name="buildingPos">建筑队列ID</param>
     /// <param name="callback">使用道具的回调</param>
-    public void OnShowBuilding(int buildingPos, Action<int> callback)
+    public void OnShowBuilding(int buildingPos, Action<int> callback = null)
     {
         _buildingPos = buildingPos;
         _type = ProduceType.Building;

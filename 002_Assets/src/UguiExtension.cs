@@ -14,6 +14,10 @@ public static class UguiExtension {
         onClick.AddListener(listener);
     }
 
+    public static void SetListener(this Button button, UnityAction listener) {
+        button.onClick.SetListener(listener);
+    }
+
     public static Button FindButton(this Transform transform, string path, bool mustHave = true) {
         return transform.Find<Button>(path, mustHave);
     }
