@@ -29,7 +29,7 @@ public class BagInfo : DataModel
             {
                 callback();
             }
-        }, waiting: true);
+        }, showLoading: true);
         // The push listener is registered once per instance; repeated refreshes must not stack
         // duplicate handlers.
         if (_addListern)

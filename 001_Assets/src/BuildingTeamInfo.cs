@@ -337,7 +337,7 @@ public class BuildingTeamInfo : DataModel
                 // The owned item is deducted locally only after the server succeeds.
                 if (has)
                 {
-                    Uinfo.Instance.AddItem(itemId, -1, show: false);
+                    Uinfo.Instance.AddItem(itemId, -1, false);
                 }
                 Uinfo.Instance.Player.AddGold(-data.gold);
                 OnRefresh(data.building_team);

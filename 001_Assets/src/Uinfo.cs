@@ -216,7 +216,7 @@ public class Uinfo
     /// With increase false every parsed count is negated, so the same string can serve as a cost or
     /// a reward. The broadcast gets the parsed items, which it reads only for their ids.
     /// </summary>
-    public void AddItem(string items, bool increase,bool blockShowShip = false)
+    public void AddItem(string items, bool increase = true,bool blockShowShip = false)
     {
         var parsedItems = GlobalUtils.ParseItem(items);
         var compareValue = increase ? 1 : -1;

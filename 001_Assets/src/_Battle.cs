@@ -375,7 +375,7 @@ public class _Battle
         return LitJson.JsonMapper.ToObject<P_Battle>(b64);
     }
 
-    public void Show(P_Battle battleLog, Action onFinish, bool isOldPve = false)
+    public void Show(P_Battle battleLog, Action onFinish = null, bool isOldPve = false)
     {
         _ownerUid = User.Uid;
         // A log given directly is always viewed as the current user and from the attacking side.

@@ -174,7 +174,7 @@ public class _D_BoxReward : Dialog
 							id = battleShip.itemid,
 							count = getShipPartCount
 						};
-						Uinfo.Instance.AddItem(item2.id, item2.count, hintItem: false);
+						Uinfo.Instance.AddItem(item2.id, item2.count, false);
 					}
 				}
 				else

@@ -144,7 +144,7 @@ public class _D_BuyMallItem : Dialog
                         (data) =>
                         {
                             Uinfo.Instance.AddItem(data.get_items, true);
-                            Uinfo.Instance.AddItem(data.cost_items);
+                            Uinfo.Instance.AddItem(data.cost_items, false);
                             MessageManager.ShowRewards(data.get_items);
                             // Refresh and close only happen after the server answers, so the
                             // dialog stays open until the purchase is confirmed.
@@ -432,7 +432,7 @@ public class _D_BuyMallItem : Dialog
                             (data) =>
                             {
                                 Uinfo.Instance.AddItem(data.get_items, true);
-                                Uinfo.Instance.AddItem(data.cost_items);
+                                Uinfo.Instance.AddItem(data.cost_items, false);
                                 MessageManager.ShowRewards(data.get_items);
                             });
                         _buyItem = true;
@@ -467,7 +467,7 @@ public class _D_BuyMallItem : Dialog
                                 (data) =>
                                 {
                                     Uinfo.Instance.AddItem(data.get_items, true);
-                                    Uinfo.Instance.AddItem(data.cost_items);
+                                    Uinfo.Instance.AddItem(data.cost_items, false);
                                     MessageManager.ShowRewards(data.get_items);
                                 });
                             _buyItem = true;
@@ -661,7 +661,7 @@ public class _D_BuyMallItem : Dialog
                             (data) =>
                             {
                                 Uinfo.Instance.AddItem(data.get_items, true);
-                                Uinfo.Instance.AddItem(data.cost_items);
+                                Uinfo.Instance.AddItem(data.cost_items, false);
                                 MessageManager.ShowRewards(data.get_items);
                                 if (_buyBuff)
                                 {
@@ -739,7 +739,7 @@ public class _D_BuyMallItem : Dialog
                         (data) =>
                         {
                             Uinfo.Instance.AddItem(data.get_items, true);
-                            Uinfo.Instance.AddItem(data.cost_items);
+                            Uinfo.Instance.AddItem(data.cost_items, false);
                             MessageManager.ShowRewards(data.get_items);
                         });
                     _buyItem = true;

@@ -34,7 +34,7 @@ public class _D_Cdkey : Dialog
             {
                 Uinfo.Instance.AddItem(data);//将数据返回到背包
                 MessageManager.ShowRewards(data);
-            }, showErrorOk:true);
+            });
         });
 
         _btnPaste.onClick.AddListener(() =>

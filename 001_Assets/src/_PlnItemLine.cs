@@ -92,7 +92,7 @@ public class _PlnItemLine
                 // Only the id before '|' is read; the count is ignored here.
                 itemId = int.Parse(_itemArray[i].Split('|')[0]);
                 SetIcon(_itemIcon[i], itemId);
-                PrzDetail.Create(_itemIcon[i].transform).Refresh(itemId);
+                PrzDetail.Create(_itemIcon[i].transform).Refresh(itemId, 0);
                 _itemBg[i].gameObject.SetActive(true);
                 if (i < _itemQua.Length)
                 {

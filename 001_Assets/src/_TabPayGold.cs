@@ -22,7 +22,7 @@ using System.Collections.Generic;
             _itemPfb = new _PayItem(transform.Find("Scroll View/Viewport/PayItemPref"));
             _contentSys = transform.Find<Transform>("Scroll View/Viewport/ContentSys", true);
 
-            EventCenter.Instance.Push.AddListener<int,string>((opcode,data)=>
+            EventCenter.Instance.Push.AddListener((opcode,data)=>
             {
                 // Push opcode 2030 triggers a refresh of the shop info before the closeness banner
                 // is redrawn.
