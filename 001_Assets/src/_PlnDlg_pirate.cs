@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using LitJson;
 
 /// <summary>
 /// Per-planet data for an NPC planet; fields mirror the server payload, so names and types must
