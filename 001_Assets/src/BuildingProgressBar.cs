@@ -448,8 +448,8 @@ public class BuildingProgressBar
                     {
                         return;
                     }
-                    // The construction speed-up tech's free speed-up comes before the other-free one when both
-                    // apply.
+                    // The construction speed-up tech's free speed-up comes before the other-free one
+                    // when both apply.
                     if (btinfo.do_free)
                     {
                         bInfo.BuildSpeedUpTechFree(btinfo, () =>

@@ -226,8 +226,8 @@ public class _D_Top_BeNpcPlanetLord : Dialog {
     }
 
     /// <summary>
-    /// Before the request is sent, checks only the resource cost types (DataItem.IsRes). On the first
-    /// shortfall it opens the resource-jump dialog, closes this one, and returns false.
+    /// Before the request is sent, checks only the resource cost types (DataItem.IsRes). On the
+    /// first shortfall it opens the resource-jump dialog, closes this one, and returns false.
     /// </summary>
     bool CheckRes() {
         if (string.IsNullOrEmpty(_planetDetail.rebuildItem)) {
