@@ -19,7 +19,7 @@ public class BuildingTeamInfo : DataModel
         private set;
     }
 
-    public void Refresh(Action callback)
+    public void Refresh(Action callback = null)
     {
         Rpc.Send<List<P_BuildingTeamInfo>>("getBuildingTeamInfo", null, delegate (List<P_BuildingTeamInfo> data)
         {
@@ -224,7 +224,7 @@ public class BuildingTeamInfo : DataModel
             {
                 case 1:
                     {
-                        Game.Instance.AudioManager.PlaySound(AudioType.Effect, 12);
+                        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 12);
                         MessageManager.Show(Lang.Get("{0}开始升级，请耐心等待"), Cfg.Building.GetBuildingName(type));
                         JsonData jsonData = data[1];
                         int metal2 = (int)jsonData[0];
@@ -337,7 +337,7 @@ public class BuildingTeamInfo : DataModel
                 // The owned item is deducted locally only after the server succeeds.
                 if (has)
                 {
-                    Uinfo.Instance.AddItem(itemId, -1, show: false);
+                    Uinfo.Instance.AddItem(itemId, -1, false);
                 }
                 Uinfo.Instance.Player.AddGold(-data.gold);
                 OnRefresh(data.building_team);

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using LitJson;
-using Client;
 using UnityEngine.UI;
 using System.Linq;
 using UnityEngine.SceneManagement;
@@ -204,7 +203,7 @@ public class GameSceneLoading : GameScene
         BroadcastManager.Init();
         _mainMenuBottom.SetActive(true);
         _mainMenuBottom.AddBehaviour<_MainMenu>();
-        AudioManager.Instace.PlaySound(AudioType.MenuBackground, 2, 0.5F);
+        AudioManager.Instace.PlaySound(AudioType.AS_Bgm, 2, 0.5F);
         EventCenter.Instance.LoadingFinish.Broadcast();
         MainEventCenter.Instance.LoadingFinish.Broadcast();
         _GameSceneManager.Instance.SwitchScene("City");

@@ -4,6 +4,7 @@ using System.Linq;
 using DG.Tweening;
 using LitJson;
 using UnityEngine;
+using Assets.Scripts.Tools;
 
 /// <summary>
 /// Client copy of the player's state from the server; server answers replace Info wholesale, while
@@ -47,7 +48,7 @@ public class PlayerInfo : DataModel
             {
                 _needShowLvUpDialog = false;
                 DialogManager.Show<_D_CommanderLvUp>().Show();
-                Game.Instance.AudioManager.PlaySound(AudioType.UI_Sound, 44);
+                Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 44);
             }
         });
 
@@ -254,7 +255,7 @@ public class PlayerInfo : DataModel
                 {
                     _needShowLvUpDialog = false;
                     DialogManager.Show<_D_CommanderLvUp>().Show();
-                    Game.Instance.AudioManager.PlaySound(AudioType.UI_Sound, 44);
+                    Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 44);
                 }
             }
         }
@@ -311,7 +312,7 @@ public class PlayerInfo : DataModel
     }
 
     //购买行动力
-    public void BuyTili(Action callback)
+    public void BuyTili(Action callback = null)
     {
         Rpc.SendWithTouchBlocking<P_BuyTili>(
                     "buyUserTili",

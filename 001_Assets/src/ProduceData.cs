@@ -138,7 +138,7 @@ public abstract class ProduceTeamInfo
             });
     }
 
-    public void Speedup(int id, Action callback)
+    public void Speedup(int id, Action callback = null)
     {
         string rpc = GetSpeedupFunctionName();
         Rpc.SendWithTouchBlocking<P_ProduceSpeedup>(rpc, Json.ToJsonString(id),
@@ -343,7 +343,7 @@ public abstract class ProduceTeamInfo
         Refresh(null);
     }
 
-    public abstract void Harvest(int id, Action<P_Item[]> callback);
+    public abstract void Harvest(int id, Action<P_Item[]> callback = null);
 
     public abstract void HarvestWithAction(int id, Action callback);
 
@@ -725,7 +725,7 @@ public class MatProduceInfo : ProduceTeamInfo
 
         Produce(graph.itemid, teamType, delegate ()
         {
-            Game.Instance.AudioManager.PlaySound (AudioType.UI , 12,1f);
+            Game.Instance.AudioManager.PlaySound (AudioType.AS_UI , 12,1f);
             MessageManager.Show(Lang.Get("开始生产"));
             if (callback != null)
             {
@@ -770,7 +770,7 @@ public class MatProduceInfo : ProduceTeamInfo
 
         PreProduce(graph.itemid, teamType,teamid, delegate ()
         {
-            Game.Instance.AudioManager.PlaySound(AudioType.UI, 12, 1f);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 12, 1f);
             MessageManager.Show(Lang.Get("已预订生产"));
             if (callback != null)
             {

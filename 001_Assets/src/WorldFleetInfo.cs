@@ -90,7 +90,7 @@ public class WorldFleetInfo {
 	}
 
 	//打开窗口前检测，有护盾时给出二次确认提示校验
-	public void CheckFleet_Alert (P_WorldUnitInfo targetInfo, Action callBackPositive, Action callBackNagetive, bool skipProtectCheck = false, bool firstAttack = true)
+	public void CheckFleet_Alert (P_WorldUnitInfo targetInfo, Action callBackPositive, Action callBackNagetive = null, bool skipProtectCheck = false, bool firstAttack = true)
 	{
 		// Warns only while the player's protection timestamp is still ahead of server time; with
 		// skipProtectCheck set, or once protection has lapsed, the positive callback runs straight
@@ -503,7 +503,7 @@ public class WorldFleetInfo {
 				});
 
 			} else {
-				DialogManager.Show<_D_BuyProp> ().SetFleetAction (_fleetInfo).OnShow_2 (PropType.FleetReturn, (itemId, use_type, price) => {
+				DialogManager.Show<_D_BuyProp> ().SetFleetAction (_fleetInfo).OnShow_2 (PropType.FleetRecall, (itemId, use_type, price) => {
 					string param = "";
 					int item_type = 0;
 					// Example: item 12001 gives 6, item 11005 gives 1, and any other item gives 2;

@@ -5,6 +5,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
+using LitJson;
 
 public class _Battle
 {
@@ -375,7 +376,7 @@ public class _Battle
         return LitJson.JsonMapper.ToObject<P_Battle>(b64);
     }
 
-    public void Show(P_Battle battleLog, Action onFinish, bool isOldPve = false)
+    public void Show(P_Battle battleLog, Action onFinish = null, bool isOldPve = false)
     {
         _ownerUid = User.Uid;
         // A log given directly is always viewed as the current user and from the attacking side.

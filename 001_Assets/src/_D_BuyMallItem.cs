@@ -144,7 +144,7 @@ public class _D_BuyMallItem : Dialog
                         (data) =>
                         {
                             Uinfo.Instance.AddItem(data.get_items, true);
-                            Uinfo.Instance.AddItem(data.cost_items);
+                            Uinfo.Instance.AddItem(data.cost_items, false);
                             MessageManager.ShowRewards(data.get_items);
                             // Refresh and close only happen after the server answers, so the
                             // dialog stays open until the purchase is confirmed.
@@ -432,7 +432,7 @@ public class _D_BuyMallItem : Dialog
                             (data) =>
                             {
                                 Uinfo.Instance.AddItem(data.get_items, true);
-                                Uinfo.Instance.AddItem(data.cost_items);
+                                Uinfo.Instance.AddItem(data.cost_items, false);
                                 MessageManager.ShowRewards(data.get_items);
                             });
                         _buyItem = true;
@@ -467,7 +467,7 @@ public class _D_BuyMallItem : Dialog
                                 (data) =>
                                 {
                                     Uinfo.Instance.AddItem(data.get_items, true);
-                                    Uinfo.Instance.AddItem(data.cost_items);
+                                    Uinfo.Instance.AddItem(data.cost_items, false);
                                     MessageManager.ShowRewards(data.get_items);
                                 });
                             _buyItem = true;
@@ -517,7 +517,7 @@ public class _D_BuyMallItem : Dialog
                         _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + Mathf.RoundToInt(total) * count;
                     }
 
-                    if (_info.sell_itemid == (int)DataItem.DataItemSubType.LOOKER)
+                    if (GLobal.IsShip(_info.sell_itemid))
                     {
                         _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + _data.count * count;
                     }
@@ -627,7 +627,7 @@ public class _D_BuyMallItem : Dialog
                     float total = DataItem.GetResTotal(DataItem.GetResType(_data.itemid));
                     _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + Mathf.RoundToInt(total) * count;
                 }
-                if (_info.sell_itemid == (int)DataItem.DataItemSubType.LOOKER)
+                if (GLobal.IsShip(_info.sell_itemid))
                 {
                     _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + _data.count * count;
                 }
@@ -661,7 +661,7 @@ public class _D_BuyMallItem : Dialog
                             (data) =>
                             {
                                 Uinfo.Instance.AddItem(data.get_items, true);
-                                Uinfo.Instance.AddItem(data.cost_items);
+                                Uinfo.Instance.AddItem(data.cost_items, false);
                                 MessageManager.ShowRewards(data.get_items);
                                 if (_buyBuff)
                                 {
@@ -717,7 +717,7 @@ public class _D_BuyMallItem : Dialog
                 float total = DataItem.GetResTotal(DataItem.GetResType(_data.itemid));
                 _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + Mathf.RoundToInt(total) * count;
             }
-            if (_info.sell_itemid == (int)DataItem.DataItemSubType.LOOKER)
+            if (GLobal.IsShip(_info.sell_itemid))
             {
                 _main2Count.text = Cfg.Item.GetItemName(_data.itemid) + "x" + _data.count * count;
             }
@@ -739,7 +739,7 @@ public class _D_BuyMallItem : Dialog
                         (data) =>
                         {
                             Uinfo.Instance.AddItem(data.get_items, true);
-                            Uinfo.Instance.AddItem(data.cost_items);
+                            Uinfo.Instance.AddItem(data.cost_items, false);
                             MessageManager.ShowRewards(data.get_items);
                         });
                     _buyItem = true;
