@@ -68,6 +68,16 @@ namespace UnityEngine
                 if (d.Value <= Time.time) { s_destroy.Remove(d); DestroyNow(d.Key); }
         }
 
+        // Destroys every object and clears timers, coroutines and time (between tests).
+        public static void Reset()
+        {
+            foreach (var r in Roots()) DestroyNow(r);
+            s_roots.Clear(); s_live.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroy.Clear();
+            lock (s_ops) s_ops.Clear();
+            Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0; Time.frameCount = 0; Time.timeScale = 1;
+            s_levelLoadTime = 0; Application.s_quit = false;
+        }
+
         // Calls a message on every live MonoBehaviour (OnApplicationFocus(bool), OnApplicationQuit()...).
         public static void Send(string message, object arg = null)
         {

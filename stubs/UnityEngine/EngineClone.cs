@@ -89,7 +89,12 @@ namespace UnityEngine
                     if (!engine && (!Serialized(f) || !UnitySerializable(f.FieldType))) continue;
                     var v = f.GetValue(src);
                     if (v == null && !typeof(Object).IsAssignableFrom(f.FieldType) && f.FieldType != typeof(string) && !engine) continue;
-                    f.SetValue(dst, engine && !UnitySerializable(f.FieldType) ? v : CopyValue(v, map, depth));
+                    if (engine && !UnitySerializable(f.FieldType))
+                    {
+                        if (v is IEnumerable && !(v is string)) continue;   // an engine type's own collections stay its own
+                        f.SetValue(dst, v);
+                    }
+                    else f.SetValue(dst, CopyValue(v, map, depth));
                 }
             }
         }

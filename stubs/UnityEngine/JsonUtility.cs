@@ -17,8 +17,12 @@ namespace UnityEngine
         {
             var l = new List<FieldInfo>();
             for (; t != null && t != typeof(object) && t != typeof(ValueType); t = t.BaseType)
+            {
+                var own = new List<FieldInfo>();
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsNotSerialized && !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && Supported(f.FieldType)) l.Insert(0, f);
+                    if (!f.IsNotSerialized && !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && Supported(f.FieldType)) own.Add(f);
+                l.InsertRange(0, own);
+            }
             return l;
         }
         static bool Supported(Type t) =>
