@@ -1,7 +1,9 @@
 // Stand-in for UnityEngine: the frame loop and object life cycle of the engine stand-in.
-// The start calls Engine.Step(dt) once a frame (real time for a person, a fixed step for tests);
-// Engine.QuitRequested turns true after Application.Quit. Engine.Send(name, arg) calls a message
-// (e.g. OnApplicationFocus, OnApplicationPause, OnApplicationQuit) on every live MonoBehaviour.
+// API for the start and tests: Engine.Step(dt) runs one frame (real time for a person, a fixed step for tests);
+// Engine.QuitRequested turns true after Application.Quit; Engine.Send(name, arg) calls a message
+// (OnApplicationFocus, OnApplicationPause, OnApplicationQuit...) on every live MonoBehaviour;
+// Engine.Roots() lists the scene roots (to print the screen); Engine.Reset() clears everything between tests;
+// Engine.Placeholder(path, type) makes a blank asset. Input is fed through Input.mousePosition/SetMouseButton/PressKey.
 // One frame: scene loads and async completions, Start, FixedUpdate, Update, Invoke timers,
 // coroutines, LateUpdate, end-of-frame coroutines, then the deferred Destroy calls.
 using System;
