@@ -21,7 +21,7 @@ public class TestDataBase
         }
 
         // Keyed by aid, so aid values are expected to be unique across rows.
-        var dic = DataBase.TableAsDictionary(cfg_act=>cfg_act.aid);
+        var dic = DataBase.TableAsDictionary<int, cfg_act>(cfg_act=>cfg_act.aid);
         foreach (var v in dic.Values)
         {
         }
