@@ -250,34 +250,34 @@ public static class MissionUtils {
     /// </summary>
     public static System.Type GetDialogTypeByTag(int dialogTag) {
         switch (dialogTag) {
-            case GuideDialogTags.Fleet: {
+            case DialogTag._D_Fleet: {
                     return typeof(_D_Fleet);
                 }
-            case GuideDialogTags.Player: {
+            case DialogTag._D_PlayerInfo: {
                     return typeof(_D_PlayerInfo);
                 }
-            case GuideDialogTags.StageMap: {
+            case DialogTag._D_Stages: {
                     return typeof(_D_Stages);
                 }
-            case GuideDialogTags.Airship: {
+            case DialogTag._D_Airship: {
                     return typeof(_D_Airship);
                 }
-            case GuideDialogTags.Email: {
+            case DialogTag._D_Email: {
                     return typeof(_D_Email);
                 }
-            case GuideDialogTags.Mission: {
+            case DialogTag._D_Mission: {
                     return typeof(_D_Mission);
                 }
-            case GuideDialogTags.Buy: {
+            case DialogTag._D_Pay: {
                     return typeof(_D_Pay);
                 }
-            case GuideDialogTags.Country: {
+            case DialogTag._D_Country: {
                     return typeof(_D_Country);
                 }
-            case GuideDialogTags.GalaxyMap: {
+            case DialogTag._D_World_Collection: {
                     return typeof(_D_World_Collection);
                 }
-            case GuideDialogTags.Mall: {
+            case DialogTag._D_Mall: {
                     return typeof(_D_Mall);
                 }
             default: {
@@ -292,14 +292,14 @@ public static class MissionUtils {
     /// </summary>
     public static void DoOpenDialogByTag(int dialogTag, string diaParam) {
         switch (dialogTag) {
-            case GuideDialogTags.Fleet: {
+            case DialogTag._D_Fleet: {
                     DialogManager.Show<_D_Fleet>().OnShow();
                     break;
                 }
-            case GuideDialogTags.Player: {
+            case DialogTag._D_PlayerInfo: {
                     break;
                 }
-            case GuideDialogTags.StageMap: {
+            case DialogTag._D_Stages: {
                     if (string.IsNullOrEmpty(diaParam)) {
                         DialogManager.Show<_D_Stages>().OnShow();
                     }
@@ -308,7 +308,7 @@ public static class MissionUtils {
                     }
                     break;
                 }
-            case GuideDialogTags.Airship: {
+            case DialogTag._D_Airship: {
                     if (!string.IsNullOrEmpty(diaParam)) {
                         // The Airship parameter is either "transform:<wid>" or
                         // "equip:<tid>:<slot>". If no matching ship info is found, no dialog
@@ -332,27 +332,27 @@ public static class MissionUtils {
                     }
                     break;
                 }
-            case GuideDialogTags.Email: {
+            case DialogTag._D_Email: {
                     DialogManager.Show<_D_Email>().OnShow();
                     break;
                 }
-            case GuideDialogTags.Mission: {
+            case DialogTag._D_Mission: {
                     DialogManager.Show<_D_Mission>().OnShow();
                     break;
                 }
-            case GuideDialogTags.Buy: {
+            case DialogTag._D_Pay: {
                     // The pay dialog always opens at index 0.
                     DialogManager.Show<_D_Pay>().OnShow(0);
                     break;
                 }
-            case GuideDialogTags.Country: {
+            case DialogTag._D_Country: {
                     DialogManager.Show<_D_Country>().OnShow();
                     break;
                 }
-            case GuideDialogTags.GalaxyMap: {
+            case DialogTag._D_World_Collection: {
                     break;
                 }
-            case GuideDialogTags.Mall: {
+            case DialogTag._D_Mall: {
                     if (string.IsNullOrEmpty(diaParam)) {
                         DialogManager.Show<_D_Mall>().OnShow();
                     }
@@ -370,15 +370,15 @@ public static class MissionUtils {
 
     public static void DoOpenTabDialogByTag(int dialogTag, int tabIndex, string diaParam) {
         switch (dialogTag) {
-            case GuideDialogTags.Fleet: {
+            case DialogTag._D_Fleet: {
                     DialogManager.Show<_D_Fleet>().OnShow(tabIndex);
                     break;
                 }
-            case GuideDialogTags.Player: {
+            case DialogTag._D_PlayerInfo: {
                     DialogManager.Show<_D_PlayerInfo>().OnShow(tabIndex);
                     break;
                 }
-            case GuideDialogTags.GalaxyMap: {
+            case DialogTag._D_World_Collection: {
                     DialogManager.Show<_D_World_Collection>().OnShow(tabIndex);
                     break;
                 }
