@@ -25,7 +25,7 @@ public class ShipFactoryChangeMaterial : JDBehaviour
         // Afterwards, activation only lights the model; nothing here darkens it again.
         EventCenter.Instance.LoadingFinish.AddListener(() =>
         {
-            if (Uinfo.Instance.Building.IsBuildingActive((int)BuildingName.Shipyard))
+            if (Uinfo.Instance.Building.IsBuildingActive(BuildingTypes.ShipYard))
             {
                 SetLight();
             }
@@ -36,7 +36,7 @@ public class ShipFactoryChangeMaterial : JDBehaviour
         });
         EventCenter.Instance.OnBuildingActive.AddListener((buildingPos) =>
         {
-            if (buildingPos == (int) BuildingName.Shipyard)
+            if (buildingPos == BuildingTypes.ShipYard)
             {
                 SetLight();
             }

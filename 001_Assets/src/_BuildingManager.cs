@@ -236,15 +236,15 @@ public class _BuildingManager
             case 2058:
                 Uinfo.Instance.Produce.Soldier1.Refresh(() =>
                 {
-                    _buildings[(int)BuildingPos.Soldier1].BuildingUi.progressBar.SetButton();
+                    _buildings[BuildingTypes.RobotFactory1].BuildingUi.progressBar.SetButton();
                 });
                 Uinfo.Instance.Produce.Soldier2.Refresh(() =>
                 {
-                    _buildings[(int)BuildingPos.Soldier2].BuildingUi.progressBar.SetButton();
+                    _buildings[BuildingTypes.RobotFactory2].BuildingUi.progressBar.SetButton();
                 });
                 Uinfo.Instance.Produce.Soldier3.Refresh(() =>
                 {
-                    _buildings[(int)BuildingPos.Soldier3].BuildingUi.progressBar.SetButton();
+                    _buildings[BuildingTypes.RobotFactory3].BuildingUi.progressBar.SetButton();
                 });
                 break;
             case 2057:

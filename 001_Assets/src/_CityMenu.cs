@@ -133,7 +133,7 @@ public class _CityMenu : JDBehaviour
         Cfg.IconOpen.CheckAllUnlockIcons();
 
         // Loops over ids 1 to Jun; only ids that FindIconById maps to an object are affected.
-        for (var i = 1; i <= (int)IconOpenId.Jun; i++)
+        for (var i = 1; i <= (int)IconTag.IconSoldier; i++)
         {
             var icon = FindIconById(i);
             if (icon != null)
@@ -147,15 +147,15 @@ public class _CityMenu : JDBehaviour
     {
         switch (iconId)
         {
-            case (int)IconOpenId.Kuang:
+            case (int)IconTag.IconCrysal:
                 return _textCrystal.gameObject;
-            case (int)IconOpenId.Tie:
+            case (int)IconTag.IconMetal:
                 return _textMetal.gameObject;
-            case (int)IconOpenId.Neng:
+            case (int)IconTag.IconEnergy:
                 return _textEnergy.gameObject;
-            case (int)IconOpenId.Jun:
+            case (int)IconTag.IconSoldier:
                 return _textSoldierNum.gameObject;
-            case (int)IconOpenId.ZjInfo:
+            case (int)IconTag.PlayerHeadButton:
                 return _btnPlayerInfo.gameObject;
         }
         return null;

@@ -448,7 +448,7 @@ public class _CityOutlineItem {
     private void UpdateTechTime()
     {
 
-        int buildingtype = Constant.BUILDING_TYPE_6;
+        int buildingtype = BuildingTypes.TechCenter;
         if (!Uinfo.Instance.Building.IsBuildingActive(buildingtype))
         {
             _unlock.gameObject.SetActive(false);
@@ -530,7 +530,7 @@ public class _CityOutlineItem {
         }
         else if (info.other_free >= 300)
         {
-            Uinfo.Instance.Produce.ProduceSpeedUpFree(Constant.BUILDING_TYPE_6);
+            Uinfo.Instance.Produce.ProduceSpeedUpFree(BuildingTypes.TechCenter);
         }
         else
         {
@@ -576,7 +576,7 @@ public class _CityOutlineItem {
 
     public void InitTechTime()
     {
-        _produceTeam = Uinfo.Instance.Produce.GetProduceTeam(Constant.BUILDING_TYPE_6);
+        _produceTeam = Uinfo.Instance.Produce.GetProduceTeam(BuildingTypes.TechCenter);
         _btnGo.onClick.SetListener(TechSpeedUp);
 
         // This lambda has no handle to unsubscribe it, so UpdateTechTime runs every second from
@@ -585,7 +585,7 @@ public class _CityOutlineItem {
         {
             UpdateTechTime();
         };
-        int buildingtype = Constant.BUILDING_TYPE_6;
+        int buildingtype = BuildingTypes.TechCenter;
         _btnToTechCenter.onClick.AddListener(
             () => MoveToTargetBuilding(buildingtype)
         );
@@ -601,7 +601,7 @@ public class _CityOutlineItem {
         _soldierProduceItem = null;
         // The camp type counts from 1. Type 1 maps to BUILDING_TYPE_21, type 2 to the next type,
         // and so on.
-        int buildingtype = Constant.BUILDING_TYPE_21 + _campType - 1;
+        int buildingtype = BuildingTypes.RobotFactory1 + _campType - 1;
         if (!Uinfo.Instance.Building.IsBuildingActive(buildingtype))
         {
             if (gameObject.activeSelf)
@@ -727,7 +727,7 @@ public class _CityOutlineItem {
     {
         _campType = type;
         // The same mapping as in UpdateCampTime, captured for the jump button.
-        int buildingtype = Constant.BUILDING_TYPE_21 + _campType - 1;
+        int buildingtype = BuildingTypes.RobotFactory1 + _campType - 1;
         _btnGo.onClick.SetListener(SoldierSpeedUp);
 
         TimeManager.Instance.TimePassSecond += (long _time) =>
@@ -750,7 +750,7 @@ public class _CityOutlineItem {
             return;
         }
 
-        int buildingtype = Constant.BUILDING_TYPE_21 + _campType - 1;
+        int buildingtype = BuildingTypes.RobotFactory1 + _campType - 1;
 
         if (_soldierProduceItem.other_free >= 300)
         {
@@ -769,7 +769,7 @@ public class _CityOutlineItem {
 
     public void InitShipyardState()
     {
-        int buildingtype = Constant.BUILDING_TYPE_8;
+        int buildingtype = BuildingTypes.ShipYard;
         // On this row, _btnGo jumps to the shipyard rather than speeding anything up.
         _btnGo.onClick.AddListener(
             () => MoveToTargetBuilding(buildingtype)
@@ -783,7 +783,7 @@ public class _CityOutlineItem {
 
     private void RefreshShipyardState()
     {
-        int buildingType = Constant.BUILDING_TYPE_8;
+        int buildingType = BuildingTypes.ShipYard;
         if (!Uinfo.Instance.Building.IsBuildingActive(buildingType))
         {
             if (gameObject.activeSelf)
@@ -830,7 +830,7 @@ public class _CityOutlineItem {
         // Reset each tick and set only while an entry is busy. The speed-up button is visible only
         // in that state.
         _matProduceItem = null;
-        int buildingtype = Constant.BUILDING_TYPE_28;
+        int buildingtype = BuildingTypes.Workshop;
         if (!Uinfo.Instance.Building.IsBuildingActive(buildingtype))
         {
             if (gameObject.activeSelf)
@@ -936,7 +936,7 @@ public class _CityOutlineItem {
         {
             UpdateMatTime();
         };
-        int buildingtype = Constant.BUILDING_TYPE_28;
+        int buildingtype = BuildingTypes.Workshop;
         _btnToBuilding.onClick.AddListener(
             () => MoveToTargetBuilding(buildingtype)
         );

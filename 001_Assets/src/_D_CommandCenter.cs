@@ -38,7 +38,7 @@ public class _D_CommandCenter : BuildingDialog
 
 	public override int GetBuildingType()
 	{
-		return (int)BUILDING_TYPE.COMMAND;
+		return BuildingTypes.CommandCenter;
 	}
 
 	/// <summary>

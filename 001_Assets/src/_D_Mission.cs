@@ -195,7 +195,7 @@ public class _D_Mission : DialogWithTabs
     {
         // Prompt12 decides whether to confirm before paying: while it is off, the 5 gold is spent
         // directly.
-        if (!Uinfo.Instance.Prompt.GetValue(PromptType.Prompt12))
+        if (!Uinfo.Instance.Prompt.GetValue(PromptOpcode.RefreshDailyTasks))
         {
             if (new ItemGold(5).CheckWithFalseHandle())
             {
@@ -246,7 +246,7 @@ public class _D_Mission : DialogWithTabs
         {
             // The confirmation is skipped only when Prompt13 is off and the cost is below 200;
             // with a fixed 25 the second condition always holds.
-            if (!Uinfo.Instance.Prompt.GetValue(PromptType.Prompt13) && iNeedGold < 200)
+            if (!Uinfo.Instance.Prompt.GetValue(PromptOpcode.ResetDailyTasks) && iNeedGold < 200)
             {
                 if (new ItemGold(iNeedGold).CheckWithFalseHandle())
                 {

@@ -380,9 +380,9 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                     // A confirmation appears when the player has the prompt enabled or when the
                     // price is 200 or more. Cheaper purchases with the prompt off are charged
                     // without asking.
-                    if (Uinfo.Instance.Prompt.GetValue((int)EnumDialogTips.ProduceBuySpeedUpItem_YesNo) || price >= 200)
+                    if (Uinfo.Instance.Prompt.GetValue(PromptOpcode.BuySpeedupProp) || price >= 200)
                     {
-                        EnumDialogTips opcode = EnumDialogTips.ProduceBuySpeedUpItem_YesNo;
+                        int opcode = PromptOpcode.BuySpeedupProp;
                         bool prompt = Uinfo.Instance.Prompt.GetValue((int)opcode);
                         _AlertYesNoWithPrompt ui = (_AlertYesNoWithPrompt)_AlertWithPrompt.YesNo(string.Format(Lang.Get("确定花费{0}氪金进行{1}吗？"), price, _speedUpPropName[index]), price, prompt);
                         ui.SetYesCallback(() =>
@@ -444,9 +444,9 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                 }
                 else
                 {
-                    if (Uinfo.Instance.Prompt.GetValue((int)EnumDialogTips.ProduceBuySpeedUpItem_YesNo) || price >= 200)
+                    if (Uinfo.Instance.Prompt.GetValue(PromptOpcode.BuySpeedupProp) || price >= 200)
                     {
-                        EnumDialogTips opcode = EnumDialogTips.ProduceBuySpeedUpItem_YesNo;
+                        int opcode = PromptOpcode.BuySpeedupProp;
                         bool prompt = Uinfo.Instance.Prompt.GetValue((int)opcode);
                         _AlertYesNoWithPrompt ui = (_AlertYesNoWithPrompt)_AlertWithPrompt.YesNo(string.Format(Lang.Get("确定花费{0}氪金进行{1}吗？"), price, _speedUpPropName[index]), price, prompt);
                         ui.SetYesCallback(() =>
@@ -499,9 +499,9 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
         switch (_type)
         {
             case ProduceType.Building:
-                if (Uinfo.Instance.Prompt.GetValue((int)EnumDialogTips.SelectSpeedUpUi_YesNo) || price >= 200)
+                if (Uinfo.Instance.Prompt.GetValue(PromptOpcode.SpeedupBuild) || price >= 200)
                 {
-                    EnumDialogTips opcode = EnumDialogTips.SelectSpeedUpUi_YesNo;
+                    int opcode = PromptOpcode.SpeedupBuild;
                     bool prompt = Uinfo.Instance.Prompt.GetValue((int)opcode);
                     _AlertYesNoWithPrompt ui = (_AlertYesNoWithPrompt)_AlertWithPrompt.YesNo(string.Format(Lang.Get("确定花费{0}氪金立即完成加速{1}吗？"),
                                                                                        price, Cfg.Building.GetBuildingName(Uinfo.Instance.Building.GetBuildingInfo(_buildingPos).building_type)), price, prompt);
@@ -539,9 +539,9 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
                 }
                 break;
             case ProduceType.Soldier:
-                if (Uinfo.Instance.Prompt.GetValue((int)EnumDialogTips.SelectSpeedUpUi_Solider_YesNo) || price >= 200)
+                if (Uinfo.Instance.Prompt.GetValue(PromptOpcode.SpeedupRobot) || price >= 200)
                 {
-                    EnumDialogTips opcode = EnumDialogTips.SelectSpeedUpUi_Solider_YesNo;
+                    int opcode = PromptOpcode.SpeedupRobot;
                     bool prompt = Uinfo.Instance.Prompt.GetValue((int)opcode);
                     _AlertYesNoWithPrompt ui = (_AlertYesNoWithPrompt)_AlertWithPrompt.YesNo(string.Format(Lang.Get("确定花费{0}氪金立即完成加速{1}吗？"), price, _nameText.text), price, prompt);
                     ui.SetYesCallback(() =>

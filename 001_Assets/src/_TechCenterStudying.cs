@@ -36,7 +36,7 @@ public class _TechCenterStudying
     public void OnCreate()
     {
         _produce = Uinfo.Instance.Produce.Tech;
-        _buildingPos = (int)BuildingID.Tech;
+        _buildingPos = BuildingTypes.TechCenter;
 
         InitEvent();
     }
