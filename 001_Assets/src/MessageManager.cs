@@ -5,6 +5,7 @@ using DG.Tweening;
 
 using UnityEngine;
 using UnityEngine.UI;
+using Assets.Scripts.Common._3CSystem;
 
 /// <summary>
 /// Static hub for pooled floating hints, reward popups and the power-up effect; Show and
@@ -119,7 +120,7 @@ public static class MessageManager
     public static void ShowRewards(P_Item[] items)
     {
         // The sound plays even if every item is skipped or the array is empty.
-        Game.Instance.AudioManager.PlaySound(AudioType.SOUND, 22);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 22);
         if (!_hasInited)
         {
             Init();
@@ -294,7 +295,7 @@ public static class MessageManager
         var ce = _poolCEPromote.Get();
         _effectRoot.GetComponent<Camera>().enabled = true;
         ce.OnShow(powerUp);
-        Game.Instance.AudioManager.PlaySound(AudioType.UI, 30);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 30);
     }
     #endregion
 

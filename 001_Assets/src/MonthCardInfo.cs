@@ -76,7 +76,7 @@ public class MonthCardInfo : DataModel
     }
 
 
-    public void Refresh(System.Action callback)
+    public void Refresh(System.Action callback = null)
     {
         Rpc.SendWithTouchBlocking<P_MonthCard>("getUserGiftInfo", null, delegate(P_MonthCard data)
         {
@@ -132,7 +132,7 @@ public class MonthCardInfo : DataModel
                 Uinfo.Instance.AddItem(itemid, count, false);
                 MessageManager.ShowRewards(itemid + "|" + count);
             }
-            Game.Instance.AudioManager.PlaySound(AudioType.UI, 22, 1f, 0f, 1f, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, 22, 1f, 0f, 1f, true);
             if (callback != null)
                 callback();
         });

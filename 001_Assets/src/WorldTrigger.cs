@@ -190,7 +190,7 @@ public class WorldTrigger {
     /// </summary>
     private bool _worldUpdate = false;
 
-    public void SetWorldUpdate(bool x) {
+    public void SetWorldUpdate(bool x = true) {
         _worldUpdate = x;
     }
     public bool CheckWorldUpdate() {
@@ -241,11 +241,4 @@ public class WorldTrigger {
 
     #endregion
 
-}
-
-public enum TriggerType { 
-    /// <summary>
-    /// 世界界面自動收藏欄
-    /// </summary>
-    World_AutoExpand
 }

@@ -1,18 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using UnityEngine.UI.Extensions;
-
-public enum JumpType
-{
-    AF,
-    Exploit,
-    ResRobot,
-    TechRobot,
-    Soldier,
-    Kr
-}
-
 
 /// <summary>
 /// Shortage dialog with four mutually exclusive panels: Inf_01 offers "get" and "buy" jumps, Inf_02

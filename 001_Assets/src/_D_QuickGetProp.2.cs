@@ -41,7 +41,7 @@ public class _D_QuickGetProp : Dialog
         EventCenter.Instance.UpdatePlayerHonor.AddListener(() =>
         {
             // Honor changes only matter while this dialog is shown for the honor item.
-            if (DialogManager.IsDialogShown(nameof(_D_QuickGetProp)) && _itemId == (int)ItemId.ItemIdHonor)
+            if (DialogManager.IsDialogShown(nameof(_D_QuickGetProp)) && _itemId == (int)ItemId.Exploit)
             {
                 RefreshItemCount();
             }
@@ -136,7 +136,7 @@ public class _D_QuickGetProp : Dialog
     /// <summary>
     /// _count must be set before InitInfo, because RefreshItemCount compares against it.
     /// </summary>
-    public void OnShowDrawing(int itemId, int count, System.Action callback)
+    public void OnShowDrawing(int itemId, int count, System.Action callback = null)
     {
         this._callback = callback;
         this._itemId = itemId;
