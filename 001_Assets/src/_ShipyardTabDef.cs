@@ -130,7 +130,7 @@ public class _ShipyardTabDef : TabViewBase
                 _donNeedCopy.SetActive(false);
             }
 
-            P_Ship info = shipyardInfo.FindShip(shipInfo.ship_id);
+            P_ShipInfo info = shipyardInfo.FindShip(shipInfo.ship_id);
             // Ships whose team is not 1, 2 or 3 are silently left out of every slot.
             switch (info.team_id)
             {
