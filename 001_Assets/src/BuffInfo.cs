@@ -39,7 +39,7 @@ public class BuffInfo : DataModel
 
         var value = Uinfo.Instance.ServBuff.GetBuffInfo(UserBuffType.BUFF_REDUCE_MARCH_TIME).value;
         var buf2 = (float) value;
-        JDDebug.Dump(new lm<float,float>(buf1,buf2),"GetFleetReachTimeBuff");
+        JDDebug.Dump(Tuple.Create(buf1,buf2),"GetFleetReachTimeBuff");
         buf1 /= 10000.0f;
         buf2 /= 10000.0f;
 
