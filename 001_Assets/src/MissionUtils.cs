@@ -409,7 +409,7 @@ public class _CityGuideShip {
         get {
             if (_instance == null) {
                 var ob = UnityEngine.GameObject.Instantiate(JDResources.Load<UnityEngine.GameObject>("pfb_CityGuide"));
-                UnityEngine.Transform parent = _GameSceneManager.Instance.FindScene(SceneType.City).transform;
+                UnityEngine.Transform parent = _GameSceneManager.Instance.FindScene("City").transform;
                 // worldPositionStays is true, so the prefab keeps its world placement under the
                 // city scene.
                 ob.transform.SetParent(parent, true);

@@ -36,7 +36,7 @@ public class _D_GameSetting : Dialog
     {
         switch (opcode)
         {
-            case (int)Opcode.HasCustomServiceMessage:
+            case OpcodePush.Customer_Service_Reply:
                 _tipImg.gameObject.SetActive(true);
                 break;
         }

@@ -98,15 +98,15 @@ public class _D_GetResources : Dialog
         {
             case ResType.Crystal:
                 _itemDataList = _crystalList;
-                _itemId = (int)PlayerResource.PlayerItem.CRYSTAL;
+                _itemId = ItemId.Crystal;
                 break;
             case ResType.Energy:
                 _itemDataList = _energyList;
-                _itemId = (int)PlayerResource.PlayerItem.ENERGY;
+                _itemId = ItemId.Energy;
                 break;
             case ResType.Metal:
                 _itemDataList = _metalList;
-                _itemId = (int)PlayerResource.PlayerItem.METAL;
+                _itemId = ItemId.Metal;
                 break;
         }
         // SetListener is used instead of AddListener because OnShow runs again for each show and
@@ -190,7 +190,7 @@ public class _D_GetResources : Dialog
         // With the confirmation prompt off and a price under 200, the purchase happens without
         // asking. Otherwise a yes/no dialog is shown, and its "don't remind" choice is saved under
         // the BuyItemTip opcode.
-        if (!Uinfo.Instance.Prompt.GetValue((int)Opcode.BuyItemTip) && price < 200)
+        if (!Uinfo.Instance.Prompt.GetValue(PromptOpcode.BuyResBox) && price < 200)
         {
             if (new ItemGold(price).CheckWithFalseHandle())
             {
@@ -207,7 +207,7 @@ public class _D_GetResources : Dialog
         }
         else
         {
-            int opcode = (int)Opcode.BuyItemTip;
+            int opcode = PromptOpcode.BuyResBox;
             var prompt = Uinfo.Instance.Prompt.GetValue(opcode);
             _AlertYesNoWithPrompt alert = _AlertWithPrompt.YesNo(string.Format(Lang.Get("确定花费{0}氪晶购买{1}×1吗？"), price, Cfg.Item.GetItemName(id)), price, prompt);
             alert.SetYesCallback(() =>

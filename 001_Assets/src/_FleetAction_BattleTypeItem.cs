@@ -174,7 +174,7 @@ public class _FleetAction_BattleTypeItem
 
         // Only one of the three cost labels is shown. All are hidden first, and then the matching
         // one is turned back on.
-        var bagnum = Uinfo.Instance.Bag.GetItemCount((int)ITEM_ID.WAR_BEAN);
+        var bagnum = Uinfo.Instance.Bag.GetItemCount(10034);
         _IconText.gameObject.SetActive(false);
         _textCost_free.gameObject.SetActive(false);
         _txtCost.gameObject.SetActive(false);
@@ -182,19 +182,19 @@ public class _FleetAction_BattleTypeItem
         if (_type_CostAF == 0)
         {
             _textCost_free.gameObject.SetActive(true);
-            _actionParams.cost.id = (int)ITEM_ID.AF;
+            _actionParams.cost.id = ItemId.AF;
             _actionParams.cost.count = 0;
         }
         else if (bagnum * 5 >= _type_CostAF)
         {
             _IconText.gameObject.SetActive(true);
-            _actionParams.cost.id = (int)ITEM_ID.WAR_BEAN;
+            _actionParams.cost.id = 10034;
             _actionParams.cost.count = Mathf.CeilToInt(_type_CostAF / 5f);
         }
         else
         {
             _txtCost.gameObject.SetActive(true);
-            _actionParams.cost.id = (int)ITEM_ID.AF;
+            _actionParams.cost.id = ItemId.AF;
             _actionParams.cost.count = _type_CostAF;
         }
 

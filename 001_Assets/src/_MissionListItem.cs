@@ -247,7 +247,7 @@ public class _MissionListItem
 
                                           Uinfo.Instance.DailyMission.QuickFinish(missionId, data =>
                                                                                              {
-                                                                                                 Uinfo.Instance.AddItem((int)eCoreType.GOLD, -data.gold, false);
+                                                                                                 Uinfo.Instance.AddItem(ItemId.Gold, -data.gold, false);
                                                                                                  // After a quick finish the progress is shown as
                                                                                                  // target over target, for example 20/20.
                                                                                                  _TextMissionTitle.text = string.Format("{0}  (<color=#00ff00ff>{1}</color>/{2})",
@@ -270,7 +270,7 @@ public class _MissionListItem
             {
                 Uinfo.Instance.DailyMission.QuickFinish(missionId, data =>
                                                                    {
-                                                                       Uinfo.Instance.AddItem((int)eCoreType.GOLD, -data.gold, false);
+                                                                       Uinfo.Instance.AddItem(ItemId.Gold, -data.gold, false);
                                                                        MessageManager.Show(Lang.Get("目标任务已直接完成"));
                                                                        _TextMissionTitle.text = string.Format("{0}  (<color=#00ff00ff>{1}</color>/{2})",
                                                                                                                Cfg.DailyMission.GetData(daily_info.tid).name,

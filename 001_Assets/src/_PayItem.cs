@@ -51,7 +51,7 @@ public class _PayItem
         {
 			// Order type 1 is a normal purchase; the monthly card is sent as type 2.
 			int type = 1;
-			if( _payInfo._id ==(int)IAP_Id.IAP_MONTHCARD )
+			if( _payInfo._id ==PayConfig.MonthCard._id )
 			{
 				type = 2;
 			}
@@ -80,7 +80,7 @@ public class _PayItem
 
     void ShowInfo()
     {
-        if (_payInfo._id == (int)IAP_Id.IAP_MONTHCARD)
+        if (_payInfo._id == PayConfig.MonthCard._id)
         {
             Alert.Ok(string.Format("{0}:{1}", _payInfo.GetName(), _payInfo.GetDesc()));
             return;
@@ -118,7 +118,7 @@ public class _PayItem
         {
             // Nothing here hides _img or resets the name colour, so a reused entry keeps them
             // after showing the monthly card.
-            if (_payInfo._id == (int)IAP_Id.IAP_MONTHCARD)
+            if (_payInfo._id == PayConfig.MonthCard._id)
             {
                 _img.gameObject.SetActive(true);
                 _txtName.color = new Color(1,1,0);
