@@ -195,7 +195,7 @@ public class DataRebel
         List<string[]> list = new List<string[]>();
         foreach (string s in rewards)
         {
-            list.Add(s.Split(PARSE_CHARS.BAR));
+            list.Add(s.Split('|'));
         }
         return list.ToArray();
 
@@ -222,7 +222,7 @@ public class DataRebel
         {
             return null;
         }
-        string[][] list = GLobal.ParseWithMarks(mdata.ship_reward, ',', PARSE_CHARS.BAR);
+        string[][] list = GLobal.ParseWithMarks(mdata.ship_reward, ',', '|');
         cfg_battle_ship data;
         // The first ship is used once the second is taken or when only one exists; otherwise the
         // second one is shown.
@@ -250,7 +250,7 @@ public class NextChapterReward
         if (!string.IsNullOrEmpty(reward_info))
         {
             // The first bar-separated field is the ship id; an empty reward yields 0.
-            var parms = reward_info.Split(PARSE_CHARS.BAR);
+            var parms = reward_info.Split('|');
             return int.Parse(parms[0]);
         }
         return 0;

@@ -79,7 +79,7 @@ public class DataRobotUpgrade
     {
         // Reads the second bar-separated field of the next level's need_item; an empty need_item
         // on the fallback object fails here.
-        int cost = int.Parse(GetData(lv + 1).need_item.Split(PARSE_CHARS.BAR)[1]);
+        int cost = int.Parse(GetData(lv + 1).need_item.Split('|')[1]);
         return cost;
     }
 

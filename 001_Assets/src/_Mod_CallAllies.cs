@@ -82,7 +82,7 @@ public class _Mod_CallAllies : IUpdate
                 {
                     // With prompt 25 unset and a price under 200, the purchase runs without asking
                     // and sends argument 0. Otherwise the player confirms and the request sends 1.
-                    int price = ShopItem.GetItemGoldPrice(11000) * needNum;
+                    int price = Cfg.ShopItem.GetItemGoldPrice(11000) * needNum;
                     if (!Uinfo.Instance.Prompt.GetValue(25) && price < 200)
                     {
                         //第一次自动用买

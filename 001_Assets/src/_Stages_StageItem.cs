@@ -43,7 +43,7 @@ public class _Stages_StageItem
         {
             return;
         }
-        if (_info.type == (int)enumRebelType.boss)
+        if (_info.type == RebelNodeType.Boss)
         {
             _itemBoss.SetInfo(_info,_rebel_state);
             _itemNormal.gameObject.SetActive(false);
