@@ -249,7 +249,7 @@ public class _BuildingManager
             case 2057:
                 Uinfo.Instance.Produce.Tech.Refresh(() =>
                 {
-                    _buildings[(int)BuildingPos.Laboratory].BuildingUi.progressBar.SetButton();
+                    _buildings[BuildingTypes.TechCenter].BuildingUi.progressBar.SetButton();
                 });
                 break;
         }
