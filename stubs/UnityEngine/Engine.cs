@@ -26,6 +26,8 @@ namespace UnityEngine
         class Inv { public MonoBehaviour mb; public string name; public float at, rate; public bool dead; }
 
         public static bool QuitRequested => Application.s_quit;
+        // Plug-ins stepped once a frame right after the MonoBehaviours' Update (DOTween's tweens).
+        internal static event Action AfterUpdate;
 
         public static void Step(float dt)
         {
@@ -46,6 +48,7 @@ namespace UnityEngine
                 if (mb && mb.m_live && !mb.m_started) { mb.m_started = true; CallStart(mb); }
             foreach (var mb in live) if (mb && mb.m_live && mb.m_started && mb.m_fixedUpdate != null) Call(mb.m_fixedUpdate);
             foreach (var mb in live) if (mb && mb.m_live && mb.m_started && mb.m_update != null) Call(mb.m_update);
+            if (AfterUpdate != null) Call(AfterUpdate);
 
             foreach (var inv in s_invokes.ToArray())
             {
