@@ -16,17 +16,22 @@ namespace UnityEngine.EventSystems
             get
             {
                 var es = EventSystem.current;
-                return es != null && es.GetComponents<BaseInputModule>().Length > 0 && es.currentInputModule == null;
+                var ms = es != null ? es.GetComponents<BaseInputModule>() : new BaseInputModule[0];
+                return ms.Length > 0 && !Array.Exists(ms, m => m.isActiveAndEnabled);
             }
         }
 
+        static Camera EventCamera(GameObject go)
+        {
+            var canvas = go.GetComponentInParent<Canvas>();
+            return canvas != null && canvas.renderMode != RenderMode.ScreenSpaceOverlay ? canvas.worldCamera : null;
+        }
         // Centre of the object's rect on the screen.
         public static Vector2 ScreenPoint(GameObject go)
         {
             var rt = go.transform as RectTransform;
             var world = rt != null ? rt.TransformPoint(rt.rect.center) : go.transform.position;
-            var canvas = go.GetComponentInParent<Canvas>();
-            var cam = canvas != null && canvas.renderMode != RenderMode.ScreenSpaceOverlay ? canvas.worldCamera : null;
+            var cam = EventCamera(go);
             return cam != null ? (Vector2)cam.WorldToScreenPoint(world) : (Vector2)world;
         }
 
@@ -60,32 +65,22 @@ namespace UnityEngine.EventSystems
         {
             var es = EventSystem.current;
             var p = ScreenPoint(go);
-            var hit = new RaycastResult { gameObject = go, screenPosition = p, worldPosition = go.transform.position };
-            var data = new PointerEventData(es)
-            {
-                position = p, pressPosition = p, pointerId = 0, button = PointerEventData.InputButton.Left, eligibleForClick = true,
-                clickCount = 1, clickTime = Time.unscaledTime, pointerCurrentRaycast = hit, pointerPressRaycast = hit, pointerEnter = go,
-            };
+            var data = new PointerEventData(es) { position = p, pressPosition = p, pressEventCamera = EventCamera(go), m_clickOk = true };
             s_over = go;
-            for (var t = go.transform; t != null; t = t.parent) { data.hovered.Add(t.gameObject); Execute<IPointerEnterHandler>(t.gameObject, h => h.OnPointerEnter(data)); }
+            for (var t = go.transform; t != null; t = t.parent) { data.m_hovered.Add(t.gameObject); Execute<IPointerEnterHandler>(t.gameObject, h => h.OnPointerEnter(data)); }
             if (es != null && Handler<ISelectHandler>(go) != es.currentSelectedGameObject) es.SetSelectedGameObject(null, data);
-            var press = ExecuteHierarchy<IPointerDownHandler>(go, h => h.OnPointerDown(data)) ?? Handler<IPointerClickHandler>(go);
-            data.pointerPress = press;
-            data.rawPointerPress = go;
-            data.pointerDrag = Handler<IDragHandler>(go);
-            if (data.pointerDrag) Execute<IInitializePotentialDragHandler>(data.pointerDrag, h => h.OnInitializePotentialDrag(data));
+            data.m_press = ExecuteHierarchy<IPointerDownHandler>(go, h => h.OnPointerDown(data)) ?? Handler<IPointerClickHandler>(go);
+            data.m_drag = Handler<IDragHandler>(go);
+            if (data.m_drag) Execute<IInitializePotentialDragHandler>(data.m_drag, h => h.OnInitializePotentialDrag(data));
             return data;
         }
         static void Release(PointerEventData data, GameObject go)
         {
-            var press = data.pointerPress;
+            var press = data.m_press;
             if (press) Execute<IPointerUpHandler>(press, h => h.OnPointerUp(data));
-            if (press && data.eligibleForClick && press == Handler<IPointerClickHandler>(go)) Execute<IPointerClickHandler>(press, h => h.OnPointerClick(data));
-            if (data.dragging && data.pointerDrag) Execute<IEndDragHandler>(data.pointerDrag, h => h.OnEndDrag(data));
-            data.dragging = false; data.eligibleForClick = false;
-            data.pointerPress = null; data.rawPointerPress = null; data.pointerDrag = null;
-            foreach (var h in data.hovered.ToArray()) Execute<IPointerExitHandler>(h, x => x.OnPointerExit(data));
-            data.hovered.Clear(); data.pointerEnter = null;
+            if (press && data.m_clickOk && press == Handler<IPointerClickHandler>(go)) Execute<IPointerClickHandler>(press, h => h.OnPointerClick(data));
+            if (data.m_dragging) Execute<IEndDragHandler>(data.m_drag, h => h.OnEndDrag(data));
+            foreach (var h in data.m_hovered) Execute<IPointerExitHandler>(h, x => x.OnPointerExit(data));
             s_over = null;
         }
 
@@ -104,26 +99,25 @@ namespace UnityEngine.EventSystems
             return true;
         }
 
-        // A press on go moved by `move` screen units in `steps` steps, then released (begin drag, drag..., end drag; no click).
+        // A press on go moved by `move` screen units in `steps` steps, then released: begin drag at the press, drag per step, end drag; no click.
         public static bool Drag(GameObject go, Vector2 move, int steps = 5)
         {
             if (!Ready(go)) return false;
             var data = Press(go);
+            if (data.m_drag)
+            {
+                Execute<IBeginDragHandler>(data.m_drag, h => h.OnBeginDrag(data));
+                data.m_dragging = true;
+                if (data.m_press && data.m_press != data.m_drag) { Execute<IPointerUpHandler>(data.m_press, h => h.OnPointerUp(data)); data.m_press = null; }
+            }
+            data.m_clickOk = false;
             steps = Math.Max(1, steps);
             var d = move / steps;
             for (int i = 0; i < steps; i++)
             {
                 data.position += d; data.delta = d;
-                if (!data.dragging && data.pointerDrag)
-                {
-                    Execute<IBeginDragHandler>(data.pointerDrag, h => h.OnBeginDrag(data));
-                    data.dragging = true;
-                    if (data.pointerPress != data.pointerDrag) { Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data)); data.pointerPress = null; }
-                    data.eligibleForClick = false;
-                }
-                if (data.dragging) Execute<IDragHandler>(data.pointerDrag, h => h.OnDrag(data));
+                if (data.m_dragging) Execute<IDragHandler>(data.m_drag, h => h.OnDrag(data));
             }
-            data.eligibleForClick = false;
             Release(data, go);
             return true;
         }
@@ -133,11 +127,11 @@ namespace UnityEngine.EventSystems
         {
             var field = go ? go.GetComponentInParent<InputField>() : null;
             if (field == null || !Click(field.gameObject)) return false;
-            field.ActivateInputField();
+            field.Activate();
             field.TypeText(text);
             var es = EventSystem.current;
             if (es != null && es.currentSelectedGameObject == field.gameObject) es.SetSelectedGameObject(null);
-            else field.DeactivateInputField();
+            else field.Deactivate();
             return true;
         }
     }
