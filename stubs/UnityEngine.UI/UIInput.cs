@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.EventSystems: the route a person's touch takes through the UI (the stand-in has no input device).
 // The start calls UIInput.Click / Drag / Type on a GameObject; the events reach its IPointer*Handler components as a touch would.
 using System;
-using System.Collections.Generic;
 using UnityEngine.UI;
 
 namespace UnityEngine.EventSystems
@@ -38,13 +37,11 @@ namespace UnityEngine.EventSystems
         internal static bool Usable(Component c) => c && (!(c is Behaviour b) || b.isActiveAndEnabled);
 
         // Calls the handler on every enabled component of go that implements T.
-        internal static bool Execute<T>(GameObject go, Action<T> f) where T : class, IEventSystemHandler
+        internal static void Execute<T>(GameObject go, Action<T> f) where T : class, IEventSystemHandler
         {
-            if (!go) return false;
-            bool any = false;
+            if (!go) return;
             foreach (var c in go.GetComponents<Component>())
-                if (c is T h && Usable(c)) { any = true; try { f(h); } catch (Exception e) { Debug.LogException(e); } }
-            return any;
+                if (c is T h && Usable(c)) { try { f(h); } catch (Exception e) { Debug.LogException(e); } }
         }
         // The first object from go up its parents that handles T.
         internal static GameObject Handler<T>(GameObject go) where T : class, IEventSystemHandler
