@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Assets.Scripts.Common._3CSystem;
 
 /// <summary>
 /// Dialogs are created once per name and cached in _dialogs. _shownDialogList is the open stack,

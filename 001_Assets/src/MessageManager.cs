@@ -5,7 +5,6 @@ using DG.Tweening;
 
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.Common._3CSystem;
 
 /// <summary>
 /// Static hub for pooled floating hints, reward popups and the power-up effect; Show and

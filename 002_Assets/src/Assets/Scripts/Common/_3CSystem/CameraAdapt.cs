@@ -1,7 +1,5 @@
 using UnityEngine;
 
-namespace Assets.Scripts.Common._3CSystem
-{
     /// <summary>
     /// 相机适配(分辨率相机的视口裁剪)
     /// </summary>
@@ -47,4 +45,3 @@ namespace Assets.Scripts.Common._3CSystem
             }
         }
     }
-}
