@@ -277,7 +277,7 @@ public class CommandCenterTab2 : TabViewBase
         {
             MessageManager.ShowRewards(data.get_res);
             SetProgressFullByIndex(data.u_tax.free_count - 1);
-            Game.Instance.AudioManager.PlaySound(AudioType.AS_Operation, (int)ButtonSoundType.ResCollect, 1, 0, 1, true);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_Operation, (int)SoundType.ID_3009, 1, 0, 1, true);
 
         });
     }

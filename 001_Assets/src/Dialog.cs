@@ -49,7 +49,7 @@ public abstract class Dialog : JDBehaviour
     }
     public override void Awake()
     {
-        UI = GetComponent<ObjectGroup>();
+        UI = gameObject.GetComponent<ObjectGroup>();
         InitRef();
         if (UI != null)
         {
@@ -65,7 +65,7 @@ public abstract class Dialog : JDBehaviour
         }
         else
         {
-            Canvas = GetComponentInChildren<Canvas>();
+            Canvas = gameObject.GetComponentInChildren<Canvas>();
         }
         
         // BtnClose must be assigned by this point; it is used here without a null check.
@@ -113,7 +113,7 @@ public abstract class Dialog : JDBehaviour
         if(Game.Instance == null){
             return;
         }
-        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, (int)SESoundId.CloseButton);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, (int)SoundType.ID_3009);
     }
 
     /// <summary>

@@ -513,14 +513,14 @@ public class Game
     {
         AudioManager = transform.gameObject.GetComponent<AudioManager>();
         _GameSetting_Sound.InitDefault();
-        AudioManager.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Login,1f);
+        AudioManager.PlaySound(AudioType.AS_Bgm, (int)SoundType.Bg_01,1f);
         _AlertOk.SetOpenCallback(()=>
         {
-            AudioManager.PlaySound(AudioType.AS_UI, (int)SoundEffectType.dialog,1f);
+            AudioManager.PlaySound(AudioType.AS_UI, (int)SoundType.ID_2001,1f);
         });
         _AlertYesNo.SetOpenCallback(() =>
         {
-            AudioManager.PlaySound(AudioType.AS_UI, (int)SoundEffectType.dialog,1f);
+            AudioManager.PlaySound(AudioType.AS_UI, (int)SoundType.ID_2001,1f);
         });
         // City and Galaxy share the Main track, and Battle and OP share the Battle track. Any
         // unlisted target leaves the music playing.
@@ -528,27 +528,27 @@ public class Game
         {
             if (to == "City")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Main,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundType.Bg_02,1f);
             }
             else if (to == "Battle")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Battle,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundType.Bg_04,1f);
             }
             else if (to == "Loading")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Login,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundType.Bg_01,1f);
             }
             else if (to == "World")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.World,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundType.Bg_05,1f);
             }
             else if (to == "Galaxy")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Main,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundType.Bg_02,1f);
             }
             else if (to == "OP")
             {
-                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundMusicType.Battle,1f);
+                global::AudioManager.Instace.PlaySound(AudioType.AS_Bgm, (int)SoundType.Bg_04,1f);
             }
             else if (to == "None")
             {

@@ -48,7 +48,7 @@ public class Main_PP
 		_clickEmpty.InitUI(UI.Get<ObjectGroup>("EmptyArea"));
 		
 		_clickEmpty.InitButtonClick(()=>{
-            Game.Instance.AudioManager.PlaySound(AudioType.AS_Operation, (int)SoundID.Click_07, 1f, 0f, 1f);
+            Game.Instance.AudioManager.PlaySound(AudioType.AS_Operation, (int)SoundType.ID_3009, 1f, 0f, 1f);
             // A positive land_type opens the city scene; otherwise the base is moved to this
             // planet.
             if (_planetInfo.land_type > 0)

@@ -26,7 +26,7 @@ public class ProduceManager:DataModel
         throw new System.Exception("Undefined soldier produce buildingPos: " + buildingPos);
 	}
 
-	public void ProduceSpeedUpFree(int buildingPos, System.Action callback)
+	public void ProduceSpeedUpFree(int buildingPos, System.Action callback = null)
 	{
 		ProduceTeamInfo produceTeam = GetProduceTeam(buildingPos);
 		// Throws if no entry qualifies, so callers must check GetOtherSpeedUpTeam first.

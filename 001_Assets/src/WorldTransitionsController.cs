@@ -40,7 +40,7 @@ public class WorldTransitionsController:IUpdate {
         _gameObject.SetActive(true);
         SetItemVisible(false);
         time1 = Time.time;
-        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, (int)Game.SoundIndex.World_Switch, 1f, 0, 1f, true);
+        Game.Instance.AudioManager.PlaySound(AudioType.AS_UI, (int)SoundType.ID_2016, 1f, 0, 1f, true);
         
     }
 

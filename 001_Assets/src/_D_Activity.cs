@@ -198,7 +198,7 @@ public class _D_Activity: Dialog
 
     private void CreateMenuItem(int aid)
     {
-        GameObject menu = Instantiate(_bannerGoPref, Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject menu = UnityEngine.Object.Instantiate(_bannerGoPref, Vector3.zero, Quaternion.identity) as GameObject;
         RectTransform rect = menu.GetComponent<RectTransform>();
         rect.SetParent(_menuGroup.transform, false);
         rect.localScale = Vector3.one;

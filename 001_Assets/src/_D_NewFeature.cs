@@ -83,7 +83,7 @@ public class _D_NewFeature : Dialog
                     break;
                 case "t_825":
                     Close();
-                    DialogManager.Show<_D_Shipyard>().OnShow(_ShipyardTabIndex.LvUp);
+                    DialogManager.Show<_D_Shipyard>().OnShow(_D_Shipyard.LvUpPageIndex);
                     break;
                 case "t_828":
                     Close();

@@ -217,7 +217,7 @@ _boxCount--;
 
                     _goFactory.SetListener(() =>
                         {
-                            bool open = Uinfo.Instance.Building.IsBuildingUnlock((int)eBuildingType.ShangCheng);
+                            bool open = Uinfo.Instance.Building.IsBuildingUnlock((int)BuildingTypes.Workshop);
                             if (open)
                             {
                                 // Building 28's tip icon decides the route. With no visible tip
@@ -237,7 +237,7 @@ _boxCount--;
                                 {
                                 _GameSceneManager.Instance.SwitchScene("City");
                                 }
-                                _CityMoveHelper.Instance.MoveToTargetBuildingPos((int)eBuildingType.ShangCheng);
+                                _CityMoveHelper.Instance.MoveToTargetBuildingPos((int)BuildingTypes.Workshop);
                                 DialogManager.CloseAllDialog();
                                 }
                             }
@@ -594,7 +594,7 @@ public class QuickGetPropTab2
                 {
                 _goTradeShip.SetListener(() =>
                 {
-                    bool open = Uinfo.Instance.Building.IsBuildingUnlock((int)eBuildingType.ZhanJian);
+                    bool open = Uinfo.Instance.Building.IsBuildingUnlock((int)BuildingType.TradeShip);
                     if (open)
                     {
                         DialogManager.Show<_D_Mall>().OnShow(0);
@@ -650,7 +650,7 @@ public class QuickGetPropTab4
 
         public void Init()
         {
-            _stateIcon.sprite = Uinfo.Instance.State.GetStateMiniIcon((int)eStateIdType.White);
+            _stateIcon.sprite = Uinfo.Instance.State.GetStateMiniIcon((int)PLANET_STATE.Pirate);
 
             int leftCount = Uinfo.Instance.DailyAction.GetLeftStateBuildCount();
             // The remaining donation count is shown against a fixed total of 11. It turns red at

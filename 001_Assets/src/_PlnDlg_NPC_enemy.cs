@@ -68,7 +68,7 @@ public class _PlnDlg_Npc_enemy : _PlnDlg_npc_mod {
             string[] enableStates = GetPlanetInfo().atk_state.Split(',');
             foreach (var j in enableStates) {
                 // int.Parse throws on an entry that is not a number.
-                if(int.Parse(j)==PlayerHelper.GetPower()){
+                if(int.Parse(j)==Uinfo.Instance.Player.Info.ustate){
                     Alert.Ok(Lang.Get("已有同势力的指挥官对其发起了战役，您可以点击战役标识加入。"));
                     return;
                 }
@@ -141,7 +141,7 @@ public class _PlnDlg_Npc_enemy : _PlnDlg_npc_mod {
         if (GetPlanetInfo().atk_state !=null && !string.IsNullOrEmpty(GetPlanetInfo().atk_state)) {
             string[] enableStates = GetPlanetInfo().atk_state.Split(',');
             foreach (var j in enableStates) {
-                if(int.Parse(j)==PlayerHelper.GetPower()){
+                if(int.Parse(j)==Uinfo.Instance.Player.Info.ustate){
                     _btnJoinAttack.gameObject.SetActive (true);
                 }
             }

@@ -95,7 +95,7 @@ public class _ShipPreUnlockList : JDBehaviour
         //当前实例的个数小于missionList任务数量,就新建
         while (_listItem.Count < _listCount)
         {
-            var newItemObj = Instantiate(_listItemObj, _taskContent.transform, false);
+            var newItemObj = Object.Instantiate(_listItemObj, _taskContent.transform, false);
             _ShipPreUnlockItem taskUnlockItem = newItemObj.AddBehaviour<_ShipPreUnlockItem>();
             _listItem.Add(taskUnlockItem);
         }

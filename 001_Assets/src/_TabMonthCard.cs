@@ -323,7 +323,7 @@ public class _TabMonthCard : TabViewBase
         var pagenum = num % 6 == 0 ? num / 6 : num / 6 + 1;
         for (var i = 0; i < pagenum; i++)
         {
-            var item = Instantiate(_privilegePanelPref.gameObject, Vector3.zero, Quaternion.identity);
+            var item = UnityEngine.Object.Instantiate(_privilegePanelPref.gameObject, Vector3.zero, Quaternion.identity);
             item.transform.SetParent(_viewPiont, false);
             item.transform.localScale = Vector3.one;
             item.transform.localPosition = Vector3.zero;

@@ -47,7 +47,7 @@ using System.Collections.Generic;
              {
               _pays.Add(pays[i]);
               // The template object is cloned, and each clone gets its own _PayItem wrapper.
-              var item = Instantiate(_itemPfb.transform.gameObject,_contentSys);
+              var item = Object.Instantiate(_itemPfb.transform.gameObject,_contentSys);
               var p = new _PayItem(item.transform);
               p.transform.gameObject.SetActive(true);
               p.SetInfo(pays[i]);

@@ -124,7 +124,7 @@ public class _soldierProduceListItem : ProduceListItem
 
             _soldierProduce.Produce(_time, delegate()
             {
-                Game.Instance.AudioManager.PlaySound(AudioType.AS_Operation, (int)GameAudioEffectType.ButtonClick);
+                Game.Instance.AudioManager.PlaySound(AudioType.AS_Operation, (int)SoundType.ID_3009);
 
                 MessageManager.Show(Lang.Get("开始征召{0}士兵"), _num);
                 _D_RobotFactory dialog = DialogManager.GetInstanceOfDialog<_D_RobotFactory>();
