@@ -45,6 +45,12 @@ public class PlatformLocal : IPlatform
     /// </summary>
     public virtual string GetMainServerUrl()
     {
+        // The P16_SERVER_URL setting points the client at another server (e.g. a stand-in on this machine).
+        string setting = Environment.GetEnvironmentVariable("P16_SERVER_URL");
+        if (!string.IsNullOrEmpty(setting))
+        {
+            return setting;
+        }
         switch (TestPlatformName)
         {
             case "googleplay":

@@ -1,0 +1,159 @@
+// The start's work, in the engine's place: data folders, the boot scene's objects, the frame loop,
+// the printed screen and a person's input (used by Program and by the tests).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Boot
+{
+    public const float Step = 1f / 30;
+
+    /// Sets the data folders and builds what the Login scene holds: the camera, the event system and
+    /// `Main` (with __Game__, SDKInterface, _JDHttp and the child pfb_Network).
+    public static void Start(string persistentDir, string serverUrl)
+    {
+        Application.persistentDataPath = persistentDir;
+        Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+        Directory.CreateDirectory(persistentDir);
+        if (!string.IsNullOrEmpty(serverUrl)) Environment.SetEnvironmentVariable("P16_SERVER_URL", serverUrl);
+
+        new GameObject("Main Camera").AddComponent<Camera>().tag = "MainCamera";
+        var events = new GameObject("EventSystem");
+        events.AddComponent<EventSystem>();
+        events.AddComponent<StandaloneInputModule>();
+
+        var main = new GameObject("Main");
+        main.SetActive(false);
+        main.AddComponent<SDKInterface>();
+        main.AddComponent<_JDHttp>();
+        var game = main.AddComponent<__Game__>();
+        Set(game, "_fpsCounter", Engine.Placeholder("pfb_FpsCounter", typeof(GameObject)));
+        Set(game, "_assetManager", Engine.Placeholder("pfb_AssetsManager", typeof(GameObject)));
+        var network = new GameObject("pfb_Network");
+        network.AddComponent<_JDSocketManager>();
+        network.transform.SetParent(main.transform, false);
+        // The desktop's platform: the Android and iOS platforms need their device SDKs.
+        PlatformSdk.Switch(PlatformType.Local);
+        main.SetActive(true);
+    }
+
+    static void Set(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+    }
+
+    /// Runs frames for the given game time; in real time when asked (a person), else without waiting (tests).
+    public static void Run(float seconds, bool realTime = false)
+    {
+        for (float t = 0; t < seconds && !Engine.QuitRequested; t += Step)
+        {
+            Engine.Step(Step);
+            if (realTime) System.Threading.Thread.Sleep((int)(Step * 1000));
+        }
+    }
+
+    /// Runs frames until the condition holds or the game time runs out; true when it held.
+    public static bool RunUntil(Func<bool> done, float seconds = 30)
+    {
+        for (float t = 0; t < seconds && !Engine.QuitRequested; t += Step)
+        {
+            if (done()) return true;
+            Engine.Step(Step);
+            System.Threading.Thread.Sleep(1);
+        }
+        return done();
+    }
+
+    static IEnumerable<Transform> Active(Transform t)
+    {
+        if (!t.gameObject.activeInHierarchy) yield break;
+        yield return t;
+        for (int i = 0; i < t.childCount; i++)
+            foreach (var c in Active(t.GetChild(i))) yield return c;
+    }
+
+    public static IEnumerable<Transform> Shown()
+    {
+        return Engine.Roots().SelectMany(r => Active(r.transform));
+    }
+
+    public static string PathOf(Transform t)
+    {
+        return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    }
+
+    /// The screen a person would see: each active object with a text, button, input, toggle or slider.
+    public static string Screen()
+    {
+        var sb = new StringBuilder();
+        foreach (var t in Shown())
+        {
+            var parts = new List<string>();
+            var text = t.GetComponent<Text>();
+            if (text != null && text.enabled && !string.IsNullOrEmpty(text.text)) parts.Add("\"" + text.text.Replace("\n", "\\n") + "\"");
+            var button = t.GetComponent<Button>();
+            if (button != null) parts.Add(button.interactable ? "[button]" : "[button, off]");
+            var input = t.GetComponent<InputField>();
+            if (input != null) parts.Add("[input: " + input.text + "]");
+            var toggle = t.GetComponent<Toggle>();
+            if (toggle != null) parts.Add(toggle.isOn ? "[x]" : "[ ]");
+            var slider = t.GetComponent<Slider>();
+            if (slider != null) parts.Add("[slider " + slider.value.ToString("0.##") + "]");
+            if (parts.Count > 0) sb.Append(PathOf(t)).Append(' ').AppendLine(string.Join(" ", parts));
+        }
+        return sb.ToString();
+    }
+
+    /// An active object by its path, or by the end of its path, or by the text it (or a child) shows.
+    public static GameObject Find(string what)
+    {
+        var shown = Shown().ToList();
+        var t = shown.FirstOrDefault(x => PathOf(x) == what)
+            ?? shown.LastOrDefault(x => PathOf(x).EndsWith("/" + what))
+            ?? shown.LastOrDefault(x => (x.GetComponent<Selectable>() != null || x.GetComponent<IPointerClickHandler>() != null)
+                && x.GetComponentsInChildren<Text>().Any(tx => tx.text == what));
+        return t == null ? null : t.gameObject;
+    }
+
+    /// One typed command: click PATH|TEXT, type PATH TEXT, key escape, wait SECONDS, screen, quit.
+    public static string Command(string line, bool realTime = false)
+    {
+        var words = line.Trim().Split(new[] { ' ' }, 2);
+        var arg = words.Length > 1 ? words[1] : "";
+        switch (words[0])
+        {
+            case "click":
+                var go = Find(arg);
+                if (go == null) return "not shown: " + arg;
+                UIInput.Click(go);
+                break;
+            case "type":
+                var sp = arg.Split(new[] { ' ' }, 2);
+                var field = Find(sp[0]);
+                if (field == null) return "not shown: " + sp[0];
+                UIInput.Type(field, sp.Length > 1 ? sp[1] : "");
+                break;
+            case "key":
+                Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+                break;
+            case "wait":
+                Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture), realTime);
+                return Screen();
+            case "quit":
+                Application.Quit();
+                return "";
+            case "screen":
+                return Screen();
+            default:
+                return "commands: click PATH|TEXT, type PATH TEXT, key escape, wait SECONDS, screen, quit";
+        }
+        Run(0.5f, realTime);
+        return Screen();
+    }
+}

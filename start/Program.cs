@@ -1,0 +1,41 @@
+// The start: `dotnet run --project start -- [--server URL] [--data DIR] [--fresh]`, then typed commands.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+
+static class Program
+{
+    static int Main(string[] args)
+    {
+        string server = Environment.GetEnvironmentVariable("P16_SERVER_URL") ?? "http://127.0.0.1:8080";
+        string data = Path.Combine(AppContext.BaseDirectory, "PersistentData");
+        bool fresh = false;
+        for (int i = 0; i < args.Length; i++)
+        {
+            if (args[i] == "--server") server = args[++i];
+            else if (args[i] == "--data") data = args[++i];
+            else if (args[i] == "--fresh") fresh = true;
+        }
+        if (fresh && Directory.Exists(data)) Directory.Delete(data, true);
+
+        var commands = new BlockingCollection<string>();
+        new Thread(() => { string l; while ((l = Console.ReadLine()) != null) commands.Add(l); commands.Add("quit"); }) { IsBackground = true }.Start();
+
+        Boot.Start(data, server);
+        string last = null;
+        while (!Engine.QuitRequested)
+        {
+            Engine.Step(Boot.Step);
+            Thread.Sleep((int)(Boot.Step * 1000));
+            if (commands.TryTake(out var line))
+            {
+                last = Boot.Command(line, true);
+                Console.WriteLine(last);
+                Console.WriteLine("> ");
+            }
+        }
+        return 0;
+    }
+}
