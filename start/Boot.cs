@@ -29,17 +29,18 @@ public static class Boot
         events.AddComponent<StandaloneInputModule>();
 
         var main = new GameObject("Main");
-        main.SetActive(false);
         main.AddComponent<SDKInterface>();
         main.AddComponent<_JDHttp>();
-        var game = main.AddComponent<__Game__>();
-        Set(game, "_fpsCounter", Engine.Placeholder("pfb_FpsCounter", typeof(GameObject)));
-        Set(game, "_assetManager", Engine.Placeholder("pfb_AssetsManager", typeof(GameObject)));
         var network = new GameObject("pfb_Network");
         network.AddComponent<_JDSocketManager>();
         network.transform.SetParent(main.transform, false);
-        // The desktop's platform: the Android and iOS platforms need their device SDKs.
+        // The desktop's platform (the Android and iOS platforms need their device SDKs); it looks up Main.
         PlatformSdk.Switch(PlatformType.Local);
+        // __Game__ gets its scene-serialized fields before its Awake.
+        main.SetActive(false);
+        var game = main.AddComponent<__Game__>();
+        Set(game, "_fpsCounter", Engine.Placeholder("pfb_FpsCounter", typeof(GameObject)));
+        Set(game, "_assetManager", Engine.Placeholder("pfb_AssetsManager", typeof(GameObject)));
         main.SetActive(true);
     }
 
@@ -95,15 +96,17 @@ public static class Boot
         foreach (var t in Shown())
         {
             var parts = new List<string>();
-            var text = t.GetComponent<Text>();
+            // Components are read without GetComponent<T>, which adds a missing one inside a placeholder.
+            var comps = t.GetComponents<Component>();
+            var text = comps.OfType<Text>().FirstOrDefault();
             if (text != null && text.enabled && !string.IsNullOrEmpty(text.text)) parts.Add("\"" + text.text.Replace("\n", "\\n") + "\"");
-            var button = t.GetComponent<Button>();
+            var button = comps.OfType<Button>().FirstOrDefault();
             if (button != null) parts.Add(button.interactable ? "[button]" : "[button, off]");
-            var input = t.GetComponent<InputField>();
+            var input = comps.OfType<InputField>().FirstOrDefault();
             if (input != null) parts.Add("[input: " + input.text + "]");
-            var toggle = t.GetComponent<Toggle>();
+            var toggle = comps.OfType<Toggle>().FirstOrDefault();
             if (toggle != null) parts.Add(toggle.isOn ? "[x]" : "[ ]");
-            var slider = t.GetComponent<Slider>();
+            var slider = comps.OfType<Slider>().FirstOrDefault();
             if (slider != null) parts.Add("[slider " + slider.value.ToString("0.##") + "]");
             if (parts.Count > 0) sb.Append(PathOf(t)).Append(' ').AppendLine(string.Join(" ", parts));
         }

@@ -58,6 +58,12 @@ namespace UnityEngine
         public Component GetComponent(string type)
         {
             foreach (var c in m_comps) if (c.GetType().Name == type || c.GetType().FullName == type) return c;
+            if (!InPlaceholder) return null;
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                var t = asm.GetType(type, false);
+                if (t != null && typeof(Component).IsAssignableFrom(t)) return GetComponent(t);
+            }
             return null;
         }
         public bool TryGetComponent<T>(out T component)
