@@ -18,6 +18,11 @@ public static class Boot
     /// `Main` (with __Game__, SDKInterface, _JDHttp and the child pfb_Network).
     public static void Start(string persistentDir, string serverUrl)
     {
+        foreach (var line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "prefabs.txt")))
+        {
+            var p = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (p.Length > 1 && !p[0].StartsWith("#")) Engine.PrefabScripts[p[0]] = p.Skip(1).ToArray();
+        }
         Application.persistentDataPath = persistentDir;
         Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
         Directory.CreateDirectory(persistentDir);

@@ -8,6 +8,9 @@ namespace UnityEngine
 {
     public static partial class Engine
     {
+        // The scripts a prefab would carry, by prefab name (type names, found in any loaded assembly): the start fills it.
+        public static readonly Dictionary<string, string[]> PrefabScripts = new Dictionary<string, string[]>();
+
         // A blank asset named after `path`: a placeholder prefab (GameObject, or the component T on one),
         // a blank Sprite, Texture, Material, Shader...; AudioClip and unknown kinds give null.
         public static Object Placeholder(string path, Type type)
@@ -16,6 +19,8 @@ namespace UnityEngine
             if (type == null || type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 var g = new GameObject(name, true, true) { m_placeholder = true, m_asset = true };
+                if (PrefabScripts.TryGetValue(name, out var scripts))
+                    foreach (var script in scripts) g.GetComponent(script);
                 if (type == null || type == typeof(Object) || type == typeof(GameObject)) return g;
                 return g.GetComponent(type);
             }

@@ -235,6 +235,10 @@ namespace UnityEngine
             var g = new GameObject(name, true, true);
             g.transform.m_parent = parent;
             parent.m_kids.Add(g.transform);
+            // A script the prefab would carry on this child, by its path inside the prefab.
+            var path = name;
+            for (var p = parent; p != null; p = p.m_parent) path = p.m_go.name.Replace("(Clone)", "") + "/" + path;
+            if (PrefabScripts.TryGetValue(path, out var scripts)) foreach (var script in scripts) g.GetComponent(script);
             return g.transform;
         }
 
