@@ -1,0 +1,59 @@
+// The stand-in game server: start-up and settings.
+using System.Net;
+
+namespace P16.GameServer;
+
+/// <summary>
+/// Settings, each from a command-line option or else an environment variable:
+/// --http / P16_HTTP_PORT (8080), --tcp / P16_TCP_PORT (9090), --key / P16_XOR_KEY (Codec.cs's key),
+/// --news / P16_NEWS (text of a notice put in the server list; none when unset). Port 0 takes a free port.
+/// Both listeners bind 127.0.0.1 only.
+/// </summary>
+public sealed class Settings
+{
+    public int HttpPort = 8080;
+    public int TcpPort = 9090;
+    public string Key = Framing.DefaultKey;
+    public string News;
+
+    public static Settings From(string[] args)
+    {
+        string Get(string opt, string env)
+        {
+            int i = Array.IndexOf(args, opt);
+            return i >= 0 && i + 1 < args.Length ? args[i + 1] : Environment.GetEnvironmentVariable(env);
+        }
+        var s = new Settings();
+        if (Get("--http", "P16_HTTP_PORT") is { Length: > 0 } h) s.HttpPort = int.Parse(h);
+        if (Get("--tcp", "P16_TCP_PORT") is { Length: > 0 } t) s.TcpPort = int.Parse(t);
+        if (Get("--key", "P16_XOR_KEY") is { Length: > 0 } k) s.Key = k;
+        if (Get("--news", "P16_NEWS") is { Length: > 0 } n) s.News = n;
+        return s;
+    }
+}
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        var settings = Settings.From(args);
+        var tcp = new TcpServer(IPAddress.Loopback, settings.TcpPort, settings.Key.Select(c => (byte)c).ToArray());
+        var http = new HttpServer(IPAddress.Loopback, settings.HttpPort, tcp, settings.News);
+        tcp.Start();
+        http.Start();
+        Console.WriteLine($"listening http 127.0.0.1:{http.Port} tcp 127.0.0.1:{tcp.Port}");
+        var done = new ManualResetEventSlim();
+        Console.CancelKeyPress += (_, e) => { e.Cancel = true; done.Set(); };
+        AppDomain.CurrentDomain.ProcessExit += (_, _) => done.Set();
+        done.Wait();
+        http.Stop();
+        tcp.Stop();
+    }
+
+    private static readonly object LogLock = new();
+
+    public static void Log(string text)
+    {
+        lock (LogLock) Console.WriteLine(text);
+    }
+}
