@@ -33,8 +33,9 @@ public static class Handlers
         // account, start-up (_Login, P_Recomend, _NewAccount, TimeManager)
         ["updateDeviceInfo"] = (p, a) => null,
         ["getUnixTimeStamp"] = (p, a) => Reply.Of(1, Json.Now, 8),
-        ["getRecommendState"] = (p, a) => Reply.Of(1, 1, 0, ""),
-        ["getRandName"] = (p, a) => Reply.Of(1, "Commander" + p.Uid),
+        // [1, recommended state 1-3, crystal reward for taking it, suggested commander name]
+        ["getRecommendState"] = (p, a) => Reply.Of(1, 1, 0, RandName()),
+        ["getRandName"] = (p, a) => Reply.Of(1, RandName()),
         ["createUinfo"] = CreateUinfo,
         ["getServerInfoOpen"] = (p, a) => new JsonObject { ["cdkey_open"] = 0, ["rank_open"] = 0, ["qq"] = "" },
         ["getAppPush"] = (p, a) => p.AppPush,
@@ -193,6 +194,8 @@ public static class Handlers
         foreach (var k in keys) o[k] = 0;
         return o;
     }
+
+    private static string RandName() => "Commander" + Random.Shared.Next(1000, 10000);
 
     private static long NextDay() => (Json.Now / 86400 + 1) * 86400;
 }

@@ -154,7 +154,11 @@ public sealed class Session(TcpServer server, TcpClient client, byte[] key)
     }
 
     /// <summary>A push (opcodes 2002-2999): the body is the raw string the client's handler reads.</summary>
-    public void Push(int opcode, string body) => Send(0, opcode, body);
+    public void Push(int opcode, string body)
+    {
+        if (opcode is < 2002 or > 2999) throw new ArgumentOutOfRangeException(nameof(opcode), "pushes are 2002-2999");
+        Send(0, opcode, body);
+    }
 
     public void Send(int index, int opcode, string body)
     {
