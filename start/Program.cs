@@ -9,6 +9,7 @@ static class Program
 {
     static int Main(string[] args)
     {
+        if (args.Length == 3 && args[0] == "--make-db") return MakeDb(args[1], args[2]);
         string server = Environment.GetEnvironmentVariable("P16_SERVER_URL") ?? "http://127.0.0.1:8080";
         string data = Path.Combine(AppContext.BaseDirectory, "PersistentData");
         bool fresh = false;
@@ -37,5 +38,18 @@ static class Program
             }
         }
         return 0;
+    }
+
+    /// <summary>The build step: runs the config SQL text into a fresh SQLite file (StreamingAssets/p16.db).</summary>
+    static int MakeDb(string sql, string db)
+    {
+        File.Delete(db);
+        using (var c = new SQLite.SQLiteConnection(db))
+        {
+            if (SQLitePCL.raw.sqlite3_exec(c.Handle, "BEGIN;" + File.ReadAllText(sql) + "\nCOMMIT;") == 0) return 0;
+            Console.Error.WriteLine(sql + ": " + SQLite.SQLite3.GetErrmsg(c.Handle));
+        }
+        File.Delete(db);
+        return 1;
     }
 }

@@ -6,7 +6,9 @@ public class Cfg
     /// HasInited turns true even when loading throws, so a failed load is never retried and the
     /// stores keep whatever they held at the point of failure.
     /// </summary>
-    public static bool HasInited { get; private set; }
+    public static bool HasInited { get { return _hasInited; } private set { _hasInited = value; } }
+    // volatile: set on the loading thread, read by Uinfo's busy wait on the main thread.
+    private static volatile bool _hasInited;
     private static bool _isIniting;
 
     /// <summary>

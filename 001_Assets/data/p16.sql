@@ -1,0 +1,197 @@
+-- The config database p16.db (Config.DatabaseName) as SQL text. The start's build runs this file
+-- into a fresh SQLite file, StreamingAssets/p16.db; Cfg.DoInit reads every table below.
+-- Tables: one per row class read by Cfg.DoInit, columns named as the class maps them (public
+-- get/set properties, inherited ones included). Rows: the plainest set for the starting city
+-- (the stand-in server's UinfoMock city, player level 1) and the jobs; text is a term as Lang.Get
+-- takes it.
+CREATE TABLE cfg_state_build(lv INT,build INT,metal INT,crystal INT,energy INT,exp INT,face INT);
+CREATE TABLE cfg_lv_state(lv INT,exp INT,store_metal INT,store_crystal INT);
+CREATE TABLE cfg_state_reward(id INT,type INT,count INT,reward TEXT DEFAULT '');
+CREATE TABLE cfg_lv_role(role_lv INT,role_exp INT,tili_buy INT,remind INT,"desc" TEXT DEFAULT '',reward TEXT DEFAULT '');
+CREATE TABLE cfg_lv_feature(name TEXT DEFAULT '',type INT,commander_lv_unlock INT,commander_lv_notice INT,command_center_lv INT,research_lab_lv INT,"desc" TEXT DEFAULT '',icon TEXT DEFAULT '',pos INT);
+CREATE TABLE cfg_lv_office(office_lv INT,office_name TEXT DEFAULT '',need_item TEXT DEFAULT '',need_face TEXT DEFAULT '',office_desc TEXT DEFAULT '',icon TEXT DEFAULT '',att_mod INT);
+CREATE TABLE cfg_lv_yard(lv INT,ship_lv INT,letter INT,star_lv INT);
+CREATE TABLE cfg_rebel_dungeon(mid INT,mname TEXT DEFAULT '',pos TEXT DEFAULT '',sign TEXT DEFAULT '',monst TEXT DEFAULT '',m_get_first TEXT DEFAULT '',m_get_second TEXT DEFAULT '',type INT,chapter INT,ship_reward TEXT DEFAULT '',guide TEXT DEFAULT '');
+CREATE TABLE cfg_battle_ship(ship_id INT,name TEXT DEFAULT '',type INT,display TEXT DEFAULT '',star_lv INT,qua INT,battle_weight INT,ship_trait INT,itemid INT,first_atk_ts REAL,atk_interval REAL,"desc" TEXT DEFAULT '',desc_key TEXT DEFAULT '',turn_to_item_num INT,honour_coin INT,itemno INT,equip_slot_type TEXT DEFAULT '',stat_mod TEXT DEFAULT '',step_item_num_set TEXT DEFAULT '',begin_stat_lv INT);
+CREATE TABLE cfg_lv_ship(lv INT,type INT,exp INT);
+CREATE TABLE cfg_dungeon_monst(ship_id INT,name TEXT DEFAULT '',type INT,display TEXT DEFAULT '',star_lv INT,qua INT,cannon INT,laser INT,missile INT,plane INT,armor INT,shield INT,anti_aircraft INT,hp_max INT,miss INT,atk_interval INT,first_atk_ts INT);
+CREATE TABLE cfg_monst(ship_id INT,name TEXT DEFAULT '',type INT,display TEXT DEFAULT '',star_lv INT,qua INT,cannon INT,laser INT,missile INT,plane INT,armor INT,shield INT,anti_aircraft INT,hp_max INT,miss INT,atk_interval INT,first_atk_ts INT);
+CREATE TABLE cfg_special_monst(ship_id INT,name TEXT DEFAULT '',type INT,display TEXT DEFAULT '',star_lv INT);
+CREATE TABLE cfg_ship_qua(qua_id INT,ship_qua_mod INT,ship_qua_step_mod REAL);
+CREATE TABLE cfg_ship_trait(id INT,fire INT,armor INT,shield INT,anti_aircraft INT,hp_max INT);
+CREATE TABLE cfg_fight(ship_type INT,cannon INT,missile INT,laser INT,plane INT,armor INT,shield INT,anti_aircraft INT,hp INT);
+CREATE TABLE cfg_item(itemid INT,stack INT,type INT,show_seq INT,usage INT,use_desc TEXT DEFAULT '',use_num INT,qua INT,issell INT,sellcoin INT,name TEXT DEFAULT '',"desc" TEXT DEFAULT '',show_in_bag INT,icon1 TEXT DEFAULT '',icon2 TEXT DEFAULT '');
+CREATE TABLE cfg_item_price(itemid INT,price INT);
+CREATE TABLE cfg_lv_shop(lv INT,exp INT);
+CREATE TABLE cfg_talent(id INT,talent INT,level INT,buff INT,qua INT,need_gold INT,time INT,first_time INT,building_type INT,building_level INT);
+CREATE TABLE cfg_equip(id INT,type INT,model INT,name TEXT DEFAULT '',"desc" TEXT DEFAULT '',qua INT,star INT,cannon INT,laser INT,missile INT,plane INT,armor INT,shield INT,anti_aircraft INT,hp INT,needitem TEXT DEFAULT '',icon TEXT DEFAULT '',icon2 TEXT DEFAULT '');
+CREATE TABLE cfg_equip_slot(equip_index INT,lv INT);
+CREATE TABLE cfg_lv_building(building_level INT,building_type INT,need_metal INT,need_crystal INT,need_energy INT,need_time INT,"desc" TEXT DEFAULT '',desc2 TEXT DEFAULT '',building_exp INT,need_user_lv INT,need_main_lv INT,building_fight INT,auto_seq INT);
+CREATE TABLE cfg_building_unlock(building_pos INT,building_type INT,user_lv INT,main_lv INT,mission_id INT,dungeon_id INT,unlock_type INT);
+CREATE TABLE cfg_lv_barr(barr_lv INT,barr_speed INT,barr_max INT,barr_time INT,free_queue INT,button INT);
+CREATE TABLE cfg_lv_gold_barr(g_lv INT,g_add_max INT,need_gold INT);
+CREATE TABLE cfg_lv_barr_upgrade(lv INT,ulv INT,total_ts INT,need_item TEXT DEFAULT '',tip_ulv INT);
+CREATE TABLE cfg_lv_store(store_lv INT,store_type INT,fight_mod INT,store_max INT);
+CREATE TABLE cfg_lv_res(building_type INT,building_level INT,output_hour INT);
+CREATE TABLE cfg_tech(tid INT,ttype INT,tname TEXT DEFAULT '',blvneed TEXT DEFAULT '',tidneed TEXT DEFAULT '',tlv INT,needtime INT,needitem TEXT DEFAULT '',totalstep INT,tdesc TEXT DEFAULT '',tvalue INT,pos INT,loc INT,ts INT,"order" INT,icon TEXT DEFAULT '');
+CREATE TABLE cfg_work_shop(team_type INT,product_need TEXT DEFAULT '',produce_time INT,blv_need INT,graph_qua INT);
+CREATE TABLE cfg_vip_shop(id INT,itemid INT,name TEXT DEFAULT '',type INT,"desc" TEXT DEFAULT '',gift_contents TEXT DEFAULT '',count INT,place INT,reduce_buy_gold INT,max_gold INT,gold_inc INT,condition TEXT DEFAULT '',refresh_rate TEXT DEFAULT '',refresh_max_num TEXT DEFAULT '',shop_lv_max_buy TEXT DEFAULT '',buy_itemid INT,reduce_rate INT,reduce_buy_num INT,item_effect_time INT,shop_exp INT,"group" INT,group_exchange INT);
+CREATE TABLE cfg_mail(id INT,type INT,out_title TEXT DEFAULT '',out_desc TEXT DEFAULT '',in_title TEXT DEFAULT '',in_desc TEXT DEFAULT '');
+CREATE TABLE cfg_mission(tid INT,name TEXT DEFAULT '',mission_desc TEXT DEFAULT '',reward TEXT DEFAULT '',"create" TEXT DEFAULT '',mission_finish TEXT DEFAULT '',gtype INT,show_seq INT,value INT,show_group INT,click TEXT DEFAULT '',mission_group INT,auto_click INT,need_count INT,tid_need INT);
+CREATE TABLE cfg_state_mission(tid INT,step INT,type INT,mission_desc TEXT DEFAULT '',mission_group INT,mission_finish TEXT DEFAULT '',reward_res TEXT DEFAULT '',reward_other TEXT DEFAULT '',need_count INT,condition TEXT DEFAULT '',weight INT,click TEXT DEFAULT '');
+CREATE TABLE cfg_ship_preunlock_mission(progress_start INT,progress_end INT,ship_id INT,step INT,rewards TEXT DEFAULT '');
+CREATE TABLE cfg_daily_mission(tid INT,mission_group INT,name TEXT DEFAULT '',mission_finish TEXT DEFAULT '',mission_desc TEXT DEFAULT '');
+CREATE TABLE cfg_daily_star(star INT,rate INT,reward TEXT DEFAULT '',tids TEXT DEFAULT '');
+CREATE TABLE cfg_npc_castle_name(planet_name TEXT DEFAULT '',area_name TEXT DEFAULT '',castle_type_name TEXT DEFAULT '',pos_x INT,pos_y INT,world_pos INT,castle_level INT);
+CREATE TABLE cfg_icon_open(id INT,icon TEXT DEFAULT '',area INT,user_lv INT,mission_id INT);
+CREATE TABLE cfg_item_way(itemid INT,way1_icon TEXT DEFAULT '',way2_icon TEXT DEFAULT '',way3_icon TEXT DEFAULT '',way1 TEXT DEFAULT '',way2 TEXT DEFAULT '',way3 TEXT DEFAULT '',way4 TEXT DEFAULT '',way1_param TEXT DEFAULT '',way2_param TEXT DEFAULT '',way3_param TEXT DEFAULT '',way4_param TEXT DEFAULT '',way1_limit TEXT DEFAULT '',way2_limit TEXT DEFAULT '',way3_limit TEXT DEFAULT '',way4_limit TEXT DEFAULT '',way4_icon TEXT DEFAULT '');
+CREATE TABLE cfg_ship_display(id INT,fix_base INT,fix_inc INT,show_ship TEXT DEFAULT '',item_id INT,gold INT,gold_ten INT,show_lv INT,single_rmb_open_degree INT,max_rmb_plan_degree REAL,next_id INT,lv_open_degree REAL,desc1 TEXT DEFAULT '',desc2 TEXT DEFAULT '',desc2_color TEXT DEFAULT '',desc3 TEXT DEFAULT '');
+CREATE TABLE cfg_dialogue(id INT,place INT,icon INT,param TEXT DEFAULT '',title TEXT DEFAULT '',word TEXT DEFAULT '');
+CREATE TABLE cfg_act(aid INT,priority INT,act_title TEXT DEFAULT '',act_desc TEXT DEFAULT '',no_end INT);
+CREATE TABLE cfg_act_2003(tid INT,name TEXT DEFAULT '',day INT,page INT,page_name TEXT DEFAULT '',show_seq INT,mission_group INT,mission_finish INT,click TEXT DEFAULT '',reward TEXT DEFAULT '',need_count INT);
+CREATE TABLE cfg_act_2019(tid INT,mission_desc TEXT DEFAULT '',mission_group INT,mission_finish TEXT DEFAULT '',reward_0 TEXT DEFAULT '',reward_1 TEXT DEFAULT '',reward_2 TEXT DEFAULT '');
+CREATE TABLE cfg_month_privilege(id INT,name TEXT DEFAULT '',item INT);
+CREATE TABLE cfg_ship_tech_clone(id TEXT DEFAULT '',type INT,ship_id INT,name TEXT DEFAULT '',condition TEXT DEFAULT '',"desc" TEXT DEFAULT '',pro_id INT,cannon INT,laser INT,missile INT,plane INT,shield INT,anti_aircraft INT,hp INT);
+CREATE TABLE cfg_payment(id INT,name TEXT DEFAULT '',price TEXT DEFAULT '',"desc" TEXT DEFAULT '',qua INT);
+CREATE TABLE cfg_chief_rights(id INT,job0 INT,job1 INT,job2 INT,job3 INT,job4 INT,note TEXT DEFAULT '');
+CREATE TABLE cfg_user_map_res(resid INT,land_type INT,land_lv INT,need_ts INT,output TEXT DEFAULT '',cost TEXT DEFAULT '',limit_count INT,prior_type INT,name TEXT DEFAULT '',name_type INT,"desc" TEXT DEFAULT '',delay INT);
+CREATE TABLE cfg_world_mission_detail(tid INT,mission_advise TEXT DEFAULT '',mission_desc TEXT DEFAULT '',mission_desc2 TEXT DEFAULT '');
+CREATE TABLE cfg_help(id INT,title TEXT DEFAULT '',"desc" TEXT DEFAULT '');
+
+-- state (faction) levels 1..8 at most, one build per (lv, build)
+INSERT INTO cfg_lv_state VALUES(1,0,100000,100000),(2,1000,200000,200000),(3,3000,300000,300000);
+INSERT INTO cfg_state_build VALUES(1,1,1000,0,0,10,10),(1,2,0,0,0,100,50),(2,1,2000,0,0,20,20),(2,2,0,0,0,200,100);
+INSERT INTO cfg_state_reward VALUES(1,1,1,'10|100'),(2,1,2,'10|50'),(3,2,1,'1|10000');
+
+-- commander levels: role_exp is the exp to the next level
+INSERT INTO cfg_lv_role VALUES(1,100,10,0,'','10|10'),(2,300,20,0,'','10|20'),(3,600,30,0,'','10|30');
+INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,command_center_lv,research_lab_lv,"desc",icon,pos)
+ VALUES('Tech',1,2,1,1,0,'Research techs','icon_tech',1),('Fleet',2,3,2,1,0,'Lead a fleet','icon_fleet',2);
+INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','10|100','100','Second rank','office_2',5);
+INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
+
+-- pirate stages: pos "x,y", at most one ship_reward per chapter
+INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','0,0','','1001|1','1|1000','1|500',1,1,'',''),
+ (2,'Stage 2','1,0','','1001|2','1|2000','1|800',1,1,'101',''),(3,'Stage 3','0,1','1','1002|1','2|2000','2|800',1,2,'','');
+
+-- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
+INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,ship_trait,itemid,first_atk_ts,atk_interval,"desc",desc_key,turn_to_item_num,itemno,equip_slot_type,stat_mod,step_item_num_set,begin_stat_lv)
+ VALUES(101,'Guard',1,'huwei_1',1,1,1,1,2001,1.0,2.0,'A light guard ship','Fast',10,2001,'1,2','','10,20',1),
+ (102,'Cruiser',2,'xunyang_1',1,2,2,2,2002,1.5,2.5,'A cruiser','Tough',20,2002,'1,2','','10,20',1),
+ (103,'Carrier',3,'hangmu_1',1,3,3,3,2003,2.0,3.0,'A carrier','Planes',30,2003,'1,2','','10,20',1);
+INSERT INTO cfg_lv_ship VALUES(1,1,0),(1,2,0),(1,3,0),(1,4,0),(1,5,0),(2,1,100),(2,2,100),(2,3,100),(2,4,100),(2,5,100),
+ (3,1,300),(3,2,300),(3,3,300),(3,4,300),(3,5,300);
+INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
+ VALUES(1001,'Pirate',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1),(1002,'Pirate Boss',2,'xunyang_1',1,2,20,20,20,0,10,10,0,300,0,2,1);
+INSERT INTO cfg_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
+ VALUES(3001,'Raider',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1);
+INSERT INTO cfg_special_monst VALUES(4001,'Guardian',2,'xunyang_1',1);
+INSERT INTO cfg_ship_qua VALUES(1,100,1.0),(2,120,1.1),(3,150,1.2);
+INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,15,120);
+INSERT INTO cfg_fight VALUES(1,3,3,3,0,2,2,0,1),(2,2,2,2,0,3,3,1,1),(3,1,1,1,5,1,1,2,1),(4,2,2,2,0,2,2,2,1),(5,3,1,1,0,2,2,0,1);
+
+-- items: resources 1-3, gold 10, exp 11, stamina 13, speed-ups 13001-13003, build teams 15001-15002,
+-- resource packs, ship shards 2001-2003, an equipment blueprint 1001
+INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,"desc",show_in_bag,icon1,icon2) VALUES
+ (1,0,1,1,0,'',0,1,'Metal','Metal for building',0,'1','1'),
+ (2,0,1,2,0,'',0,1,'Crystal','Crystal for building',0,'2','2'),
+ (3,0,1,3,0,'',0,1,'Energy','Energy for building',0,'3','3'),
+ (10,0,1,4,0,'',0,4,'Gold','Premium currency',0,'10','10'),
+ (11,0,1,5,0,'',0,1,'Exp','Commander experience',0,'11','11'),
+ (13,0,1,6,0,'',0,1,'Stamina','Action power',0,'13','13'),
+ (13001,999,1,10,1,'Use',300,1,'Speed-up 5 min','Cuts 5 minutes',1,'13001','13001'),
+ (13002,999,1,11,1,'Use',3600,2,'Speed-up 1 h','Cuts 1 hour',1,'13002','13002'),
+ (13003,999,1,12,1,'Use',43200,3,'Speed-up 12 h','Cuts 12 hours',1,'13003','13003'),
+ (15001,999,1,20,1,'Use',86400,2,'Build team 1 day','A second build team for a day',1,'15001','15001'),
+ (15002,999,1,21,1,'Use',604800,3,'Build team 7 days','A second build team for a week',1,'15002','15002'),
+ (10001,999,1,30,1,'Use',10000,1,'Metal x10000','A metal pack',1,'10001','10001'),
+ (10002,999,1,31,1,'Use',10000,1,'Crystal x10000','A crystal pack',1,'10002','10002'),
+ (10003,999,1,32,1,'Use',10000,1,'Energy x10000','An energy pack',1,'10003','10003'),
+ (1001,999,3,40,0,'',0,1,'Armor blueprint','Makes armor',1,'1001','1001'),
+ (2001,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'2001','2001'),
+ (2002,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'2002','2002'),
+ (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003');
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20);
+INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
+INSERT INTO cfg_talent VALUES(1,1,1,10,1,100,3600,1800,10,1),(2,2,1,10,1,100,3600,1800,6,1);
+
+-- equipment: id unique
+INSERT INTO cfg_equip VALUES(1,1,1,'Light armor','Plain armor',1,1,0,0,0,0,10,0,0,50,'1001|1','equip_1','equip_1'),
+ (2,1,1,'Light armor','Plain armor',1,2,0,0,0,0,20,0,0,80,'1001|2,1|1000','equip_1','equip_1');
+INSERT INTO cfg_equip_slot VALUES(1,1),(2,5),(3,10);
+
+-- buildings of the starting city (pos = type for single ones, types 1-3 at type*100+1..8) at levels
+-- 1 and 2 (resource fields to 3: their top level is rows-1); the costs are those of reaching a level
+INSERT INTO cfg_lv_building(building_level,building_type,need_metal,need_crystal,need_energy,need_time,"desc",desc2,building_exp,need_user_lv,need_main_lv,building_fight,auto_seq) VALUES
+ (1,1,0,0,0,0,'Metal mine','Makes metal',0,1,1,10,1),(2,1,500,100,100,60,'Metal mine','Makes metal',10,1,1,20,1),(3,1,1000,200,200,120,'Metal mine','Makes metal',20,1,2,30,1),
+ (1,2,0,0,0,0,'Crystal mine','Makes crystal',0,1,1,10,2),(2,2,100,500,100,60,'Crystal mine','Makes crystal',10,1,1,20,2),(3,2,200,1000,200,120,'Crystal mine','Makes crystal',20,1,2,30,2),
+ (1,3,0,0,0,0,'Power plant','Makes energy',0,1,1,10,3),(2,3,100,100,500,60,'Power plant','Makes energy',10,1,1,20,3),(3,3,200,200,1000,120,'Power plant','Makes energy',20,1,2,30,3),
+ (1,6,0,0,0,0,'Tech centre','Researches techs',0,1,1,10,6),(2,6,800,800,200,120,'Tech centre','Researches techs',20,1,1,20,6),
+ (1,8,0,0,0,0,'Ship yard','Builds ships',0,1,1,10,8),(2,8,800,400,400,120,'Ship yard','Builds ships',20,1,1,20,8),
+ (1,9,0,0,0,0,'Mine','Holds the meteorite',0,1,1,10,9),(2,9,500,500,500,120,'Mine','Holds the meteorite',20,1,1,20,9),
+ (1,10,0,0,0,0,'Command centre','The heart of the base',0,1,0,50,10),(2,10,2000,2000,1000,300,'Command centre','The heart of the base',50,1,1,100,10),
+ (1,21,0,0,0,0,'Robot factory','Makes robots',0,1,1,10,21),(2,21,600,300,300,90,'Robot factory','Makes robots',15,1,1,20,21),
+ (1,22,0,0,0,0,'Robot factory','Makes robots',0,1,1,10,22),(2,22,600,300,300,90,'Robot factory','Makes robots',15,1,1,20,22),
+ (1,23,0,0,0,0,'Robot factory','Makes robots',0,1,1,10,23),(2,23,600,300,300,90,'Robot factory','Makes robots',15,1,1,20,23),
+ (1,28,0,0,0,0,'Workshop','Makes materials',0,1,1,10,28),(2,28,500,500,500,90,'Workshop','Makes materials',15,1,1,20,28),
+ (1,31,0,0,0,0,'Metal store','Keeps metal safe',0,1,1,10,31),(2,31,400,200,200,60,'Metal store','Keeps metal safe',10,1,1,20,31),
+ (1,32,0,0,0,0,'Crystal store','Keeps crystal safe',0,1,1,10,32),(2,32,200,400,200,60,'Crystal store','Keeps crystal safe',10,1,1,20,32),
+ (1,33,0,0,0,0,'Energy store','Keeps energy safe',0,1,1,10,33),(2,33,200,200,400,60,'Energy store','Keeps energy safe',10,1,1,20,33);
+INSERT INTO cfg_building_unlock VALUES(6,6,1,1,0,0,0),(8,8,1,1,0,0,0),(9,9,1,1,0,0,0),(10,10,1,0,0,0,0),(21,21,1,1,0,0,0),(22,22,1,1,0,0,0),
+ (23,23,1,1,0,0,0),(28,28,1,1,0,0,0),(31,31,1,1,0,0,0),(32,32,1,1,0,0,0),(33,33,1,1,0,0,0),
+ (101,1,1,1,0,0,0),(102,1,1,1,0,0,0),(103,1,1,1,0,0,0),(104,1,1,1,0,0,0),(105,1,1,1,0,0,0),(106,1,1,1,0,0,0),(107,1,1,1,0,0,0),(108,1,1,1,0,0,0),
+ (201,2,1,1,0,0,0),(202,2,1,1,0,0,0),(203,2,1,1,0,0,0),(204,2,1,1,0,0,0),(205,2,1,1,0,0,0),(206,2,1,1,0,0,0),(207,2,1,1,0,0,0),(208,2,1,1,0,0,0),
+ (301,3,1,1,0,0,0),(302,3,1,1,0,0,0),(303,3,1,1,0,0,0),(304,3,1,1,0,0,0),(305,3,1,1,0,0,0),(306,3,1,1,0,0,0),(307,3,1,1,0,0,0),(308,3,1,1,0,0,0);
+INSERT INTO cfg_lv_barr VALUES(1,10,100,60,1,0),(2,12,200,55,1,0);
+INSERT INTO cfg_lv_gold_barr VALUES(1,50,10),(2,100,20);
+INSERT INTO cfg_lv_barr_upgrade VALUES(1,1,3600,'2|1000',1),(2,2,7200,'2|2000',2);
+-- stores: store_type 31/32/33 only, store_max and fight_mod above 0
+INSERT INTO cfg_lv_store VALUES(1,31,1,20000),(2,31,2,40000),(1,32,1,20000),(2,32,2,40000),(1,33,1,20000),(2,33,2,40000);
+-- mines: building_type 1..3, one row per (type, level)
+INSERT INTO cfg_lv_res VALUES(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),(2,3,1000),(3,1,600),(3,2,800),(3,3,1000);
+
+-- techs: blvneed "building type|level" (an int second part)
+INSERT INTO cfg_tech VALUES(1,1,'Mining','6|1','',1,60,'1|500',3,'Metal output up',5,1,1,0,1,'tech_1'),
+ (2,1,'Mining','6|2','1',2,120,'1|1000',3,'Metal output up',10,1,1,0,1,'tech_1'),
+ (11,2,'Armor','6|1','',1,60,'2|500',3,'Ship armor up',5,2,1,0,2,'tech_2');
+INSERT INTO cfg_work_shop VALUES(1,'1|1000',600,1,1),(2,'1|2000,2|1000',1200,2,2);
+
+-- shop goods: type 4 rows need a unique group_exchange
+INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,reduce_buy_gold,max_gold,gold_inc,condition,refresh_rate,refresh_max_num,shop_lv_max_buy,buy_itemid,reduce_rate,reduce_buy_num,item_effect_time,shop_exp,"group",group_exchange) VALUES
+ (1,13001,'Speed-up 5 min',1,'Cuts 5 minutes','',1,1,5,5,0,'','','','',10,100,0,0,1,1,0),
+ (2,10001,'Metal x10000',1,'A metal pack','',1,2,20,20,0,'','','','',10,100,0,0,1,1,0),
+ (3,0,'Starter gift',2,'Gold and speed-ups','10|100,13001|5',1,1,0,0,0,'','','','',0,100,0,0,0,2,0);
+INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.');
+
+-- missions (main, state, daily)
+INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',1,1,0,1,'',1,0,1,0),
+ (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',1,2,0,1,'',1,0,1,1);
+INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect metal',1,'1000','1|1000','10|10',1,'',10,''),(2,1,2,'Build a ship',1,'1','2|1000','10|10',1,'',10,'');
+INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
+INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','1','Collect tax once'),(2,1,'Upgrade a building','1','Upgrade any building');
+INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
+INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2);
+-- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1; area 4 = main menu
+INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,'IconEnergy',1,1,0),(4,'IconSoldier',1,1,0),
+ (5,'QuickSoldier',1,1,0),(6,'QuickTech',1,1,0),(7,'QuickBuild',1,1,0),(8,'QuickMaterial',1,1,0),
+ (9,'QuickActivity',1,1,0),(10,'QuickRebel',1,1,0),(11,'QuickPirate',1,1,0),(12,'QuickBattle',1,1,0),
+ (13,'QuickMeteor',1,1,0),(14,'QuickWorldGuide',1,1,0),(15,'ButtonActivity',1,1,0),(16,'MenuChat',4,1,0),
+ (17,'ButtonBase',4,1,0),(18,'ButtonFleet',4,1,0),(19,'ButtonTask',4,1,0),(20,'ButtonMail',4,1,0),
+ (21,'ButtonBag',4,1,0),(22,'ButtonSetting',4,1,0),(23,'ButtonRank',4,1,0),(24,'ButtonState',4,1,0),
+ (25,'QuickResource',1,1,0),(26,'QuickCityMain',1,1,0),(27,'QuickWorldMain',1,1,0),(28,'ButtonSpace',4,1,0),
+ (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0);
+INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(2001,'stage','2','','icon_stage');
+INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',0,100,900,1,0,0,2,0,'Ship draw','','',''),(2,20,2,'102,103',0,300,2700,1,0,0,0,0,'Senior ship draw','','','');
+INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.');
+
+-- activities, month card, tech clone, payment, rights, world resources, help
+INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0);
+INSERT INTO cfg_act_2003 VALUES(1,'Log in',1,1,'Day 1',1,1,1,'','10|50',1);
+INSERT INTO cfg_act_2019 VALUES(1,'Upgrade buildings 3 times',1,'3','10|10','10|20','10|30'),(2,'Collect tax 2 times',1,'2','1|1000','1|2000','1|3000');
+INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
+INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','','More cannon damage',2,10,0,0,0,0,0,0);
+INSERT INTO cfg_payment VALUES(1,'Gold x60','0.99,6,60','60 gold',1),(2,'Gold x300','4.99,30,300','300 gold',2);
+INSERT INTO cfg_chief_rights VALUES(1,0,1,1,1,1,'Appoint'),(3,0,1,1,1,1,'Free rebuild'),(4,0,10,8,6,4,'Base buff');
+INSERT INTO cfg_user_map_res VALUES(1,1,1,3600,'1|5000','13|5',1,1,'Metal field',1,'A field of metal',0),(2,2,1,3600,'2|5000','13|5',1,1,'Crystal field',2,'A field of crystal',0);
+INSERT INTO cfg_world_mission_detail VALUES(1,'Hunt pirates','Defeat the wanted pirate','Reward on defeat');
+INSERT INTO cfg_help VALUES(1,'Buildings','Tap a building to upgrade it.'),(2,'Ships','Ships are built in the ship yard.');
