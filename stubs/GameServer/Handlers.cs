@@ -26,8 +26,20 @@ public sealed class Reply(JsonArray array)
 /// a line to Table; an unknown name answers [0,"not implemented: name"] and is logged.
 /// A profile node returned as data is copied; one put inside a new object must be copied with C(node).
 /// </summary>
-public static class Handlers
+public static partial class Handlers
 {
+    // Each job area adds its requests to Table in its own file (Handlers<Area>.cs).
+    static Handlers()
+    {
+        AddCity(); AddProduction(); AddFleet(); AddTech(); AddWorld(); AddBattle(); AddMail();
+        AddChat(); AddMissions(); AddShop(); AddActivities(); AddPlayer(); AddGuide();
+    }
+    static partial void AddCity(); static partial void AddProduction(); static partial void AddFleet();
+    static partial void AddTech(); static partial void AddWorld(); static partial void AddBattle();
+    static partial void AddMail(); static partial void AddChat(); static partial void AddMissions();
+    static partial void AddShop(); static partial void AddActivities(); static partial void AddPlayer();
+    static partial void AddGuide();
+
     public static readonly Dictionary<string, Func<Profile, JsonArray, Reply>> Table = new()
     {
         // account, start-up (_Login, P_Recomend, _NewAccount, TimeManager)

@@ -20,7 +20,7 @@ public static class Json
 /// Fields hold JSON in the shapes of the client's P_* classes, so handlers answer them as they are
 /// and change them in place. Lock the profile (lock (profile)) when changing it.
 /// </summary>
-public sealed class Profile
+public sealed partial class Profile
 {
     private static readonly ConcurrentDictionary<string, Profile> Accounts = new();
     private static int _nextUid = 1000;
