@@ -108,12 +108,17 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (10002,999,1,31,1,'Use',10000,1,'Crystal x10000','A crystal pack',1,'10002','10002'),
  (10003,999,1,32,1,'Use',10000,1,'Energy x10000','An energy pack',1,'10003','10003'),
  (1001,999,3,40,0,'',0,1,'Armor blueprint','Makes armor',1,'1001','1001'),
+ (1003,999,3,41,0,'',0,3,'Green alloy','A workshop material',1,'1003','1003'),
+ (10031,999,1,33,0,'',0,1,'Recruit time','Longer recruiting',0,'10031','10031'),
  (2001,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'2001','2001'),
  (2002,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'2002','2002'),
  (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20);
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(2003,50);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
-INSERT INTO cfg_talent VALUES(1,1,1,10,1,100,3600,1800,10,1),(2,2,1,10,1,100,3600,1800,6,1);
+-- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
+-- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved
+INSERT INTO cfg_talent VALUES(1001,1,1,1000,1,100,3600,1800,10,1),(1002,1,2,2000,2,200,3600,1800,10,2),
+ (2001,2,1,3600,1,100,3600,1800,6,1),(2002,2,2,7200,2,200,3600,1800,6,2);
 
 -- equipment: id unique
 INSERT INTO cfg_equip VALUES(1,1,1,'Light armor','Plain armor',1,1,0,0,0,0,10,0,0,50,'1001|1','equip_1','equip_1'),
@@ -154,13 +159,16 @@ INSERT INTO cfg_lv_res VALUES(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),
 INSERT INTO cfg_tech VALUES(1,1,'Mining','6|1','',1,60,'1|500',3,'Metal output up',5,1,1,0,1,'tech_1'),
  (2,1,'Mining','6|2','1',2,120,'1|1000',3,'Metal output up',10,1,1,0,1,'tech_1'),
  (11,2,'Armor','6|1','',1,60,'2|500',3,'Ship armor up',5,2,1,0,2,'tech_2');
-INSERT INTO cfg_work_shop VALUES(1,'1|1000',600,1,1),(2,'1|2000,2|1000',1200,2,2);
+-- workshop tiers 3-6 (the picker's buttons) at workshop levels 1-4; product_need lists crystal, then metal
+INSERT INTO cfg_work_shop VALUES(3,'2|1000,1|1000',600,1,3),(4,'2|2000,1|2000',1200,2,4),(5,'2|4000,1|4000',2400,3,5),(6,'2|8000,1|8000',4800,4,6);
 
 -- shop goods: type 4 rows need a unique group_exchange
 INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,reduce_buy_gold,max_gold,gold_inc,condition,refresh_rate,refresh_max_num,shop_lv_max_buy,buy_itemid,reduce_rate,reduce_buy_num,item_effect_time,shop_exp,"group",group_exchange) VALUES
  (1,13001,'Speed-up 5 min',1,'Cuts 5 minutes','',1,1,5,5,0,'','','','',10,100,0,0,1,1,0),
  (2,10001,'Metal x10000',1,'A metal pack','',1,2,20,20,0,'','','','',10,100,0,0,1,1,0),
- (3,0,'Starter gift',2,'Gold and speed-ups','10|100,13001|5',1,1,0,0,0,'','','','',0,100,0,0,0,2,0);
+ (3,0,'Starter gift',2,'Gold and speed-ups','10|100,13001|5',1,1,0,0,0,'','','','',0,100,0,0,0,2,0),
+ (71,0,'Resource robot gift',2,'Opens the resource robot','10|1',1,3,0,0,0,'shop_lv|3','','','',0,100,0,0,0,3,0),
+ (73,0,'Research robot gift',2,'Opens the research robot','10|1',1,4,0,0,0,'shop_lv|3','','','',0,100,0,0,0,4,0);
 INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.');
 
 -- missions (main, state, daily)
