@@ -19,8 +19,8 @@ public static partial class Handlers
         Table["getSoldierFactoryInfo"] = (p, a) => Prod.Team(p, Prod.I(a, 0));
         Table["getWorkShopInfo"] = (p, a) => Prod.Team(p, 28);
         Table["produceSoldier"] = Prod.ProduceSoldier;
-        Table["gainSoldiers"] = Prod.Harvest;
-        Table["gainMaterial"] = Prod.Harvest;
+        Table["gainSoldiers"] = (p, a) => Prod.Harvest(p, Prod.I(a, 1), Prod.I(a, 0));
+        Table["gainMaterial"] = (p, a) => Prod.Harvest(p, 28, Prod.I(a, 0));
         Table["soldierProFinishNow"] = Prod.FinishNow;
         Table["materialProFinishNow"] = Prod.FinishNow;
         Table["promoteBarrByGold"] = Prod.PromoteBarr;
@@ -211,28 +211,39 @@ file static class Prod
         return new JsonObject { ["need_items"] = "3|" + energy, ["pro_info"] = e.ToJson(Json.Now) };
     }
 
-    /// <summary>gainSoldiers [id, pos] / gainMaterial [id]: a finished entry's output to the account.</summary>
-    public static Reply Harvest(Profile p, JsonArray a)
+    /// <summary>gainSoldiers [id, pos] / gainMaterial [id]: a finished entry's output to the account;
+    /// id 0 takes every finished entry of the building (the tip over it, BuildingItem.OnClickTip).</summary>
+    public static Reply Harvest(Profile p, int pos, int id)
     {
-        var e = Find(p, I(a, 0));
-        if (e == null) return Reply.Fail("no such queue");
         long now = Json.Now;
-        e.Advance(now);
-        string got;
-        if (e.Out.Length > 0) { got = e.Out; e.Out = ""; }
-        else if (e.Finished(now))
+        var all = id != 0 ? p.Produce.Values.SelectMany(q => q.Entries).Where(e => e.Id == id).ToList()
+            : p.Produce.TryGetValue(pos, out var q0) ? q0.Entries.ToList() : [];
+        if (id != 0 && all.Count == 0) return Reply.Fail("no such queue");
+        var got = new List<string>();
+        int soldiers = 0;
+        foreach (var e in all)
         {
-            got = (e.Pos == 28 ? e.Pid : 301) + "|" + e.Count;
-            p.Produce[e.Pos].Entries.Remove(e);
+            e.Advance(now);
+            string part = "";
+            if (e.Out.Length > 0) { part = e.Out; e.Out = ""; }
+            else if (e.Finished(now))
+            {
+                part = e.Pid + "|" + e.Count;
+                p.Produce[e.Pos].Entries.Remove(e);
+            }
+            if (part.Length == 0) continue;
+            pos = e.Pos;
+            if (pos == 28) { GiveAll(p, part); got.Add(part); }
+            else soldiers += e.Count;
         }
-        else return Reply.Fail("not finished yet");
-        if (e.Pos == 28) GiveAll(p, got);
-        else
+        if (got.Count == 0 && soldiers == 0) return Reply.Fail("not finished yet");
+        if (soldiers > 0)
         {
-            var s = p.Soldiers.First(x => (int)N(x["building_pos"]) == e.Pos);
-            s["soldier_count"] = (int)N(s["soldier_count"]) + e.Count;
+            var s = p.Soldiers.First(x => (int)N(x["building_pos"]) == pos);
+            s["soldier_count"] = (int)N(s["soldier_count"]) + soldiers;
+            got.Add("301|" + soldiers);
         }
-        return new JsonObject { ["get_items"] = got, ["guid"] = 0 };
+        return new JsonObject { ["get_items"] = string.Join(",", got), ["guid"] = 0 };
     }
 
     /// <summary>Gold for the time left: a gold a minute for soldiers, two for materials (DataItem.GetGoldConsumeBuyTime).</summary>
