@@ -104,13 +104,17 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (13003,999,1,12,1,'Use',43200,3,'Speed-up 12 h','Cuts 12 hours',1,'13003','13003'),
  (15001,999,1,20,1,'Use',86400,2,'Build team 1 day','A second build team for a day',1,'15001','15001'),
  (15002,999,1,21,1,'Use',604800,3,'Build team 7 days','A second build team for a week',1,'15002','15002'),
- (10001,999,1,30,1,'Use',10000,1,'Metal x10000','A metal pack',1,'10001','10001'),
- (10002,999,1,31,1,'Use',10000,1,'Crystal x10000','A crystal pack',1,'10002','10002'),
- (10003,999,1,32,1,'Use',10000,1,'Energy x10000','An energy pack',1,'10003','10003'),
+ (10001,999,1,30,3,'Gives {0} metal',10000,1,'Metal x10000','A metal pack',1,'10001','10001'),
+ (10002,999,1,31,3,'Gives {0} crystal',10000,1,'Crystal x10000','A crystal pack',1,'10002','10002'),
+ (10003,999,1,32,3,'Gives {0} energy',10000,1,'Energy x10000','An energy pack',1,'10003','10003'),
  (1001,999,3,40,0,'',0,1,'Armor blueprint','Makes armor',1,'1001','1001'),
  (2001,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'2001','2001'),
  (2002,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'2002','2002'),
- (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003');
+ (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003'),
+ (14101,999,1,60,0,'',0,2,'Ship draw ticket','One draw of the ship lottery',1,'14101','14101'),
+ (14102,999,1,61,0,'',0,3,'Senior draw ticket','One draw of the senior ship lottery',1,'14102','14102'),
+ (16001,1,1,70,0,'',0,2,'Starter gift','Gold and speed-ups',0,'16001','16001'),
+ (40006,1,1,71,0,'',0,3,'Supply gift','A paid gift pack',0,'40006','40006');
 INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 INSERT INTO cfg_talent VALUES(1,1,1,10,1,100,3600,1800,10,1),(2,2,1,10,1,100,3600,1800,6,1);
@@ -156,11 +160,15 @@ INSERT INTO cfg_tech VALUES(1,1,'Mining','6|1','',1,60,'1|500',3,'Metal output u
  (11,2,'Armor','6|1','',1,60,'2|500',3,'Ship armor up',5,2,1,0,2,'tech_2');
 INSERT INTO cfg_work_shop VALUES(1,'1|1000',600,1,1),(2,'1|2000,2|1000',1200,2,2);
 
--- shop goods: type 4 rows need a unique group_exchange
+-- shop goods (VIPGoodsType): 1 gift, 2 supply (crystal when buy_itemid 2, else free), 3 item for gold, 4 item
+-- for an item (unique group_exchange), 5 paid gift (itemid = id + 40000, cfg_payment id + 20000); 3 needs shop_lv_max_buy
 INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,reduce_buy_gold,max_gold,gold_inc,condition,refresh_rate,refresh_max_num,shop_lv_max_buy,buy_itemid,reduce_rate,reduce_buy_num,item_effect_time,shop_exp,"group",group_exchange) VALUES
- (1,13001,'Speed-up 5 min',1,'Cuts 5 minutes','',1,1,5,5,0,'','','','',10,100,0,0,1,1,0),
- (2,10001,'Metal x10000',1,'A metal pack','',1,2,20,20,0,'','','','',10,100,0,0,1,1,0),
- (3,0,'Starter gift',2,'Gold and speed-ups','10|100,13001|5',1,1,0,0,0,'','','','',0,100,0,0,0,2,0);
+ (1,13001,'Speed-up 5 min',3,'Cuts 5 minutes','',1,1,5,5,0,'','','0|0','',10,100,0,0,1,1,0),
+ (2,10001,'Metal x10000',3,'A metal pack','',1,2,20,20,0,'','','0|0','',10,100,0,0,1,1,0),
+ (3,16001,'Starter gift',1,'Gold and speed-ups','10|100,13001|5',1,0,50,100,0,'','','','',0,100,0,0,1,2,0),
+ (4,13002,'Speed-up supply',2,'Five 1 h speed-ups','',5,3,1000,1000,0,'','','','',2,100,0,0,1,3,0),
+ (5,13001,'Free supply',2,'A 5 min speed-up','',1,4,0,0,0,'','','','',0,100,0,0,0,3,0),
+ (6,40006,'Supply gift',5,'Paid gift','10|300,13003|1',1,5,200,300,0,'','','','',0,100,0,0,0,4,0);
 INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.');
 
 -- missions (main, state, daily)
@@ -181,7 +189,8 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
  (25,'QuickResource',1,1,0),(26,'QuickCityMain',1,1,0),(27,'QuickWorldMain',1,1,0),(28,'ButtonSpace',4,1,0),
  (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0);
 INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(2001,'stage','2','','icon_stage');
-INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',0,100,900,1,0,0,2,0,'Ship draw','','',''),(2,20,2,'102,103',0,300,2700,1,0,0,0,0,'Senior ship draw','','','');
+INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
+ (2,20,2,'102,103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
@@ -190,7 +199,13 @@ INSERT INTO cfg_act_2003 VALUES(1,'Log in',1,1,'Day 1',1,1,1,'','10|50',1);
 INSERT INTO cfg_act_2019 VALUES(1,'Upgrade buildings 3 times',1,'3','10|10','10|20','10|30'),(2,'Collect tax 2 times',1,'2','1|1000','1|2000','1|3000');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
 INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','','More cannon damage',2,10,0,0,0,0,0,0);
-INSERT INTO cfg_payment VALUES(1,'Gold x60','0.99,6,60','60 gold',1),(2,'Gold x300','4.99,30,300','300 gold',2);
+-- payment: price 'rmb,dollar' (PayCurrency order; the rmb price an int); gold packs 20091-20096 (rmb) and
+-- 20077-20081 (dollar), the month card 20071, a shop gift 20000 + cfg_vip_shop id
+INSERT INTO cfg_payment VALUES(20091,'Gold x60','6,0.99','60 gold',1),(20092,'Gold x300','30,4.99','300 gold',2),
+ (20093,'Gold x680','68,9.99','680 gold',2),(20094,'Gold x1280','128,19.99','1280 gold',3),(20095,'Gold x3280','328,49.99','3280 gold',3),
+ (20096,'Gold x6480','648,99.99','6480 gold',4),(20077,'Gold x60','6,0.99','60 gold',1),(20078,'Gold x300','30,4.99','300 gold',2),
+ (20079,'Gold x680','68,9.99','680 gold',2),(20080,'Gold x1280','128,19.99','1280 gold',3),(20081,'Gold x3280','328,49.99','3280 gold',3),
+ (20071,'Month card','30,4.99','Daily gold for 30 days',3),(20006,'Supply gift','12,1.99','Gold and a speed-up',3);
 INSERT INTO cfg_chief_rights VALUES(1,0,1,1,1,1,'Appoint'),(3,0,1,1,1,1,'Free rebuild'),(4,0,10,8,6,4,'Base buff');
 INSERT INTO cfg_user_map_res VALUES(1,1,1,3600,'1|5000','13|5',1,1,'Metal field',1,'A field of metal',0),(2,2,1,3600,'2|5000','13|5',1,1,'Crystal field',2,'A field of crystal',0);
 INSERT INTO cfg_world_mission_detail VALUES(1,'Hunt pirates','Defeat the wanted pirate','Reward on defeat');

@@ -49,7 +49,7 @@ public static partial class Handlers
         ["getRecommendState"] = (p, a) => Reply.Of(1, 1, 0, RandName()),
         ["getRandName"] = (p, a) => Reply.Of(1, RandName()),
         ["createUinfo"] = CreateUinfo,
-        ["getServerInfoOpen"] = (p, a) => new JsonObject { ["cdkey_open"] = 0, ["rank_open"] = 0, ["qq"] = "" },
+        ["getServerInfoOpen"] = (p, a) => new JsonObject { ["cdkey_open"] = 1, ["rank_open"] = 0, ["qq"] = "" },
         ["getAppPush"] = (p, a) => p.AppPush,
         ["setAppPush"] = SetAppPush,
         ["switchToCityOrWorld"] = (p, a) => null,
