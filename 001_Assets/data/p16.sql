@@ -161,13 +161,14 @@ INSERT INTO cfg_tech VALUES(1,1,'Mining','6|1','',1,60,'1|500',3,'Metal output u
 INSERT INTO cfg_work_shop VALUES(1,'1|1000',600,1,1),(2,'1|2000,2|1000',1200,2,2);
 
 -- shop goods (VIPGoodsType): 1 gift, 2 supply (crystal when buy_itemid 2, else free), 3 item for gold, 4 item
--- for an item (unique group_exchange), 5 paid gift (itemid = id + 40000, cfg_payment id + 20000); 3 needs shop_lv_max_buy
+-- for an item (unique group_exchange), 5 paid gift (itemid = id + 40000, cfg_payment id + 20000); 2 and 3 need
+-- shop_lv_max_buy 'n|n'
 INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,reduce_buy_gold,max_gold,gold_inc,condition,refresh_rate,refresh_max_num,shop_lv_max_buy,buy_itemid,reduce_rate,reduce_buy_num,item_effect_time,shop_exp,"group",group_exchange) VALUES
- (1,13001,'Speed-up 5 min',3,'Cuts 5 minutes','',1,1,5,5,0,'','','0|0','',10,100,0,0,1,1,0),
- (2,10001,'Metal x10000',3,'A metal pack','',1,2,20,20,0,'','','0|0','',10,100,0,0,1,1,0),
+ (1,13001,'Speed-up 5 min',3,'Cuts 5 minutes','',1,1,5,5,0,'','','','0|0',10,100,0,0,1,1,0),
+ (2,10001,'Metal x10000',3,'A metal pack','',1,2,20,20,0,'','','','0|0',10,100,0,0,1,1,0),
  (3,16001,'Starter gift',1,'Gold and speed-ups','10|100,13001|5',1,0,50,100,0,'','','','',0,100,0,0,1,2,0),
- (4,13002,'Speed-up supply',2,'Five 1 h speed-ups','',5,3,1000,1000,0,'','','','',2,100,0,0,1,3,0),
- (5,13001,'Free supply',2,'A 5 min speed-up','',1,4,0,0,0,'','','','',0,100,0,0,0,3,0),
+ (4,13002,'Speed-up supply',2,'Five 1 h speed-ups','',5,3,1000,1000,0,'','','','0|0',2,100,0,0,1,3,0),
+ (5,13001,'Free supply',2,'A 5 min speed-up','',1,4,0,0,0,'','','','0|0',0,100,0,0,0,3,0),
  (6,40006,'Supply gift',5,'Paid gift','10|300,13003|1',1,5,200,300,0,'','','','',0,100,0,0,0,4,0);
 INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.');
 
