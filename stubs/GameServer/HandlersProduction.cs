@@ -37,11 +37,6 @@ public static partial class Handlers
         Table["useAccTimeItem"] = (p, a) => Prod.I(a, 2) == 1 ? Prod.SpeedUpByItem(p, a)
             : buildSpeedUp != null ? buildSpeedUp(p, a) : Reply.Fail("not implemented: useAccTimeItem");
 
-        // stamina, items (PlayerInfo.BuyTili/BuyItem, BagInfo.UseItemInBag)
-        Table["buyUserTili"] = Prod.BuyTili;
-        Table["buyItem"] = Prod.BuyItem;
-        Table["useItem"] = Prod.UseItem;
-
         // resource spots near the base (FarmResControl, _PlnDlg_farmRes, _FarmResLoading)
         Table["getUserTerrain"] = (p, a) => Prod.Farm(p);
         Table["startUserResProduce"] = Prod.StartFarm;
@@ -58,7 +53,6 @@ file sealed class ItemRow { public int itemid { get; set; } public int qua { get
 file sealed class Price { public int price { get; set; } }
 file sealed class LvRes { public int output_hour { get; set; } }
 file sealed class MapRes { public int resid { get; set; } public int need_ts { get; set; } public string output { get; set; } public string cost { get; set; } }
-file sealed class RoleRow { public int tili_buy { get; set; } }
 
 /// <summary>The rules of the production requests; costs, levels and times from the config data.</summary>
 file static class Prod
@@ -95,7 +89,7 @@ file static class Prod
         if (id == 13) { p.Player["u_tili"] = (int)N(p.Player["u_tili"]) + count; return; }
         if (id == 301) return; // soldiers go to a factory (gainSoldiers)
         var row = p.Items.FirstOrDefault(i => (int)N(i["itemid"]) == id);
-        if (row == null) p.Items.Add(new JsonObject { ["itemid"] = id, ["count"] = count });
+        if (row == null) p.Items.Add(new JsonObject { ["itemid"] = id, ["count"] = count, ["show_seq"] = 0 });
         else if (N(row["count"]) + count > 0) row["count"] = (int)N(row["count"]) + count;
         else p.Items.Remove(row);
     }
@@ -353,55 +347,6 @@ file static class Prod
             slot.Pre = new JsonObject { ["out_put_type"] = mat.itemid, ["out_put_count"] = 1, ["total_time"] = cfg.produce_time };
         else slot = Start(p, 28, mat.itemid, 1, cfg.produce_time);
         return new JsonObject { ["need_items"] = need, ["pro_info"] = slot.ToJson(Json.Now) };
-    }
-
-    // ---- stamina and items ----
-
-    /// <summary>buyUserTili: 100 stamina for u_tili_buy_need_gold, cfg_lv_role.tili_buy times a day.</summary>
-    public static Reply BuyTili(Profile p, JsonArray a)
-    {
-        var pl = p.Player;
-        int gold = (int)N(pl["u_tili_buy_need_gold"]), count = (int)N(pl["u_tili_buy_count"]);
-        int max = Row<RoleRow>("select tili_buy from cfg_lv_role where role_lv = ?", (int)N(pl["ulevel"]))?.tili_buy ?? 0;
-        if (count >= max) return Reply.Fail("no more stamina purchases today");
-        if (Gold(p) < gold) return Reply.Fail("not enough gold");
-        Give(p, 10, -gold);
-        Give(p, 13, 100);
-        pl["u_tili_buy_count"] = count + 1;
-        pl["u_tili_buy_need_gold"] = 10 * (count + 2);
-        return new JsonObject
-        {
-            ["gold"] = gold, ["u_tili"] = C(pl["u_tili"]), ["u_tili_buy_count"] = count + 1,
-            ["u_tili_left_ts"] = C(pl["u_tili_left_ts"]), ["u_tili_buy_need_gold"] = C(pl["u_tili_buy_need_gold"]),
-        };
-    }
-
-    static JsonNode C(JsonNode n) => n?.DeepClone();
-
-    /// <summary>buyItem [itemId, count] -> the gold spent (cfg_item_price).</summary>
-    public static Reply BuyItem(Profile p, JsonArray a)
-    {
-        int id = I(a, 0), count = Math.Max(1, I(a, 1));
-        int price = Row<Price>("select price from cfg_item_price where itemid = ?", id)?.price ?? 0;
-        if (price <= 0) return Reply.Fail("this item is not sold");
-        if (Gold(p) < price * count) return Reply.Fail("not enough gold");
-        Give(p, 10, -price * count);
-        if (id == 13) Give(p, 13, 100 * count); // a stamina purchase is 100 stamina (PlayerInfo.BuyItem)
-        else Give(p, id, count);
-        return price * count;
-    }
-
-    /// <summary>useItem [itemId, count]: resource packs 10001-10003 give use_num of metal, crystal or energy.</summary>
-    public static Reply UseItem(Profile p, JsonArray a)
-    {
-        int id = I(a, 0), count = Math.Max(1, I(a, 1));
-        var item = Row<ItemRow>("select * from cfg_item where itemid = ?", id);
-        if (item == null || id is < 10001 or > 10003) return Reply.Fail("this item can't be used here");
-        if (Has(p, id) < count) return Reply.Fail("not enough items");
-        string cost = id + "|" + count, got = (id - 10000) + "|" + item.use_num * count;
-        GiveAll(p, cost, -1);
-        GiveAll(p, got);
-        return new JsonObject { ["cost_items"] = cost, ["get_items"] = got };
     }
 
     // ---- resource spots near the base: one per cfg_user_map_res row ----
