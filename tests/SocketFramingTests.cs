@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using UnityEngine;
 using Xunit;
 
 // The client's socket framing (JDSocket, ByteArray, Codec, MessageHandler) against a loopback peer.
@@ -58,13 +59,16 @@ public class SocketFramingTests
                 var login = Frame(-1, 1100, "[1,{\"uid\":7}]");
                 stream.Write(login, 0, 6); stream.Flush(); Thread.Sleep(100);
                 stream.Write(login, 6, login.Length - 6);
-                var two = Concat(Frame(3, 1100, "[1,\"ok\"]"), Frame(0, 1021, "[\"hi\"]"));
+                var two = Concat(Frame(3, 1100, "[1,\"ok\"]"), Frame(0, 1021, "[\"hi\"]"), Frame(0, 1234, "[]"));
                 stream.Write(two, 0, two.Length);
                 var deadline = DateTime.Now.AddSeconds(5);
                 while (DateTime.Now < deadline) { socket.Update(); lock (got) if (got.Count >= 3) break; Thread.Sleep(20); }
                 socket.Update();
                 Assert.True(connected);
                 Assert.Equal(new[] { "login -1 [1,{\"uid\":7}]", "game 3 [1,\"ok\"]", "chat [\"hi\"]" }, got.GetRange(0, 3));
+                // An opcode the client does not know shows an alert on the main thread.
+                var alertTexts = GameObject.Find("AlertRoot").GetComponentsInChildren<UnityEngine.UI.Text>();
+                Assert.Contains(alertTexts, t => t.text.Contains("undefined opcode.recv: 1234"));
 
                 // What the client sends is XOR'd after the length word, which carries the encrypt flag.
                 var send = new ByteArray(64);
