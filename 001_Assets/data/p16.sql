@@ -76,9 +76,9 @@ INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','0,0','','1001|1','1|1000','1|5
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
 INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,ship_trait,itemid,first_atk_ts,atk_interval,"desc",desc_key,turn_to_item_num,itemno,equip_slot_type,stat_mod,step_item_num_set,begin_stat_lv)
- VALUES(101,'Guard',1,'huwei_1',1,1,1,1,2001,1.0,2.0,'A light guard ship','Fast',10,2001,'1,2','','10,20',1),
- (102,'Cruiser',2,'xunyang_1',1,2,2,2,2002,1.5,2.5,'A cruiser','Tough',20,2002,'1,2','','10,20',1),
- (103,'Carrier',3,'hangmu_1',1,3,3,3,2003,2.0,3.0,'A carrier','Planes',30,2003,'1,2','','10,20',1);
+ VALUES(101,'Guard',1,'huwei_1',1,1,1,1,2001,1.0,2.0,'A light guard ship','Fast',10,10,'1,2','10|0|0|0|5|0|20','0|10|20|30',10),
+ (102,'Cruiser',2,'xunyang_1',1,2,2,2,2002,1.5,2.5,'A cruiser','Tough',20,20,'1,2','0|0|10|0|8|2|30','0|10|20|30',10),
+ (103,'Carrier',3,'hangmu_1',1,3,3,3,2003,2.0,3.0,'A carrier','Planes',30,30,'1,2','0|10|0|0|4|4|25','0|10|20|30',10);
 INSERT INTO cfg_lv_ship VALUES(1,1,0),(1,2,0),(1,3,0),(1,4,0),(1,5,0),(2,1,100),(2,2,100),(2,3,100),(2,4,100),(2,5,100),
  (3,1,300),(3,2,300),(3,3,300),(3,4,300),(3,5,300);
 INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
@@ -86,7 +86,7 @@ INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser
 INSERT INTO cfg_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
  VALUES(3001,'Raider',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1);
 INSERT INTO cfg_special_monst VALUES(4001,'Guardian',2,'xunyang_1',1);
-INSERT INTO cfg_ship_qua VALUES(1,100,1.0),(2,120,1.1),(3,150,1.2);
+INSERT INTO cfg_ship_qua VALUES(1,10000,1.0),(2,12000,1.1),(3,15000,1.2);
 INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,15,120);
 INSERT INTO cfg_fight VALUES(1,3,3,3,0,2,2,0,1),(2,2,2,2,0,3,3,1,1),(3,1,1,1,5,1,1,2,1),(4,2,2,2,0,2,2,2,1),(5,3,1,1,0,2,2,0,1);
 
@@ -110,14 +110,20 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (1001,999,3,40,0,'',0,1,'Armor blueprint','Makes armor',1,'1001','1001'),
  (2001,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'2001','2001'),
  (2002,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'2002','2002'),
- (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20);
+ (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003'),
+ (14007,999,1,60,0,'',100,1,'Ship exp S','Gives a ship 100 exp',1,'14007','14007'),
+ (14008,999,1,61,0,'',500,2,'Ship exp M','Gives a ship 500 exp',1,'14008','14008'),
+ (14009,999,1,62,0,'',2000,3,'Ship exp L','Gives a ship 2000 exp',1,'14009','14009');
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 INSERT INTO cfg_talent VALUES(1,1,1,10,1,100,3600,1800,10,1),(2,2,1,10,1,100,3600,1800,6,1);
 
 -- equipment: id unique
 INSERT INTO cfg_equip VALUES(1,1,1,'Light armor','Plain armor',1,1,0,0,0,0,10,0,0,50,'1001|1','equip_1','equip_1'),
- (2,1,1,'Light armor','Plain armor',1,2,0,0,0,0,20,0,0,80,'1001|2,1|1000','equip_1','equip_1');
+ (2,1,1,'Light armor','Plain armor',1,2,0,0,0,0,20,0,0,80,'1001|2,1|1000','equip_1','equip_1'),
+ (3,1,2,'Heavy cannon','A stronger cannon',2,1,20,0,0,0,0,0,0,0,'1001|2','equip_1','equip_1'),
+ (4,2,1,'Light missile','Plain missile',1,1,0,0,10,0,0,0,0,0,'','equip_1','equip_1'),
+ (5,2,2,'Heavy missile','A stronger missile',2,1,0,0,20,0,0,0,0,0,'1001|2','equip_1','equip_1');
 INSERT INTO cfg_equip_slot VALUES(1,1),(2,5),(3,10);
 
 -- buildings of the starting city (pos = type for single ones, types 1-3 at type*100+1..8) at levels
@@ -189,7 +195,7 @@ INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2
 INSERT INTO cfg_act_2003 VALUES(1,'Log in',1,1,'Day 1',1,1,1,'','10|50',1);
 INSERT INTO cfg_act_2019 VALUES(1,'Upgrade buildings 3 times',1,'3','10|10','10|20','10|30'),(2,'Collect tax 2 times',1,'2','1|1000','1|2000','1|3000');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
-INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','','More cannon damage',2,10,0,0,0,0,0,0);
+INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
 INSERT INTO cfg_payment VALUES(1,'Gold x60','0.99,6,60','60 gold',1),(2,'Gold x300','4.99,30,300','300 gold',2);
 INSERT INTO cfg_chief_rights VALUES(1,0,1,1,1,1,'Appoint'),(3,0,1,1,1,1,'Free rebuild'),(4,0,10,8,6,4,'Base buff');
 INSERT INTO cfg_user_map_res VALUES(1,1,1,3600,'1|5000','13|5',1,1,'Metal field',1,'A field of metal',0),(2,2,1,3600,'2|5000','13|5',1,1,'Crystal field',2,'A field of crystal',0);

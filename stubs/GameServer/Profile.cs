@@ -102,6 +102,7 @@ public sealed partial class Profile
         foreach (string k in new[] { "night", "base_attacked_by", "spy_by", "tech_finish", "building_lv_up",
                      "work_shop_finish", "produce_soldier_finish", "tili_full_ts", "tax_full_ts", "res_collect_finish" })
             AppPush[k] = 1;
+        FleetStart();
     }
 
     private void AddBuilding(int type, int pos) => Buildings.Add(new JsonObject
