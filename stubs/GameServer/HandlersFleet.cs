@@ -142,7 +142,8 @@ public static class FleetRules
     {
         var it = p.Items.FirstOrDefault(i => I(i, "itemid") == id);
         if (it == null) p.Items.Add(new JsonObject { ["itemid"] = id, ["count"] = delta, ["show_seq"] = 0 });
-        else it["count"] = I(it, "count") + delta;
+        else if (I(it, "count") + delta > 0) it["count"] = I(it, "count") + delta;
+        else p.Items.Remove(it);
     }
 
     /// <summary>"id|count,id|count": true and spent when the bag holds them all.</summary>
