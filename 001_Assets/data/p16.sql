@@ -186,12 +186,14 @@ INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,re
  (73,0,'Research robot gift',1,'Opens the research robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0);
 INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.');
 
--- missions (main, state, daily)
-INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',1,1,0,1,'',1,0,1,0),
- (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',1,2,0,1,'',1,0,1,1);
-INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect metal',1,'1000','1|1000','10|10',1,'',10,''),(2,1,2,'Build a ship',1,'1','2|1000','10|10',1,'',10,'');
+-- missions (main, state, daily); mission_finish names what advances one (the stand-in server's
+-- HandlersMissions): 'type|level' buildings of a type at a level, 'request|n' n successes of a request
+INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',0,1,0,0,'1|101',1,0,1,0),
+ (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',0,2,0,0,'1|10',1,0,1,1),
+ (3,'Collect tax','Collect tax at the command centre once','3|1000','','gainTax|1',1,3,0,0,'1|10',2,0,1,0);
+INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
-INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','1','Collect tax once'),(2,1,'Upgrade a building','1','Upgrade any building');
+INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
 INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2);
 -- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1; area 4 = main menu

@@ -38,7 +38,7 @@ public static partial class Handlers
     static partial void AddTech(); static partial void AddWorld(); static partial void AddBattle();
     static partial void AddMail(); static partial void AddChat(); static partial void AddMissions();
     static partial void AddShop(); static partial void AddActivities(); static partial void AddPlayer();
-    static partial void AddGuide();
+    static partial void AddGuide(); static partial void Done(Profile p, string func, Reply r);
 
     public static readonly Dictionary<string, Func<Profile, JsonArray, Reply>> Table = new()
     {
@@ -155,7 +155,7 @@ public static partial class Handlers
         {
             try
             {
-                lock (p) r = h(p, args) ?? Reply.Of(1);
+                lock (p) { r = h(p, args) ?? Reply.Of(1); Done(p, func, r); }
             }
             catch (Exception e)
             {
