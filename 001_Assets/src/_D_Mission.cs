@@ -60,6 +60,7 @@ public class _D_Mission : DialogWithTabs
         _resetMissionBtn.onClick.AddListener(ResetDailyMission);
 
         EventCenter.Instance.MissionRefresh.AddListener(RefreshMission);
+        EventCenter.Instance.DailyMissionRefresh.AddListener(RefreshMission);
         EventCenter.Instance.DailyMissionGet.AddListener(DailyMissionGetBtnHide);
         EventCenter.Instance.DailyMissionGiveUp.AddListener(DailyMissionGetBtnShow);
         EventCenter.Instance.PlayerLvUp.AddListener(()=> {
@@ -71,6 +72,7 @@ public class _D_Mission : DialogWithTabs
     public void OnShow()
     {
         UpdateMissionList();
+        Uinfo.Instance.DailyMission.Refresh(() => RefreshMission(Uinfo.Instance.DailyMission.MissionList));
         SwitchTab(0);
         // Vector2.up scrolls the list to the top on each show.
         _tabListView.ScrollRect.normalizedPosition = Vector2.up;
