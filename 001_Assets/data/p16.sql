@@ -70,9 +70,10 @@ INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,com
 INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','10|100','100','Second rank','office_2',5);
 INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
--- pirate stages: pos "x,y", at most one ship_reward per chapter
+-- pirate stages: pos "x,y", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
 INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','0,0','','1001|1','1|1000','1|500',1,1,'',''),
- (2,'Stage 2','1,0','','1001|2','1|2000','1|800',1,1,'101',''),(3,'Stage 3','0,1','1','1002|1','2|2000','2|800',1,2,'','');
+ (2,'Stage 2','1,0','','1001|2','1|2000','1|800',1,1,'101',''),(3,'Stage 3','0,1','1','1002|1','2|2000','2|800',1,2,'',''),
+ (4,'Stage 4','1,1','','1002|2','1|3000','1|1000',2,2,'103|0|0|50,102|0|0|30','');
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
 INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,ship_trait,itemid,first_atk_ts,atk_interval,"desc",desc_key,turn_to_item_num,itemno,equip_slot_type,stat_mod,step_item_num_set,begin_stat_lv)
