@@ -87,10 +87,11 @@ public sealed partial class Profile
         };
         Res = new JsonObject { ["num_metal"] = 50000, ["num_crystal"] = 50000, ["num_energy"] = 50000 };
         // UinfoMock's city (Uinfo.cs): single buildings at the position equal to their type, and
-        // types 1-3 at type*100 + 1..8; all unlocked at level 1.
+        // types 1-3 at type*100 + 1..8; unlocked at level 1, but metal mine 107 waits for a level 2 command
+        // centre (cfg_building_unlock) and 108 is open, not yet built (level 0).
         foreach (int t in new[] { 6, 8, 9, 10, 21, 22, 23, 28, 31, 32, 33 }) AddBuilding(t, t);
         for (int t = 1; t <= 3; t++)
-            for (int i = 1; i <= 8; i++) AddBuilding(t, t * 100 + i);
+            for (int i = 1; i <= 8; i++) AddBuilding(t, t * 100 + i, t == 1 && i >= 7 ? 0 : 1, t == 1 && i == 7 ? 0 : 1);
         BuildingTeams = new JsonArray(new JsonObject
         {
             ["building_level"] = 0, ["building_pos"] = 0, ["building_type"] = 0, ["do_free"] = false,
@@ -104,8 +105,8 @@ public sealed partial class Profile
             AppPush[k] = 1;
     }
 
-    private void AddBuilding(int type, int pos) => Buildings.Add(new JsonObject
+    private void AddBuilding(int type, int pos, int lv = 1, int unlock = 1) => Buildings.Add(new JsonObject
     {
-        ["building_level"] = 1, ["building_pos"] = pos, ["building_type"] = type, ["is_unlock"] = 1, ["auto_seq"] = 0,
+        ["building_level"] = lv, ["building_pos"] = pos, ["building_type"] = type, ["is_unlock"] = unlock, ["auto_seq"] = 0,
     });
 }
