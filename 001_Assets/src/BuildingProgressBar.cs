@@ -331,7 +331,7 @@ public class BuildingProgressBar
             if (t == null || t.building_pos != _buildingPos)
             {
                 _speedupBtn.gameObject.SetActive(false);
-                _otherSpeedupBtn.gameObject.SetActive(false);
+                _freeBtn.gameObject.SetActive(false);
                 _otherSpeedupBtn.gameObject.SetActive(false);
             }
             else
@@ -384,7 +384,7 @@ public class BuildingProgressBar
         else
         {
             _speedupBtn.gameObject.SetActive(false);
-            _otherSpeedupBtn.gameObject.SetActive(false);
+            _freeBtn.gameObject.SetActive(false);
             _otherSpeedupBtn.gameObject.SetActive(false);
         }
     }
