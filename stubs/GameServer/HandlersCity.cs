@@ -101,7 +101,7 @@ public static partial class Handlers
         // resources won back after a raid (push 2045)
         Table["getBaseBattleRobBackInfo"] = (p, a) => new JsonObject
         {
-            ["reward"] = p.RobBackReward, ["senior_rebuild_count"] = p.SeniorRebuildCount, ["type"] = 0,
+            ["reward"] = p.RobBackReward, ["senior_rebuild_count"] = p.SeniorRebuildCount, ["type"] = CityRebuildType(p),
         };
         Table["getBaseBattleRobBackReward"] = (p, a) =>
         {
@@ -113,6 +113,7 @@ public static partial class Handlers
                 CityGive(p, id, n);
                 got.Add(new JsonObject { ["itemid"] = id, ["count"] = n });
             }
+            if (CityRebuildType(p) == 2) p.SeniorRebuildCount--;
             p.RobBackReward = "";
             return got;
         };
@@ -208,6 +209,8 @@ public static partial class Handlers
         var name = CityLevel(type, lv)?.desc;
         p.GovNotes.Insert(0, new JsonObject { ["ts"] = Json.Now, ["msg"] = $"{name} Lv.{lv}", ["mid"] = 0 });
         while (p.GovNotes.Count > 4) p.GovNotes.RemoveAt(4);
+        // each upgrade of the port (8) from level 4 on earns one senior rebuild (BaseRebuildInfo, _D_BaseRebuild)
+        if (pos == 8 && lv >= 4) p.SeniorRebuildCount++;
         if (type != 10) return;
         // a higher command centre opens the slots that wait for it (cfg_building_unlock): push 2027
         var opened = new List<int>();
@@ -240,6 +243,9 @@ public static partial class Handlers
         CityTick(p);
         return new JsonObject { ["cost_items"] = costItems, ["team_end_ts"] = end, ["building_team"] = C(p.BuildingTeams) };
     }
+
+    /// <summary>_D_BaseRebuild's kind: 1 plain, 2 senior while a senior rebuild is earned; 0 with nothing to win back.</summary>
+    private static int CityRebuildType(Profile p) => p.RobBackReward == "" ? 0 : p.SeniorRebuildCount > 0 ? 2 : 1;
 
     private static JsonObject CityFreeTeam(Profile p) => p.BuildingTeams.Select(n => n.AsObject()).FirstOrDefault(t =>
         (int)t["used"] == 0 && ((int)t["team_id"] == 1 || CityN(t["team_endts"]) > Json.Now));
