@@ -72,12 +72,8 @@ public static partial class Handlers
         var d = StageRow(mid);
         if (d == null || mid > NextRebel(p)) return Reply.Fail("stage locked");
         if (Tili(p) < StageTili) return Reply.Fail("not enough stamina");
-        var def = new List<(BattleMonst, int)>();
-        foreach (var m in d.monst.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(x => x.Split('|')))
-            for (int i = 0; i < int.Parse(m[1]); i++)
-                def.Add((Config.Db.Query<BattleMonst>("select * from cfg_dungeon_monst where ship_id = ?", int.Parse(m[0])).First(), 0));
         var st = p.RebelState(mid);
-        var battle = Fight(p, def, 100, b => (int)b["win"] == 1 ? ((int)st["win_count"] == 0 ? d.m_get_first : d.m_get_second) : "");
+        var battle = Fight(p, Monsters("cfg_dungeon_monst", d.monst), 100, b => (int)b["win"] == 1 ? ((int)st["win_count"] == 0 ? d.m_get_first : d.m_get_second) : "");
         if (battle == null) return Reply.Fail("no ships in the attack fleets");
         battle["mid"] = mid;
         int win = (int)battle["win"];
@@ -153,6 +149,22 @@ public static partial class Handlers
             ["get_items"] = items, ["get_ships"] = ships, ["get_first_ship"] = C(st["get_first_ship"]),
             ["get_second_ship"] = C(st["get_second_ship"]), ["cost_gold"] = cost,
         };
+    }
+
+    /// <summary>"ship_id|count,..." of a monster table (cfg_dungeon_monst, cfg_monst), each at full troops.</summary>
+    private static List<(BattleMonst, int)> Monsters(string table, string monst) => monst.Split(',', StringSplitOptions.RemoveEmptyEntries)
+        .Select(x => x.Split('|')).SelectMany(m => Enumerable.Repeat((Config.Db.Query<BattleMonst>(
+            (table == "cfg_monst" ? "select * from cfg_monst" : "select * from cfg_dungeon_monst") + " where ship_id = ?", int.Parse(m[0])).First(), 0), int.Parse(m[1]))).ToList();
+
+    /// <summary>
+    /// For a fight on the world map (a pirate of cfg_monst "ship_id|count,..."): the attack fleets fight
+    /// it and earn prize on a win; answers the P_Battle, kept for getBattleLog under the id answered
+    /// (a report mail's report_id). Null without ships to fight.
+    /// </summary>
+    public static (JsonObject battle, int reportId) FightPirate(Profile p, string monst, string prize)
+    {
+        var battle = Fight(p, Monsters("cfg_monst", monst), 0, b => (int)b["win"] == 1 ? prize : "");
+        return battle == null ? (null, 0) : (battle, Profile.KeepReport(battle));
     }
 
     private static BattleMonst BossRow() => Config.Db.Query<BattleMonst>("select * from cfg_monst order by ship_id limit 1").First();
