@@ -150,10 +150,12 @@ INSERT INTO cfg_lv_store VALUES(1,31,1,20000),(2,31,2,40000),(1,32,1,20000),(2,3
 -- mines: building_type 1..3, one row per (type, level)
 INSERT INTO cfg_lv_res VALUES(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),(2,3,1000),(3,1,600),(3,2,800),(3,3,1000);
 
--- techs: blvneed "building type|level" (an int second part)
-INSERT INTO cfg_tech VALUES(1,1,'Mining','6|1','',1,60,'1|500',3,'Metal output up',5,1,1,0,1,'tech_1'),
- (2,1,'Mining','6|2','1',2,120,'1|1000',3,'Metal output up',10,1,1,0,1,'tech_1'),
- (11,2,'Armor','6|1','',1,60,'2|500',3,'Ship armor up',5,2,1,0,2,'tech_2');
+-- techs: blvneed "building type|level" (an int second part); ttype a TechType (multiple of 1000),
+-- tid = ttype + tlv (TechInfo.GetNextLvTech); one research step takes needtime s, totalstep steps finish it
+INSERT INTO cfg_tech VALUES(1001,1000,'Crystal output','6|1','',1,60,'1|500,2|300',1,'Crystal output up',5,1,1,0,1,'tech_1'),
+ (1002,1000,'Crystal output','6|1','1001',2,120,'1|1000,2|500',2,'Crystal output up',10,1,1,0,1,'tech_1'),
+ (13001,13000,'Armor','6|1','',1,60,'1001|1',1,'Ship armor up',5,2,1,0,2,'tech_2'),
+ (14001,14000,'Hull','6|2','',1,60,'1|500',1,'Ship durability up',5,3,1,0,3,'tech_3');
 INSERT INTO cfg_work_shop VALUES(1,'1|1000',600,1,1),(2,'1|2000,2|1000',1200,2,2);
 
 -- shop goods: type 4 rows need a unique group_exchange
