@@ -76,9 +76,9 @@ INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','0,0','','1001|1','1|1000','1|5
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
 INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,ship_trait,itemid,first_atk_ts,atk_interval,"desc",desc_key,turn_to_item_num,itemno,equip_slot_type,stat_mod,step_item_num_set,begin_stat_lv)
- VALUES(101,'Guard',1,'huwei_1',1,1,1,1,2001,1.0,2.0,'A light guard ship','Fast',10,2001,'1,2','','10,20',1),
- (102,'Cruiser',2,'xunyang_1',1,2,2,2,2002,1.5,2.5,'A cruiser','Tough',20,2002,'1,2','','10,20',1),
- (103,'Carrier',3,'hangmu_1',1,3,3,3,2003,2.0,3.0,'A carrier','Planes',30,2003,'1,2','','10,20',1);
+ VALUES(101,'Guard',1,'huwei_1',1,1,1,1,2001,1.0,2.0,'A light guard ship','Fast',10,10,'1,2','10|0|0|0|5|0|20','0|10|20|30',10),
+ (102,'Cruiser',2,'xunyang_1',1,2,2,2,2002,1.5,2.5,'A cruiser','Tough',20,20,'1,2','0|0|10|0|8|2|30','0|10|20|30',10),
+ (103,'Carrier',3,'hangmu_1',1,3,3,3,2003,2.0,3.0,'A carrier','Planes',30,30,'1,2','0|10|0|0|4|4|25','0|10|20|30',10);
 INSERT INTO cfg_lv_ship VALUES(1,1,0),(1,2,0),(1,3,0),(1,4,0),(1,5,0),(2,1,100),(2,2,100),(2,3,100),(2,4,100),(2,5,100),
  (3,1,300),(3,2,300),(3,3,300),(3,4,300),(3,5,300);
 INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
@@ -86,7 +86,7 @@ INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser
 INSERT INTO cfg_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
  VALUES(3001,'Raider',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1);
 INSERT INTO cfg_special_monst VALUES(4001,'Guardian',2,'xunyang_1',1);
-INSERT INTO cfg_ship_qua VALUES(1,100,1.0),(2,120,1.1),(3,150,1.2);
+INSERT INTO cfg_ship_qua VALUES(1,10000,1.0),(2,12000,1.1),(3,15000,1.2);
 INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,15,120);
 INSERT INTO cfg_fight VALUES(1,3,3,3,0,2,2,0,1),(2,2,2,2,0,3,3,1,1),(3,1,1,1,5,1,1,2,1),(4,2,2,2,0,2,2,2,1),(5,3,1,1,0,2,2,0,1);
 
@@ -104,20 +104,35 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (13003,999,1,12,1,'Use',43200,3,'Speed-up 12 h','Cuts 12 hours',1,'13003','13003'),
  (15001,999,1,20,1,'Use',86400,2,'Build team 1 day','A second build team for a day',1,'15001','15001'),
  (15002,999,1,21,1,'Use',604800,3,'Build team 7 days','A second build team for a week',1,'15002','15002'),
- (10001,999,1,30,1,'Use',10000,1,'Metal x10000','A metal pack',1,'10001','10001'),
- (10002,999,1,31,1,'Use',10000,1,'Crystal x10000','A crystal pack',1,'10002','10002'),
- (10003,999,1,32,1,'Use',10000,1,'Energy x10000','An energy pack',1,'10003','10003'),
+ (10001,999,1,30,3,'Gives {0} metal',10000,1,'Metal x10000','A metal pack',1,'10001','10001'),
+ (10002,999,1,31,3,'Gives {0} crystal',10000,1,'Crystal x10000','A crystal pack',1,'10002','10002'),
+ (10003,999,1,32,3,'Gives {0} energy',10000,1,'Energy x10000','An energy pack',1,'10003','10003'),
  (1001,999,3,40,0,'',0,1,'Armor blueprint','Makes armor',1,'1001','1001'),
+ (1003,999,3,41,0,'',0,3,'Green alloy','A workshop material',1,'1003','1003'),
+ (10031,999,1,33,0,'',0,1,'Recruit time','Longer recruiting',0,'10031','10031'),
  (2001,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'2001','2001'),
  (2002,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'2002','2002'),
- (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20);
+ (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003'),
+ (14101,999,1,60,0,'',0,2,'Ship draw ticket','One draw of the ship lottery',1,'14101','14101'),
+ (14102,999,1,61,0,'',0,3,'Senior draw ticket','One draw of the senior ship lottery',1,'14102','14102'),
+ (16001,1,1,70,0,'',0,2,'Starter gift','Gold and speed-ups',0,'16001','16001'),
+ (40006,1,1,71,0,'',0,3,'Supply gift','A paid gift pack',0,'40006','40006'),
+ (14007,999,1,80,0,'',100,1,'Ship exp S','Gives a ship 100 exp',1,'14007','14007'),
+ (14008,999,1,81,0,'',500,2,'Ship exp M','Gives a ship 500 exp',1,'14008','14008'),
+ (14009,999,1,82,0,'',2000,3,'Ship exp L','Gives a ship 2000 exp',1,'14009','14009');
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
-INSERT INTO cfg_talent VALUES(1,1,1,10,1,100,3600,1800,10,1),(2,2,1,10,1,100,3600,1800,6,1);
+-- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
+-- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved
+INSERT INTO cfg_talent VALUES(1001,1,1,1000,1,100,3600,1800,10,1),(1002,1,2,2000,2,200,3600,1800,10,2),
+ (2001,2,1,3600,1,100,3600,1800,6,1),(2002,2,2,7200,2,200,3600,1800,6,2);
 
 -- equipment: id unique
 INSERT INTO cfg_equip VALUES(1,1,1,'Light armor','Plain armor',1,1,0,0,0,0,10,0,0,50,'1001|1','equip_1','equip_1'),
- (2,1,1,'Light armor','Plain armor',1,2,0,0,0,0,20,0,0,80,'1001|2,1|1000','equip_1','equip_1');
+ (2,1,1,'Light armor','Plain armor',1,2,0,0,0,0,20,0,0,80,'1001|2,1|1000','equip_1','equip_1'),
+ (3,1,2,'Heavy cannon','A stronger cannon',2,1,20,0,0,0,0,0,0,0,'1001|2','equip_1','equip_1'),
+ (4,2,1,'Light missile','Plain missile',1,1,0,0,10,0,0,0,0,0,'','equip_1','equip_1'),
+ (5,2,2,'Heavy missile','A stronger missile',2,1,0,0,20,0,0,0,0,0,'1001|2','equip_1','equip_1');
 INSERT INTO cfg_equip_slot VALUES(1,1),(2,5),(3,10);
 
 -- buildings of the starting city (pos = type for single ones, types 1-3 at type*100+1..8) at levels
@@ -139,7 +154,7 @@ INSERT INTO cfg_lv_building(building_level,building_type,need_metal,need_crystal
  (1,33,0,0,0,0,'Energy store','Keeps energy safe',0,1,1,10,33),(2,33,200,200,400,60,'Energy store','Keeps energy safe',10,1,1,20,33);
 INSERT INTO cfg_building_unlock VALUES(6,6,1,1,0,0,0),(8,8,1,1,0,0,0),(9,9,1,1,0,0,0),(10,10,1,0,0,0,0),(21,21,1,1,0,0,0),(22,22,1,1,0,0,0),
  (23,23,1,1,0,0,0),(28,28,1,1,0,0,0),(31,31,1,1,0,0,0),(32,32,1,1,0,0,0),(33,33,1,1,0,0,0),
- (101,1,1,1,0,0,0),(102,1,1,1,0,0,0),(103,1,1,1,0,0,0),(104,1,1,1,0,0,0),(105,1,1,1,0,0,0),(106,1,1,1,0,0,0),(107,1,1,1,0,0,0),(108,1,1,1,0,0,0),
+ (101,1,1,1,0,0,0),(102,1,1,1,0,0,0),(103,1,1,1,0,0,0),(104,1,1,1,0,0,0),(105,1,1,1,0,0,0),(106,1,1,1,0,0,0),(107,1,1,2,0,0,0),(108,1,1,1,0,0,0),
  (201,2,1,1,0,0,0),(202,2,1,1,0,0,0),(203,2,1,1,0,0,0),(204,2,1,1,0,0,0),(205,2,1,1,0,0,0),(206,2,1,1,0,0,0),(207,2,1,1,0,0,0),(208,2,1,1,0,0,0),
  (301,3,1,1,0,0,0),(302,3,1,1,0,0,0),(303,3,1,1,0,0,0),(304,3,1,1,0,0,0),(305,3,1,1,0,0,0),(306,3,1,1,0,0,0),(307,3,1,1,0,0,0),(308,3,1,1,0,0,0);
 INSERT INTO cfg_lv_barr VALUES(1,10,100,60,1,0),(2,12,200,55,1,0);
@@ -155,14 +170,23 @@ INSERT INTO cfg_lv_res VALUES(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),
 INSERT INTO cfg_tech VALUES(1001,1000,'Crystal output','6|1','',1,60,'1|500,2|300',1,'Crystal output up',5,1,1,0,1,'tech_1'),
  (1002,1000,'Crystal output','6|1','1001',2,120,'1|1000,2|500',2,'Crystal output up',10,1,1,0,1,'tech_1'),
  (13001,13000,'Armor','6|1','',1,60,'1001|1',1,'Ship armor up',5,2,1,0,2,'tech_2'),
- (14001,14000,'Hull','6|2','',1,60,'1|500',1,'Ship durability up',5,3,1,0,3,'tech_3');
-INSERT INTO cfg_work_shop VALUES(1,'1|1000',600,1,1),(2,'1|2000,2|1000',1200,2,2);
+ (14001,14000,'Hull','6|2','',1,60,'1|500',1,'Ship durability up',5,3,1,0,3,'tech_3'),
+ (5001,5000,'Build boost','6|1','',1,60,'1|500',1,'Free build speed-up in the last 300 s',300,3,1,0,3,'tech_5000');
+-- workshop tiers 3-6 (the picker's buttons) at workshop levels 1-4; product_need lists crystal, then metal
+INSERT INTO cfg_work_shop VALUES(3,'2|1000,1|1000',600,1,3),(4,'2|2000,1|2000',1200,2,4),(5,'2|4000,1|4000',2400,3,5),(6,'2|8000,1|8000',4800,4,6);
 
--- shop goods: type 4 rows need a unique group_exchange
+-- shop goods (VIPGoodsType): 1 gift, 2 supply (crystal when buy_itemid 2, else free), 3 item for gold, 4 item
+-- for an item (unique group_exchange), 5 paid gift (itemid = id + 40000, cfg_payment id + 20000); 2 and 3 need
+-- shop_lv_max_buy 'n|n'
 INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,reduce_buy_gold,max_gold,gold_inc,condition,refresh_rate,refresh_max_num,shop_lv_max_buy,buy_itemid,reduce_rate,reduce_buy_num,item_effect_time,shop_exp,"group",group_exchange) VALUES
- (1,13001,'Speed-up 5 min',1,'Cuts 5 minutes','',1,1,5,5,0,'','','','',10,100,0,0,1,1,0),
- (2,10001,'Metal x10000',1,'A metal pack','',1,2,20,20,0,'','','','',10,100,0,0,1,1,0),
- (3,0,'Starter gift',2,'Gold and speed-ups','10|100,13001|5',1,1,0,0,0,'','','','',0,100,0,0,0,2,0);
+ (1,13001,'Speed-up 5 min',3,'Cuts 5 minutes','',1,1,5,5,0,'','','','0|0',10,100,0,0,1,1,0),
+ (2,10001,'Metal x10000',3,'A metal pack','',1,2,20,20,0,'','','','0|0',10,100,0,0,1,1,0),
+ (3,16001,'Starter gift',1,'Gold and speed-ups','10|100,13001|5',1,0,50,100,0,'','','','',0,100,0,0,1,2,0),
+ (4,13002,'Speed-up supply',2,'Five 1 h speed-ups','',5,3,1000,1000,0,'','','','0|0',2,100,0,0,1,3,0),
+ (5,13001,'Free supply',2,'A 5 min speed-up','',1,4,0,0,0,'','','','0|0',0,100,0,0,0,3,0),
+ (6,40006,'Supply gift',5,'Paid gift','10|300,13003|1',1,5,200,300,0,'','','','',0,100,0,0,0,4,0),
+ (71,0,'Resource robot gift',1,'Opens the resource robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0),
+ (73,0,'Research robot gift',1,'Opens the research robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0);
 INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.');
 
 -- missions (main, state, daily)
@@ -183,7 +207,8 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
  (25,'QuickResource',1,1,0),(26,'QuickCityMain',1,1,0),(27,'QuickWorldMain',1,1,0),(28,'ButtonSpace',4,1,0),
  (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0);
 INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(2001,'stage','2','','icon_stage');
-INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',0,100,900,1,0,0,2,0,'Ship draw','','',''),(2,20,2,'102,103',0,300,2700,1,0,0,0,0,'Senior ship draw','','','');
+INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
+ (2,20,2,'102,103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
@@ -191,8 +216,14 @@ INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2
 INSERT INTO cfg_act_2003 VALUES(1,'Log in',1,1,'Day 1',1,1,1,'','10|50',1);
 INSERT INTO cfg_act_2019 VALUES(1,'Upgrade buildings 3 times',1,'3','10|10','10|20','10|30'),(2,'Collect tax 2 times',1,'2','1|1000','1|2000','1|3000');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
-INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','','More cannon damage',2,10,0,0,0,0,0,0);
-INSERT INTO cfg_payment VALUES(1,'Gold x60','0.99,6,60','60 gold',1),(2,'Gold x300','4.99,30,300','300 gold',2);
+INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
+-- payment: price 'rmb,dollar' (PayCurrency order; the rmb price an int); gold packs 20091-20096 (rmb) and
+-- 20077-20081 (dollar), the month card 20071, a shop gift 20000 + cfg_vip_shop id
+INSERT INTO cfg_payment VALUES(20091,'Gold x60','6,0.99','60 gold',1),(20092,'Gold x300','30,4.99','300 gold',2),
+ (20093,'Gold x680','68,9.99','680 gold',2),(20094,'Gold x1280','128,19.99','1280 gold',3),(20095,'Gold x3280','328,49.99','3280 gold',3),
+ (20096,'Gold x6480','648,99.99','6480 gold',4),(20077,'Gold x60','6,0.99','60 gold',1),(20078,'Gold x300','30,4.99','300 gold',2),
+ (20079,'Gold x680','68,9.99','680 gold',2),(20080,'Gold x1280','128,19.99','1280 gold',3),(20081,'Gold x3280','328,49.99','3280 gold',3),
+ (20071,'Month card','30,4.99','Daily gold for 30 days',3),(20006,'Supply gift','12,1.99','Gold and a speed-up',3);
 INSERT INTO cfg_chief_rights VALUES(1,0,1,1,1,1,'Appoint'),(3,0,1,1,1,1,'Free rebuild'),(4,0,10,8,6,4,'Base buff');
 INSERT INTO cfg_user_map_res VALUES(1,1,1,3600,'1|5000','13|5',1,1,'Metal field',1,'A field of metal',0),(2,2,1,3600,'2|5000','13|5',1,1,'Crystal field',2,'A field of crystal',0);
 INSERT INTO cfg_world_mission_detail VALUES(1,'Hunt pirates','Defeat the wanted pirate','Reward on defeat');

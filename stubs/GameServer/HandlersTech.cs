@@ -87,15 +87,13 @@ public static partial class Handlers
         return new JsonObject { ["gold"] = gold, ["new_id"] = 0 };
     }
 
-    /// <summary>techTalentAcc [teamId]: the running research robot (talent 2 of getUserTalentInfo) cuts the
+    /// <summary>techTalentAcc [teamId]: the running research robot (talent 2 of p.Talents) cuts the
     /// step by its cfg_talent buff seconds, once a step; the client then re-reads the queue.</summary>
     private static Reply TechTalentAcc(Profile p, JsonArray a)
     {
         var task = p.TechTeam.Find(t => t.Id == (int)TechN(a[0]));
         if (task == null) return Reply.Fail("no such research");
-        var talents = Table["getUserTalentInfo"](p, new JsonArray()).Array;
-        var robot = talents.Count > 1 && talents[1] is JsonArray list
-            ? list.FirstOrDefault(t => TechN(t["talent"]) == 2 && TechN(t["end_ts"]) > Json.Now) : null;
+        var robot = p.Talents.FirstOrDefault(t => TechN(t["talent"]) == 2 && TechN(t["end_ts"]) > Json.Now);
         if (robot == null || task.TalentId != 0) return Reply.Fail("no research robot");
         int buff = Config.Db.ExecuteScalar<int>("select buff from cfg_talent where id = ?", (int)TechN(robot["id"]));
         task.TalentId = (int)TechN(robot["id"]);
