@@ -59,15 +59,16 @@ CREATE TABLE cfg_world_mission_detail(tid INT,mission_advise TEXT DEFAULT '',mis
 CREATE TABLE cfg_help(id INT,title TEXT DEFAULT '',"desc" TEXT DEFAULT '');
 
 -- state (faction) levels 1..8 at most, one build per (lv, build)
-INSERT INTO cfg_lv_state VALUES(1,0,100000,100000),(2,1000,200000,200000),(3,3000,300000,300000);
-INSERT INTO cfg_state_build VALUES(1,1,1000,0,0,10,10),(1,2,0,0,0,100,50),(2,1,2000,0,0,20,20),(2,2,0,0,0,200,100);
-INSERT INTO cfg_state_reward VALUES(1,1,1,'10|100'),(2,1,2,'10|50'),(3,2,1,'1|10000');
+INSERT INTO cfg_lv_state VALUES(1,200,100000,100000),(2,1000,200000,200000),(3,3000,300000,300000);
+INSERT INTO cfg_state_build VALUES(1,1,1000,0,0,10,10),(1,2,0,0,0,100,50),(2,1,2000,0,0,20,20),(2,2,0,0,0,200,100),
+ (1,3,1500,600,0,30,15),(1,4,2000,800,0,40,20),(1,5,2500,1000,0,50,25),(1,6,3000,1200,600,60,30),(1,7,3500,1400,700,70,35),(1,8,4000,1600,800,80,40),(1,9,4500,1800,900,90,45),(1,10,5000,2000,1000,100,50),(1,11,5500,2200,1100,110,55),(2,3,3000,1200,0,60,30),(2,4,4000,1600,0,80,40),(2,5,5000,2000,0,100,50),(2,6,6000,2400,1200,120,60),(2,7,7000,2800,1400,140,70),(2,8,8000,3200,1600,160,80),(2,9,9000,3600,1800,180,90),(2,10,10000,4000,2000,200,100),(2,11,11000,4400,2200,220,110),(3,1,1500,0,0,30,15),(3,2,3000,0,0,60,30),(3,3,4500,1800,0,90,45),(3,4,6000,2400,0,120,60),(3,5,7500,3000,0,150,75),(3,6,9000,3600,1800,180,90),(3,7,10500,4200,2100,210,105),(3,8,12000,4800,2400,240,120),(3,9,13500,5400,2700,270,135),(3,10,15000,6000,3000,300,150),(3,11,16500,6600,3300,330,165);
+INSERT INTO cfg_state_reward VALUES(1,1,1,'10|100'),(2,1,2,'10|50'),(3,2,1,'1|10000'),(4,3,1,'10|50'),(5,3,5,'10|100'),(6,3,10,'10|200');
 
 -- commander levels: role_exp is the exp to the next level
 INSERT INTO cfg_lv_role VALUES(1,100,10,0,'','10|10'),(2,300,20,0,'','10|20'),(3,600,30,0,'','10|30');
 INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,command_center_lv,research_lab_lv,"desc",icon,pos)
  VALUES('Tech',1,2,1,1,0,'Research techs','icon_tech',1),('Fleet',2,3,2,1,0,'Lead a fleet','icon_fleet',2);
-INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','10|100','100','Second rank','office_2',5);
+INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','1|1000','20','Second rank','office_2',5),(3,'Sergeant','1|5000,2|2000','200','Third rank','office_3',10);
 INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
 -- pirate stages: pos "x,y", at most one ship_reward per chapter
@@ -119,7 +120,9 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (40006,1,1,71,0,'',0,3,'Supply gift','A paid gift pack',0,'40006','40006'),
  (14007,999,1,80,0,'',100,1,'Ship exp S','Gives a ship 100 exp',1,'14007','14007'),
  (14008,999,1,81,0,'',500,2,'Ship exp M','Gives a ship 500 exp',1,'14008','14008'),
- (14009,999,1,82,0,'',2000,3,'Ship exp L','Gives a ship 2000 exp',1,'14009','14009');
+ (14009,999,1,82,0,'',2000,3,'Ship exp L','Gives a ship 2000 exp',1,'14009','14009'),
+ (18,0,1,7,0,'',0,2,'Honour','Earned by nation building',0,'18','18'),
+ (14005,999,1,83,0,'',0,2,'Identity chip','Changes the commander name and head',1,'14005','14005');
 INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 -- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
@@ -193,7 +196,7 @@ INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect metal',1,'1000','1|1000','10
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','1','Collect tax once'),(2,1,'Upgrade a building','1','Upgrade any building');
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
-INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2);
+INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2),('Vega','Rim','Citadel',50,50,5,1),('Vega','Rim','Bastion',80,60,5,2),('Sol','Core','Gate',50,50,0,1);
 -- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1; area 4 = main menu
 INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,'IconEnergy',1,1,0),(4,'IconSoldier',1,1,0),
  (5,'QuickSoldier',1,1,0),(6,'QuickTech',1,1,0),(7,'QuickBuild',1,1,0),(8,'QuickMaterial',1,1,0),
@@ -224,4 +227,5 @@ INSERT INTO cfg_payment VALUES(20091,'Gold x60','6,0.99','60 gold',1),(20092,'Go
 INSERT INTO cfg_chief_rights VALUES(1,0,1,1,1,1,'Appoint'),(3,0,1,1,1,1,'Free rebuild'),(4,0,10,8,6,4,'Base buff');
 INSERT INTO cfg_user_map_res VALUES(1,1,1,3600,'1|5000','13|5',1,1,'Metal field',1,'A field of metal',0),(2,2,1,3600,'2|5000','13|5',1,1,'Crystal field',2,'A field of crystal',0);
 INSERT INTO cfg_world_mission_detail VALUES(1,'Hunt pirates','Defeat the wanted pirate','Reward on defeat');
-INSERT INTO cfg_help VALUES(1,'Buildings','Tap a building to upgrade it.'),(2,'Ships','Ships are built in the ship yard.');
+INSERT INTO cfg_help VALUES(1,'Buildings','Tap a building to upgrade it.'),(2,'Ships','Ships are built in the ship yard.'),
+ (3,'Command centre','Its level caps the other buildings.'),(4,'Research lab','Research techs here.'),(5,'Workshop','Makes materials.'),(6,'Ship yard','Builds and levels ships.'),(7,'Warehouse','Keeps resources safe.'),(8,'Mines','Produce metal, crystal and energy.'),(9,'War room','Plans battles.'),(10,'Rebels','Defeat rebel stages for rewards.'),(11,'Space trader','Trades goods.'),(12,'Planets','Take planets on the world map.'),(13,'Pirates','Hunt pirates for loot.'),(14,'Star map','Move between galaxies.'),(15,'Fallen resources','Collect fallen resources.'),(16,'Navigator','Guides your fleets.'),(17,'Airship','The command airship.'),(18,'Equipment','Equip ships with parts.'),(19,'Nation building','Build for {0} each day: the nation gains exp, you gain honour.'),(20,'Officials','The officials of {0} are appointed each week by power.'),(21,'Honour ranks','Weekly ranks of raids, battles and builds.'),(22,'Military rank','Spend honour to rise in rank.'),(23,'Missions','Finish missions for rewards.'),(24,'Bag','Your items.'),(25,'Mail','Your mail.'),(26,'Leaderboards','Commanders ranked by power.'),(27,'Robot factory','Builds robots.'),(28,'Recharge','Buy gold.');
