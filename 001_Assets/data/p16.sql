@@ -225,7 +225,7 @@ INSERT INTO cfg_payment VALUES(20091,'Gold x60','6,0.99','60 gold',1),(20092,'Go
  (20096,'Gold x6480','648,99.99','6480 gold',4),(20077,'Gold x60','6,0.99','60 gold',1),(20078,'Gold x300','30,4.99','300 gold',2),
  (20079,'Gold x680','68,9.99','680 gold',2),(20080,'Gold x1280','128,19.99','1280 gold',3),(20081,'Gold x3280','328,49.99','3280 gold',3),
  (20071,'Month card','30,4.99','Daily gold for 30 days',3),(20006,'Supply gift','12,1.99','Gold and a speed-up',3);
-INSERT INTO cfg_chief_rights VALUES(1,0,1,1,1,1,'Appoint'),(3,0,1,1,1,1,'Free rebuild'),(4,0,10,8,6,4,'Base buff');
+INSERT INTO cfg_chief_rights VALUES(1,0,1,1,1,1,'Appoint'),(3,0,1,1,1,1,'Free rebuild'),(4,0,10,8,6,4,'Base buff'),(2,0,1,1,0,0,'Online notice'),(5,0,3,2,1,1,'Rebuilds');
 INSERT INTO cfg_user_map_res VALUES(1,1,1,3600,'1|5000','13|5',1,1,'Metal field',1,'A field of metal',0),(2,2,1,3600,'2|5000','13|5',1,1,'Crystal field',2,'A field of crystal',0);
 INSERT INTO cfg_world_mission_detail VALUES(1,'Hunt pirates','Defeat the wanted pirate','Reward on defeat');
 INSERT INTO cfg_help VALUES(1,'Buildings','Tap a building to upgrade it.'),(2,'Ships','Ships are built in the ship yard.'),
