@@ -284,7 +284,8 @@ file static class StateRules
     // ---- leaderboards ----
 
     /// <summary>getServerRankByPage / getWorldPosRankByPage [page] -> P_UniverseRankList / P_GalaxyRankList: every
-    /// commander (or those of the account's area) by power, 20 a page; a page past the end answers [0].</summary>
+    /// commander (or those of the account's area; the kept players are in every area) by power, 20 a page; a page past
+    /// the end answers [0].</summary>
     public static Reply WorldRank(Profile p, JsonArray a, bool area)
     {
         int page = Math.Max(1, I(a, 0)), myArea = Area(Pi(p, "castle_id"));
