@@ -161,7 +161,11 @@ INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,re
  (1,13001,'Speed-up 5 min',1,'Cuts 5 minutes','',1,1,5,5,0,'','','','',10,100,0,0,1,1,0),
  (2,10001,'Metal x10000',1,'A metal pack','',1,2,20,20,0,'','','','',10,100,0,0,1,1,0),
  (3,0,'Starter gift',2,'Gold and speed-ups','10|100,13001|5',1,1,0,0,0,'','','','',0,100,0,0,0,2,0);
-INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.');
+INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.'),
+ (101,1,'Welcome gift','A gift for a new commander','Welcome, commander','Your base is ready. Take this gift to start.'),
+ (170,2,'Mail from {0}','{0}','Mail from {0}','{0}'),(171,2,'Scout report','Scouted {0}','Scout report',''),
+ (172,2,'Scout failed','Target: {0}','Scout failed','Our scouts were driven off at {0}'),
+ (200,2,'Attack won','Against {0}','Victory over {0}','You defeated {0}. The loot is on its way home.');
 
 -- missions (main, state, daily)
 INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',1,1,0,1,'',1,0,1,0),

@@ -1,0 +1,118 @@
+// The stand-in game server: an account's mail box, the readers' details beside it, and its share counts.
+using System.Text.Json.Nodes;
+
+namespace P16.GameServer;
+
+public sealed partial class Profile
+{
+    /// <summary>The stand-in's one player who is not an account: she writes to every new commander.</summary>
+    public const int PenPalUid = 999, PenPalState = 2, PenPalPhoto = 1;
+    public const string PenPalName = "Alice";
+
+    private static int _nextMid;
+    private bool _mailSeeded;
+    private long _shareDay;
+
+    /// <summary>What a mail's reader asks for beside its P_Mail, by mid: P_MailDetail for a battle
+    /// report (getMailDetail), P_PrivateMailDetial for a player's mail (getPrivateMailDetail).</summary>
+    public readonly Dictionary<int, JsonObject> MailDetails = new();
+
+    /// <summary>Chat shares today (shareBattleLog, shareSpyMail), by request name.</summary>
+    public readonly Dictionary<string, int> ShareCounts = new();
+
+    /// <summary>The mails (P_Mail), newest first. A new account finds a welcome mail with a gift, a
+    /// player's mail, a battle report and two scout reports.</summary>
+    public JsonArray MailBox
+    {
+        get
+        {
+            if (_mailSeeded) return Mails;
+            _mailSeeded = true;
+            long t = Json.Now;
+            var scout = new JsonObject
+            {
+                ["res"] = new JsonObject { ["num_metal"] = 12000, ["num_crystal"] = 8000, ["num_energy"] = 3000 },
+                ["enemy_info"] = new JsonObject { ["uname"] = "Bob", ["ulevel"] = 5, ["ustate"] = 3, ["castle_id"] = 1120130 },
+                ["soldier"] = 300,
+            };
+            AddMail(172, "Bob&Bob&Bob&Bob[120,130]", t - 4000);
+            AddMail(171, scout.ToJsonString(Json.Options), t - 3000);
+            var battle = AddMail(200, "Pirates&Pirates&Pirates&Pirates", t - 2000);
+            battle["battle_get"] = "1|5000,2|3000,13002|1";
+            MailDetails[(int)battle["mid"]] = new JsonObject
+            {
+                ["mtype"] = 200, ["win"] = 1, ["ts"] = t - 2000, ["night"] = 0, ["report_id"] = 0, ["btype"] = 0,
+                ["fight_type"] = "", ["battle_type"] = "", ["atk_state"] = Player["ustate"].DeepClone(), ["def_state"] = 3,
+                ["atk_photo"] = Player["uphoto"].DeepClone(), ["def_photo"] = 2, ["atk_total_hp"] = 1200, ["atk_loss_hp"] = 150,
+                ["def_total_hp"] = 800, ["def_loss_hp"] = 800, ["castle_id_atk"] = Player["castle_id"].DeepClone(),
+                ["castle_id_def"] = 1105105, ["uid_atk"] = Uid, ["uid_def"] = 0, ["uname_atk"] = Player["uname"].DeepClone(),
+                ["uname_def"] = "Pirates", ["gain_lost"] = 0, ["owner"] = Uid, ["rob_info"] = new JsonArray(),
+                ["lost_info"] = new JsonArray(), ["ship_info"] = new JsonArray(), ["relate_uinfo"] = new JsonObject(),
+                ["mail_params"] = "Pirates&Pirates&Pirates&Pirates", ["is_first"] = 0,
+            };
+            var letter = AddMail(170, PenPalName + "&Hello, neighbour! Shall we trade?&" + PenPalName + "&Hello, neighbour! Shall we trade?", t - 1000);
+            letter["from_uid"] = PenPalUid;
+            MailDetails[(int)letter["mid"]] = new JsonObject
+                { ["uname"] = PenPalName, ["ustate"] = PenPalState, ["uphoto"] = PenPalPhoto, ["mail_params"] = "", ["mail_ts"] = 0 };
+            AddMail(101, "", t)["reward"] = "10|100,13001|5,10001|2";
+            return Mails;
+        }
+    }
+
+    /// <summary>A new unread mail at the top of the box (P_Mail); the caller pushes it (2013) if the
+    /// account is signed in.</summary>
+    public JsonObject AddMail(int mtype, string prms, long ts)
+    {
+        var m = new JsonObject
+        {
+            ["mtype"] = mtype, ["reward"] = "", ["isread"] = 0, ["mid"] = Interlocked.Increment(ref _nextMid), ["is_lock"] = 0,
+            ["params"] = prms, ["ts"] = ts, ["isget"] = 0, ["from_uid"] = 0, ["battle_get"] = "", ["battle_lost"] = "",
+            ["reply_mid"] = 0,
+        };
+        MailBox.Insert(0, m);
+        return m;
+    }
+
+    /// <summary>The mail with this mid in this box; null when none.</summary>
+    public JsonObject FindMail(int mid) => MailBox.OfType<JsonObject>().FirstOrDefault(m => MailNum(m["mid"]) == mid);
+
+    /// <summary>A mail's detail from any account's box (a report shared in chat is read by others).</summary>
+    public static JsonObject FindMailDetail(int mid) =>
+        Accounts.Values.Select(a => a.MailDetails.GetValueOrDefault(mid)).FirstOrDefault(d => d != null);
+
+    /// <summary>The signed-up account with this uid; null when none.</summary>
+    public static Profile ByUid(int uid) => Accounts.Values.FirstOrDefault(a => a.Uid == uid);
+
+    /// <summary>Today's count of a share kind, counted up by one.</summary>
+    public int CountShare(string kind)
+    {
+        long day = Json.Now / 86400;
+        if (day != _shareDay) { ShareCounts.Clear(); _shareDay = day; }
+        return ShareCounts[kind] = ShareCounts.GetValueOrDefault(kind) + 1;
+    }
+
+    /// <summary>Adds items "id|count,..." (negative counts take away): 1-3 resources, 10 gold, 11 exp,
+    /// 13 stamina, others the bag.</summary>
+    public void AddMailItems(string items)
+    {
+        foreach (var part in items.Split(',', StringSplitOptions.RemoveEmptyEntries))
+        {
+            var f = part.Split('|');
+            int id = int.Parse(f[0]);
+            long n = long.Parse(f[1]);
+            JsonObject o = id switch { 1 or 2 or 3 => Res, 10 or 11 or 13 => Player, _ => null };
+            string key = id switch { 1 => "num_metal", 2 => "num_crystal", 3 => "num_energy", 10 => "ugold", 11 => "uexp", 13 => "u_tili", _ => null };
+            if (o != null)
+            {
+                o[key] = (int)(MailNum(o[key]) + n);
+                continue;
+            }
+            var item = Items.OfType<JsonObject>().FirstOrDefault(i => MailNum(i["itemid"]) == id);
+            if (item == null) Items.Add(item = new JsonObject { ["itemid"] = id, ["count"] = 0, ["show_seq"] = 0 });
+            item["count"] = (int)(MailNum(item["count"]) + n);
+        }
+    }
+
+    /// <summary>A JSON number, whichever integer type holds it.</summary>
+    public static long MailNum(JsonNode n) => long.Parse(n.ToJsonString());
+}
