@@ -59,14 +59,14 @@ public class _D_Email : DialogWithTabs
     }
 
     /// <summary>
-    /// Reloads the mails, then shows the system tab, or the reports tab when the guide asks to read
-    /// a report.
+    /// Shows the system tab, or the reports tab when the guide asks to read a report, then reloads
+    /// the mails and lists them again.
     /// </summary>
     public void OnShow()
     {
         M_ReadMail mark = MissionUtils.TryGetMark<M_ReadMail>();
-        int tab = mark != null && Cfg.Mail.GetMailClass(mark._mailType) != MailClass.Sys ? 1 : 0;
-        Uinfo.Instance.Mail.RefreshNext(() => SwitchTab(tab));
+        SwitchTab(mark != null && Cfg.Mail.GetMailClass(mark._mailType) != MailClass.Sys ? 1 : 0);
+        Uinfo.Instance.Mail.RefreshNext(RefreshList);
     }
 
     protected override void OnTabSwitch(int oldTabIndex, int newTabIndex)
