@@ -47,6 +47,12 @@ public static partial class Handlers
         Table["shareSpyMail"] = (p, a) => ShareMail(p, a, "shareSpyMail", 25);
     }
 
+    /// <summary>Adds items "id|count,..." (negative counts take) where the client keeps them.</summary>
+    private static void MailGive(Profile p, string items)
+    {
+        foreach (var (id, n) in ShopParse(items)) ShopAdd(p, id, n);
+    }
+
     private static int MailArg(JsonArray a, int i) =>
         i < a.Count && a[i] != null && int.TryParse(a[i].ToString(), out int v) ? v : 0;
 
@@ -84,7 +90,7 @@ public static partial class Handlers
         var m = p.FindMail(MailArg(a, 0));
         if (m == null || !HasPrize(m)) return Reply.Fail("no reward to take");
         string reward = m["reward"].ToString();
-        p.AddMailItems(reward);
+        MailGive(p, reward);
         m["isget"] = 1;
         return new JsonObject { ["get_ships"] = new JsonArray(), ["get_equips"] = new JsonArray(), ["get_items"] = reward };
     }
@@ -106,7 +112,7 @@ public static partial class Handlers
         string cost = same ? "2|-1000" : "10|-2";
         if (same ? Profile.MailNum(p.Res["num_crystal"]) < 1000 : Profile.MailNum(p.Player["ugold"]) < 2)
             return Reply.Fail(same ? "not enough crystal" : "not enough gold");
-        p.AddMailItems(cost);
+        MailGive(p, cost);
         if (target != null)
         {
             string name = p.Player["uname"].ToString();
@@ -139,7 +145,7 @@ public static partial class Handlers
         if (m == null) return Reply.Fail("mail not found");
         int gold = p.ShareCounts.GetValueOrDefault(kind) >= 3 ? 5 : 0;
         if (Profile.MailNum(p.Player["ugold"]) < gold) return Reply.Fail("not enough gold");
-        p.AddMailItems("10|" + -gold);
+        ShopAdd(p, 10, -gold);
         int count = p.CountShare(kind);
         var card = new JsonObject
         {

@@ -39,15 +39,21 @@ public sealed partial class Profile
             AddMail(171, scout.ToJsonString(Json.Options), t - 3000);
             var battle = AddMail(200, "Pirates&Pirates&Pirates&Pirates", t - 2000);
             battle["battle_get"] = "1|5000,2|3000,13002|1";
+            // The report replays a fight of the starting fleet with a raider; the fleet is left as it was.
+            var ships = Ships.Select(x => x.DeepClone()).ToList();
+            var (fight, reportId) = Handlers.FightPirate(this, "3001|2", "");
+            Ships.Clear();
+            foreach (var x in ships) Ships.Add(x);
             MailDetails[(int)battle["mid"]] = new JsonObject
             {
-                ["mtype"] = 200, ["win"] = 1, ["ts"] = t - 2000, ["night"] = 0, ["report_id"] = 0, ["btype"] = 0,
+                ["mtype"] = 200, ["win"] = 1, ["ts"] = t - 2000, ["night"] = 0, ["report_id"] = reportId, ["btype"] = 0,
                 ["fight_type"] = "", ["battle_type"] = "", ["atk_state"] = Player["ustate"].DeepClone(), ["def_state"] = 3,
                 ["atk_photo"] = Player["uphoto"].DeepClone(), ["def_photo"] = 2, ["atk_total_hp"] = 1200, ["atk_loss_hp"] = 150,
                 ["def_total_hp"] = 800, ["def_loss_hp"] = 800, ["castle_id_atk"] = Player["castle_id"].DeepClone(),
                 ["castle_id_def"] = 1105105, ["uid_atk"] = Uid, ["uid_def"] = 0, ["uname_atk"] = Player["uname"].DeepClone(),
                 ["uname_def"] = "Pirates", ["gain_lost"] = 0, ["owner"] = Uid, ["rob_info"] = new JsonArray(),
-                ["lost_info"] = new JsonArray(), ["ship_info"] = new JsonArray(), ["relate_uinfo"] = new JsonObject(),
+                ["lost_info"] = new JsonArray(), ["ship_info"] = fight?["ship_info"]?.DeepClone() ?? new JsonArray(),
+                ["relate_uinfo"] = fight?["relate_uinfo"]?.DeepClone() ?? new JsonObject(),
                 ["mail_params"] = "Pirates&Pirates&Pirates&Pirates", ["is_first"] = 0,
             };
             var letter = AddMail(170, PenPalName + "&Hello, neighbour! Shall we trade?&" + PenPalName + "&Hello, neighbour! Shall we trade?", t - 1000);
@@ -89,28 +95,6 @@ public sealed partial class Profile
         long day = Json.Now / 86400;
         if (day != _shareDay) { ShareCounts.Clear(); _shareDay = day; }
         return ShareCounts[kind] = ShareCounts.GetValueOrDefault(kind) + 1;
-    }
-
-    /// <summary>Adds items "id|count,..." (negative counts take away): 1-3 resources, 10 gold, 11 exp,
-    /// 13 stamina, others the bag.</summary>
-    public void AddMailItems(string items)
-    {
-        foreach (var part in items.Split(',', StringSplitOptions.RemoveEmptyEntries))
-        {
-            var f = part.Split('|');
-            int id = int.Parse(f[0]);
-            long n = long.Parse(f[1]);
-            JsonObject o = id switch { 1 or 2 or 3 => Res, 10 or 11 or 13 => Player, _ => null };
-            string key = id switch { 1 => "num_metal", 2 => "num_crystal", 3 => "num_energy", 10 => "ugold", 11 => "uexp", 13 => "u_tili", _ => null };
-            if (o != null)
-            {
-                o[key] = (int)(MailNum(o[key]) + n);
-                continue;
-            }
-            var item = Items.OfType<JsonObject>().FirstOrDefault(i => MailNum(i["itemid"]) == id);
-            if (item == null) Items.Add(item = new JsonObject { ["itemid"] = id, ["count"] = 0, ["show_seq"] = 0 });
-            item["count"] = (int)(MailNum(item["count"]) + n);
-        }
     }
 
     /// <summary>A JSON number, whichever integer type holds it.</summary>
