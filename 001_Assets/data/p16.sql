@@ -189,7 +189,11 @@ INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,re
  (6,40006,'Supply gift',5,'Paid gift','10|300,13003|1',1,5,200,300,0,'','','','',0,100,0,0,0,4,0),
  (71,0,'Resource robot gift',1,'Opens the resource robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0),
  (73,0,'Research robot gift',1,'Opens the research robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0);
-INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.');
+INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.'),
+ (101,1,'Welcome gift','A gift for a new commander','Welcome, commander','Your base is ready. Take this gift to start.'),
+ (170,2,'Mail from {0}','{0}','Mail from {0}','{0}'),(171,2,'Scout report','Scouted {0}','Scout report',''),
+ (172,2,'Scout failed','Target: {0}','Scout failed','Our scouts were driven off at {0}'),
+ (200,2,'Attack won','Against {0}','Victory over {0}','You defeated {0}. The loot is on its way home.');
 
 -- missions (main, state, daily)
 INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',1,1,0,1,'',1,0,1,0),
