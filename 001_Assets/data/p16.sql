@@ -119,8 +119,22 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (40006,1,1,71,0,'',0,3,'Supply gift','A paid gift pack',0,'40006','40006'),
  (14007,999,1,80,0,'',100,1,'Ship exp S','Gives a ship 100 exp',1,'14007','14007'),
  (14008,999,1,81,0,'',500,2,'Ship exp M','Gives a ship 500 exp',1,'14008','14008'),
- (14009,999,1,82,0,'',2000,3,'Ship exp L','Gives a ship 2000 exp',1,'14009','14009');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50);
+ (14009,999,1,82,0,'',2000,3,'Ship exp L','Gives a ship 2000 exp',1,'14009','14009'),
+ (18,0,1,7,0,'',0,2,'Honour','Earned in state service',0,'18','18'),
+ (11000,999,1,90,0,'',0,1,'Random move','Moves the base to a random cell nearby',1,'11000','11000'),
+ (11001,999,1,91,0,'',0,2,'Sector move','Moves the base to a chosen cell',1,'11001','11001'),
+ (11002,999,1,92,0,'',0,3,'Senior move','Moves the base to any cell',1,'11002','11002'),
+ (12004,999,1,93,0,'',0,3,'Free move','Moves the base to any cell',1,'12004','12004'),
+ (11003,999,1,94,0,'',0,1,'March speed-up','Halves a fleet''s way left',1,'11003','11003'),
+ (11004,999,1,95,0,'',0,2,'Fast march','Halves a fleet''s way left',1,'11004','11004'),
+ (12002,999,1,96,0,'',0,3,'Instant march','A fleet arrives at once',1,'12002','12002'),
+ (11005,999,1,97,0,'',0,1,'Recall','Calls a fleet back',1,'11005','11005'),
+ (11006,999,1,98,0,'',0,2,'Senior recall','Calls a fleet back',1,'11006','11006'),
+ (12001,999,1,99,0,'',0,3,'Free recall','Calls a fleet back',1,'12001','12001'),
+ (11007,999,1,100,0,'',0,2,'Shield 8 h','Protects the base for 8 hours',1,'11007','11007'),
+ (11008,999,1,101,0,'',0,3,'Shield 24 h','Protects the base for 24 hours',1,'11008','11008'),
+ (12005,999,1,102,0,'',0,3,'Harvest plan','Doubles a planet harvest',1,'12005','12005');
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 -- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
 -- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved
@@ -193,7 +207,8 @@ INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect metal',1,'1000','1|1000','10
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','1','Collect tax once'),(2,1,'Upgrade a building','1','Upgrade any building');
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
-INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2);
+INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2),
+ ('Deneb','West','Outpost',50,50,0,1),('Vega','Orion','Outpost',3,96,5,1),('Altair','Cygnus','Fort',4,3,6,2),('Sol','Core','Capital',50,50,12,5);
 -- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1; area 4 = main menu
 INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,'IconEnergy',1,1,0),(4,'IconSoldier',1,1,0),
  (5,'QuickSoldier',1,1,0),(6,'QuickTech',1,1,0),(7,'QuickBuild',1,1,0),(8,'QuickMaterial',1,1,0),

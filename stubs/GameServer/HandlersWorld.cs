@@ -1,0 +1,672 @@
+// The stand-in game server: the world map (planets around the bases, bookmarks, search, base moves,
+// shields, fleets under way, resource planets, neutral planets, centre-area cells, summons, star map).
+using System.Text.Json.Nodes;
+
+namespace P16.GameServer;
+
+public static partial class Handlers
+{
+    static partial void AddWorld()
+    {
+        // the map around the view (WorldNetwork, _World, MapSearchInfo, _Galaxy, _D_Galaxy)
+        Table["getLocalMapByPos"] = (p, a) => World.Map(p, World.S(a, 0));
+        Table["mapSearch"] = World.Search;
+        Table["getMapCollection"] = (p, a) => p.Collections;
+        Table["collectCastle"] = (p, a) => World.Collect(p, World.I(a, 0));
+        Table["unCollectCastle"] = (p, a) =>
+        {
+            foreach (var c in p.Collections.Where(c => (int)c["planet_id"] == World.I(a, 0)).ToList()) p.Collections.Remove(c);
+            return null;
+        };
+        Table["getAreaMap"] = (p, a) => World.AreaMap(p, World.I(a, 0), World.I(a, 1));
+        Table["getUnlockMapPosStr"] = (p, a) => Reply.Of(1, World.UnlockedAreas(p));
+        Table["getMapStep"] = (p, a) => p.MapStep;
+        Table["getWildBattleWinLv"] = (p, a) => p.WildWinLv;
+        Table["getWildDropInfo"] = (p, a) => World.Find(World.I(a, 0)) is { Type: 201 } c ? Reply.Of(1, World.PirateDrop(c)) : Reply.Fail("pirate gone");
+
+        // the base: moves and shields (WorldUtils, _D_BuyProp)
+        Table["moveCastle"] = World.MoveCastle;
+        Table["canFreeGotoInner"] = (p, a) => p.MapStep >= 90 ? 1 : 0;
+        Table["moveToCenterFree"] = (p, a) => World.MoveFree(p, WorldArea.Center);
+        Table["moveToMiddleFree"] = (p, a) => World.MoveFree(p, World.Area(World.BaseId(p)) + 1);
+        Table["doLockCastleByItem"] = (p, a) => World.Shield(p, World.I(a, 0), false);
+        Table["doLockCastleByGold"] = (p, a) => World.Shield(p, World.I(a, 0), true);
+
+        // fleets under way (WorldFleetInfo, _D_FleetAction_base)
+        Table["getMyShipBattleInfo"] = (p, a) => { World.Ensure(p); return p.Marches; };
+        Table["doAtkCastle"] = (p, a) => World.Send(p, World.I(a, 0), World.S(a, 1));
+        Table["createBlankGroup"] = (p, a) => World.Send(p, World.I(a, 0), World.S(a, 1));
+        Table["callMarchBack"] = World.CallBack;
+        Table["callResBack"] = (p, a) => World.ResBack(p, World.March(p, World.I(a, 0)));
+        Table["fastMarchTime"] = World.SpeedUp;
+
+        // resource planets (_PlnDlg_Res, _WorldCollectionListItem)
+        Table["getResCollectInfo"] = World.ResInfo;
+        Table["giveUpResCastle"] = (p, a) => World.ResBack(p, p.Marches.OfType<JsonObject>()
+            .FirstOrDefault(m => (int)m["aim_pos"] == World.I(a, 0) && (int)m["b_type"] == 5), true);
+
+        // neutral planets (_PlnDlg_NPC_*, _D_Top_Planet_Harvest, _D_Top_BeNpcPlanetLord)
+        Table["getCastleInfo"] = (p, a) => World.Find(World.I(a, 0)) is { Type: > 1000 and < 2000 } c ? World.CastleInfo(c) : Reply.Fail("no such planet");
+        Table["applyCityCastlelan"] = World.BeLord;
+        Table["gainCqrCastle"] = World.Harvest;
+        Table["repairCity"] = World.Repair;
+        Table["giveupCity"] = (p, a) =>
+        {
+            if (World.Find(World.I(a, 0)) is not { } c || c.Owner != p) return Reply.Fail("您不是该天体的领主");
+            c.Owner = null;
+            return Reply.Of(1);
+        };
+
+        // centre-area cells (World_CenterAreaController, _PlnDlg_Grid)
+        Table["getCastleCqrState"] = (p, a) => new JsonArray(World.Ids(World.S(a, 0)).Select(World.Find)
+            .Where(c => c is { Type: -1 }).Select(c => (JsonNode)World.Grid(c)).ToArray());
+        Table["getBlankDetail"] = (p, a) => World.Find(World.I(a, 0)) is { Type: -1, Owner: { } o } ? (int)World.N(o.Player["upower"]) : 0;
+        Table["giveUpCqrBlank"] = (p, a) =>
+        {
+            if (World.Find(World.I(a, 0)) is not { Type: -1 } c || c.Owner != p) return Reply.Fail("not your cell");
+            World.Remove(c);
+            return Reply.Of(1, "已放弃该空间坐标");
+        };
+
+        // summons (_Mod_CallAllies, Main_PP)
+        Table["getSummonsInfo"] = (p, a) => World.SummonsInfo(p);
+        Table["singsSummons"] = World.Summon;
+        Table["acceptSummons"] = World.AcceptSummons;
+    }
+}
+
+/// <summary>Planet-id arithmetic as the client's WorldPositionCul does it.</summary>
+public static class WorldArea
+{
+    public const int Center = 12;
+    public static int Id(int x, int y) => 1000000 + x * 1000 + y;
+    public static (int x, int y) XY(int id) => (id / 1000 % 1000, id % 1000);
+    public static int Of(int id) { var (x, y) = XY(id); return 5 * ((x - 1) / 100) + (y - 1) / 100; }
+    public static int CenterId(int area) => Id(50 + 100 * (area / 5), 50 + 100 * (area % 5));
+}
+
+/// <summary>One occupied cell of the map.</summary>
+public sealed class Cell
+{
+    /// <summary>land_type: 10001 base, 201 pirate, 301-303 resource planet, 1001 neutral planet, -1 centre-area cell.</summary>
+    public int Id, Type, Lv, State, FakeUid;
+    public string Name = "";
+    /// <summary>The base's account, the resource planet's miner, the neutral planet's lord or the cell's holder.</summary>
+    public Profile Owner;
+    /// <summary>Resource planets: what is left, the full deposit and when the miner began.</summary>
+    public int Res, MaxRes;
+    public long MineStart;
+    /// <summary>Neutral planets: production start, lord's defence value.</summary>
+    public long PrdcStart;
+    public int Def = 100;
+    /// <summary>Bases: the summons (count answered, start, end).</summary>
+    public int SmsCount;
+    public long SmsStart, SmsEnd;
+}
+
+file sealed class NpcRow { public string planet_name { get; set; } public int pos_x { get; set; } public int pos_y { get; set; } public int world_pos { get; set; } public int castle_level { get; set; } }
+file sealed class PriceRow { public int price { get; set; } }
+file sealed class NameRow { public string name { get; set; } }
+
+/// <summary>
+/// The shared map: every account's base, the neutral planets of cfg_npc_castle_name, and around each
+/// base a few pirates, resource planets and other commanders' bases. Lock order: a profile, then Cells.
+/// </summary>
+public static class World
+{
+    private static readonly Dictionary<int, Cell> Cells = new();
+    private static readonly HashSet<Profile> Active = new();
+    private static readonly Timer Ticker = new(_ => Tick(), null, 1000, 1000);
+    private const int MineSeconds = 6 * 3600, Lord = 864000, PrdcSeconds = 8 * 3600;
+
+    public static int I(JsonArray a, int i) => a.Count > i && a[i] != null && int.TryParse(a[i].ToString(), out int v) ? v : 0;
+    public static string S(JsonArray a, int i) => a.Count > i ? a[i]?.ToString() ?? "" : "";
+    public static IEnumerable<int> Ids(string list) => list.Split(',').Select(s => int.TryParse(s, out int v) ? v : 0).Where(v => v > 0);
+    /// <summary>A number of a profile's JSON, whichever number type it was stored as.</summary>
+    public static long N(JsonNode n) => n == null ? 0 : long.Parse(n.ToJsonString());
+    public static int BaseId(Profile p) => (int)World.N(p.Player["castle_id"]);
+    public static int Area(int id) => WorldArea.Of(id);
+    private static int Dist(int a, int b) { var (x1, y1) = WorldArea.XY(a); var (x2, y2) = WorldArea.XY(b); return Math.Abs(x1 - x2) + Math.Abs(y1 - y2); }
+    private static long Gold(Profile p) => World.N(p.Player["ugold"]);
+
+    public static Cell Find(int id) { lock (Cells) return Cells.GetValueOrDefault(id); }
+    public static void Remove(Cell c) { lock (Cells) Cells.Remove(c.Id); }
+    private static Cell[] All() { lock (Cells) return Cells.Values.ToArray(); }
+
+    /// <summary>True when a base could stand at the cell: on the map, empty and not under a neutral planet's six neighbours.</summary>
+    private static bool Free(int id)
+    {
+        var (x, y) = WorldArea.XY(id);
+        if (x < 1 || y < 1 || x > 500 || y > 500) return false;
+        lock (Cells)
+            return !Cells.ContainsKey(id) && !new[] { 1000, 999, -1, 1, -1000, -999 }.Any(d => Cells.GetValueOrDefault(id + d) is { Type: > 1000 and < 2000 });
+    }
+
+    /// <summary>The nearest free cell around a planet, from ring min outwards.</summary>
+    public static int FreeNear(int id, int min)
+    {
+        for (int r = min; r < 50; r++)
+            for (int dx = -r; dx <= r; dx++)
+                foreach (int dy in new[] { r - Math.Abs(dx), Math.Abs(dx) - r })
+                    if (Free(id + dx * 1000 + dy)) return id + dx * 1000 + dy;
+        return 0;
+    }
+
+    /// <summary>The account's base on the map, and the first time the cells around it.</summary>
+    public static void Ensure(Profile p)
+    {
+        lock (Cells)
+        {
+            if (Cells.Count == 0)
+                foreach (var r in Config.Db.Query<NpcRow>("select planet_name, pos_x, pos_y, world_pos, castle_level from cfg_npc_castle_name"))
+                {
+                    int id = WorldArea.Id(r.pos_x + r.world_pos / 5 * 100, r.pos_y + r.world_pos % 5 * 100);
+                    Cells[id] = new Cell { Id = id, Type = 1001, Lv = r.castle_level, Name = r.planet_name };
+                }
+            int home = BaseId(p);
+            if (Cells.Values.Any(c => c.Owner == p && c.Type == 10001)) return;
+            if (!Free(home)) p.Player["castle_id"] = home = FreeNear(home, 1);
+            Cells[home] = new Cell { Id = home, Type = 10001, Owner = p };
+            int ustate = (int)World.N(p.Player["ustate"]);
+            // the state holds the nearest unowned neutral planet within ten cells of a new base
+            if (Cells.Values.Where(c => c.Type == 1001 && c.State == 0 && Dist(c.Id, home) <= 10).MinBy(c => Dist(c.Id, home)) is { } npc)
+                npc.State = ustate;
+            var seed = new (int dx, int dy, int type, int lv, string name)[]
+            {
+                (2, -2, 201, 1, "Pirate"), (-2, -3, 201, 2, "Pirate"), (3, -1, 301, 1, ""), (-1, -3, 302, 1, ""), (1, 3, 303, 1, ""),
+                (-3, 2, 10001, 3, "Rigel"), (4, -3, 10001, 2, "Lyra"),
+            };
+            foreach (var s in seed)
+            {
+                int id = home + s.dx * 1000 + s.dy;
+                if (!Free(id)) continue;
+                var c = new Cell { Id = id, Type = s.type, Lv = s.lv, Name = s.name };
+                if (s.type is > 300 and < 400)
+                {
+                    c.Res = c.MaxRes = 6000 * s.lv;
+                    c.Name = Config.Db.Query<NameRow>("select name from cfg_item where itemid = ?", s.type - 300).FirstOrDefault()?.name + " mine";
+                }
+                if (s.type == 10001) { c.FakeUid = 900 + Cells.Count; c.State = s.name == "Lyra" ? ustate : ustate % 3 + 1; }
+                Cells[id] = c;
+            }
+        }
+    }
+
+    /// <summary>P_WorldUnitInfo of a cell; protect_ts counts seconds from now.</summary>
+    public static JsonObject Unit(Cell c)
+    {
+        var (x, y) = WorldArea.XY(c.Id);
+        long now = Json.Now;
+        var o = new JsonObject
+        {
+            ["planet_id"] = c.Id, ["pos_x"] = x, ["pos_y"] = y, ["land_type"] = c.Type, ["land_lv"] = c.Lv,
+            ["planet_name"] = c.Name, ["planet_name2"] = c.Name, ["state"] = c.State, ["cqr_uid"] = c.FakeUid,
+            ["area_name"] = "", ["atk_state"] = "", ["in_res_uname"] = "", ["res_count"] = c.Res, ["protect_ts"] = 0,
+            ["upower"] = 0, ["uchief"] = 0, ["sms_count"] = c.SmsCount, ["sms_sts"] = (int)c.SmsStart, ["sms_ets"] = (int)c.SmsEnd,
+        };
+        if (c.Owner is not { } p) return o;
+        o["cqr_uid"] = p.Uid;
+        if (c.Type == 10001)
+        {
+            o["planet_name"] = o["planet_name2"] = p.Player["uname"]?.DeepClone();
+            o["land_lv"] = p.Player["ulevel"]?.DeepClone();
+            o["state"] = p.Player["ustate"]?.DeepClone();
+            o["upower"] = p.Player["upower"]?.DeepClone();
+            o["uchief"] = p.Player["uchief"]?.DeepClone();
+            o["protect_ts"] = Math.Max(0, World.N(p.Player["protect_ts"]) - now);
+        }
+        else if (c.Type is > 300 and < 400) { o["in_res_uname"] = p.Player["uname"]?.DeepClone(); o["res_count"] = c.Res - Mined(c); }
+        else if (c.Type == -1) o["state"] = p.Player["ustate"]?.DeepClone();
+        return o;
+    }
+
+    /// <summary>getLocalMapByPos [posList "id,id,...", view, "x,y"] -> the occupied cells of the list.</summary>
+    public static Reply Map(Profile p, string list)
+    {
+        Ensure(p);
+        return new JsonArray(Ids(list).Select(Find).Where(c => c is { Type: not -1 }).Select(c => (JsonNode)Unit(c)).ToArray());
+    }
+
+    /// <summary>P_WorldUnitInfo_sim of a cell (or of an empty cell), for search lists and bookmarks.</summary>
+    private static JsonObject Sim(int id, Cell c)
+    {
+        var (x, y) = WorldArea.XY(id);
+        var u = c == null ? null : Unit(c);
+        return new JsonObject
+        {
+            ["ustate"] = u?["state"]?.DeepClone() ?? 0, ["planet_id"] = id, ["planet_name"] = u?["planet_name"]?.DeepClone() ?? "",
+            ["planet_name2"] = u?["planet_name2"]?.DeepClone() ?? "", ["land_lv"] = c?.Lv ?? 0, ["land_type"] = c?.Type ?? -1,
+            ["left_ts"] = 0, ["pos_x"] = x, ["pos_y"] = y, ["rebel_mid"] = 0, ["col_name"] = u?["planet_name2"]?.DeepClone() ?? $"[{x},{y}]",
+        };
+    }
+
+    /// <summary>
+    /// mapSearch [1, level] -> [1, pirates near the base, all pirates]; [2] -> [1, my mines, free mines
+    /// near the base, all free mines]; [3] -> [1, other commanders' bases]. Nearest first.
+    /// </summary>
+    public static Reply Search(Profile p, JsonArray a)
+    {
+        Ensure(p);
+        int home = BaseId(p), lv = I(a, 1);
+        var all = All().OrderBy(c => Dist(c.Id, home)).ToList();
+        JsonArray List(IEnumerable<Cell> cells) => new(cells.Select(c => (JsonNode)Sim(c.Id, c)).ToArray());
+        switch (I(a, 0))
+        {
+            case 1:
+                var pirates = all.Where(c => c.Type == 201 && (lv <= 0 || c.Lv == lv)).ToList();
+                return Reply.Of(1, List(pirates.Where(c => Dist(c.Id, home) <= 20)), List(pirates));
+            case 2:
+                var mines = all.Where(c => c.Type is > 300 and < 400).ToList();
+                return Reply.Of(1, List(mines.Where(c => c.Owner == p)), List(mines.Where(c => c.Owner == null && Dist(c.Id, home) <= 20)),
+                    List(mines.Where(c => c.Owner == null)));
+            default:
+                return List(all.Where(c => c.Type == 10001 && c.Owner != p));
+        }
+    }
+
+    /// <summary>collectCastle [planet_id]: a bookmark, named after what stands there.</summary>
+    public static Reply Collect(Profile p, int id)
+    {
+        if (p.Collections.Any(c => (int)c["planet_id"] == id)) return Reply.Fail("已收藏该坐标");
+        p.Collections.Add(Sim(id, Find(id)));
+        return null;
+    }
+
+    /// <summary>getAreaMap [area, land type] -> List&lt;ClassPlanet&gt;: the neutral planets (1001) or bases (10001) of an area.</summary>
+    public static Reply AreaMap(Profile p, int area, int type)
+    {
+        Ensure(p);
+        long now = Json.Now;
+        var list = All().Where(c => Area(c.Id) == area && (type == 10001 ? c.Type == 10001 : c.Type is > 1000 and < 2000)).Select(c =>
+        {
+            var (x, y) = WorldArea.XY(c.Id);
+            var u = Unit(c);
+            return (JsonNode)new JsonObject
+            {
+                ["pos_x"] = x, ["pos_y"] = y, ["uname"] = c.Owner?.Player["uname"]?.DeepClone() ?? c.Name, ["world_pos"] = area,
+                ["ulevel"] = u["land_lv"]?.DeepClone(), ["cqr_uid"] = u["cqr_uid"]?.DeepClone(), ["land_type"] = c.Type,
+                ["land_lv"] = u["land_lv"]?.DeepClone(), ["planet_name"] = u["planet_name"]?.DeepClone(), ["ustate"] = u["state"]?.DeepClone(),
+                ["open"] = 1, ["in_protect"] = (long)u["protect_ts"] > 0 ? 1 : 0, ["atk_states"] = "",
+                ["produce_left_ts"] = c.Owner != null && c.Type != 10001 ? (int)Math.Max(0, c.PrdcStart + PrdcSeconds - now) : 0,
+            };
+        });
+        return new JsonArray(list.ToArray());
+    }
+
+    /// <summary>getUnlockMapPosStr: the areas that have a name (a cfg_npc_castle_name row), e.g. "1,5,6,12".</summary>
+    public static string UnlockedAreas(Profile p) =>
+        string.Join(",", Config.Db.Query<NpcRow>("select distinct world_pos from cfg_npc_castle_name order by world_pos").Select(r => r.world_pos));
+
+    public static string PirateDrop(Cell c) => $"1|{1000 * c.Lv},2|{1000 * c.Lv}";
+
+    // ---- the base
+
+    private static int Price(int item) => Config.Db.Query<PriceRow>("select price from cfg_item_price where itemid = ?", item).FirstOrDefault()?.price ?? 0;
+
+    /// <summary>Takes one item from the bag, or with buy its gold price; null when done, else the refusal.</summary>
+    private static string Pay(Profile p, int item, bool buy)
+    {
+        if (!buy)
+        {
+            if (FleetRules.ItemCount(p, item) < 1) return "道具不足";
+            FleetRules.AddItem(p, item, -1);
+            return null;
+        }
+        int price = Price(item);
+        if (Gold(p) < price) return "氪晶不足";
+        p.Player["ugold"] = Gold(p) - price;
+        return null;
+    }
+
+    /// <summary>Moves the account's base to a cell; [1, old id, new id] as moveCastle answers.</summary>
+    public static Reply MoveBase(Profile p, int to)
+    {
+        if (!Free(to)) return Reply.Fail("目标坐标已被占用");
+        Ensure(p);
+        int from = BaseId(p);
+        lock (Cells)
+        {
+            if (Cells.Remove(from, out var c)) { c.Id = to; Cells[to] = c; }
+        }
+        p.Player["castle_id"] = to;
+        return Reply.Of(1, from, to);
+    }
+
+    /// <summary>
+    /// moveCastle [n, m, x, y]: n 0 (item 11000) moves to a random free cell near the base, n 1 (11001)
+    /// and n 2 (11002, or 12004 with m 3) to (x, y); m 1 buys the item with gold, else the bag gives it.
+    /// </summary>
+    public static Reply MoveCastle(Profile p, JsonArray a)
+    {
+        int n = I(a, 0), m = I(a, 1);
+        int item = n == 0 ? 11000 : n == 1 ? 11001 : m == 3 ? 12004 : 11002;
+        int to = n == 0 ? FreeNear(BaseId(p), 3 + Random.Shared.Next(5)) : WorldArea.Id(I(a, 2), I(a, 3));
+        if (!Free(to)) return Reply.Fail("目标坐标已被占用");
+        if (Pay(p, item, m == 1) is { } no) return Reply.Fail(no);
+        return MoveBase(p, to);
+    }
+
+    /// <summary>moveToCenterFree / moveToMiddleFree -> the new planet id: a free cell near the area's centre.</summary>
+    public static Reply MoveFree(Profile p, int area)
+    {
+        var r = MoveBase(p, FreeNear(WorldArea.CenterId(Math.Clamp(area, 0, 24)), 1));
+        return r.Array[0]!.GetValue<int>() == 1 ? BaseId(p) : r;
+    }
+
+    /// <summary>doLockCastleByItem [item, 1] / doLockCastleByGold [item] -> P_LockCastItem: 11007 gives 8 hours, 11008 24.</summary>
+    public static Reply Shield(Profile p, int item, bool buy)
+    {
+        int hours = item == 11007 ? 8 : item == 11008 ? 24 : 0;
+        if (hours == 0) return Reply.Fail("道具不足");
+        if (Pay(p, item, buy) is { } no) return Reply.Fail(no);
+        long ts = Math.Max(Json.Now, World.N(p.Player["protect_ts"])) + hours * 3600;
+        p.Player["protect_ts"] = ts;
+        return new JsonObject { ["cost_items"] = "10|" + (buy ? Price(item) : 0), ["protect_ts"] = ts };
+    }
+
+    // ---- fleets under way: P_FleetAction_common in Profile.Marches; b_type 1 attack, 3 cell, 5 mining
+
+    public static JsonObject March(Profile p, int id) => p.Marches.OfType<JsonObject>().FirstOrDefault(m => (int)m["id"] == id);
+    private static int T(JsonObject m, string k) => (int)m[k];
+    private static int Travel(int from, int to) => 8 * Dist(from, to);
+
+    /// <summary>
+    /// doAtkCastle [planet_id, "team,team", 1] / createBlankGroup [planet_id, teams]: the teams' ships set
+    /// out, paying energy as WorldUtils.GetActionCostEng reckons it (cells are free); pushed as 2015.
+    /// </summary>
+    public static Reply Send(Profile p, int target, string teams)
+    {
+        Ensure(p);
+        var cell = Find(target);
+        int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 ? 1 : cell.Type is > 300 and < 400 ? 5 : 0;
+        if (type == 0) return Reply.Fail("无法攻击该目标");
+        var ids = Ids(teams).ToHashSet();
+        var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
+        if (ships.Count == 0) return Reply.Fail("请选择出征舰队");
+        if (type == 5 && (p.Marches.OfType<JsonObject>().Count(m => T(m, "b_type") == 5) >= 3)) return Reply.Fail("资源矿占领数量已达上限");
+        int home = BaseId(p), reach = Travel(home, target);
+        int soldiers = ships.Sum(s => T(s, "hp"));
+        int eng = type == 3 ? 0 : (int)Math.Ceiling((soldiers / 10 + reach * 5) * 0.25);
+        if (World.N(p.Res["num_energy"]) < eng) return Reply.Fail("本次行动所需能源不足，建议指挥官立刻购买。");
+        p.Res["num_energy"] = World.N(p.Res["num_energy"]) - eng;
+        if (type == 5) p.Player["protect_ts"] = Math.Min(World.N(p.Player["protect_ts"]), Json.Now);
+        foreach (var s in ships) s["in_attack"] = 1;
+        long now = Json.Now;
+        int mine = type == 5 ? cell.Res * MineSeconds / cell.MaxRes : 0;
+        var march = new JsonObject
+        {
+            ["atk_uname"] = p.Player["uname"]?.DeepClone(), ["id"] = p.NextMarchId++, ["b_type"] = type, ["ori_pos"] = home, ["aim_pos"] = target,
+            ["ts_start"] = now, ["ts_arrive"] = now + reach, ["ts_end"] = now + reach + mine,
+            ["ship_ids"] = string.Join(",", ships.Select(s => T(s, "ship_id"))), ["finished"] = 0,
+            ["atk_state"] = p.Player["ustate"]?.DeepClone(), ["uid_atk"] = p.Uid, ["uid_def"] = cell?.Owner?.Uid ?? 0, ["gtid"] = 0,
+        };
+        p.Marches.Add(march);
+        lock (Active) Active.Add(p);
+        p.Push(2015, march.ToJsonString(Json.Options));
+        return type == 3 ? Reply.Of(1, T(march, "id")) : Reply.Of(1);
+    }
+
+    /// <summary>Turns a march round at now: home after the way it went (or the whole way when it had arrived).</summary>
+    private static void TurnBack(Profile p, JsonObject m, long now)
+    {
+        int back = now >= T(m, "ts_arrive") ? Travel(T(m, "ori_pos"), T(m, "aim_pos")) : (int)(now - T(m, "ts_start"));
+        m["finished"] = 1;
+        m["ts_arrive"] = now;
+        m["ts_end"] = now + back;
+        p.Push(2015, m.ToJsonString(Json.Options));
+    }
+
+    /// <summary>
+    /// callMarchBack [id, item kind, 0, 0]: kind 5 for an arrived fleet (free), else 6 (12001), 1 (11005)
+    /// or 2 (11006), plus 2 when bought with gold.
+    /// </summary>
+    public static Reply CallBack(Profile p, JsonArray a)
+    {
+        var m = March(p, I(a, 0) == 0 ? I(a, 2) : I(a, 0));
+        if (m == null || T(m, "finished") == 1) return Reply.Fail("舰队已在返航中");
+        long now = Json.Now;
+        int kind = I(a, 1);
+        if (kind != 5)
+        {
+            int item = (kind is 3 or 4 or 8 ? kind - 2 : kind) switch { 1 => 11005, 2 => 11006, _ => 12001 };
+            if (Pay(p, item, kind is 3 or 4 or 8) is { } no) return Reply.Fail(no);
+        }
+        if (T(m, "b_type") == 5) return ResBack(p, m);
+        TurnBack(p, m, now);
+        return Reply.Of(1);
+    }
+
+    /// <summary>What a miner has dug out of a resource planet so far.</summary>
+    private static int Mined(Cell c) => c.Owner == null ? 0 : (int)Math.Min(c.Res, (Json.Now - c.MineStart) * c.MaxRes / MineSeconds);
+
+    /// <summary>The loads of mining marches, given at home (march id -> "id|count").</summary>
+    private static readonly Dictionary<(Profile, int), string> Loads = new();
+
+    /// <summary>Ends the mining of the march's planet: its load rides home, or with now is given at once.</summary>
+    private static void StopMining(Profile p, JsonObject m, bool now)
+    {
+        if (Find(T(m, "aim_pos")) is not { } c || c.Owner != p) return;
+        int got = Mined(c);
+        c.Res -= got;
+        if (c.Res <= 0) c.Res = c.MaxRes;
+        c.Owner = null;
+        string load = $"{c.Type - 300}|{got}";
+        if (now) Give(p, load); else lock (Loads) Loads[(p, T(m, "id"))] = load;
+        foreach (var s in p.Session?.Server.Sessions() ?? []) s.Push(2018, c.Id.ToString());
+    }
+
+    /// <summary>callResBack [id] / giveUpResCastle [planet_id]: a mining fleet comes home (give-up hands over what it dug at once).</summary>
+    public static Reply ResBack(Profile p, JsonObject m, bool giveNow = false)
+    {
+        if (m == null || T(m, "finished") == 1) return Reply.Fail("舰队已在返航中");
+        StopMining(p, m, giveNow);
+        TurnBack(p, m, Json.Now);
+        return Reply.Of(1);
+    }
+
+    /// <summary>fastMarchTime [id, use]: use 1 (11003) or 2 (11004), plus 2 bought, halves the way left; 5 (12002) ends it.</summary>
+    public static Reply SpeedUp(Profile p, JsonArray a)
+    {
+        var m = March(p, I(a, 0));
+        if (m == null) return Reply.Fail("舰队已抵达");
+        int use = I(a, 1);
+        int item = use == 5 ? 12002 : use % 2 == 1 ? 11003 : 11004;
+        if (Pay(p, item, use is 3 or 4 || use == 5 && FleetRules.ItemCount(p, 12002) == 0) is { } no) return Reply.Fail(no);
+        long now = Json.Now;
+        string key = T(m, "finished") == 1 ? "ts_end" : "ts_arrive";
+        long left = Math.Max(0, T(m, key) - now), cut = use == 5 ? left : left / 2;
+        m[key] = T(m, key) - cut;
+        if (key == "ts_arrive") m["ts_end"] = T(m, "ts_end") - cut;
+        p.Push(2015, m.ToJsonString(Json.Options));
+        return Reply.Of(1);
+    }
+
+    /// <summary>Adds resources "id|count,..."; push sends the new totals (2019) when the client adds nothing itself.</summary>
+    private static void Give(Profile p, string items, bool push = true)
+    {
+        foreach (var it in items.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(s => s.Split('|')))
+        {
+            string key = it[0] switch { "1" => "num_metal", "2" => "num_crystal", _ => "num_energy" };
+            p.Res[key] = World.N(p.Res[key]) + int.Parse(it[1]);
+        }
+        if (push) p.Push(2019, $"{p.Res["num_metal"]},{p.Res["num_crystal"]},{p.Res["num_energy"]}");
+    }
+
+    /// <summary>Each second: marches arrive (pirates fall, mines are taken, cells held) and come home.</summary>
+    private static void Tick()
+    {
+        Profile[] active;
+        lock (Active) active = Active.ToArray();
+        long now = Json.Now;
+        foreach (var p in active)
+            lock (p)
+            {
+                foreach (var m in p.Marches.OfType<JsonObject>().ToList())
+                    try { Step(p, m, now); }
+                    catch (Exception e) { Program.Log("world tick failed: " + e); }
+                if (p.Marches.Count == 0) lock (Active) Active.Remove(p);
+            }
+    }
+
+    private static void Step(Profile p, JsonObject m, long now)
+    {
+        int type = T(m, "b_type"), target = T(m, "aim_pos");
+        var cell = Find(target);
+        if (T(m, "finished") == 1)
+        {
+            if (now < T(m, "ts_end")) return;
+            string load;
+            lock (Loads) Loads.Remove((p, T(m, "id")), out load);
+            if (load != null) Give(p, load);
+            var ids = Ids(m["ship_ids"]?.ToString() ?? "").ToHashSet();
+            foreach (var s in p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "ship_id")))) s["in_attack"] = 0;
+            p.Marches.Remove(m);
+            p.Push(2016, $"{T(m, "id")},{type}");
+            p.Push(2040, "");
+            return;
+        }
+        if (now < T(m, "ts_arrive")) return;
+        if (type == 1)
+        {
+            if (cell is { Type: 201 })
+            {
+                p.WildWinLv = Math.Max(p.WildWinLv, cell.Lv);
+                lock (Loads) Loads[(p, T(m, "id"))] = PirateDrop(cell);
+                Remove(cell);
+                p.Push(2018, target.ToString());
+            }
+            TurnBack(p, m, now);
+        }
+        else if (type == 3)
+        {
+            lock (Cells)
+                if (!Cells.ContainsKey(target)) Cells[target] = new Cell { Id = target, Type = -1, Owner = p };
+            p.Push(2048, $"{target},{p.Player["ustate"]},,0");
+            TurnBack(p, m, now);
+        }
+        else if (cell is { Type: > 300 and < 400 } && (cell.Owner == null || cell.Owner == p))
+        {
+            if (cell.Owner == null)
+            {
+                cell.Owner = p;
+                cell.MineStart = now;
+                p.Push(2018, target.ToString());
+            }
+            if (now >= T(m, "ts_end")) { StopMining(p, m, false); TurnBack(p, m, now); }
+        }
+        else TurnBack(p, m, now);
+    }
+
+    /// <summary>getResCollectInfo [planet_id] -> P_ResHarvest; at most three mines at once.</summary>
+    public static Reply ResInfo(Profile p, JsonArray a)
+    {
+        if (Find(I(a, 0)) is not { Type: > 300 and < 400 } c) return Reply.Fail("no such planet");
+        int got = Mined(c), left = c.Res - got;
+        long end = c.Owner == null ? 0 : c.MineStart + (long)c.Res * MineSeconds / c.MaxRes;
+        return new JsonObject
+        {
+            ["ts_start"] = c.Owner == null ? 0 : c.MineStart, ["ts_end"] = end, ["res_count"] = left, ["max_count"] = c.MaxRes,
+            ["ts_left"] = Math.Max(0, end - Json.Now), ["max_cqr"] = 3,
+            ["cur_cqr"] = All().Count(x => x.Type is > 300 and < 400 && x.Owner == p), ["cur_get"] = got,
+        };
+    }
+
+    // ---- neutral planets: the lord (Owner) of a planet held by his state harvests every eight hours
+
+    /// <summary>getCastleInfo [planet_id] -> P_NpcPlanetParams.</summary>
+    public static JsonObject CastleInfo(Cell c) => new()
+    {
+        ["PlanetName2"] = c.Name, ["planet_name"] = c.Name, ["land_type"] = c.Type, ["land_lv"] = c.Lv, ["planet_id"] = c.Id,
+        ["start_ts"] = (int)c.PrdcStart, ["ready_ts"] = c.Owner == null ? 0 : c.PrdcStart + PrdcSeconds,
+        ["term_ts"] = c.Owner == null ? 0 : (int)(c.PrdcStart + Lord), ["svc_ts"] = (int)Json.Now, ["cqr_ts"] = (int)c.PrdcStart,
+        ["drop"] = $"1|{5000 * c.Lv},2|{5000 * c.Lv}", ["need_item"] = "18|10", ["need_time"] = PrdcSeconds,
+        ["rebuildItem"] = $"1|{10000 * c.Lv}", ["repairItem"] = $"1|{5000 * c.Lv}", ["rebuild"] = 0, ["goldbuild"] = 0,
+        ["allleft"] = 100, ["nowleft"] = c.Def, ["ustate"] = c.State, ["cqr_uid"] = c.Owner?.Uid ?? 0,
+        ["uname"] = c.Owner?.Player["uname"]?.DeepClone() ?? "", ["isAtker"] = 0,
+        ["in_elec"] = 0, ["can_elec"] = 1, ["elec_list"] = new JsonArray(), ["is_me_elec"] = 0,
+    };
+
+    private static bool Take(Profile p, string items)
+    {
+        var list = items.Split(',').Select(s => s.Split('|')).Select(s => (id: int.Parse(s[0]), n: int.Parse(s[1]))).ToList();
+        string Key(int id) => id == 1 ? "num_metal" : id == 2 ? "num_crystal" : id == 3 ? "num_energy" : "uface";
+        JsonObject Of(int id) => id <= 3 ? p.Res : p.Player;
+        if (list.Any(x => World.N(Of(x.id)[Key(x.id)]) < x.n)) return false;
+        foreach (var x in list) Of(x.id)[Key(x.id)] = World.N(Of(x.id)[Key(x.id)]) - x.n;
+        return true;
+    }
+
+    /// <summary>applyCityCastlelan [planet_id]: a commander of the holding state becomes lord for the planet's rebuild cost.</summary>
+    public static Reply BeLord(Profile p, JsonArray a)
+    {
+        if (Find(I(a, 0)) is not { Type: > 1000 and < 2000 } c) return Reply.Fail("no such planet");
+        if (c.State != (int)World.N(p.Player["ustate"])) return Reply.Fail("该天体不属于您的势力");
+        if (c.Owner != null) return Reply.Fail("该天体已有领主");
+        if (!Take(p, $"1|{10000 * c.Lv}")) return Reply.Fail("资源不足");
+        c.Owner = p;
+        c.PrdcStart = Json.Now;
+        return Reply.Of(1);
+    }
+
+    /// <summary>gainCqrCastle [planet_id] -> [1, {drop, cost}]: the lord takes a finished production for 10 honour (18), doubled by item 12005.</summary>
+    public static Reply Harvest(Profile p, JsonArray a)
+    {
+        if (Find(I(a, 0)) is not { Type: > 1000 and < 2000 } c || c.Owner != p) return Reply.Fail("您不是该天体的领主");
+        if (Json.Now < c.PrdcStart + PrdcSeconds) return Reply.Fail("天体生产中");
+        if (!Take(p, "18|10")) return Reply.Fail("功勋不足");
+        int k = FleetRules.ItemCount(p, 12005) > 0 ? 2 : 1;
+        if (k == 2) FleetRules.AddItem(p, 12005, -1);
+        string drop = $"1|{5000 * c.Lv * k},2|{5000 * c.Lv * k}";
+        Give(p, drop, false);
+        c.PrdcStart = Json.Now;
+        return Reply.Of(1, new JsonObject { ["drop"] = drop, ["cost"] = "18|10" + (k == 2 ? ",12005|1" : "") });
+    }
+
+    /// <summary>repairCity [planet_id] -> "18|10": the defence is mended for its metal and earns 10 honour.</summary>
+    public static Reply Repair(Profile p, JsonArray a)
+    {
+        if (Find(I(a, 0)) is not { Type: > 1000 and < 2000 } c) return Reply.Fail("no such planet");
+        if (c.Def >= 100) return Reply.Fail("该天体不需要修复");
+        if (!Take(p, $"1|{5000 * c.Lv}")) return Reply.Fail("资源不足");
+        c.Def = 100;
+        p.Player["uface"] = World.N(p.Player["uface"]) + 10;
+        return Reply.Of(1, "18|10");
+    }
+
+    /// <summary>P_GridInfo of a held centre-area cell.</summary>
+    public static JsonObject Grid(Cell c) => new()
+    {
+        ["locked"] = 0, ["planet_id"] = c.Id, ["cqr_state"] = c.Owner?.Player["ustate"]?.DeepClone() ?? 0, ["atk_state"] = "", ["protect_ts"] = 0,
+    };
+
+    // ---- summons: a chief calls up to five commanders to his sector for an hour, three times a day
+
+    public static JsonObject SummonsInfo(Profile p)
+    {
+        long day = (Json.Now + 8 * 3600) / 86400;
+        if (p.SummonDay != day) { p.SummonDay = day; p.SummonCount = 0; }
+        return new JsonObject { ["max_players"] = 5, ["do_count"] = p.SummonCount, ["max_times"] = 3, ["cost_items"] = "11000|1" };
+    }
+
+    /// <summary>acceptSummons [planet_id] -> the new base id: a free cell next to the calling base.</summary>
+    public static Reply AcceptSummons(Profile p, JsonArray a)
+    {
+        if (Find(I(a, 0)) is not { Type: 10001 } c || c.SmsEnd < Json.Now || c.SmsCount >= 5) return Reply.Fail("召唤已结束");
+        var r = MoveBase(p, FreeNear(c.Id, 1));
+        if (r.Array[0]!.GetValue<int>() != 1) return r;
+        c.SmsCount++;
+        return BaseId(p);
+    }
+
+    /// <summary>singsSummons [] uses item 11000, [0] / [1] buy it -> singSummonsData {desc, cost}.</summary>
+    public static Reply Summon(Profile p, JsonArray a)
+    {
+        SummonsInfo(p);
+        if (p.SummonCount >= 3) return Reply.Fail("今日召唤次数已用完");
+        if (Pay(p, 11000, a.Count > 0) is { } no) return Reply.Fail(no);
+        Ensure(p);
+        if (Find(BaseId(p)) is { } c) { c.SmsCount = 0; c.SmsStart = Json.Now; c.SmsEnd = Json.Now + 3600; }
+        p.SummonCount++;
+        return new JsonObject { ["desc"] = "召唤已发出", ["cost"] = a.Count > 0 ? Price(11000) : 0 };
+    }
+}
