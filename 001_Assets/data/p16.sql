@@ -70,9 +70,10 @@ INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,com
 INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','10|100','100','Second rank','office_2',5);
 INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
--- pirate stages: pos "x,y", at most one ship_reward per chapter
+-- pirate stages: pos "x,y", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
 INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','0,0','','1001|1','1|1000','1|500',1,1,'',''),
- (2,'Stage 2','1,0','','1001|2','1|2000','1|800',1,1,'101',''),(3,'Stage 3','0,1','1','1002|1','2|2000','2|800',1,2,'','');
+ (2,'Stage 2','1,0','','1001|2','1|2000','1|800',1,1,'101',''),(3,'Stage 3','0,1','1','1002|1','2|2000','2|800',1,2,'',''),
+ (4,'Stage 4','1,1','','1002|2','1|3000','1|1000',2,2,'103|0|0|50,102|0|0|30','');
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
 INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,ship_trait,itemid,first_atk_ts,atk_interval,"desc",desc_key,turn_to_item_num,itemno,equip_slot_type,stat_mod,step_item_num_set,begin_stat_lv)
@@ -168,7 +169,7 @@ INSERT INTO cfg_lv_building(building_level,building_type,need_metal,need_crystal
  (1,33,0,0,0,0,'Energy store','Keeps energy safe',0,1,1,10,33),(2,33,200,200,400,60,'Energy store','Keeps energy safe',10,1,1,20,33);
 INSERT INTO cfg_building_unlock VALUES(6,6,1,1,0,0,0),(8,8,1,1,0,0,0),(9,9,1,1,0,0,0),(10,10,1,0,0,0,0),(21,21,1,1,0,0,0),(22,22,1,1,0,0,0),
  (23,23,1,1,0,0,0),(28,28,1,1,0,0,0),(31,31,1,1,0,0,0),(32,32,1,1,0,0,0),(33,33,1,1,0,0,0),
- (101,1,1,1,0,0,0),(102,1,1,1,0,0,0),(103,1,1,1,0,0,0),(104,1,1,1,0,0,0),(105,1,1,1,0,0,0),(106,1,1,1,0,0,0),(107,1,1,1,0,0,0),(108,1,1,1,0,0,0),
+ (101,1,1,1,0,0,0),(102,1,1,1,0,0,0),(103,1,1,1,0,0,0),(104,1,1,1,0,0,0),(105,1,1,1,0,0,0),(106,1,1,1,0,0,0),(107,1,1,2,0,0,0),(108,1,1,1,0,0,0),
  (201,2,1,1,0,0,0),(202,2,1,1,0,0,0),(203,2,1,1,0,0,0),(204,2,1,1,0,0,0),(205,2,1,1,0,0,0),(206,2,1,1,0,0,0),(207,2,1,1,0,0,0),(208,2,1,1,0,0,0),
  (301,3,1,1,0,0,0),(302,3,1,1,0,0,0),(303,3,1,1,0,0,0),(304,3,1,1,0,0,0),(305,3,1,1,0,0,0),(306,3,1,1,0,0,0),(307,3,1,1,0,0,0),(308,3,1,1,0,0,0);
 INSERT INTO cfg_lv_barr VALUES(1,10,100,60,1,0),(2,12,200,55,1,0);
@@ -182,7 +183,8 @@ INSERT INTO cfg_lv_res VALUES(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),
 -- techs: blvneed "building type|level" (an int second part)
 INSERT INTO cfg_tech VALUES(1,1,'Mining','6|1','',1,60,'1|500',3,'Metal output up',5,1,1,0,1,'tech_1'),
  (2,1,'Mining','6|2','1',2,120,'1|1000',3,'Metal output up',10,1,1,0,1,'tech_1'),
- (11,2,'Armor','6|1','',1,60,'2|500',3,'Ship armor up',5,2,1,0,2,'tech_2');
+ (11,2,'Armor','6|1','',1,60,'2|500',3,'Ship armor up',5,2,1,0,2,'tech_2'),
+ (5001,5000,'Build boost','6|1','',1,60,'1|500',1,'Free build speed-up in the last 300 s',300,3,1,0,3,'tech_5000');
 -- workshop tiers 3-6 (the picker's buttons) at workshop levels 1-4; product_need lists crystal, then metal
 INSERT INTO cfg_work_shop VALUES(3,'2|1000,1|1000',600,1,3),(4,'2|2000,1|2000',1200,2,4),(5,'2|4000,1|4000',2400,3,5),(6,'2|8000,1|8000',4800,4,6);
 
