@@ -208,7 +208,8 @@ public static class World
         o["cqr_uid"] = p.Uid;
         if (c.Type == 10001)
         {
-            o["planet_name"] = o["planet_name2"] = p.Player["uname"]?.DeepClone();
+            o["planet_name"] = p.Player["uname"]?.DeepClone();
+            o["planet_name2"] = p.Player["uname"]?.DeepClone();
             o["land_lv"] = p.Player["ulevel"]?.DeepClone();
             o["state"] = p.Player["ustate"]?.DeepClone();
             o["upower"] = p.Player["upower"]?.DeepClone();
@@ -286,7 +287,7 @@ public static class World
                 ["pos_x"] = x, ["pos_y"] = y, ["uname"] = c.Owner?.Player["uname"]?.DeepClone() ?? c.Name, ["world_pos"] = area,
                 ["ulevel"] = u["land_lv"]?.DeepClone(), ["cqr_uid"] = u["cqr_uid"]?.DeepClone(), ["land_type"] = c.Type,
                 ["land_lv"] = u["land_lv"]?.DeepClone(), ["planet_name"] = u["planet_name"]?.DeepClone(), ["ustate"] = u["state"]?.DeepClone(),
-                ["open"] = 1, ["in_protect"] = (long)u["protect_ts"] > 0 ? 1 : 0, ["atk_states"] = "",
+                ["open"] = 1, ["in_protect"] = N(u["protect_ts"]) > 0 ? 1 : 0, ["atk_states"] = "",
                 ["produce_left_ts"] = c.Owner != null && c.Type != 10001 ? (int)Math.Max(0, c.PrdcStart + PrdcSeconds - now) : 0,
             };
         });
@@ -367,7 +368,7 @@ public static class World
     // ---- fleets under way: P_FleetAction_common in Profile.Marches; b_type 1 attack, 3 cell, 5 mining
 
     public static JsonObject March(Profile p, int id) => p.Marches.OfType<JsonObject>().FirstOrDefault(m => (int)m["id"] == id);
-    private static int T(JsonObject m, string k) => (int)m[k];
+    private static int T(JsonObject m, string k) => (int)N(m[k]);
     private static int Travel(int from, int to) => 8 * Dist(from, to);
 
     /// <summary>
@@ -528,10 +529,11 @@ public static class World
         if (now < T(m, "ts_arrive")) return;
         if (type == 1)
         {
-            if (cell is { Type: 201 })
+            // the pirate (cfg_monst 3001, one ship a level) fights the attack fleets; a win gives its drop
+            if (cell is { Type: 201 } && Handlers.FightPirate(p, $"3001|{cell.Lv}", PirateDrop(cell)).battle is { } b && (int)b["win"] == 1)
             {
                 p.WildWinLv = Math.Max(p.WildWinLv, cell.Lv);
-                lock (Loads) Loads[(p, T(m, "id"))] = PirateDrop(cell);
+                Give(p, "");
                 Remove(cell);
                 p.Push(2018, target.ToString());
             }
