@@ -119,6 +119,16 @@ public static class World
     private static readonly Timer Ticker = new(_ => Tick(), null, 1000, 1000);
     private const int MineSeconds = 6 * 3600, Lord = 864000, PrdcSeconds = 8 * 3600;
 
+    /// <summary>The neutral planets of cfg_npc_castle_name, at their place in their area.</summary>
+    static World()
+    {
+        foreach (var r in Config.Db.Query<NpcRow>("select planet_name, pos_x, pos_y, world_pos, castle_level from cfg_npc_castle_name"))
+        {
+            int id = WorldArea.Id(r.pos_x + r.world_pos / 5 * 100, r.pos_y + r.world_pos % 5 * 100);
+            Cells[id] = new Cell { Id = id, Type = 1001, Lv = r.castle_level, Name = r.planet_name };
+        }
+    }
+
     public static int I(JsonArray a, int i) => a.Count > i && a[i] != null && int.TryParse(a[i].ToString(), out int v) ? v : 0;
     public static string S(JsonArray a, int i) => a.Count > i ? a[i]?.ToString() ?? "" : "";
     public static IEnumerable<int> Ids(string list) => list.Split(',').Select(s => int.TryParse(s, out int v) ? v : 0).Where(v => v > 0);
@@ -157,12 +167,6 @@ public static class World
     {
         lock (Cells)
         {
-            if (Cells.Count == 0)
-                foreach (var r in Config.Db.Query<NpcRow>("select planet_name, pos_x, pos_y, world_pos, castle_level from cfg_npc_castle_name"))
-                {
-                    int id = WorldArea.Id(r.pos_x + r.world_pos / 5 * 100, r.pos_y + r.world_pos % 5 * 100);
-                    Cells[id] = new Cell { Id = id, Type = 1001, Lv = r.castle_level, Name = r.planet_name };
-                }
             int home = BaseId(p);
             if (Cells.Values.Any(c => c.Owner == p && c.Type == 10001)) return;
             if (!Free(home)) p.Player["castle_id"] = home = FreeNear(home, 1);
