@@ -186,7 +186,7 @@ INSERT INTO cfg_lv_res VALUES(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),
 -- tid = ttype + tlv (TechInfo.GetNextLvTech); one research step takes needtime s, totalstep steps finish it
 INSERT INTO cfg_tech VALUES(1001,1000,'Crystal output','6|1','',1,60,'1|500,2|300',1,'Crystal output up',5,1,1,0,1,'tech_1'),
  (1002,1000,'Crystal output','6|1','1001',2,120,'1|1000,2|500',2,'Crystal output up',10,1,1,0,1,'tech_1'),
- (13001,13000,'Armor','6|1','',1,60,'1001|1',1,'Ship armor up',5,2,1,0,2,'tech_2'),
+ (13001,13000,'Armor','6|1','',1,60,'1001|10',1,'Ship armor up',5,2,1,0,2,'tech_2'),
  (14001,14000,'Hull','6|2','',1,60,'1|500',1,'Ship durability up',5,3,1,0,3,'tech_3'),
  (5001,5000,'Build boost','6|1','',1,60,'1|500',1,'Free build speed-up in the last 300 s',300,3,1,0,3,'tech_5000');
 -- workshop tiers 3-6 (the picker's buttons) at workshop levels 1-4; product_need lists crystal, then metal

@@ -94,7 +94,8 @@ public static partial class Handlers
         var task = p.TechTeam.Find(t => t.Id == (int)TechN(a[0]));
         if (task == null) return Reply.Fail("no such research");
         var robot = p.Talents.FirstOrDefault(t => TechN(t["talent"]) == 2 && TechN(t["end_ts"]) > Json.Now);
-        if (robot == null || task.TalentId != 0) return Reply.Fail("no research robot");
+        if (robot == null) return Reply.Fail("no research robot");
+        if (task.TalentId != 0) return Reply.Fail("the robot already sped up this step");
         int buff = Config.Db.ExecuteScalar<int>("select buff from cfg_talent where id = ?", (int)TechN(robot["id"]));
         task.TalentId = (int)TechN(robot["id"]);
         task.End -= buff;
