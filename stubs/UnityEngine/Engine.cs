@@ -158,6 +158,7 @@ namespace UnityEngine
 
         internal static void EnabledChanged(Behaviour b)
         {
+            if (b is Animator an) an.EnabledChanged();
             if (!(b is MonoBehaviour mb) || !mb || mb.m_go == null || !mb.m_go.activeInHierarchy) return;
             if (mb.m_enabled) { Awaken(mb); Enable(mb); } else Disable(mb);
         }

@@ -111,7 +111,7 @@ namespace UnityEngine
         readonly Dictionary<int, object> m_params = new Dictionary<int, object>();
         RuntimeAnimatorController m_controller;
         int m_state;
-        float m_stateStart, m_stateOffset;
+        float m_stateStart = Time.time, m_stateOffset;
         public float speed { get; set; } = 1f;
         public bool applyRootMotion { get; set; }
         public AnimatorCullingMode cullingMode { get; set; }
@@ -131,7 +131,9 @@ namespace UnityEngine
             set => m_controller = value;
         }
         AnimationClip Clip { get { var c = runtimeAnimatorController; return c != null && c.animationClips.Length > 0 ? c.animationClips[0] : null; } }
-        float StateTime => (Time.time - m_stateStart) * speed + m_stateOffset;
+        // The state's clock runs while the animator is enabled only.
+        float StateTime => (m_enabled ? (Time.time - m_stateStart) * speed : 0) + m_stateOffset;
+        internal void EnabledChanged() { if (m_enabled) m_stateStart = Time.time; else m_stateOffset += (Time.time - m_stateStart) * speed; }
 
         public static int StringToHash(string name) { unchecked { int h = 23; foreach (var ch in name ?? "") h = h * 31 + ch; return h; } }
         public void SetTrigger(string name) => m_params[StringToHash(name)] = true;
