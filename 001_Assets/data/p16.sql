@@ -196,8 +196,11 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
  (200,2,'Attack won','Against {0}','Victory over {0}','You defeated {0}. The loot is on its way home.');
 
 -- missions (main, state, daily)
-INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',1,1,0,1,'',1,0,1,0),
- (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',1,2,0,1,'',1,0,1,1);
+INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',1,1,0,1,'',1,0,1,13),
+ (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',1,2,0,1,'',1,0,1,1),
+ (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,0,0,0,'15|1',1,0,1,0),
+ (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,0,0,0,'21|1',1,0,1,11),
+ (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,0,0,0,'14|1',1,0,1,12);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect metal',1,'1000','1|1000','10|10',1,'',10,''),(2,1,2,'Build a ship',1,'1','2|1000','10|10',1,'',10,'');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','1','Collect tax once'),(2,1,'Upgrade a building','1','Upgrade any building');
@@ -215,7 +218,10 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
 INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(2001,'stage','2','','icon_stage');
 INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
  (2,20,2,'102,103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
-INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.');
+INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.'),
+ (3,2,2,'','Guide','Welcome, commander. A damaged ship drifts near the base. Tap it to tow it in.'),
+ (4,1,1,'','Guide','Raiders are closing on the base! Tap their ships to fight them off.'),
+ (5,3,2,'','Guide','The base is safe. Tap the space button to look out into space.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
 INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0);
