@@ -195,12 +195,13 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
  (172,2,'Scout failed','Target: {0}','Scout failed','Our scouts were driven off at {0}'),
  (200,2,'Attack won','Against {0}','Victory over {0}','You defeated {0}. The loot is on its way home.');
 
--- missions (main, state, daily)
+-- missions (main, state, daily); the guide's missions 11-13 come first (show_seq below 1, not 0: icons with
+-- mission_id 0 unlock when a mission of show_seq 0 is claimed)
 INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',1,1,0,1,'',1,0,1,13),
  (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',1,2,0,1,'',1,0,1,1),
- (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,0,0,0,'15|1',1,0,1,0),
- (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,0,0,0,'21|1',1,0,1,11),
- (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,0,0,0,'14|1',1,0,1,12);
+ (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,-3,0,0,'15|1',1,0,1,0),
+ (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
+ (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect metal',1,'1000','1|1000','10|10',1,'',10,''),(2,1,2,'Build a ship',1,'1','2|1000','10|10',1,'',10,'');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','1','Collect tax once'),(2,1,'Upgrade a building','1','Upgrade any building');
