@@ -65,9 +65,11 @@ INSERT INTO cfg_state_build VALUES(1,1,1000,0,0,10,10),(1,2,0,0,0,100,50),(2,1,2
 INSERT INTO cfg_state_reward VALUES(1,1,1,'10|100'),(2,1,2,'10|50'),(3,2,1,'1|10000'),(4,3,1,'10|50'),(5,3,5,'10|100'),(6,3,10,'10|200');
 
 -- commander levels: role_exp is the exp to the next level
-INSERT INTO cfg_lv_role VALUES(1,100,10,0,'','10|10'),(2,300,20,0,'','10|20'),(3,600,30,0,'','10|30');
+INSERT INTO cfg_lv_role VALUES(1,100,10,0,'','10|10'),(2,300,20,0,'','10|20'),(3,600,30,0,'','10|30'),
+ (4,200,30,0,'',''),(5,200,30,0,'',''),(6,200,30,0,'',''),(7,200,30,0,'',''),(8,200,30,0,'',''),(9,200,30,0,'',''),
+ (10,200,30,0,'',''),(11,200,30,0,'',''),(12,200,30,0,'',''),(13,200,30,0,'',''),(14,200,30,0,'',''),(15,200,40,1,'','10|100');
 INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,command_center_lv,research_lab_lv,"desc",icon,pos)
- VALUES('Tech',1,2,1,1,0,'Research techs','icon_tech',1),('Fleet',2,3,2,1,0,'Lead a fleet','icon_fleet',2);
+ VALUES('Tech',3,2,1,0,1,'Research techs','icon_tech',0),('Fleet',2,3,2,1,0,'Lead a fleet','icon_fleet',10),('Nation',1,15,15,0,0,'Serve the nation','icon_country',0);
 INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','1|1000','20','Second rank','office_2',5),(3,'Sergeant','1|5000,2|2000','200','Third rank','office_3',10);
 INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
@@ -218,9 +220,13 @@ INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',14101,100,900,1,0,0,2,0,'Sh
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
-INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0);
+INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0),
+ (2006,3,'Double gold','Gold bought during the event comes doubled',0),(2014,4,'Workshop speed-up','Materials take half the time',0),
+ (2012,5,'Battle speed-up','Battles take half the time',0);
 INSERT INTO cfg_act_2003 VALUES(1,'Log in',1,1,'Day 1',1,1,1,'','10|50',1);
-INSERT INTO cfg_act_2019 VALUES(1,'Upgrade buildings 3 times',1,'3','10|10','10|20','10|30'),(2,'Collect tax 2 times',1,'2','1|1000','1|2000','1|3000');
+-- act_2019: mission_group 1 counts building upgrades, 2 taxes collected; mission_finish how many; one of reward_0..2 dealt
+INSERT INTO cfg_act_2019 VALUES(1,'Upgrade a building',1,'1','11|150,10|10','11|150,10|20','11|150,10|30'),
+ (2,'Collect tax once',2,'1','11|3100,1|1000','11|3100,2|1000','11|3100,3|1000');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
 INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
 -- payment: price 'rmb,dollar' (PayCurrency order; the rmb price an int); gold packs 20091-20096 (rmb) and

@@ -330,6 +330,7 @@ file static class Prod
         var cfg = Row<WorkShop>("select * from cfg_work_shop where team_type = ?", type);
         var graph = Row<ItemRow>("select * from cfg_item where itemid = ?", graphId);
         if (cfg == null || graph == null || graph.qua != cfg.graph_qua) return Reply.Fail("no such blueprint");
+        int time = Handlers.ActRunning(2014) ? cfg.produce_time / 2 : cfg.produce_time; // workshop speed-up activity (_MatProduceItem)
         var q = p.Produce[28];
         ProduceEntry slot = null;
         if (teamId != 0)
@@ -344,8 +345,8 @@ file static class Prod
         if (mat == null) return Reply.Fail("no such material");
         GiveAll(p, need, -1);
         if (slot != null)
-            slot.Pre = new JsonObject { ["out_put_type"] = mat.itemid, ["out_put_count"] = 1, ["total_time"] = cfg.produce_time };
-        else slot = Start(p, 28, mat.itemid, 1, cfg.produce_time);
+            slot.Pre = new JsonObject { ["out_put_type"] = mat.itemid, ["out_put_count"] = 1, ["total_time"] = time };
+        else slot = Start(p, 28, mat.itemid, 1, time);
         return new JsonObject { ["need_items"] = need, ["pro_info"] = slot.ToJson(Json.Now) };
     }
 

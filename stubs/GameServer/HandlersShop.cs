@@ -98,7 +98,7 @@ public static partial class Handlers
         _ => p.Items.Where(i => ShopN(i["itemid"]) == id).Select(i => ShopN(i["count"])).FirstOrDefault(),
     };
 
-    /// <summary>Adds n (negative: takes) of an item; a bag entry that reaches 0 leaves the bag.</summary>
+    /// <summary>Adds n (negative: takes) of an item; a bag entry that reaches 0 leaves the bag; commander exp (11) levels up.</summary>
     private static void ShopAdd(Profile p, int id, long n)
     {
         long v = ShopHas(p, id) + n;
@@ -107,6 +107,7 @@ public static partial class Handlers
             case 1 or 2 or 3: p.Res[ShopResKey(id)] = v; return;
             case 10: p.Player["ugold"] = (int)v; return;
             case 13: p.Player["u_tili"] = (int)v; return;
+            case 11: CommanderExp(p, (int)n); return;
         }
         var e = p.Items.FirstOrDefault(i => ShopN(i["itemid"]) == id);
         if (e == null) p.Items.Add(new JsonObject { ["itemid"] = id, ["count"] = (int)v, ["show_seq"] = 0 });
