@@ -93,7 +93,7 @@ INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,1
 INSERT INTO cfg_fight VALUES(1,3,3,3,0,2,2,0,1),(2,2,2,2,0,3,3,1,1),(3,1,1,1,5,1,1,2,1),(4,2,2,2,0,2,2,2,1),(5,3,1,1,0,2,2,0,1);
 
 -- items: resources 1-3, gold 10, exp 11, stamina 13, speed-ups 13001-13003, build teams 15001-15002,
--- resource packs, ship shards 2001-2003, an equipment blueprint 1001
+-- resource packs, ship shards 2001-2003, an equipment blueprint 1001, the star broadcast 14001
 INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,"desc",show_in_bag,icon1,icon2) VALUES
  (1,0,1,1,0,'',0,1,'Metal','Metal for building',0,'1','1'),
  (2,0,1,2,0,'',0,1,'Crystal','Crystal for building',0,'2','2'),
@@ -123,8 +123,9 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (14008,999,1,81,0,'',500,2,'Ship exp M','Gives a ship 500 exp',1,'14008','14008'),
  (14009,999,1,82,0,'',2000,3,'Ship exp L','Gives a ship 2000 exp',1,'14009','14009'),
  (18,0,1,7,0,'',0,2,'Honour','Earned by nation building',0,'18','18'),
- (14005,999,1,83,0,'',0,2,'Identity chip','Changes the commander name and head',1,'14005','14005');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50);
+ (14005,999,1,83,0,'',0,2,'Identity chip','Changes the commander name and head',1,'14005','14005'),
+ (14001,999,1,84,0,'',0,3,'Star broadcast','Sends a message to every commander',1,'14001','14001');
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50),(14001,20);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 -- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
 -- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved

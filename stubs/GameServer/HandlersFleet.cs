@@ -399,7 +399,7 @@ public static class FleetRules
 
     /// <summary>
     /// shareShip [shipId, text] -> P_MsgShareCount {count, gold}: three free a day, then 5 gold; the
-    /// ship card (mtype 26, data = the P_ShipInfo JSON) goes to chat.
+    /// ship card (mtype 26, data = the P_ShipInfo JSON) goes to the faction chat.
     /// </summary>
     public static Reply Share(Profile p, JsonArray a)
     {
@@ -408,18 +408,8 @@ public static class FleetRules
         int gold = p.ShareShipCount >= 3 ? 5 : 0;
         if (!SpendGold(p, gold)) return Reply.Fail("氪晶不足");
         p.ShareShipCount++;
-        var msg = new JsonObject
-        {
-            ["msg"] = a.Count > 1 ? a[1]?.ToString() : "", ["uname"] = Handlers.C(p.Player["uname"]), ["mtype"] = 26, ["usex"] = Handlers.C(p.Player["usex"]),
-            ["ulevel"] = Handlers.C(p.Player["ulevel"]), ["uoffice_lv"] = Handlers.C(p.Player["uoffice_lv"]), ["channel"] = 0, ["channel2"] = 0,
-            ["ustate"] = Handlers.C(p.Player["ustate"]), ["uid"] = p.Uid, ["face"] = "", ["world_pos"] = Handlers.C(p.Player["castle_id"]),
-            ["uchief"] = Handlers.C(p.Player["uchief"]), ["uphoto"] = Handlers.C(p.Player["uphoto"]), ["isHistory"] = 0, ["ts"] = Json.Now,
-            ["vip"] = Handlers.C(p.Player["vip"]), ["success"] = 1,
-            ["data"] = new JsonObject { ["mtype"] = 26, ["planet_id"] = 0, ["mid"] = 0, ["type"] = 0, ["data"] = s.ToJsonString(Json.Options) },
-        };
-        string body = msg.ToJsonString(Json.Options);
-        if (p.Session != null)
-            foreach (var other in p.Session.Server.Sessions()) other.Send(0, Session.OpChat, body);
+        Chat.Post(p.Session?.Server, Chat.Message(p.Uid, p.Player, a.Count > 1 ? a[1]?.ToString() : "", 26, 1,
+            int.Parse(p.Player["ustate"].ToString()), 1, 0, s.ToJsonString(Json.Options)));
         return new JsonObject { ["count"] = p.ShareShipCount, ["gold"] = gold };
     }
 }

@@ -136,7 +136,7 @@ public static partial class Handlers
 
     /// <summary>
     /// shareBattleLog / shareSpyMail [mid] -> P_MsgShareCount {gold, count}: three a day free, then 5
-    /// gold each (InfoForShare). The report goes to world chat (channel 100) as a card of chat type
+    /// gold each (InfoForShare). The report goes to the faction chat as a card of chat type
     /// 24 (battle: its mid) or 25 (scout: the spy report).
     /// </summary>
     private static Reply ShareMail(Profile p, JsonArray a, string kind, int chatType)
@@ -147,22 +147,10 @@ public static partial class Handlers
         if (Profile.MailNum(p.Player["ugold"]) < gold) return Reply.Fail("not enough gold");
         ShopAdd(p, 10, -gold);
         int count = p.CountShare(kind);
-        var card = new JsonObject
-        {
-            ["msg"] = chatType == 24 ? "Battle report: " + m["params"].ToString().Split('&')[0]
-                : "Scout report: " + JsonNode.Parse(m["params"].ToString())["enemy_info"]["uname"],
-            ["uname"] = C(p.Player["uname"]), ["mtype"] = chatType, ["usex"] = C(p.Player["usex"]), ["ulevel"] = C(p.Player["ulevel"]),
-            ["uoffice_lv"] = C(p.Player["uoffice_lv"]), ["channel"] = 100, ["channel2"] = 0, ["ustate"] = C(p.Player["ustate"]),
-            ["uid"] = p.Uid, ["face"] = "", ["world_pos"] = C(p.Player["castle_id"]), ["uchief"] = C(p.Player["uchief"]),
-            ["uphoto"] = C(p.Player["uphoto"]), ["isHistory"] = 0, ["ts"] = Json.Now, ["vip"] = C(p.Player["vip"]), ["success"] = 1,
-            ["data"] = new JsonObject
-            {
-                ["mtype"] = chatType, ["planet_id"] = 0, ["mid"] = C(m["mid"]), ["type"] = 0,
-                ["data"] = chatType == 25 ? m["params"].ToString() : "",
-            },
-        };
-        string body = card.ToJsonString(Json.Options);
-        foreach (var s in p.Session?.Server.Sessions() ?? []) s.Send(0, Session.OpChat, body);
+        string text = chatType == 24 ? "Battle report: " + m["params"].ToString().Split('&')[0]
+            : "Scout report: " + JsonNode.Parse(m["params"].ToString())["enemy_info"]["uname"];
+        Chat.Post(p.Session?.Server, Chat.Message(p.Uid, p.Player, text, chatType, 1, int.Parse(p.Player["ustate"].ToString()), 1,
+            int.Parse(m["mid"].ToString()), chatType == 25 ? m["params"].ToString() : ""));
         return new JsonObject { ["gold"] = gold, ["count"] = count };
     }
 }

@@ -176,19 +176,22 @@ public sealed class Session(TcpServer server, TcpClient client, byte[] key)
 
 /// <summary>
 /// Chat (type 17): sub 1 asks for the history, sub 2 sends [channel, channel2, text]. Both are
-/// answered with P_Chat messages on opcode 1021; a sent message goes to every signed-in session.
+/// answered with P_Chat messages on opcode 1021. Channel 1 is the faction chat (channel2 = the
+/// faction; only its players see it), channel 100 the star broadcast, paid with one item 14001
+/// (success 0 without one, and then only the sender gets it back); other channels reach everyone.
 /// </summary>
 public static class Chat
 {
-    private static readonly List<JsonObject> History = new();
+    private static readonly List<JsonObject> History = Handlers.ChatSeed();
 
     public static void Handle(Session s, PayloadReader r)
     {
         int sub = r.Int();
+        var p = s.Profile;
         if (sub == 1)
         {
             JsonObject[] old;
-            lock (History) old = History.ToArray();
+            lock (History) old = History.Where(m => Sees(p, m)).ToArray();
             foreach (var m in old)
             {
                 var h = (JsonObject)m.DeepClone();
@@ -200,24 +203,53 @@ public static class Chat
         if (sub != 2) return;
         int channel = r.Int(), channel2 = r.Int();
         string text = r.Str();
-        var p = s.Profile;
-        var msg = new JsonObject
+        JsonObject msg;
+        bool paid;
+        lock (p)
         {
-            ["msg"] = text, ["uname"] = p.Player["uname"]?.DeepClone(), ["mtype"] = 1,
-            ["usex"] = p.Player["usex"]?.DeepClone(), ["ulevel"] = p.Player["ulevel"]?.DeepClone(),
-            ["uoffice_lv"] = p.Player["uoffice_lv"]?.DeepClone(), ["channel"] = channel, ["channel2"] = channel2,
-            ["ustate"] = p.Player["ustate"]?.DeepClone(), ["uid"] = p.Uid, ["face"] = "",
-            ["world_pos"] = p.Player["castle_id"]?.DeepClone(), ["uchief"] = p.Player["uchief"]?.DeepClone(),
-            ["uphoto"] = p.Player["uphoto"]?.DeepClone(), ["isHistory"] = 0, ["ts"] = Json.Now,
-            ["vip"] = p.Player["vip"]?.DeepClone(), ["success"] = 1,
-            ["data"] = new JsonObject { ["mtype"] = 1, ["planet_id"] = 0, ["mid"] = 0, ["type"] = 0, ["data"] = "" },
-        };
+            paid = channel != 100 || Handlers.ChatPay(p);
+            msg = Message(p.Uid, p.Player, text, 1, channel, channel2);
+        }
+        msg["success"] = paid ? 1 : 0;
+        if (paid) Post(s.Server, msg);
+        else s.Send(0, Session.OpChat, msg.ToJsonString(Json.Options));
+    }
+
+    /// <summary>
+    /// A P_Chat message of the player uid whose P_PlayerInfo is info (world_pos: the area of its castle).
+    /// A card (type above 0) is clickable in the list: mid names a shared report, data carries the shared
+    /// ship or scout report, planet a planet to jump to (_D_Talk.ClickMessage).
+    /// </summary>
+    public static JsonObject Message(int uid, JsonObject info, string text, int mtype, int channel, int channel2,
+        int type = 0, int mid = 0, string data = "", int planet = 0) => new()
+    {
+        ["msg"] = text, ["uname"] = info["uname"]?.DeepClone(), ["mtype"] = mtype,
+        ["usex"] = info["usex"]?.DeepClone(), ["ulevel"] = info["ulevel"]?.DeepClone(),
+        ["uoffice_lv"] = info["uoffice_lv"]?.DeepClone(), ["channel"] = channel, ["channel2"] = channel2,
+        ["ustate"] = info["ustate"]?.DeepClone(), ["uid"] = uid, ["face"] = "", ["world_pos"] = Area(N(info["castle_id"])),
+        ["uchief"] = info["uchief"]?.DeepClone(), ["uphoto"] = info["uphoto"]?.DeepClone(), ["isHistory"] = 0,
+        ["ts"] = Json.Now, ["vip"] = info["vip"]?.DeepClone(), ["success"] = 1,
+        ["data"] = new JsonObject { ["mtype"] = mtype, ["planet_id"] = planet, ["mid"] = mid, ["type"] = type, ["data"] = data },
+    };
+
+    /// <summary>Keeps a message in the history (the last 50) and sends it to the signed-in players who see it.</summary>
+    public static void Post(TcpServer server, JsonObject msg)
+    {
         lock (History)
         {
             History.Add(msg);
             if (History.Count > 50) History.RemoveAt(0);
         }
         string body = msg.ToJsonString(Json.Options);
-        foreach (var other in s.Server.Sessions()) other.Send(0, Session.OpChat, body);
+        foreach (var other in server?.Sessions() ?? [])
+            if (Sees(other.Profile, msg)) other.Send(0, Session.OpChat, body);
     }
+
+    /// <summary>The faction chat (channel 1) is its faction's (channel2) only.</summary>
+    private static bool Sees(Profile p, JsonObject m) => N(m["channel"]) != 1 || N(m["channel2"]) == N(p.Player["ustate"]);
+
+    /// <summary>The world area (0-24) of a planet id 1000000 + x*1000 + y (WorldPositionCul.GetAreaIndex).</summary>
+    public static int Area(int planet) => 5 * ((planet / 1000 % 1000 - 1) / 100) + (planet % 1000 - 1) / 100;
+
+    private static int N(JsonNode n) => n == null ? 0 : int.Parse(n.ToJsonString());
 }
