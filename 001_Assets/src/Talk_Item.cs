@@ -77,6 +77,7 @@ public class ChatOtherItem : ListItem
         _stateChat = transform.Find<Transform>("Chat/State", true);
         _stateWorld = transform.Find<Transform>("Chat/World", true);
         _btnHead = transform.Find<Button>("Img_Head",true);
+        _btnHead.onClick.AddListener(CheckPlayerInfo);
 
 
     }
@@ -202,10 +203,6 @@ public class ChatOtherItem : ListItem
                 };
         }
                 
-
-        // AddListener runs on every Refresh, so a reused item gathers one more CheckPlayerInfo
-        // handler each time.
-        _btnHead.onClick.AddListener(CheckPlayerInfo);
 
         // The list entry takes the bubble's size so row height follows the wrapped text.
         _chatRect.sizeDelta = chatSize;
