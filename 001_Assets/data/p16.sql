@@ -122,10 +122,23 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (14007,999,1,80,0,'',100,1,'Ship exp S','Gives a ship 100 exp',1,'14007','14007'),
  (14008,999,1,81,0,'',500,2,'Ship exp M','Gives a ship 500 exp',1,'14008','14008'),
  (14009,999,1,82,0,'',2000,3,'Ship exp L','Gives a ship 2000 exp',1,'14009','14009'),
- (18,0,1,7,0,'',0,2,'Honour','Earned by nation building',0,'18','18'),
+ (18,0,1,7,0,'',0,2,'Honour','Earned by nation building and state service',0,'18','18'),
  (14005,999,1,83,0,'',0,2,'Identity chip','Changes the commander name and head',1,'14005','14005'),
+ (11000,999,1,90,0,'',0,1,'Random move','Moves the base to a random cell nearby',1,'11000','11000'),
+ (11001,999,1,91,0,'',0,2,'Sector move','Moves the base to a chosen cell',1,'11001','11001'),
+ (11002,999,1,92,0,'',0,3,'Senior move','Moves the base to any cell',1,'11002','11002'),
+ (12004,999,1,93,0,'',0,3,'Free move','Moves the base to any cell',1,'12004','12004'),
+ (11003,999,1,94,0,'',0,1,'March speed-up','Halves a fleet''s way left',1,'11003','11003'),
+ (11004,999,1,95,0,'',0,2,'Fast march','Halves a fleet''s way left',1,'11004','11004'),
+ (12002,999,1,96,0,'',0,3,'Instant march','A fleet arrives at once',1,'12002','12002'),
+ (11005,999,1,97,0,'',0,1,'Recall','Calls a fleet back',1,'11005','11005'),
+ (11006,999,1,98,0,'',0,2,'Senior recall','Calls a fleet back',1,'11006','11006'),
+ (12001,999,1,99,0,'',0,3,'Free recall','Calls a fleet back',1,'12001','12001'),
+ (11007,999,1,100,0,'',0,2,'Shield 8 h','Protects the base for 8 hours',1,'11007','11007'),
+ (11008,999,1,101,0,'',0,3,'Shield 24 h','Protects the base for 24 hours',1,'11008','11008'),
+ (12005,999,1,102,0,'',0,3,'Harvest plan','Doubles a planet harvest',1,'12005','12005'),
  (14001,999,1,84,0,'',0,3,'Star broadcast','Sends a message to every commander',1,'14001','14001');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50),(14001,20);
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 -- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
 -- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved
@@ -170,10 +183,12 @@ INSERT INTO cfg_lv_store VALUES(1,31,1,20000),(2,31,2,40000),(1,32,1,20000),(2,3
 -- mines: building_type 1..3, one row per (type, level)
 INSERT INTO cfg_lv_res VALUES(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),(2,3,1000),(3,1,600),(3,2,800),(3,3,1000);
 
--- techs: blvneed "building type|level" (an int second part)
-INSERT INTO cfg_tech VALUES(1,1,'Mining','6|1','',1,60,'1|500',3,'Metal output up',5,1,1,0,1,'tech_1'),
- (2,1,'Mining','6|2','1',2,120,'1|1000',3,'Metal output up',10,1,1,0,1,'tech_1'),
- (11,2,'Armor','6|1','',1,60,'2|500',3,'Ship armor up',5,2,1,0,2,'tech_2'),
+-- techs: blvneed "building type|level" (an int second part); ttype a TechType (multiple of 1000),
+-- tid = ttype + tlv (TechInfo.GetNextLvTech); one research step takes needtime s, totalstep steps finish it
+INSERT INTO cfg_tech VALUES(1001,1000,'Crystal output','6|1','',1,60,'1|500,2|300',1,'Crystal output up',5,1,1,0,1,'tech_1'),
+ (1002,1000,'Crystal output','6|1','1001',2,120,'1|1000,2|500',2,'Crystal output up',10,1,1,0,1,'tech_1'),
+ (13001,13000,'Armor','6|1','',1,60,'1001|10',1,'Ship armor up',5,2,1,0,2,'tech_2'),
+ (14001,14000,'Hull','6|2','',1,60,'1|500',1,'Ship durability up',5,3,1,0,3,'tech_3'),
  (5001,5000,'Build boost','6|1','',1,60,'1|500',1,'Free build speed-up in the last 300 s',300,3,1,0,3,'tech_5000');
 -- workshop tiers 3-6 (the picker's buttons) at workshop levels 1-4; product_need lists crystal, then metal
 INSERT INTO cfg_work_shop VALUES(3,'2|1000,1|1000',600,1,3),(4,'2|2000,1|2000',1200,2,4),(5,'2|4000,1|4000',2400,3,5),(6,'2|8000,1|8000',4800,4,6);
@@ -196,14 +211,19 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
  (172,2,'Scout failed','Target: {0}','Scout failed','Our scouts were driven off at {0}'),
  (200,2,'Attack won','Against {0}','Victory over {0}','You defeated {0}. The loot is on its way home.');
 
--- missions (main, state, daily)
-INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',1,1,0,1,'',1,0,1,0),
- (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',1,2,0,1,'',1,0,1,1);
+-- missions (main, state, daily); the guide's missions 11-13 come first (show_seq below 1, not 0: icons with
+-- mission_id 0 unlock when a mission of show_seq 0 is claimed)
+INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',1,1,0,1,'',1,0,1,13),
+ (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',1,2,0,1,'',1,0,1,1),
+ (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,-3,0,0,'15|1',1,0,1,0),
+ (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
+ (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect metal',1,'1000','1|1000','10|10',1,'',10,''),(2,1,2,'Build a ship',1,'1','2|1000','10|10',1,'',10,'');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','1','Collect tax once'),(2,1,'Upgrade a building','1','Upgrade any building');
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
-INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2),('Vega','Rim','Citadel',50,50,5,1),('Vega','Rim','Bastion',80,60,5,2),('Sol','Core','Gate',50,50,0,1);
+INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2),('Vega','Rim','Citadel',50,50,5,1),('Vega','Rim','Bastion',80,60,5,2),
+ ('Deneb','West','Outpost',50,50,0,1),('Vega','Orion','Outpost',3,96,5,1),('Altair','Cygnus','Fort',4,3,6,2),('Sol','Core','Capital',50,50,12,5);
 -- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1; area 4 = main menu
 INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,'IconEnergy',1,1,0),(4,'IconSoldier',1,1,0),
  (5,'QuickSoldier',1,1,0),(6,'QuickTech',1,1,0),(7,'QuickBuild',1,1,0),(8,'QuickMaterial',1,1,0),
@@ -216,7 +236,10 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
 INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(2001,'stage','2','','icon_stage');
 INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
  (2,20,2,'102,103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
-INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.');
+INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.'),
+ (3,2,2,'','Guide','Welcome, commander. A damaged ship drifts near the base. Tap it to tow it in.'),
+ (4,1,1,'','Guide','Raiders are closing on the base! Tap their ships to fight them off.'),
+ (5,3,2,'','Guide','The base is safe. Tap the space button to look out into space.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
 INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0);
