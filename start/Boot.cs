@@ -139,7 +139,14 @@ public static class Boot
             case "click":
                 var go = Find(arg);
                 if (go == null) return "not shown: " + arg;
-                UIInput.Click(go);
+                // A model (a building, a ship) takes the mouse messages that the engine's collider raycast sends.
+                if (go.GetComponents<MonoBehaviour>().Any(m => m.GetType().GetMethod("OnMouseUpAsButton", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null))
+                {
+                    go.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
+                    go.SendMessage("OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
+                    go.SendMessage("OnMouseUpAsButton", null, SendMessageOptions.DontRequireReceiver);
+                }
+                else UIInput.Click(go);
                 break;
             case "type":
                 var sp = arg.Split(new[] { ' ' }, 2);
