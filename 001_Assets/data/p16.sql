@@ -65,9 +65,11 @@ INSERT INTO cfg_state_build VALUES(1,1,1000,0,0,10,10),(1,2,0,0,0,100,50),(2,1,2
 INSERT INTO cfg_state_reward VALUES(1,1,1,'10|100'),(2,1,2,'10|50'),(3,2,1,'1|10000'),(4,3,1,'10|50'),(5,3,5,'10|100'),(6,3,10,'10|200');
 
 -- commander levels: role_exp is the exp to the next level
-INSERT INTO cfg_lv_role VALUES(1,100,10,0,'','10|10'),(2,300,20,0,'','10|20'),(3,600,30,0,'','10|30');
+INSERT INTO cfg_lv_role VALUES(1,100,10,0,'','10|10'),(2,300,20,0,'','10|20'),(3,600,30,0,'','10|30'),
+ (4,200,30,0,'',''),(5,200,30,0,'',''),(6,200,30,0,'',''),(7,200,30,0,'',''),(8,200,30,0,'',''),(9,200,30,0,'',''),
+ (10,200,30,0,'',''),(11,200,30,0,'',''),(12,200,30,0,'',''),(13,200,30,0,'',''),(14,200,30,0,'',''),(15,200,40,1,'','10|100');
 INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,command_center_lv,research_lab_lv,"desc",icon,pos)
- VALUES('Tech',1,2,1,1,0,'Research techs','icon_tech',1),('Fleet',2,3,2,1,0,'Lead a fleet','icon_fleet',2);
+ VALUES('Tech',3,2,1,0,1,'Research techs','icon_tech',0),('Fleet',2,3,2,1,0,'Lead a fleet','icon_fleet',10),('Nation',1,15,15,0,0,'Serve the nation','icon_country',0);
 INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','1|1000','20','Second rank','office_2',5),(3,'Sergeant','1|5000,2|2000','200','Third rank','office_3',10);
 INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
@@ -93,7 +95,7 @@ INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,1
 INSERT INTO cfg_fight VALUES(1,3,3,3,0,2,2,0,1),(2,2,2,2,0,3,3,1,1),(3,1,1,1,5,1,1,2,1),(4,2,2,2,0,2,2,2,1),(5,3,1,1,0,2,2,0,1);
 
 -- items: resources 1-3, gold 10, exp 11, stamina 13, speed-ups 13001-13003, build teams 15001-15002,
--- resource packs, ship shards 2001-2003, an equipment blueprint 1001
+-- resource packs, ship shards 2001-2003, an equipment blueprint 1001, the star broadcast 14001
 INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,"desc",show_in_bag,icon1,icon2) VALUES
  (1,0,1,1,0,'',0,1,'Metal','Metal for building',0,'1','1'),
  (2,0,1,2,0,'',0,1,'Crystal','Crystal for building',0,'2','2'),
@@ -136,8 +138,9 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (12001,999,1,99,0,'',0,3,'Free recall','Calls a fleet back',1,'12001','12001'),
  (11007,999,1,100,0,'',0,2,'Shield 8 h','Protects the base for 8 hours',1,'11007','11007'),
  (11008,999,1,101,0,'',0,3,'Shield 24 h','Protects the base for 24 hours',1,'11008','11008'),
- (12005,999,1,102,0,'',0,3,'Harvest plan','Doubles a planet harvest',1,'12005','12005');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100);
+ (12005,999,1,102,0,'',0,3,'Harvest plan','Doubles a planet harvest',1,'12005','12005'),
+ (14001,999,1,84,0,'',0,3,'Star broadcast','Sends a message to every commander',1,'14001','14001');
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 -- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
 -- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved
@@ -243,9 +246,13 @@ INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'
  (5,3,2,'','Guide','The base is safe. Tap the space button to look out into space.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
-INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0);
+INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0),
+ (2006,3,'Double gold','Gold bought during the event comes doubled',0),(2014,4,'Workshop speed-up','Materials take half the time',0),
+ (2012,5,'Battle speed-up','Battles take half the time',0);
 INSERT INTO cfg_act_2003 VALUES(1,'Log in',1,1,'Day 1',1,1,1,'','10|50',1);
-INSERT INTO cfg_act_2019 VALUES(1,'Upgrade buildings 3 times',1,'3','10|10','10|20','10|30'),(2,'Collect tax 2 times',1,'2','1|1000','1|2000','1|3000');
+-- act_2019: mission_group 1 counts building upgrades, 2 taxes collected; mission_finish how many; one of reward_0..2 dealt
+INSERT INTO cfg_act_2019 VALUES(1,'Upgrade a building',1,'1','11|150,10|10','11|150,10|20','11|150,10|30'),
+ (2,'Collect tax once',2,'1','11|3100,1|1000','11|3100,2|1000','11|3100,3|1000');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
 INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
 -- payment: price 'rmb,dollar' (PayCurrency order; the rmb price an int); gold packs 20091-20096 (rmb) and
