@@ -14,24 +14,33 @@ public static class Boot
 {
     public const float Step = 1f / 30;
 
-    /// Sets the data folders and builds what the Login scene holds: the camera, the event system and
-    /// `Main` (with __Game__, SDKInterface, _JDHttp and the child pfb_Network).
+    /// Sets the data folders and builds what the Login scene holds (again each time the game loads it).
     public static void Start(string persistentDir, string serverUrl)
     {
         foreach (var line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "prefabs.txt")))
         {
             var p = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (p.Length > 1 && !p[0].StartsWith("#")) Engine.PrefabScripts[p[0]] = p.Skip(1).ToArray();
+            if (p.Length == 0 || p[0].StartsWith("#")) continue;
+            if (!p[0].EndsWith("/")) Engine.PrefabScripts[p[0]] = p.Skip(1).ToArray();
+            else foreach (var child in p.Skip(1)) if (!Engine.PrefabScripts.ContainsKey(p[0] + child)) Engine.PrefabScripts[p[0] + child] = new string[0];
         }
         Application.persistentDataPath = persistentDir;
         Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
         Directory.CreateDirectory(persistentDir);
         if (!string.IsNullOrEmpty(serverUrl)) Environment.SetEnvironmentVariable("P16_SERVER_URL", serverUrl);
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => { if (scene.name == "Login") LoginScene(); };
+        LoginScene();
+    }
 
+    /// The Login scene: the camera, the event system, the login background and `Main`
+    /// (with __Game__, SDKInterface, _JDHttp and the child pfb_Network).
+    static void LoginScene()
+    {
         new GameObject("Main Camera").AddComponent<Camera>().tag = "MainCamera";
         var events = new GameObject("EventSystem");
         events.AddComponent<EventSystem>();
         events.AddComponent<StandaloneInputModule>();
+        new GameObject("LoginBg").AddComponent<_LoginBg>();
 
         var main = new GameObject("Main");
         main.AddComponent<SDKInterface>();

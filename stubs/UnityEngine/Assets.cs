@@ -19,8 +19,7 @@ namespace UnityEngine
             if (type == null || type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 var g = new GameObject(name, true, true) { m_placeholder = true, m_asset = true };
-                if (PrefabScripts.TryGetValue(name, out var scripts))
-                    foreach (var script in scripts) g.GetComponent(script);
+                MakeListed(g, name);
                 if (type == null || type == typeof(Object) || type == typeof(GameObject)) return g;
                 return g.GetComponent(type);
             }

@@ -235,11 +235,26 @@ namespace UnityEngine
             var g = new GameObject(name, true, true);
             g.transform.m_parent = parent;
             parent.m_kids.Add(g.transform);
-            // A script the prefab would carry on this child, by its path inside the prefab.
-            var path = name;
-            for (var p = parent; p != null; p = p.m_parent) path = p.m_go.name.Replace("(Clone)", "") + "/" + path;
-            if (PrefabScripts.TryGetValue(path, out var scripts)) foreach (var script in scripts) g.GetComponent(script);
+            // The children and scripts the prefab would carry on this child, by its path inside the prefab.
+            MakeListed(g, PrefabPath(g.transform));
             return g.transform;
+        }
+        internal static string PrefabPath(Transform t)
+        {
+            var path = t.m_go.name.Replace("(Clone)", "");
+            for (var p = t.m_parent; p != null; p = p.m_parent) path = p.m_go.name.Replace("(Clone)", "") + "/" + path;
+            return path;
+        }
+
+        // The children listed under `path` (made blank, as the prefab held them), then its listed scripts;
+        // the word "inactive" among them: the prefab held the object inactive; "field=N": a script's array field held N entries.
+        internal static void MakeListed(GameObject g, string path)
+        {
+            foreach (var key in new List<string>(PrefabScripts.Keys))
+                if (key.StartsWith(path + "/")) g.transform.Find(key.Substring(path.Length + 1).Split('/')[0]);
+            if (!PrefabScripts.TryGetValue(path, out var scripts)) return;
+            if (Array.IndexOf(scripts, "inactive") >= 0) SetActive(g, false);
+            foreach (var script in scripts) if (script != "inactive" && !script.Contains("=")) g.GetComponent(script);
         }
 
         // ---- scene roots --------------------------------------------------------------------

@@ -140,13 +140,30 @@ namespace UnityEngine
                     {
                         if (!Serialized(f)) continue;
                         var ft = f.FieldType;
-                        bool isGo = ft == typeof(GameObject), isComp = typeof(Component).IsAssignableFrom(ft) && (CanAdd(ft) || ft == typeof(Transform));
-                        if (!isGo && !isComp || f.GetValue(c) is Object o && o) continue;
-                        var kid = NewChild(f.Name, c.transform);
+                        if (ft.IsArray && (f.GetValue(c) as Array)?.Length is null or 0 && CanFill(ft.GetElementType())) { FillArray(c, f); continue; }
+                        bool isGo = ft == typeof(GameObject);
+                        if (!CanFill(ft) || f.GetValue(c) is Object o && o) continue;
+                        var kid = c.transform.Find(f.Name);
                         f.SetValue(c, isGo ? kid.m_go : (object)kid.m_go.GetComponent(ft));
                     }
             }
             finally { s_fillDepth--; }
+        }
+        static bool CanFill(Type t) => t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && (CanAdd(t) || t == typeof(Transform));
+        // A null or empty array field: as many blank children (named field0, field1...) as the prefab list gives as "field=N".
+        static void FillArray(Component c, FieldInfo f)
+        {
+            if (!PrefabScripts.TryGetValue(PrefabPath(c.transform), out var words)) return;
+            var word = Array.Find(words, w => w.StartsWith(f.Name + "="));
+            if (word == null) return;
+            var et = f.FieldType.GetElementType();
+            var a = Array.CreateInstance(et, int.Parse(word.Substring(f.Name.Length + 1)));
+            for (int i = 0; i < a.Length; i++)
+            {
+                var kid = c.transform.Find(f.Name + i);
+                a.SetValue(et == typeof(GameObject) ? kid.m_go : (object)kid.m_go.GetComponent(et), i);
+            }
+            f.SetValue(c, a);
         }
     }
 }

@@ -19,7 +19,13 @@ namespace UnityEngine
         public Transform parent { get => m_parent; set => SetParent(value, true); }
         public Transform root { get { var t = this; while (t.m_parent != null) t = t.m_parent; return t; } }
         public int childCount => m_kids.Count;
-        public Transform GetChild(int index) => m_kids[index];
+        // Inside a placeholder a child asked for by index is made blank (with those before it).
+        public Transform GetChild(int index)
+        {
+            if (index >= m_kids.Count && index >= 0 && m_go.InPlaceholder)
+                while (m_kids.Count <= index) Engine.NewChild(m_kids.Count.ToString(), this);
+            return m_kids[index];
+        }
         public IEnumerator GetEnumerator() => m_kids.ToArray().GetEnumerator();
 
         public void SetParent(Transform p) => SetParent(p, true);
