@@ -15,6 +15,10 @@ public class BootTests
             Assert.DoesNotContain("游戏更新失败", screen);
             Assert.Contains("pfb_Login(Clone)/_currentServerListItem/_textServerName \"Local\"", screen);
             Assert.Contains("pfb_LocalAccount(Clone)/AccountField [input: ]", screen);
+            // The game part came in through the reflection loader and its Game runs: it read the config data.
+            Assert.True(File.Exists(Path.Combine(run.Data, "Assembly-CSharp.dll")));
+            Assert.True(File.Exists(Path.Combine(run.Data, "p16.db")));
+            Assert.DoesNotContain("[Exception]", screen);
         }
     }
 
