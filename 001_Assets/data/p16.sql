@@ -226,7 +226,7 @@ INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000',
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
-INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2),('Vega','Rim','Citadel',50,50,5,1),('Vega','Rim','Bastion',80,60,5,2),
+INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',90,80,1,2),('Vega','Rim','Citadel',50,50,5,1),('Vega','Rim','Bastion',80,60,5,2),
  ('Deneb','West','Outpost',50,50,0,1),('Vega','Orion','Outpost',3,96,5,1),('Altair','Cygnus','Fort',4,3,6,2),('Sol','Core','Capital',50,50,12,5);
 -- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1; area 4 = main menu
 INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,'IconEnergy',1,1,0),(4,'IconSoldier',1,1,0),
