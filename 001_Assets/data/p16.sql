@@ -150,10 +150,12 @@ INSERT INTO cfg_lv_store VALUES(1,31,1,20000),(2,31,2,40000),(1,32,1,20000),(2,3
 -- mines: building_type 1..3, one row per (type, level)
 INSERT INTO cfg_lv_res VALUES(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),(2,3,1000),(3,1,600),(3,2,800),(3,3,1000);
 
--- techs: blvneed "building type|level" (an int second part)
+-- techs: blvneed "building type|level" (an int second part); the client names 15001 (auto refill) and 19001 (ship yard tip)
 INSERT INTO cfg_tech VALUES(1,1,'Mining','6|1','',1,60,'1|500',3,'Metal output up',5,1,1,0,1,'tech_1'),
  (2,1,'Mining','6|2','1',2,120,'1|1000',3,'Metal output up',10,1,1,0,1,'tech_1'),
- (11,2,'Armor','6|1','',1,60,'2|500',3,'Ship armor up',5,2,1,0,2,'tech_2');
+ (11,2,'Armor','6|1','',1,60,'2|500',3,'Ship armor up',5,2,1,0,2,'tech_2'),
+ (15001,3,'Auto refill','6|5','',1,600,'1|5000',3,'Fleets refill soldiers',1,3,1,0,3,'tech_3'),
+ (19001,3,'Fleet repair','6|5','',1,600,'2|5000',3,'Ship yard repairs the defence fleet',1,4,1,0,4,'tech_4');
 INSERT INTO cfg_work_shop VALUES(1,'1|1000',600,1,1),(2,'1|2000,2|1000',1200,2,2);
 
 -- shop goods: type 4 rows need a unique group_exchange
@@ -171,6 +173,8 @@ INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','1','Collect tax once'),(2,1,'Upgrade a building','1','Upgrade any building');
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
 INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',120,110,1,2);
+-- an area name for every world_pos 0..24 (the 5x5 areas of 100x100 cells; GetAreaName throws on a missing one)
+INSERT INTO cfg_npc_castle_name VALUES('Castle 0','Sector 0','Outpost',50,50,0,1),('Castle 2','Sector 2','Outpost',50,250,2,1),('Castle 3','Sector 3','Outpost',50,350,3,1),('Castle 4','Sector 4','Outpost',50,450,4,1),('Castle 5','Sector 5','Outpost',150,50,5,1),('Castle 6','Sector 6','Outpost',150,150,6,1),('Castle 7','Sector 7','Outpost',150,250,7,1),('Castle 8','Sector 8','Outpost',150,350,8,1),('Castle 9','Sector 9','Outpost',150,450,9,1),('Castle 10','Sector 10','Outpost',250,50,10,1),('Castle 11','Sector 11','Outpost',250,150,11,1),('Castle 12','Sector 12','Outpost',250,250,12,1),('Castle 13','Sector 13','Outpost',250,350,13,1),('Castle 14','Sector 14','Outpost',250,450,14,1),('Castle 15','Sector 15','Outpost',350,50,15,1),('Castle 16','Sector 16','Outpost',350,150,16,1),('Castle 17','Sector 17','Outpost',350,250,17,1),('Castle 18','Sector 18','Outpost',350,350,18,1),('Castle 19','Sector 19','Outpost',350,450,19,1),('Castle 20','Sector 20','Outpost',450,50,20,1),('Castle 21','Sector 21','Outpost',450,150,21,1),('Castle 22','Sector 22','Outpost',450,250,22,1),('Castle 23','Sector 23','Outpost',450,350,23,1),('Castle 24','Sector 24','Outpost',450,450,24,1);
 -- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1; area 4 = main menu
 INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,'IconEnergy',1,1,0),(4,'IconSoldier',1,1,0),
  (5,'QuickSoldier',1,1,0),(6,'QuickTech',1,1,0),(7,'QuickBuild',1,1,0),(8,'QuickMaterial',1,1,0),

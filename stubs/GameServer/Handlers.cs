@@ -57,7 +57,7 @@ public static class Handlers
         ["getCastleProtectTs"] = (p, a) => p.Player["protect_ts"],
 
         // missions
-        ["getUserMission"] = (p, a) => new JsonObject { ["mission"] = new JsonArray(), ["unlock_value"] = 0, ["min_reward_progress"] = 0 },
+        ["getUserMission"] = (p, a) => new JsonObject { ["mission"] = C(p.Missions), ["unlock_value"] = 0, ["min_reward_progress"] = 0 },
         ["getUserStateMission"] = (p, a) => new JsonObject { ["refresh_ts"] = Json.Now, ["state_mission"] = new JsonArray() },
 
         // production queues: robot factories 21-23, tech centre 6, workshop 28
@@ -101,6 +101,9 @@ public static class Handlers
         ["searchEnableGroupBattle"] = (p, a) => new JsonArray(),
         ["getMyShipBattleInfo"] = (p, a) => new JsonArray(),
         ["getAutoGiveSoldier"] = (p, a) => 0,
+        // the World and Galaxy scenes at start: no other planets stand on this server
+        ["getLocalMapByPos"] = (p, a) => new JsonArray(),
+        ["getAreaMap"] = (p, a) => new JsonArray(),
         ["getMapStep"] = (p, a) => 0,
         ["getWildBattleWinLv"] = (p, a) => 0,
         ["canFreeGotoInner"] = (p, a) => 0,
