@@ -191,7 +191,10 @@ INSERT INTO cfg_tech VALUES(1001,1000,'Crystal output','6|1','',1,60,'1|500,2|30
  (1002,1000,'Crystal output','6|1','1001',2,120,'1|1000,2|500',2,'Crystal output up',10,1,1,0,1,'tech_1'),
  (13001,13000,'Armor','6|1','',1,60,'1001|10',1,'Ship armor up',5,2,1,0,2,'tech_2'),
  (14001,14000,'Hull','6|2','',1,60,'1|500',1,'Ship durability up',5,3,1,0,3,'tech_3'),
- (5001,5000,'Build boost','6|1','',1,60,'1|500',1,'Free build speed-up in the last 300 s',300,3,1,0,3,'tech_5000');
+ (5001,5000,'Build boost','6|1','',1,60,'1|500',1,'Free build speed-up in the last 300 s',300,3,1,0,3,'tech_5000'),
+ -- the client names 15001 (auto refill) and 19001 (ship yard tip)
+ (15001,15000,'Auto refill','6|5','',1,600,'1|5000',1,'Fleets refill soldiers',1,3,1,0,3,'tech_3'),
+ (19001,19000,'Fleet repair','6|5','',1,600,'2|5000',1,'Ship yard repairs the defence fleet',1,4,1,0,4,'tech_4');
 -- workshop tiers 3-6 (the picker's buttons) at workshop levels 1-4; product_need lists crystal, then metal
 INSERT INTO cfg_work_shop VALUES(3,'2|1000,1|1000',600,1,3),(4,'2|2000,1|2000',1200,2,4),(5,'2|4000,1|4000',2400,3,5),(6,'2|8000,1|8000',4800,4,6);
 
@@ -228,6 +231,8 @@ INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax 
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
 INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',90,80,1,2),('Vega','Rim','Citadel',50,50,5,1),('Vega','Rim','Bastion',80,60,5,2),
  ('Deneb','West','Outpost',50,50,0,1),('Vega','Orion','Outpost',3,96,5,1),('Altair','Cygnus','Fort',4,3,6,2),('Sol','Core','Capital',50,50,12,5);
+-- an area name for every world_pos 0..24 (GetAreaName throws on a missing one); pos_x/pos_y are inside the area
+INSERT INTO cfg_npc_castle_name VALUES('Castle 2','Sector 2','Outpost',50,50,2,1),('Castle 3','Sector 3','Outpost',50,50,3,1),('Castle 4','Sector 4','Outpost',50,50,4,1),('Castle 7','Sector 7','Outpost',50,50,7,1),('Castle 8','Sector 8','Outpost',50,50,8,1),('Castle 9','Sector 9','Outpost',50,50,9,1),('Castle 10','Sector 10','Outpost',50,50,10,1),('Castle 11','Sector 11','Outpost',50,50,11,1),('Castle 13','Sector 13','Outpost',50,50,13,1),('Castle 14','Sector 14','Outpost',50,50,14,1),('Castle 15','Sector 15','Outpost',50,50,15,1),('Castle 16','Sector 16','Outpost',50,50,16,1),('Castle 17','Sector 17','Outpost',50,50,17,1),('Castle 18','Sector 18','Outpost',50,50,18,1),('Castle 19','Sector 19','Outpost',50,50,19,1),('Castle 20','Sector 20','Outpost',50,50,20,1),('Castle 21','Sector 21','Outpost',50,50,21,1),('Castle 22','Sector 22','Outpost',50,50,22,1),('Castle 23','Sector 23','Outpost',50,50,23,1),('Castle 24','Sector 24','Outpost',50,50,24,1);
 -- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1; area 4 = main menu
 INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,'IconEnergy',1,1,0),(4,'IconSoldier',1,1,0),
  (5,'QuickSoldier',1,1,0),(6,'QuickTech',1,1,0),(7,'QuickBuild',1,1,0),(8,'QuickMaterial',1,1,0),
