@@ -55,11 +55,6 @@ public sealed partial class Profile
     public readonly JsonArray Techs = new();
     /// <summary>List&lt;P_Mail&gt;.</summary>
     public readonly JsonArray Mails = new();
-    /// <summary>P_MissionList.mission: the main mission (gtype 0) the commander starts with, tid 1 of cfg_mission.</summary>
-    public readonly JsonArray Missions = new(new JsonObject
-    {
-        ["tid"] = 1, ["get_reward"] = 0, ["finished"] = 0, ["do_number"] = 0, ["gtype"] = 0, ["recommend"] = false,
-    });
     /// <summary>The ten push switches of getAppPush, all on.</summary>
     public readonly JsonObject AppPush = new();
 
