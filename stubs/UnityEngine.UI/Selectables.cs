@@ -10,10 +10,15 @@ namespace UnityEngine.UI
         [SerializeField] bool m_Interactable = true;
         [SerializeField] Graphic m_TargetGraphic;
         public bool interactable { get => m_Interactable; set => m_Interactable = value; }
-        public Graphic targetGraphic { get => m_TargetGraphic; set => m_TargetGraphic = value; }
-        public Image image { get => m_TargetGraphic as Image; set => m_TargetGraphic = value; }
-        // The control's own graphic; in a blank placeholder an Image is added, as a prefab's control would hold one.
-        protected override void Awake() { if (m_TargetGraphic == null) m_TargetGraphic = GetComponent<Graphic>() ?? GetComponent<Image>(); }
+        public Graphic targetGraphic { get { OwnGraphic(); return m_TargetGraphic; } set => m_TargetGraphic = value; }
+        public Image image { get { OwnGraphic(); return m_TargetGraphic as Image; } set => m_TargetGraphic = value; }
+        // The control's own graphic; in a blank placeholder an Image is added, as a prefab's control would hold one
+        // (also before Awake, while the object is inactive: the prefab held it all along).
+        protected override void Awake() => OwnGraphic(true);
+        void OwnGraphic(bool awake = false)
+        {
+            if (m_TargetGraphic == null && (awake || m_go != null && m_go.InPlaceholder)) m_TargetGraphic = GetComponent<Graphic>() ?? GetComponent<Image>();
+        }
 
         // Interactable unless switched off or inside a CanvasGroup that is not interactable.
         internal bool IsInteractable()

@@ -249,12 +249,23 @@ namespace UnityEngine
 
         // The children listed under `path` (made blank, as the prefab held them), then its listed scripts;
         // the word "inactive" among them: the prefab held the object inactive; "field=N": a script's array field held N entries.
+        // A "*" in a listed path stands for any name (e.g. every dialog prefab "_D_*").
         internal static void MakeListed(GameObject g, string path)
         {
-            foreach (var key in new List<string>(PrefabScripts.Keys))
-                if (key.StartsWith(path + "/")) g.transform.Find(key.Substring(path.Length + 1).Split('/')[0]);
-            if (!PrefabScripts.TryGetValue(path, out var scripts)) return;
-            if (Array.IndexOf(scripts, "inactive") >= 0) SetActive(g, false);
+            var at = path.Split('/');
+            var scripts = new List<string>();
+            foreach (var kv in new List<KeyValuePair<string, string[]>>(PrefabScripts))
+            {
+                var ks = kv.Key.Split('/');
+                if (ks.Length < at.Length) continue;
+                bool match = true;
+                for (int i = 0; i < at.Length && match; i++)
+                    match = ks[i] == at[i] || ks[i].Contains("*") && at[i].StartsWith(ks[i].Split('*')[0]) && at[i].EndsWith(ks[i].Split('*')[1]);
+                if (!match) continue;
+                if (ks.Length == at.Length) scripts.AddRange(kv.Value);
+                else if (!ks[at.Length].Contains("*")) g.transform.Find(ks[at.Length]);
+            }
+            if (scripts.Contains("inactive")) SetActive(g, false);
             foreach (var script in scripts) if (script != "inactive" && !script.Contains("=")) g.GetComponent(script);
         }
 
