@@ -11,6 +11,7 @@ namespace UnityEngine
         internal bool m_active = true;
         internal bool m_placeholder;   // root of a blank stand-in tree (missing prefab/art)
         internal bool m_asset;         // loaded asset (prefab): not in the scene, no life cycle
+        internal bool m_only;          // the prefab list gives all its scripts ("only"): none is added on request
         internal bool m_dontDestroy;
         string m_tag = "Untagged";
 
@@ -53,7 +54,7 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             foreach (var c in m_comps) if (type.IsInstanceOfType(c)) return c;
-            return InPlaceholder && Engine.CanAdd(type) ? AddComponent(type) : null;
+            return InPlaceholder && !m_only && Engine.CanAdd(type) ? AddComponent(type) : null;
         }
         public Component GetComponent(string type)
         {
@@ -95,7 +96,7 @@ namespace UnityEngine
         {
             Component r = null;
             Walk(includeInactive, c => { if (type.IsInstanceOfType(c)) { r = c; return true; } return false; });
-            if (r == null && InPlaceholder && Engine.CanAdd(type)) r = AddComponent(type);
+            if (r == null && InPlaceholder && !m_only && Engine.CanAdd(type)) r = AddComponent(type);
             return r;
         }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
