@@ -11,7 +11,7 @@ namespace UnityEngine
         internal bool m_active = true;
         internal bool m_placeholder;   // root of a blank stand-in tree (missing prefab/art)
         internal bool m_asset;         // loaded asset (prefab): not in the scene, no life cycle
-        internal bool m_only;          // the prefab list gives all its scripts ("only"): none is added on request
+        internal bool m_only;          // the prefab list gives all it holds ("only"): no script or child is added on request
         internal bool m_dontDestroy;
         string m_tag = "Untagged";
 

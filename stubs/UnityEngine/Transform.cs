@@ -70,7 +70,7 @@ namespace UnityEngine
                 foreach (var k in t.m_kids) if (k.m_go.name == part) { hit = k; break; }
                 if (hit == null)
                 {
-                    if (!m_go.InPlaceholder) return null;
+                    if (!m_go.InPlaceholder || t.m_go.m_only) return null;
                     hit = Engine.NewChild(part, t);
                 }
                 t = hit;
