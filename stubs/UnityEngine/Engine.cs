@@ -248,12 +248,8 @@ namespace UnityEngine
         }
 
         // The children listed under `path` (made blank, as the prefab held them), then its listed scripts;
-<<<<<<< HEAD
-        // the word "inactive" among them: the prefab held the object inactive; "field=N": a script's array field held N entries.
-=======
         // the word "inactive" among them: the prefab held the object inactive; "field=N": a script's array field held N entries;
         // "only": the listed scripts and children are all it held (GetComponent and Find add no other).
->>>>>>> scratch
         // A "*" in a listed path stands for any name (e.g. every dialog prefab "_D_*").
         internal static void MakeListed(GameObject g, string path)
         {
@@ -271,7 +267,8 @@ namespace UnityEngine
                 else if (!ks[at.Length].Contains("*")) g.transform.Find(ks[at.Length]);
             }
             if (scripts.Contains("inactive")) SetActive(g, false);
-            foreach (var script in scripts) if (script != "inactive" && !script.Contains("=")) g.GetComponent(script);
+            foreach (var script in scripts) if (script != "inactive" && script != "only" && !script.Contains("=")) g.GetComponent(script);
+            g.m_only = scripts.Contains("only");
         }
 
         // ---- scene roots --------------------------------------------------------------------
