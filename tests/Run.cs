@@ -57,6 +57,15 @@ public sealed class Run : IDisposable
         lock (output) return output.ToString();
     }
 
+    /// The commands that bring a new account from the login screen into the city (as CityTests), then the given ones.
+    public static string[] IntoCity(string account, params string[] then)
+    {
+        var c = new System.Collections.Generic.List<string> { "wait 3", "type AccountField " + account, "type PasswordField pw", "click _btnLogin",
+            "click _btnStartGame", "wait 10", "click _btnSkip", "wait 5", "click IntoGameButton", "wait 15" };
+        c.AddRange(then);
+        return c.ToArray();
+    }
+
     public void Dispose()
     {
         if (_server != null && !_server.HasExited) _server.Kill();

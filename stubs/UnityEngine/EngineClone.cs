@@ -36,7 +36,7 @@ namespace UnityEngine
         {
             var st = src.transform;
             var g = new GameObject(src.name, st is RectTransform, true)
-            { m_active = src.m_active, tag = src.tag, layer = src.layer, m_placeholder = src.m_placeholder, hideFlags = src.hideFlags };
+            { m_active = src.m_active, tag = src.tag, layer = src.layer, m_placeholder = src.m_placeholder, m_only = src.m_only, hideFlags = src.hideFlags };
             var t = g.transform;
             map[src] = g; map[st] = t;
             t.m_pos = st.m_pos; t.m_rot = st.m_rot; t.m_scale = st.m_scale;
