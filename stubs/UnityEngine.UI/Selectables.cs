@@ -123,7 +123,12 @@ namespace UnityEngine.UI
         bool m_Dragging;
         protected ScrollRect() { }
 
-        public RectTransform content { get => m_Content; set => m_Content = value; }
+        // In a blank placeholder the content is Viewport/Content, the layout of Unity's own scroll view.
+        public RectTransform content
+        {
+            get { if (m_Content == null && m_go != null && m_go.InPlaceholder) m_Content = transform.Find("Viewport/Content").GetComponent<RectTransform>(); return m_Content; }
+            set => m_Content = value;
+        }
         public bool vertical { get => m_Vertical; set => m_Vertical = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
         public Vector2 velocity { get; set; }
