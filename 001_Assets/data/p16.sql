@@ -208,8 +208,8 @@ INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,re
  (4,13002,'Speed-up supply',2,'Five 1 h speed-ups','',5,3,1000,1000,0,'','','','0|0',2,100,0,0,1,3,0),
  (5,13001,'Free supply',2,'A 5 min speed-up','',1,4,0,0,0,'','','','0|0',0,100,0,0,0,3,0),
  (6,40006,'Supply gift',5,'Paid gift','10|300,13003|1',1,5,200,300,0,'','','','',0,100,0,0,0,4,0),
- (71,0,'Resource robot gift',1,'Opens the resource robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0),
- (73,0,'Research robot gift',1,'Opens the research robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0);
+ (71,16001,'Resource robot gift',1,'Opens the resource robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0),
+ (73,16001,'Research robot gift',1,'Opens the research robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0);
 INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.'),
  (101,1,'Welcome gift','A gift for a new commander','Welcome, commander','Your base is ready. Take this gift to start.'),
  (170,2,'Mail from {0}','{0}','Mail from {0}','{0}'),(171,2,'Scout report','Scouted {0}','Scout report',''),

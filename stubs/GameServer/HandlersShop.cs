@@ -28,6 +28,7 @@ public sealed class ShopGoodsRow
     public int itemid { get; set; }
     public int type { get; set; }
     public string gift_contents { get; set; }
+    public string condition { get; set; }
     public int count { get; set; }
     public int reduce_buy_gold { get; set; }
     public int max_gold { get; set; }
@@ -209,14 +210,18 @@ public static partial class Handlers
     }
 
     private static ShopGoodsRow[] ShopGoods() => Config.Db.Query<ShopGoodsRow>(
-        "select id, itemid, type, gift_contents, count, reduce_buy_gold, max_gold, buy_itemid, shop_exp from cfg_vip_shop").ToArray();
+        "select id, itemid, type, gift_contents, condition, count, reduce_buy_gold, max_gold, buy_itemid, shop_exp from cfg_vip_shop").ToArray();
+
+    /// <summary>Goods on sale at the profile's closeness level: a condition "shop_lv|n" holds them back below level n.</summary>
+    private static ShopGoodsRow[] ShopGoods(Profile p) => ShopGoods()
+        .Where(g => !(g.condition ?? "").StartsWith("shop_lv|") || p.ShopLevel >= int.Parse(g.condition.Split('|')[1])).ToArray();
 
     /// <summary>getVipShopInfo -> VipShopStatus: every configured good at its plain price (no discounts);
     /// max_buy 0 hides a sold-out gift (type 1) or supply (type 2) until the restock.</summary>
     private static Reply VipShopInfo(Profile p, JsonArray a)
     {
         long ts = ShopRestock(p);
-        var goods = ShopGoods();
+        var goods = ShopGoods(p);
         var sell = goods.Select(g => (JsonNode)new JsonObject
         {
             ["id"] = g.id, ["type"] = g.type, ["reduce_buy"] = 0, ["normal_buy"] = 0, ["enable_reduce"] = 0,
@@ -244,7 +249,7 @@ public static partial class Handlers
     {
         int id = ShopN(a[0]), count = ShopN(a[1]);
         ShopRestock(p);
-        var g = ShopGoods().FirstOrDefault(r => r.id == id);
+        var g = ShopGoods(p).FirstOrDefault(r => r.id == id);
         if (g == null || count < 1) return Reply.Fail("no such goods");
         if (p.ShopSoldOut.Contains(id)) return Reply.Fail("sold out");
         (string cost, string get) = g.type switch
