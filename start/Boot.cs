@@ -133,7 +133,7 @@ public static class Boot
         var shown = Shown().ToList();
         var t = shown.FirstOrDefault(x => PathOf(x) == what)
             ?? shown.LastOrDefault(x => PathOf(x).EndsWith("/" + what))
-            ?? shown.LastOrDefault(x => (x.GetComponent<Selectable>() != null || x.GetComponent<IPointerClickHandler>() != null)
+            ?? shown.LastOrDefault(x => x.GetComponents<Component>().Any(c => c is Selectable || c is IPointerClickHandler)
                 && x.GetComponentsInChildren<Text>().Any(tx => tx.text == what));
         return t == null ? null : t.gameObject;
     }
