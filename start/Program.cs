@@ -37,6 +37,7 @@ static class Program
                 Console.WriteLine("> ");
             }
         }
+        Environment.Exit(0); // the process ends as the engine's would, with the sockets' threads in it
         return 0;
     }
 

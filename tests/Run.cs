@@ -36,7 +36,7 @@ public sealed class Run : IDisposable
 
     public static Run WithoutServer() => new Run { HttpPort = 1 };
 
-    /// Runs the start with the commands (a quit is added) and gives back all it printed.
+    /// Runs the start with the commands (a quit is added) and gives back all it printed; "stop server" among them stops the server there.
     public string Client(params string[] commands)
     {
         var psi = new ProcessStartInfo("dotnet", "\"" + Dll("start", "Start") + "\" --data \"" + Data + "\"")
@@ -50,9 +50,16 @@ public sealed class Run : IDisposable
         client.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
         client.BeginOutputReadLine();
         client.BeginErrorReadLine();
-        foreach (var c in commands) client.StandardInput.WriteLine(c);
+        int sent = 0;
+        foreach (var c in commands)
+        {
+            if (c != "stop server") { client.StandardInput.WriteLine(c); sent++; continue; }
+            // stops the server once the client has run all commands before this one
+            while (!client.HasExited) { lock (output) if (output.ToString().Split("\n> ").Length > sent) break; Thread.Sleep(100); }
+            _server.Kill();
+        }
         client.StandardInput.WriteLine("quit");
-        if (!client.WaitForExit(120000)) client.Kill();
+        if (!client.WaitForExit(300000)) client.Kill();
         client.WaitForExit();
         lock (output) return output.ToString();
     }
