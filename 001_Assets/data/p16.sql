@@ -255,9 +255,10 @@ INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2
  (2006,3,'Double gold','Gold bought during the event comes doubled',0),(2014,4,'Workshop speed-up','Materials take half the time',0),
  (2012,5,'Battle speed-up','Battles take half the time',0);
 INSERT INTO cfg_act_2003 VALUES(1,'Log in',1,1,'Day 1',1,1,1,'','10|50',1);
--- act_2019: mission_group 1 counts building upgrades, 2 taxes collected; mission_finish how many; one of reward_0..2 dealt
+-- act_2019: mission_group 1 counts building upgrades, 2 taxes collected, 3 shop goods bought; mission_finish how many; one of reward_0..2 dealt
 INSERT INTO cfg_act_2019 VALUES(1,'Upgrade a building',1,'1','11|150,10|10','11|150,10|20','11|150,10|30'),
- (2,'Collect tax once',2,'1','11|3100,1|1000','11|3100,2|1000','11|3100,3|1000');
+ (2,'Collect tax once',2,'1','11|3100,1|1000','11|3100,2|1000','11|3100,3|1000'),
+ (3,'Buy in the shop',3,'1','11|150,10|10','11|150,10|10','11|150,10|10');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
 INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
 -- payment: price 'rmb,dollar' (PayCurrency order; the rmb price an int); gold packs 20091-20096 (rmb) and

@@ -18,9 +18,10 @@ public static partial class Handlers
         Table["getActList"] = (p, a) => new JsonObject { ["in_act"] = ActList(p, false), ["future_act"] = ActList(p, true) };
         Table["getActDetail"] = (p, a) => ActRunning(ShopN(a[0])) ? ActInfo(p, ShopN(a[0])) : Reply.Fail("no such activity");
         Table["getAct2019Reward"] = Act2019Reward;
-        // activity 2019's mission kinds (cfg_act_2019.mission_group): 1 building upgrades started, 2 taxes collected
+        // activity 2019's mission kinds (cfg_act_2019.mission_group): 1 building upgrades started, 2 taxes collected, 3 shop goods bought
         ActCount("doBuildingLvUp", 1);
         ActCount("gainTax", 2);
+        ActCount("buyVipShopItem", 3);
     }
 
     private sealed class ActMissionRow
