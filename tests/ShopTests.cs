@@ -1,0 +1,59 @@
+using Xunit;
+
+// Bag, items, shop, mall and pay, through the start and the stand-in server.
+public class ShopTests
+{
+    const string Shop = "click City/Scene/MainBuildings/Building009/0/0";
+
+    [Fact]
+    public void AShopItemBoughtWithGoldSpendsGoldShowsInTheBagAndCanBeUsed()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop1", "click Btn_Next", Shop, "wait 2", "click Metal x10000", "click ButtonA1",
+                "click Button_02", "wait 2", "click __BtnClose", "click Button_Bag", "wait 1", "click Btn_use", "wait 1",
+                "click Main/Button/Btn_use", "wait 2", "click __BtnClose", "wait 1"));
+            Assert.Contains("_Mall_002/Banner/Text_intimacy \"亲密度 Lv.1\"", screen);
+            Assert.Contains("DialogRoot/_D_BuyMallItem(Clone)/Main_02/Text_Title \"Metal x10000\"", screen);
+            Assert.Contains("Top/Money/TextGold \"960\"", screen);
+            Assert.Contains("Content_1/List_01(Clone)/Text_name \"<Color=#CCCCCCFF>Metal x10000</Color>\"", screen);
+            Assert.Contains("Content_1/List_01(Clone)/Icon/Text_num \"x2\"", screen);
+            Assert.Contains("DialogRoot/_D_BagUseItem(Clone)/Main/Text_get", screen);
+            Assert.Contains("Top/Nub/01/TextMetal \"60K\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TheDailySignInRewardIsTakenFromTheMall()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop2", "click Btn_Next", Shop, "wait 2", "click Btn_Menu3", "wait 1", "click Btn_get", "wait 2"));
+            Assert.Contains("_Mall_003/Text_note2 \"当前拥有1个星际宝箱\"", screen);
+            Assert.Contains("_Mall_003/Rewards/0(Clone)/Text_name \"Guard shard\"", screen);
+            Assert.Contains("_Mall_003/Rewards/0(Clone)/Text_name \"Speed-up 5 min\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void RealMoneyGiftsAndTopUpsShowTheLocalPlatformsRefusalAndTooLittleGoldLeadsToTheTopUp()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop3", "click Btn_Next", Shop, "wait 2", "click Supply gift", "wait 1", "click Main_01/Button_Buy",
+                "wait 1", "click _btnNo", "click _D_BuyMallItem(Clone)/__BtnClose", "click Metal x10000", "click ButtonA10", "click ButtonA10",
+                "click ButtonA10", "click ButtonA10", "click ButtonA10", "click ButtonA10", "click Button_02", "wait 1", "click Inf_04/Button",
+                "wait 2", "click $ 4.99", "wait 1"));
+            Assert.Contains("DialogRoot/_D_BuyMallItem(Clone)/Main_01/Button_Buy/TextPriceWithDis \"$ 1.99\"", screen);
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"local平台无法购买\"", screen);
+            Assert.Contains("Main_02/Button_02/TextPriceWithDis \"1220\"", screen);
+            Assert.Contains("DialogRoot/_D_JumpConfirm(Clone)/Inf_04/Button [button]", screen);
+            Assert.Contains("ContentSys/PayItemPref(Clone)/Text_Name \"Gold x300\"", screen);
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"购买 Gold x300,价格 $ 4.99\"", screen);
+            Assert.DoesNotContain("Top/Money/TextGold \"-", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+}
