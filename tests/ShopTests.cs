@@ -38,20 +38,21 @@ public class ShopTests
     }
 
     [Fact]
-    public void RealMoneyGiftsAndTopUpsShowTheLocalPlatformsRefusalAndTooLittleGoldLeadsToTheTopUp()
+    public void RealMoneyGiftsTopUpsAndTheMonthCardShowTheLocalPlatformsRefusalAndTooLittleGoldLeadsToTheTopUp()
     {
         using (var run = Run.WithServer())
         {
             var screen = run.Client(Run.IntoCity("shop3", "click Btn_Next", Shop, "wait 2", "click Supply gift", "wait 1", "click Main_01/Button_Buy",
                 "wait 1", "click _btnNo", "click _D_BuyMallItem(Clone)/__BtnClose", "click Metal x10000", "click ButtonA10", "click ButtonA10",
                 "click ButtonA10", "click ButtonA10", "click ButtonA10", "click ButtonA10", "click Button_02", "wait 1", "click Inf_04/Button",
-                "wait 2", "click $ 4.99", "wait 1"));
+                "wait 2", "click $ 4.99", "wait 1", "click _btnNo", "click Btn_Tab2", "wait 1", "click Tab_MonthCard/01/Button", "wait 1"));
             Assert.Contains("DialogRoot/_D_BuyMallItem(Clone)/Main_01/Button_Buy/TextPriceWithDis \"$ 1.99\"", screen);
             Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"local平台无法购买\"", screen);
             Assert.Contains("Main_02/Button_02/TextPriceWithDis \"1220\"", screen);
             Assert.Contains("DialogRoot/_D_JumpConfirm(Clone)/Inf_04/Button [button]", screen);
             Assert.Contains("ContentSys/PayItemPref(Clone)/Text_Name \"Gold x300\"", screen);
             Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"购买 Gold x300,价格 $ 4.99\"", screen);
+            Assert.Contains("AlertRoot/AlertYesNoWithPrompt(Clone)/AlertText \"购买 Month card,价格 $ 4.99\"", screen);
             Assert.DoesNotContain("Top/Money/TextGold \"-", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
