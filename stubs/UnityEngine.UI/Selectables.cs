@@ -123,7 +123,8 @@ namespace UnityEngine.UI
         bool m_Dragging;
         protected ScrollRect() { }
 
-        public RectTransform content { get => m_Content; set => m_Content = value; }
+        // a blank stand-in (no prefab) holds its content where Unity's default scroll view does
+        public RectTransform content { get => m_Content != null || !gameObject.InPlaceholder ? m_Content : m_Content = (RectTransform)transform.Find("Viewport/Content"); set => m_Content = value; }
         public bool vertical { get => m_Vertical; set => m_Vertical = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
         public Vector2 velocity { get; set; }
