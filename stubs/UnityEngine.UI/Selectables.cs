@@ -123,12 +123,8 @@ namespace UnityEngine.UI
         bool m_Dragging;
         protected ScrollRect() { }
 
-        // A placeholder's scroll view holds the default layout that a prefab's would: Viewport/Content.
-        public RectTransform content
-        {
-            get => m_Content != null || m_go == null || !m_go.InPlaceholder ? m_Content : m_Content = transform.Find("Viewport/Content").gameObject.GetComponent<RectTransform>();
-            set => m_Content = value;
-        }
+        // a blank stand-in (no prefab) holds its content where Unity's default scroll view does
+        public RectTransform content { get => m_Content != null || !gameObject.InPlaceholder ? m_Content : m_Content = (RectTransform)transform.Find("Viewport/Content"); set => m_Content = value; }
         public bool vertical { get => m_Vertical; set => m_Vertical = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
         public Vector2 velocity { get; set; }
