@@ -57,4 +57,16 @@ public class ShopTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void BuyingStaminaWhenItIsFullShowsTheCodesMessage()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop4", "click Btn_Next", "click ButtonPlayerInfo", "wait 2", "click AddButton", "wait 1"));
+            Assert.Contains("User_Inf/SliderTili/TextTili \"100/100\"", screen);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"行动力已满，无需购买\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }

@@ -216,7 +216,7 @@ public static partial class Handlers
     private static ShopGoodsRow[] ShopGoods(Profile p) => ShopGoods()
         .Where(g => !(g.condition ?? "").StartsWith("shop_lv|") || p.ShopLevel >= int.Parse(g.condition.Split('|')[1])).ToArray();
 
-    /// <summary>getVipShopInfo -> VipShopStatus: every configured good at its plain price (no discounts);
+    /// <summary>getVipShopInfo -> VipShopStatus: every good on sale at the closeness level, at its plain price (no discounts);
     /// max_buy 0 hides a sold-out gift (type 1) or supply (type 2) until the restock.</summary>
     private static Reply VipShopInfo(Profile p, JsonArray a)
     {
