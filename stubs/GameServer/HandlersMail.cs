@@ -97,7 +97,8 @@ public static partial class Handlers
 
     /// <summary>
     /// sendMailToUser [uid, text, mid replied to or 0] -> [1, "cost id|-count"]: the same faction pays
-    /// 1000 crystal (item 2), another 2 gold (item 10), as _D_Tips_SendMail tells. An account gets the
+    /// 1000 crystal (item 2), another 2 gold (item 10), as _D_Tips_SendMail tells; a kept player or the
+    /// pen pal only takes it. An account gets the
     /// mail (type 170, params "name&amp;text&amp;name&amp;text") and, if signed in, push 2013.
     /// </summary>
     private static Reply SendMailToUser(Profile p, JsonArray a)
@@ -106,8 +107,9 @@ public static partial class Handlers
         if (string.IsNullOrEmpty(text)) return Reply.Fail("the mail is empty");
         int uid = MailArg(a, 0), replyTo = MailArg(a, 2);
         var target = Profile.ByUid(uid);
-        if (target == null && uid != Profile.PenPalUid) return Reply.Fail("no such commander");
-        long state = target != null ? Profile.MailNum(target.Player["ustate"]) : Profile.PenPalState;
+        var kept = Profile.KeptPlayers.FirstOrDefault(k => k.Uid == uid);
+        if (target == null && kept == null && uid != Profile.PenPalUid) return Reply.Fail("no such commander");
+        long state = target != null ? Profile.MailNum(target.Player["ustate"]) : kept?.State ?? Profile.PenPalState;
         bool same = state == Profile.MailNum(p.Player["ustate"]);
         string cost = same ? "2|-1000" : "10|-2";
         if (same ? Profile.MailNum(p.Res["num_crystal"]) < 1000 : Profile.MailNum(p.Player["ugold"]) < 2)
