@@ -1,0 +1,62 @@
+using Xunit;
+
+// Mail (issue 13): the inbox, reading, claiming, deleting, sharing and sending, through the start and the stand-in server.
+public class MailTests
+{
+    const string Yes = "click AlertRoot/AlertYesNo(Clone)/_btnYes";
+
+    [Fact]
+    public void TheInboxListsTheMailsUnreadAndClaimingTheGiftFillsTheBag()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("mailgift", "click Btn_Next", "click Button_Mail", "wait 2",
+                "click Btn_Tap/Btn_02", "wait 1", "click Btn_Tap/Btn_01", "wait 1", "click Btn_open", "wait 2", "click Btn_get", "wait 2",
+                "click DialogRoot/_D_Top_Email(Clone)/__BtnClose", "click DialogRoot/_D_Email(Clone)/__BtnClose", "click Button_Bag", "wait 2"));
+            Assert.Contains("Tab_01/Viewport/Content/Mail_01(Clone)/Text_title \"Welcome gift\"", screen);
+            Assert.Contains("_D_Email(Clone)/Btns/Btn_readall [button]", screen);
+            Assert.Contains("Tab_02/Viewport/Content/Mail_01(Clone)/Text_title \"Mail from Alice\"", screen);
+            Assert.Contains("Tab_02/Viewport/Content/Mail_01(Clone)/Text_title \"Scout report\"", screen);
+            Assert.Contains("MailTab1/Msg/Text_Title \"Welcome, commander\"", screen);
+            Assert.Contains("MailTab1/Prize/Btn_get \"已领取\" [button, off]", screen);
+            Assert.Contains("_D_Email(Clone)/Btns/Btn_readall [button, off]", screen);
+            Assert.Contains("Top/Money/TextGold \"1100\"", screen);
+            Assert.Contains("_D_Bag(Clone)/Tap_T1/Scroll_root/Viewport/ContentsAll/Content_1/List_01(Clone)/Text_name \"<Color=#CCCCCCFF>Speed-up 5 min</Color>\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void AReportIsDeletedAndAScoutReportSharedToChat()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("mailshare", "click Btn_Next", "click Button_Mail", "wait 2", "click Btn_Tap/Btn_02", "wait 1",
+                "click Btn_open", "wait 1", "click Btn_dele1", Yes, "wait 1", "click Btn_open", "wait 1", "click Btn_share", Yes, "wait 2",
+                "click DialogRoot/_D_Top_Email(Clone)/__BtnClose", "click DialogRoot/_D_Email(Clone)/__BtnClose", "wait 1"));
+            Assert.Contains("MailTab2/FailView/view/Text_title \"Scout failed\"", screen);
+            Assert.Contains("HintWithBg(Clone)/Text \"删除成功\"", screen);
+            Assert.Contains("MailTab2/SuccessView/Viewport/Content/02/Text_soldier \"兵营总兵力为：300\"", screen);
+            Assert.Contains("HintWithBg(Clone)/Text \"分享成功\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void AMailToAPlayerIsSentForCrystalAndAnEmptyOneIsRefused()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("mailsend", "click Btn_Next", "click Bars/Chat/Image", "wait 1", "click Img_Head", "wait 2",
+                "click _btnSendMsg", "wait 1", "click Btn_send", Yes, "wait 1", "click AlertRoot/AlertOK(Clone)/_btn",
+                "type _D_Tips_SendMail(Clone)/InputField Shall we trade?", "click Btn_send", Yes, "wait 2",
+                "click DialogRoot/_D_CheckPlayerInfo(Clone)/__BtnClose", "click DialogRoot/_D_Talk(Clone)/__BtnClose", "wait 1"));
+            Assert.Contains("_D_CheckPlayerInfo(Clone)/GameObject/Text/_txtName \"Orion-1\"", screen);
+            Assert.Contains("AlertYesNo(Clone)/AlertText \"本次发送需要消耗Crystal×1000，确定发送么？\"", screen);
+            Assert.Contains("AlertOK(Clone)/AlertText \"请不要发送无意义的信息\"", screen);
+            Assert.Contains("HintWithBg(Clone)/Text \"邮件已发送\"", screen);
+            Assert.Contains("TextCrystal \"49K\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+}
