@@ -69,4 +69,17 @@ public class ShopTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void AGiftCodeTypedInTheSettingsIsRefused()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop5", "click Button_Show2nd", "click Button_Setting", "wait 1", "click Button_Cdkey", "wait 1",
+                "type Input_Field ABCD1234", "click Btn_Confirm", "wait 2"));
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"invalid code\"", screen);
+            Assert.Contains("Top/Money/TextGold \"1000\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
