@@ -92,4 +92,35 @@ public class BuildingTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void TheAutoBuildCrewIsBoughtStartsAnUpgradeAndStops()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("bld-auto", "click Btn_Next", "click pfb_CityOutline(Clone)/Button", "wait 3",
+                "click Layout/103/StartBuild", "wait 2", "click _btnYes", "wait 3", "click Layout/103/StopBuild", "wait 2"));
+            Assert.Contains("AlertRoot/AlertYesNoWithPrompt(Clone)/AlertText \"是否花费100氪晶购买自动建造功能?\"", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"自动建造已经开启\"", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"开始建造Lv.2金属矿场\"", screen);
+            Assert.Contains("City/UI/pfb_CityOutline(Clone)/Main/Layout/103/Unlock/Process \"<Color=#00ff33ff>9</Color>/10\"", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"自动建造现已关闭\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TheBuildQueueOverviewListsUpgradesAndStartsOne()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("bld-queue", "click Btn_Next", "click Btn_QuickFree", "wait 1", "click Btn_Build", "wait 2",
+                "click Obj_free/Btn_up", "wait 2"));
+            Assert.Contains("DialogRoot/_D_PlayerInfo(Clone)/Tab_2/ScrollView/Viewport/Content/0(Clone)/Text_buildingname \"指挥中心 Lv.1 -> Lv.2\"", screen);
+            Assert.Contains("DialogRoot/_D_PlayerInfo(Clone)/Tab_2/ScrollView/Viewport/Content/0(Clone)/Obj_free/Text_needtime \"建造时间:00:05:00\"", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"开始建造Lv.2能源矿场\"", screen);
+            Assert.Contains("DialogRoot/_D_PlayerInfo(Clone)/Tab_2/ScrollView/Viewport/Content/0(Clone)/Obj_busy/Slider/Text_lefttime \"00:00:5", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
