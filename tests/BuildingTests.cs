@@ -10,7 +10,7 @@ public class BuildingTests
         using (var run = Run.WithServer())
         {
             var commands = new System.Collections.Generic.List<string> { "click Btn_Next" };
-            foreach (var b in new[] { "Building010", "Building031", "Building021", "Building008", "Building006", "Building028", "Metal101" })
+            foreach (var b in new[] { "Building010", "Building031", "Building021", "Building008", "Building006", "Building009", "Building028", "Metal101" })
                 commands.AddRange(new[] { "click " + b + "/0/0", "wait 1", "click __BtnClose", "wait 1" });
             var screen = run.Client(Run.IntoCity("bld-open", commands.ToArray()));
             Assert.Contains("DialogRoot/_D_CommandCenter(Clone)/__TextLvTitle \"Lv.1 指挥中心\"", screen);
@@ -22,6 +22,7 @@ public class BuildingTests
             Assert.Contains("DialogRoot/_D_RobotFactory(Clone)/__TextLvTitle \"Lv.1 第1兵营\"", screen);
             Assert.Contains("DialogRoot/_D_Shipyard(Clone)/__TextLvTitle \"Lv.1 军港\"", screen);
             Assert.Contains("DialogRoot/_D_TechCenter(Clone)/__TextLvTitle \"Lv.1 研究中心\"", screen);
+            Assert.Contains("DialogRoot/_D_Mall(Clone)/__BtnClose [button]", screen);
             Assert.Contains("DialogRoot/_D_Workshop(Clone)/__TextLvTitle \"Lv.1 材料工厂\"", screen);
             Assert.Contains("DialogRoot/_D_Top_Building(Clone)/BuildingInfo/Text_Name \"Lv.1 金属矿场\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
