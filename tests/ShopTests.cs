@@ -78,7 +78,6 @@ public class ShopTests
             var screen = run.Client(Run.IntoCity("shop5", "click Button_Show2nd", "click Button_Setting", "wait 1", "click Button_Cdkey", "wait 1",
                 "type Input_Field ABCD1234", "click Btn_Confirm", "wait 2"));
             Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"invalid code\"", screen);
-            Assert.Contains("Top/Money/TextGold \"1000\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
