@@ -1,0 +1,65 @@
+using System.Linq;
+using Xunit;
+
+// Missions (issue 15): the popup on push 2032 and its claim, the mission list, the task bar.
+public class MissionTests
+{
+    static string Last(string output) => output.Split("\n> ").Last(s => s.Trim().Length > 0);
+
+    [Fact]
+    public void TowingInTheShipFinishesTheFirstMissionItsPopupShowsAndTheClaimAddsTheReward()
+    {
+        using (var run = Run.WithServer())
+        {
+            var output = run.Client(Run.IntoCity("mia", "click Btn_Next", "wait 2", "click __Mesh", "wait 5", "screen", "click ButtonGet", "wait 3"));
+            Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Welcome, commander. A damaged ship drifts near the base. Tap it to tow it in.\"", output);
+            Assert.Contains("TaskBar_01/Text_progress \"完成进度:<Color=#ffff7dff>1</Color>/1\"", output);
+            Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Rescue the drifting ship\"", output);
+            Assert.Contains("_D_MissionAccomplished(Clone)/Main/ScrollRect/ViewPoint/ItemGrid/ItemPref(Clone)/CountText \"x1000\"", output);
+            var screen = Last(output);
+            Assert.Contains("Top/Nub/01/TextMetal \"51K\"", screen);
+            Assert.Contains("HintReward(Clone)/01/Text_Count \"x1000\"", screen);
+            Assert.Contains("Mask/Main/Image/Text_desc \"[主线]Drive off the raiders\"", screen);
+            Assert.DoesNotContain("_D_MissionAccomplished", screen);
+            Assert.DoesNotContain("[Exception]", output);
+        }
+    }
+
+    [Fact]
+    public void TheMissionListOpensOnceTheFirstMissionIsClaimedAndGoRunsAMissionsGuide()
+    {
+        using (var run = Run.WithServer())
+        {
+            var output = run.Client(Run.IntoCity("ned", "click Btn_Next", "wait 2", "click __Mesh", "wait 5", "click ButtonGet", "wait 3",
+                "click Button_Task", "wait 2", "screen", "click Busy/ButtonGoto", "wait 2"));
+            var screens = output.Split("\n> ");
+            var before = screens.First(s => s.Contains("_D_MissionAccomplished"));
+            Assert.DoesNotContain("Button_Task", before);
+            Assert.Contains("Button_Root_Main/Button_Bag [button]", before);
+            var list = screens.Last(s => s.Contains("_D_Mission(Clone)"));
+            Assert.Contains("Busy/Title \"[主线]Drive off the raiders(0/1)\"", list);
+            Assert.Contains("Busy/Title \"[支线]Collect tax(0/1)\"", list);
+            Assert.Contains("Busy/TextDesc \"Collect tax at the command centre once\"", list);
+            var screen = Last(output);
+            Assert.Contains("Button_Root_Main/Button_Task [button]", screen);
+            Assert.DoesNotContain("_D_Mission(Clone)", screen);
+            Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Tap the command centre to collect tax.\"", screen);
+            Assert.DoesNotContain("[Exception]", output);
+        }
+    }
+
+    [Fact]
+    public void TheTaskBarCountsTheMissionsAndATapGoesToOne()
+    {
+        using (var run = Run.WithServer())
+        {
+            var output = run.Client(Run.IntoCity("ola", "click Btn_Next", "wait 2", "click TaskBar_01/Btn_touch", "wait 2"));
+            var screen = Last(output);
+            Assert.Contains("TaskBar/Root/Mask/Main/Button/Text \"2\"", screen);
+            Assert.Contains("Mask/Main/Image/Text_desc \"[主线]Rescue the drifting ship\"", screen);
+            Assert.Contains("TaskBar_01/Text_name \"[支线]Collect tax\"", screen);
+            Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Tap the command centre to collect tax.\"", screen);
+            Assert.DoesNotContain("[Exception]", output);
+        }
+    }
+}
