@@ -81,4 +81,16 @@ public class ShopTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void ARewardIconShowsItsItemsTip()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop6", "click Btn_Next", Shop, "wait 2", "click Supply gift", "wait 1", "click Content/0(Clone)/Icon", "wait 1"));
+            Assert.Contains("DialogRoot/_D_ItemTip(Clone)/Tip/Text_name \"Speed-up 12 h\"", screen);
+            Assert.Contains("DialogRoot/_D_ItemTip(Clone)/Tip/Text_desc \"Cuts 12 hours\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
