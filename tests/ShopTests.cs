@@ -69,4 +69,28 @@ public class ShopTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void AGiftCodeTypedInTheSettingsIsRefused()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop5", "click Button_Show2nd", "click Button_Setting", "wait 1", "click Button_Cdkey", "wait 1",
+                "type Input_Field ABCD1234", "click Btn_Confirm", "wait 2"));
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"invalid code\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void ARewardIconShowsItsItemsTip()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop6", "click Btn_Next", Shop, "wait 2", "click Supply gift", "wait 1", "click Content/0(Clone)/Icon", "wait 1"));
+            Assert.Contains("DialogRoot/_D_ItemTip(Clone)/Tip/Text_name \"Speed-up 12 h\"", screen);
+            Assert.Contains("DialogRoot/_D_ItemTip(Clone)/Tip/Text_desc \"Cuts 12 hours\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
