@@ -268,6 +268,16 @@ namespace UnityEngine
             }
             if (scripts.Contains("inactive")) SetActive(g, false);
             foreach (var script in scripts) if (script != "inactive" && script != "only" && !script.Contains("=")) g.GetComponent(script);
+            // "field=PATH": a listed script's object field holds the child at PATH (e.g. a ScrollRect's m_Content).
+            foreach (var word in scripts)
+                if (word.Contains("=") && !int.TryParse(word.Split('=')[1], out _))
+                foreach (var c in g.m_comps.ToArray())
+                    for (var t = c.GetType(); t != null; t = t.BaseType)
+                        if (t.GetField(word.Split('=')[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)
+                        {
+                            var kid = g.transform.Find(word.Split('=')[1]);
+                            f.SetValue(c, f.FieldType == typeof(GameObject) ? kid.m_go : (object)kid.m_go.GetComponent(f.FieldType));
+                        }
             g.m_only = scripts.Contains("only");
         }
 
