@@ -64,6 +64,7 @@ namespace UnityEngine
         public Transform Find(string n)
         {
             var t = this;
+            if (n.Length == 0) return t;   // an empty path is the transform itself
             foreach (var part in n.Split('/'))
             {
                 Transform hit = null;
