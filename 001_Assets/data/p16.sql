@@ -147,12 +147,14 @@ INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 INSERT INTO cfg_talent VALUES(1001,1,1,1000,1,100,3600,1800,10,1),(1002,1,2,2000,2,200,3600,1800,10,2),
  (2001,2,1,3600,1,100,3600,1800,6,1),(2002,2,2,7200,2,200,3600,1800,6,2);
 
--- equipment: id unique
+-- equipment: id unique; 101/201/301 (model 0) are the weapon types' icons (DataEquip.GetEquipTypeIcon)
 INSERT INTO cfg_equip VALUES(1,1,1,'Light armor','Plain armor',1,1,0,0,0,0,10,0,0,50,'1001|1','equip_1','equip_1'),
  (2,1,1,'Light armor','Plain armor',1,2,0,0,0,0,20,0,0,80,'1001|2,1|1000','equip_1','equip_1'),
  (3,1,2,'Heavy cannon','A stronger cannon',2,1,20,0,0,0,0,0,0,0,'1001|2','equip_1','equip_1'),
  (4,2,1,'Light missile','Plain missile',1,1,0,0,10,0,0,0,0,0,'','equip_1','equip_1'),
- (5,2,2,'Heavy missile','A stronger missile',2,1,0,0,20,0,0,0,0,0,'1001|2','equip_1','equip_1');
+ (5,2,2,'Heavy missile','A stronger missile',2,1,0,0,20,0,0,0,0,0,'1001|2','equip_1','equip_1'),
+ (101,1,0,'Cannon','Cannon weapons',1,1,0,0,0,0,0,0,0,0,'','equip_1','equip_1'),(201,2,0,'Missile','Missile weapons',1,1,0,0,0,0,0,0,0,0,'','equip_1','equip_1'),
+ (301,3,0,'Laser','Laser weapons',1,1,0,0,0,0,0,0,0,0,'','equip_1','equip_1');
 INSERT INTO cfg_equip_slot VALUES(1,1),(2,5),(3,10);
 
 -- buildings of the starting city (pos = type for single ones, types 1-3 at type*100+1..8) at levels
@@ -208,6 +210,7 @@ INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,re
  (4,13002,'Speed-up supply',2,'Five 1 h speed-ups','',5,3,1000,1000,0,'','','','0|0',2,100,0,0,1,3,0),
  (5,13001,'Free supply',2,'A 5 min speed-up','',1,4,0,0,0,'','','','0|0',0,100,0,0,0,3,0),
  (6,40006,'Supply gift',5,'Paid gift','10|300,13003|1',1,5,200,300,0,'','','','',0,100,0,0,0,4,0),
+ (7,14101,'Ship draw ticket',3,'One ship draw','',1,6,10,10,0,'','','','0|0',10,100,0,0,1,1,0),
  (71,16001,'Resource robot gift',1,'Opens the resource robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0),
  (73,16001,'Research robot gift',1,'Opens the research robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0);
 INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.'),
