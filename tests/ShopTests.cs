@@ -93,4 +93,26 @@ public class ShopTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void TheShipLotteryDrawsFreeWithTicketsAndWithGoldAndOpensTheBox()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop7", "click Btn_Next", Shop, "wait 2", "click Ship draw ticket", "click ButtonA10", "click Button_02",
+                "wait 2", "click _D_BuyMallItem(Clone)/__BtnClose", "click Btn_Menu1", "wait 2", "click Main_01/btn_free", "wait 2", "click freeBtn", "wait 4",
+                "click _D_BoxReward(Clone)/__BtnClose", "wait 2", "click buy1Btn", "wait 4", "click _D_BoxReward(Clone)/__BtnClose", "wait 2",
+                "click buy10Btn", "wait 6", "screen", "click _D_BoxReward(Clone)/__BtnClose", "click _D_SpaceSales(Clone)/__BtnClose", "wait 1",
+                "click Main_02/btn_free", "wait 2", "click freeBtn", "wait 4", "click _D_BoxReward(Clone)/__BtnClose", "wait 2", "click buy1Btn", "wait 4",
+                "click _D_BoxReward(Clone)/__BtnClose", "wait 2", "click buy10Btn", "wait 2"));
+            Assert.Contains("_D_SpaceSales(Clone)/Tab/TipText \"免费造舰次数：<Color=#00FF00FF>5</Color>/5\"", screen);
+            Assert.Contains("_D_BoxReward(Clone)/Text_title \"造舰过程获得1000份Metal\"", screen);
+            Assert.Contains("_D_SpaceSales(Clone)/Tab/Inf/haveItemText \"×10\"", screen);
+            Assert.Contains("_D_BoxReward(Clone)/Text_title \"造舰过程获得10000份Metal\"", screen);
+            Assert.Contains("_D_SpaceSales(Clone)/Tab/02/buy1Btn/goldGo \"300\"", screen);
+            Assert.Contains("_D_BoxReward(Clone)/Obj_Consum/Text_num \"x590\"", screen);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"not enough gold\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
