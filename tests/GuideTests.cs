@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Xunit;
 
-// Guide and pushes (issue 19): the server time clock.
+// Guide and pushes (issue 19): the server time clock; the pushes a finished build and the auto-build crew send.
 public class GuideTests
 {
     [Fact]
@@ -16,6 +16,24 @@ public class GuideTests
             Assert.True(screen.Contains("ServerTime/Text_ServerTime \"服务器时间 " + now.ToString("HH:mm") + "\"")
                 || screen.Contains("ServerTime/Text_ServerTime \"服务器时间 " + now.AddMinutes(-1).ToString("HH:mm") + "\""), screen);
             Assert.DoesNotContain("[Exception]", output);
+        }
+    }
+
+    [Fact]
+    public void AFinishedCommandCentreOpensAMineSlotAndTheAutoBuildCrewsSpendingShowsInTheMenu()
+    {
+        using (var run = Run.WithServer())
+        {
+            // Lv.2 command centre: push 2027 "107" shows metal mine 107; the auto-build crew's own upgrade: push 2019 sets the metal
+            var screen = run.Client(Run.IntoCity("push-unlock", "click Btn_Next", "click Building010/0/0", "wait 1", "click BtnLvUp",
+                "wait 1", "click __BtnClose", "wait 2", "click SpeedUpBtn", "wait 1", "click List/01/Button", "click _btnYes", "wait 3",
+                "click Metal107/0/0", "wait 1", "click pfb_CityOutline(Clone)/Button", "wait 3", "click Layout/103/StartBuild", "wait 2",
+                "click _btnYes", "wait 3"));
+            Assert.Contains("City/Scene/MetalFields/Metal107/pfb_BuildingLock(Clone)/ImageBack/Text \"金属矿场\"", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"恭喜解锁新建筑:金属矿场\"", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"开始建造Lv.2金属矿场\"", screen);
+            Assert.Contains("City/UI/pfb_CityMainMenu(Clone)/Top/Nub/01/TextMetal \"47K\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
         }
     }
 }
