@@ -124,4 +124,17 @@ public class BuildingTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void AnUpgradeShortOfCrystalOffersWaysToGetItAndOneAboveTheCommandersLevelSaysSo()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("bld-short", "click Btn_Next", "click Building032/0/0", "wait 1", "click BtnLvUp", "wait 1",
+                "click __BtnClose", "wait 1", "click Building033/0/0", "wait 1", "click BtnLvUp", "wait 1"));
+            Assert.Contains("DialogRoot/_D_JumpConfirm(Clone)/Inf_01/Text \"指挥官，您的晶体不足！\\n是否通过下面途径前往获取？\"", screen);
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"指挥官等级不足2级，请先升级指挥官等级\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }

@@ -157,6 +157,7 @@ INSERT INTO cfg_equip_slot VALUES(1,1),(2,5),(3,10);
 
 -- buildings of the starting city (pos = type for single ones, types 1-3 at type*100+1..8) at levels
 -- 1 and 2 (resource fields to 3: their top level is rows-1); the costs are those of reaching a level
+-- (the crystal store's level 2 costs more crystal and the energy store's a higher commander than a new account has)
 INSERT INTO cfg_lv_building(building_level,building_type,need_metal,need_crystal,need_energy,need_time,"desc",desc2,building_exp,need_user_lv,need_main_lv,building_fight,auto_seq) VALUES
  (1,1,0,0,0,0,'Metal mine','Makes metal',0,1,1,10,1),(2,1,500,100,100,60,'Metal mine','Makes metal',10,1,1,20,1),(3,1,1000,200,200,120,'Metal mine','Makes metal',20,1,2,30,1),
  (1,2,0,0,0,0,'Crystal mine','Makes crystal',0,1,1,10,2),(2,2,100,500,100,60,'Crystal mine','Makes crystal',10,1,1,20,2),(3,2,200,1000,200,120,'Crystal mine','Makes crystal',20,1,2,30,2),
@@ -170,8 +171,8 @@ INSERT INTO cfg_lv_building(building_level,building_type,need_metal,need_crystal
  (1,23,0,0,0,0,'Robot factory','Makes robots',0,1,1,10,23),(2,23,600,300,300,90,'Robot factory','Makes robots',15,1,1,20,23),
  (1,28,0,0,0,0,'Workshop','Makes materials',0,1,1,10,28),(2,28,500,500,500,90,'Workshop','Makes materials',15,1,1,20,28),
  (1,31,0,0,0,0,'Metal store','Keeps metal safe',0,1,1,10,31),(2,31,400,200,200,60,'Metal store','Keeps metal safe',10,1,1,20,31),
- (1,32,0,0,0,0,'Crystal store','Keeps crystal safe',0,1,1,10,32),(2,32,200,400,200,60,'Crystal store','Keeps crystal safe',10,1,1,20,32),
- (1,33,0,0,0,0,'Energy store','Keeps energy safe',0,1,1,10,33),(2,33,200,200,400,60,'Energy store','Keeps energy safe',10,1,1,20,33);
+ (1,32,0,0,0,0,'Crystal store','Keeps crystal safe',0,1,1,10,32),(2,32,200,60000,200,60,'Crystal store','Keeps crystal safe',10,1,1,20,32),
+ (1,33,0,0,0,0,'Energy store','Keeps energy safe',0,1,1,10,33),(2,33,200,200,400,60,'Energy store','Keeps energy safe',10,2,1,20,33);
 INSERT INTO cfg_building_unlock VALUES(6,6,1,1,0,0,0),(8,8,1,1,0,0,0),(9,9,1,1,0,0,0),(10,10,1,0,0,0,0),(21,21,1,1,0,0,0),(22,22,1,1,0,0,0),
  (23,23,1,1,0,0,0),(28,28,1,1,0,0,0),(31,31,1,1,0,0,0),(32,32,1,1,0,0,0),(33,33,1,1,0,0,0),
  (101,1,1,1,0,0,0),(102,1,1,1,0,0,0),(103,1,1,1,0,0,0),(104,1,1,1,0,0,0),(105,1,1,1,0,0,0),(106,1,1,1,0,0,0),(107,1,1,2,0,0,0),(108,1,1,1,0,0,0),
