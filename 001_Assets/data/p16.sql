@@ -225,7 +225,9 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  (3,'Collect tax','Collect tax at the command centre once','3|1000','','gainTax|1',1,3,0,0,'2|6,1|10',2,0,1,0),
  (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,-3,0,0,'15|1',1,0,1,0),
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
- (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12);
+ (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12),
+ -- the land by the mines (_BlockUnlock's mission 30): its frame turns clickable while this is the main mission
+ (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'24|4',1,0,1,2);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
