@@ -73,23 +73,23 @@ INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,com
 INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','1|1000','20','Second rank','office_2',5),(3,'Sergeant','1|5000,2|2000','200','Third rank','office_3',10);
 INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
--- pirate stages: pos "x,y", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
-INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','0,0','','1001|1','1|1000','1|500',1,1,'',''),
- (2,'Stage 2','1,0','','1001|2','1|2000','1|800',1,1,'101',''),(3,'Stage 3','0,1','1','1002|1','2|2000','2|800',1,2,'',''),
- (4,'Stage 4','1,1','','1002|2','1|3000','1|1000',2,2,'103|0|0|50,102|0|0|30','');
+-- pirate stages: pos "column 1-5,row from 1", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
+INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','3,1','','100001|1','1|1000','1|500',1,1,'',''),
+ (2,'Stage 2','4,2','','100001|2','1|2000','1|800',1,1,'10000101',''),(3,'Stage 3','3,3','1','100002|1','2|2000','2|800',1,2,'',''),
+ (4,'Stage 4','2,4','','100002|2','1|3000','1|1000',2,2,'10000103|0|0|50,10000102|0|0|30','');
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
 INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,ship_trait,itemid,first_atk_ts,atk_interval,"desc",desc_key,turn_to_item_num,itemno,equip_slot_type,stat_mod,step_item_num_set,begin_stat_lv)
- VALUES(101,'Guard',1,'huwei_1',1,1,1,1,2001,1.0,2.0,'A light guard ship','Fast',10,10,'1,2','10|0|0|0|5|0|20','0|10|20|30',10),
- (102,'Cruiser',2,'xunyang_1',1,2,2,2,2002,1.5,2.5,'A cruiser','Tough',20,20,'1,2','0|0|10|0|8|2|30','0|10|20|30',10),
- (103,'Carrier',3,'hangmu_1',1,3,3,3,2003,2.0,3.0,'A carrier','Planes',30,30,'1,2','0|10|0|0|4|4|25','0|10|20|30',10);
+ VALUES(10000101,'Guard',1,'huwei_1',1,1,1,1,2001,1.0,2.0,'A light guard ship','Fast',10,10,'1,2','10|0|0|0|5|0|20','0|10|20|30',10),
+ (10000102,'Cruiser',2,'xunyang_1',1,2,2,2,2002,1.5,2.5,'A cruiser','Tough',20,20,'1,2','0|0|10|0|8|2|30','0|10|20|30',10),
+ (10000103,'Carrier',3,'hangmu_1',1,3,3,3,2003,2.0,3.0,'A carrier','Planes',30,30,'1,2','0|10|0|0|4|4|25','0|10|20|30',10);
 INSERT INTO cfg_lv_ship VALUES(1,1,0),(1,2,0),(1,3,0),(1,4,0),(1,5,0),(2,1,100),(2,2,100),(2,3,100),(2,4,100),(2,5,100),
  (3,1,300),(3,2,300),(3,3,300),(3,4,300),(3,5,300);
 INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
- VALUES(1001,'Pirate',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1),(1002,'Pirate Boss',2,'xunyang_1',1,2,20,20,20,0,10,10,0,300,0,2,1);
+ VALUES(100001,'Pirate',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1),(100002,'Pirate Boss',2,'xunyang_1',1,2,20,20,20,0,10,10,0,300,0,2,1);
 INSERT INTO cfg_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
  VALUES(3001,'Raider',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1);
-INSERT INTO cfg_special_monst VALUES(4001,'Guardian',2,'xunyang_1',1);
+INSERT INTO cfg_special_monst VALUES(1,'Guardian',2,'xunyang_1',1);
 INSERT INTO cfg_ship_qua VALUES(1,10000,1.0),(2,12000,1.1),(3,15000,1.2);
 INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,15,120);
 INSERT INTO cfg_fight VALUES(1,3,3,3,0,2,2,0,1),(2,2,2,2,0,3,3,1,1),(3,1,1,1,5,1,1,2,1),(4,2,2,2,0,2,2,2,1),(5,3,1,1,0,2,2,0,1);
@@ -226,7 +226,7 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
  (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
-INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
+INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'2002|5'),(50,100,10000102,2,'2002|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
 INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',90,80,1,2),('Vega','Rim','Citadel',50,50,5,1),('Vega','Rim','Bastion',80,60,5,2),
@@ -243,8 +243,8 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
  (25,'QuickResource',1,1,0),(26,'QuickCityMain',1,1,0),(27,'QuickWorldMain',1,1,0),(28,'ButtonSpace',4,1,0),
  (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0);
 INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(2001,'stage','2','','icon_stage');
-INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
- (2,20,2,'102,103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
+INSERT INTO cfg_ship_display VALUES(1,10,1,'10000101,10000102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
+ (2,20,2,'10000102,10000103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.'),
  (3,2,2,'','Guide','Welcome, commander. A damaged ship drifts near the base. Tap it to tow it in.'),
  (4,1,1,'','Guide','Raiders are closing on the base! Tap their ships to fight them off.'),
@@ -259,7 +259,7 @@ INSERT INTO cfg_act_2003 VALUES(1,'Log in',1,1,'Day 1',1,1,1,'','10|50',1);
 INSERT INTO cfg_act_2019 VALUES(1,'Upgrade a building',1,'1','11|150,10|10','11|150,10|20','11|150,10|30'),
  (2,'Collect tax once',2,'1','11|3100,1|1000','11|3100,2|1000','11|3100,3|1000');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
-INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
+INSERT INTO cfg_ship_tech_clone VALUES('1',1,10000101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,10000101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
 -- payment: price 'rmb,dollar' (PayCurrency order; the rmb price an int); gold packs 20091-20096 (rmb) and
 -- 20077-20081 (dollar), the month card 20071, a shop gift 20000 + cfg_vip_shop id
 INSERT INTO cfg_payment VALUES(20091,'Gold x60','6,0.99','60 gold',1),(20092,'Gold x300','30,4.99','300 gold',2),

@@ -23,11 +23,11 @@ public sealed partial class Profile
     /// </summary>
     private void FleetStart()
     {
-        var guard = FleetRules.NewShip(this, 101);
+        var guard = FleetRules.NewShip(this, 10000101);
         guard["status"] = 1; guard["team_id"] = 1; guard["seq"] = 1;
         guard["hp"] = (int)guard["hp_max"] / 2;
         Ships.Add(guard);
-        Ships.Add(FleetRules.NewShip(this, 102));
+        Ships.Add(FleetRules.NewShip(this, 10000102));
         ((JsonObject)Soldiers[0])["soldier_count"] = 5000;
         foreach (int type in new[] { 1, 2 })
             Equips.Add(new JsonObject

@@ -123,7 +123,8 @@ namespace UnityEngine.UI
         bool m_Dragging;
         protected ScrollRect() { }
 
-        public RectTransform content { get => m_Content; set => m_Content = value; }
+        // Unset (a placeholder prefab), it is the editor's default scroll view child Viewport/Content.
+        public RectTransform content { get => m_Content != null ? m_Content : (m_Content = transform.Find("Viewport/Content")?.GetComponent<RectTransform>()); set => m_Content = value; }
         public bool vertical { get => m_Vertical; set => m_Vertical = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
         public Vector2 velocity { get; set; }
@@ -140,13 +141,13 @@ namespace UnityEngine.UI
         }
         float GetNormalized(int axis)
         {
-            if (m_Content == null) return 0;
+            if (content == null) return 0;
             Bounds(axis, out var vMin, out var hidden, out var cMin);
             return hidden <= 0 ? (vMin > cMin ? 1 : 0) : (vMin - cMin) / hidden;
         }
         void SetNormalized(float value, int axis)
         {
-            if (m_Content == null) return;
+            if (content == null) return;
             Bounds(axis, out var vMin, out var hidden, out var cMin);
             var p = m_Content.anchoredPosition; p[axis] += vMin - value * hidden - cMin;
             SetContentPosition(p);
@@ -172,7 +173,7 @@ namespace UnityEngine.UI
         public virtual void OnInitializePotentialDrag(PointerEventData eventData) => velocity = Vector2.zero;
         public virtual void OnBeginDrag(PointerEventData eventData)
         {
-            if (!IsActive() || m_Content == null) return;
+            if (!IsActive() || content == null) return;
             m_PointerStart = Local(eventData); m_ContentStart = m_Content.anchoredPosition; m_Dragging = true;
         }
         public virtual void OnDrag(PointerEventData eventData)
