@@ -73,10 +73,10 @@ INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,com
 INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','1|1000','20','Second rank','office_2',5),(3,'Sergeant','1|5000,2|2000','200','Third rank','office_3',10);
 INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
--- pirate stages: pos "x,y", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
-INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','0,0','','1001|1','1|1000','1|500',1,1,'',''),
- (2,'Stage 2','1,0','','1001|2','1|2000','1|800',1,1,'10000101',''),(3,'Stage 3','0,1','1','1002|1','2|2000','2|800',1,2,'',''),
- (4,'Stage 4','1,1','','1002|2','1|3000','1|1000',2,2,'10000103|0|0|50,10000102|0|0|30','');
+-- pirate stages: pos "column 1-5,row from 1", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
+INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','3,1','','100001|1','1|1000','1|500',1,1,'',''),
+ (2,'Stage 2','4,2','','100001|2','1|2000','1|800',1,1,'10000101',''),(3,'Stage 3','3,3','1','100002|1','2|2000','2|800',1,2,'',''),
+ (4,'Stage 4','2,4','','100002|2','1|3000','1|1000',2,2,'10000103|0|0|50,10000102|0|0|30','');
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
 INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,ship_trait,itemid,first_atk_ts,atk_interval,"desc",desc_key,turn_to_item_num,itemno,equip_slot_type,stat_mod,step_item_num_set,begin_stat_lv)
@@ -86,10 +86,10 @@ INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,
 INSERT INTO cfg_lv_ship VALUES(1,1,0),(1,2,0),(1,3,0),(1,4,0),(1,5,0),(2,1,100),(2,2,100),(2,3,100),(2,4,100),(2,5,100),
  (3,1,300),(3,2,300),(3,3,300),(3,4,300),(3,5,300);
 INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
- VALUES(1001,'Pirate',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1),(1002,'Pirate Boss',2,'xunyang_1',1,2,20,20,20,0,10,10,0,300,0,2,1);
+ VALUES(100001,'Pirate',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1),(100002,'Pirate Boss',2,'xunyang_1',1,2,20,20,20,0,10,10,0,300,0,2,1);
 INSERT INTO cfg_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
  VALUES(3001,'Raider',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1);
-INSERT INTO cfg_special_monst VALUES(4001,'Guardian',2,'xunyang_1',1);
+INSERT INTO cfg_special_monst VALUES(1,'Guardian',2,'xunyang_1',1);
 INSERT INTO cfg_ship_qua VALUES(1,10000,1.0),(2,12000,1.1),(3,15000,1.2);
 INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,15,120);
 INSERT INTO cfg_fight VALUES(1,3,3,3,0,2,2,0,1),(2,2,2,2,0,3,3,1,1),(3,1,1,1,5,1,1,2,1),(4,2,2,2,0,2,2,2,1),(5,3,1,1,0,2,2,0,1);
