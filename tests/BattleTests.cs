@@ -18,4 +18,20 @@ public class BattleTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void AttackingTheFirstStagePlaysTheBattleAndShowsTheRewards()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("stageatk", "click Btn_Next", "click Button_Stages", "wait 3",
+                "click Rebel3/Normal/Button", "wait 2", "click Button_Atk1", "wait 5", "screen", "wait 30", "screen"));
+            Assert.Contains("Battle/BattleUI/Top/03/TextName \"Pirate\"", screen);
+            Assert.Contains("Battle/Atk/atkShips/Node1/PFB_ship_huwei_1(Clone)/_shipUi(Clone)/Slider [slider", screen);
+            Assert.Contains("DialogRoot/_D_BattleReward(Clone)/Root_Ships/Main/Ship1/Name \"Lv.1 Guard\"", screen);
+            Assert.Contains("DialogRoot/_D_BattleReward(Clone)/Root_Prizes/Main/Prize1/Count \"x1000\"", screen);
+            Assert.DoesNotContain("战斗发生错误", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }

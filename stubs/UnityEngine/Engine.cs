@@ -248,7 +248,7 @@ namespace UnityEngine
         }
 
         // The children listed under `path` (made blank, as the prefab held them), then its listed scripts;
-        // the word "inactive" among them: the prefab held the object inactive; "field=N": a script's array field held N entries;
+        // the word "inactive" among them: the prefab held the object inactive; "field=N": a script's array field held N entries (see FillArray);
         // "only": the listed scripts and children are all it held (GetComponent and Find add no other).
         // A "*" in a listed path stands for any name (e.g. every dialog prefab "_D_*").
         internal static void MakeListed(GameObject g, string path)

@@ -140,7 +140,8 @@ namespace UnityEngine
                     {
                         if (!Serialized(f)) continue;
                         var ft = f.FieldType;
-                        if (ft.IsArray && (f.GetValue(c) as Array)?.Length is null or 0 && CanFill(ft.GetElementType())) { FillArray(c, f); continue; }
+                        if (ft.IsArray && UnitySerializable(ft) && (f.GetValue(c) as Array)?.Length is null or 0) { FillArray(c, f); continue; }
+                        if (ft.IsGenericType && UnitySerializable(ft) && f.GetValue(c) == null) { f.SetValue(c, Activator.CreateInstance(ft)); continue; }
                         bool isGo = ft == typeof(GameObject);
                         if (!CanFill(ft) || f.GetValue(c) is Object o && o) continue;
                         var kid = c.transform.Find(f.Name);
@@ -150,20 +151,33 @@ namespace UnityEngine
             finally { s_fillDepth--; }
         }
         static bool CanFill(Type t) => t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && (CanAdd(t) || t == typeof(Transform));
-        // A null or empty array field: as many blank children (named field0, field1...) as the prefab list gives as "field=N".
+        // A serialized array or list field is never null (Unity gives an empty one); "field=N" in the prefab list: N entries,
+        // named field0, field1...: blank children for GameObjects/components, blank assets for other objects, new instances
+        // of [Serializable] classes and structs, whose object fields are blank children too (named field0Member) and whose
+        // plain members the list may set as "field0.Member=VALUE" (an enum's name or a number).
         static void FillArray(Component c, FieldInfo f)
         {
-            if (!PrefabScripts.TryGetValue(PrefabPath(c.transform), out var words)) return;
+            var words = PrefabScripts.TryGetValue(PrefabPath(c.transform), out var ws) ? ws : new string[0];
             var word = Array.Find(words, w => w.StartsWith(f.Name + "="));
-            if (word == null) return;
             var et = f.FieldType.GetElementType();
-            var a = Array.CreateInstance(et, int.Parse(word.Substring(f.Name.Length + 1)));
-            for (int i = 0; i < a.Length; i++)
-            {
-                var kid = c.transform.Find(f.Name + i);
-                a.SetValue(et == typeof(GameObject) ? kid.m_go : (object)kid.m_go.GetComponent(et), i);
-            }
+            var a = Array.CreateInstance(et, word == null ? 0 : int.Parse(word.Substring(f.Name.Length + 1)));
+            for (int i = 0; i < a.Length; i++) a.SetValue(Entry(c.transform, f.Name + i, et, words), i);
             f.SetValue(c, a);
+        }
+        static object Entry(Transform t, string name, Type et, string[] words)
+        {
+            if (CanFill(et)) { var kid = t.Find(name); return et == typeof(GameObject) ? kid.m_go : (object)kid.m_go.GetComponent(et); }
+            if (typeof(Object).IsAssignableFrom(et)) return Placeholder(name, et);
+            var o = Activator.CreateInstance(et, true);
+            foreach (var m in et.GetFields(Fields))
+            {
+                if (!Serialized(m)) continue;
+                var w = Array.Find(words, x => x.StartsWith(name + "." + m.Name + "="));
+                var v = w?.Substring(w.IndexOf('=') + 1);
+                if (v != null) m.SetValue(o, m.FieldType.IsEnum ? Enum.Parse(m.FieldType, v) : Convert.ChangeType(v, m.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                else if (CanFill(m.FieldType)) m.SetValue(o, Entry(t, name + m.Name, m.FieldType, words));
+            }
+            return o;
         }
     }
 }
