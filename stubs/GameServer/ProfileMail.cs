@@ -39,7 +39,8 @@ public sealed partial class Profile
             AddMail(171, scout.ToJsonString(Json.Options), t - 3000);
             var battle = AddMail(200, "Pirates&Pirates&Pirates&Pirates", t - 2000);
             battle["battle_get"] = "1|5000,2|3000,13002|1";
-            // The report replays a fight of the starting fleet with a raider; the fleet is left as it was.
+            // The report replays a fight of the starting fleet with a raider (three columns east of home, in the same
+            // area: the report's coordinates jump there); the fleet is left as it was.
             var ships = Ships.Select(x => x.DeepClone()).ToList();
             var (fight, reportId) = Handlers.FightPirate(this, "3001|2", "");
             Ships.Clear();
@@ -50,7 +51,7 @@ public sealed partial class Profile
                 ["fight_type"] = "", ["battle_type"] = "", ["atk_state"] = Player["ustate"].DeepClone(), ["def_state"] = 3,
                 ["atk_photo"] = Player["uphoto"].DeepClone(), ["def_photo"] = 2, ["atk_total_hp"] = 1200, ["atk_loss_hp"] = 150,
                 ["def_total_hp"] = 800, ["def_loss_hp"] = 800, ["castle_id_atk"] = Player["castle_id"].DeepClone(),
-                ["castle_id_def"] = 1105105, ["uid_atk"] = Uid, ["uid_def"] = 0, ["uname_atk"] = Player["uname"].DeepClone(),
+                ["castle_id_def"] = MailNum(Player["castle_id"]) + 3000, ["uid_atk"] = Uid, ["uid_def"] = 0, ["uname_atk"] = Player["uname"].DeepClone(),
                 ["uname_def"] = "Pirates", ["gain_lost"] = 0, ["owner"] = Uid, ["rob_info"] = new JsonArray(),
                 ["lost_info"] = new JsonArray(), ["ship_info"] = fight?["ship_info"]?.DeepClone() ?? new JsonArray(),
                 ["relate_uinfo"] = fight?["relate_uinfo"]?.DeepClone() ?? new JsonObject(),
