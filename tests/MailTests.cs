@@ -59,4 +59,46 @@ public class MailTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    // The reports tab lists the letter, the battle report and two scout reports: the scout reports are deleted so the battle report is the last row.
+    static readonly string[] ToBattleReport = { "click Btn_Next", "click Button_Mail", "wait 2", "click Btn_Tap/Btn_02", "wait 1",
+        "click Btn_open", "wait 1", "click Btn_dele1", Yes, "wait 1", "click Btn_open", "wait 1", "click Btn_dele2", Yes, "wait 1", "click Btn_open", "wait 2" };
+
+    [Fact]
+    public void ABattleReportIsSharedItsChatCardOpensItAndItsCoordinatesGoToTheWorld()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("mailbattle", System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(ToBattleReport, new[] {
+                "click Btn_share", Yes, "wait 2", "click DialogRoot/_D_Top_Email(Clone)/__BtnClose", "click DialogRoot/_D_Email(Clone)/__BtnClose",
+                "click Bars/Chat/Image", "wait 1", "click ListItemModelMe(Clone)/Chat/State/Text_msg", "wait 2", "click Btn_defworld", "wait 8" }))));
+            Assert.Contains("MailTab3/Victory/Text_title \"Victory over Pirates\"", screen);
+            Assert.Contains("MailTab3/ScrollView/Viewport/Content/0(Clone)/Text_num \"x5000\"", screen);
+            Assert.Contains("HintWithBg(Clone)/Text \"分享成功\"", screen);
+            var card = screen.LastIndexOf("ListItemModelMe(Clone)/Chat/State/Text_msg \"Battle report: Pirates\" [button]");
+            Assert.True(card > 0);
+            Assert.Contains("MailTab3/Victory/Text_title \"Victory over Pirates\"", screen.Substring(card));
+            var x = System.Text.RegularExpressions.Regex.Match(screen, "User_02/Text_coord \"\\[(\\d+),(\\d+)\\]\"");
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: " + x.Groups[1].Value + "]", screen);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: " + x.Groups[2].Value + "]", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void APrivateMailIsReadAndAnswered()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("mailreply", System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(ToBattleReport, new[] {
+                "click Btn_dele", Yes, "wait 1", "click Btn_open", "wait 2", "click Btn_remail", "wait 1",
+                "type _D_Tips_SendMail(Clone)/InputField Yes, metal for crystal", "click Btn_send", "click AlertRoot/AlertYesNoWithPrompt(Clone)/_btnYes", "wait 2" }))));
+            Assert.Contains("_D_Top_Email(Clone)/Title_Main/Text_title \"私人邮件\"", screen);
+            Assert.Contains("MailTab4/Content/Mail_02/Text_content \"Hello, neighbour! Shall we trade?\"", screen);
+            Assert.Contains("_D_Tips_SendMail(Clone)/Text_receive \"<Color=#00CCFFFF>联盟</Color> Alice\"", screen);
+            Assert.Contains("AlertYesNoWithPrompt(Clone)/AlertText \"本次发送需要消耗Gold×2，确定发送么？\"", screen);
+            Assert.Contains("HintWithBg(Clone)/Text \"邮件已发送\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
