@@ -80,9 +80,9 @@ INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','0,0','','1001|1','1|1000','1|5
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
 INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,ship_trait,itemid,first_atk_ts,atk_interval,"desc",desc_key,turn_to_item_num,itemno,equip_slot_type,stat_mod,step_item_num_set,begin_stat_lv)
- VALUES(10000101,'Guard',1,'huwei_1',1,1,1,1,2001,1.0,2.0,'A light guard ship','Fast',10,10,'1,2','10|0|0|0|5|0|20','0|10|20|30',10),
- (10000102,'Cruiser',2,'xunyang_1',1,2,2,2,2002,1.5,2.5,'A cruiser','Tough',20,20,'1,2','0|0|10|0|8|2|30','0|10|20|30',10),
- (10000103,'Carrier',3,'hangmu_1',1,3,3,3,2003,2.0,3.0,'A carrier','Planes',30,30,'1,2','0|10|0|0|4|4|25','0|10|20|30',10);
+ VALUES(10000101,'Guard',1,'huwei_1',1,1,1,1,100101,1.0,2.0,'A light guard ship','Fast',10,10,'1,2','10|0|0|0|5|0|20','0|10|20|30',10),
+ (10000102,'Cruiser',2,'xunyang_1',1,2,2,2,100102,1.5,2.5,'A cruiser','Tough',20,20,'1,2','0|0|10|0|8|2|30','0|10|20|30',10),
+ (10000103,'Carrier',3,'hangmu_1',1,3,3,3,100103,2.0,3.0,'A carrier','Planes',30,30,'1,2','0|10|0|0|4|4|25','0|10|20|30',10);
 INSERT INTO cfg_lv_ship VALUES(1,1,0),(1,2,0),(1,3,0),(1,4,0),(1,5,0),(2,1,100),(2,2,100),(2,3,100),(2,4,100),(2,5,100),
  (3,1,300),(3,2,300),(3,3,300),(3,4,300),(3,5,300);
 INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
@@ -95,7 +95,7 @@ INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,1
 INSERT INTO cfg_fight VALUES(1,3,3,3,0,2,2,0,1),(2,2,2,2,0,3,3,1,1),(3,1,1,1,5,1,1,2,1),(4,2,2,2,0,2,2,2,1),(5,3,1,1,0,2,2,0,1);
 
 -- items: resources 1-3, gold 10, exp 11, stamina 13, speed-ups 13001-13003, build teams 15001-15002,
--- resource packs, ship shards 2001-2003, an equipment blueprint 1001, the star broadcast 14001
+-- resource packs, ship shards 100101-100103, an equipment blueprint 1001, the star broadcast 14001
 INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,"desc",show_in_bag,icon1,icon2) VALUES
  (1,0,1,1,0,'',0,1,'Metal','Metal for building',0,'1','1'),
  (2,0,1,2,0,'',0,1,'Crystal','Crystal for building',0,'2','2'),
@@ -114,9 +114,9 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (1001,999,3,40,0,'',0,1,'Armor blueprint','Makes armor',1,'1001','1001'),
  (1003,999,3,41,0,'',0,3,'Green alloy','A workshop material',1,'1003','1003'),
  (10031,999,1,33,0,'',0,1,'Recruit time','Longer recruiting',0,'10031','10031'),
- (2001,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'2001','2001'),
- (2002,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'2002','2002'),
- (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003'),
+ (100101,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'100101','100101'),
+ (100102,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'100102','100102'),
+ (100103,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'100103','100103'),
  (14101,999,1,60,0,'',0,2,'Ship draw ticket','One draw of the ship lottery',1,'14101','14101'),
  (14102,999,1,61,0,'',0,3,'Senior draw ticket','One draw of the senior ship lottery',1,'14102','14102'),
  (16001,1,1,70,0,'',0,2,'Starter gift','Gold and speed-ups',0,'16001','16001'),
@@ -140,7 +140,7 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (11008,999,1,101,0,'',0,3,'Shield 24 h','Protects the base for 24 hours',1,'11008','11008'),
  (12005,999,1,102,0,'',0,3,'Harvest plan','Doubles a planet harvest',1,'12005','12005'),
  (14001,999,1,84,0,'',0,3,'Star broadcast','Sends a message to every commander',1,'14001','14001');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20);
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(100103,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 -- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
 -- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved
@@ -226,7 +226,7 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
  (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
-INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'2002|5'),(50,100,10000102,2,'2002|10');
+INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'100102|5'),(50,100,10000102,2,'100102|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
 INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',90,80,1,2),('Vega','Rim','Citadel',50,50,5,1),('Vega','Rim','Bastion',80,60,5,2),
@@ -243,7 +243,7 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
  (21,'ButtonBag',4,1,0),(22,'ButtonSetting',4,1,0),(23,'ButtonRank',4,1,0),(24,'ButtonState',4,1,0),
  (25,'QuickResource',1,1,0),(26,'QuickCityMain',1,1,0),(27,'QuickWorldMain',1,1,0),(28,'ButtonSpace',4,1,0),
  (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0);
-INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(2001,'stage','2','','icon_stage');
+INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(100101,'stage','2','','icon_stage');
 INSERT INTO cfg_ship_display VALUES(1,10,1,'10000101,10000102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
  (2,20,2,'10000102,10000103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.'),

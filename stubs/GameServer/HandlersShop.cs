@@ -280,7 +280,7 @@ public static partial class Handlers
     {
         if (SignLeft(p) < 1) return Reply.Fail("no sign-in reward now");
         p.SignLeft--;
-        const string get = "13001|1,2001|1";
+        const string get = "13001|1,100101|1";
         ShopPay(p, "", get);
         return new JsonArray(ShopParse(get).Select(i => (JsonNode)new JsonObject { ["itemid"] = i.id, ["count"] = i.count }).ToArray());
     }

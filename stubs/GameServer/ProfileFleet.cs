@@ -34,7 +34,7 @@ public sealed partial class Profile
             {
                 ["e_id"] = type, ["model"] = 1, ["star"] = 1, ["ue_id"] = NextUeId++, ["uship_id"] = 0, ["uship_slot"] = 0,
             });
-        foreach (var (id, count) in new[] { (1001, 5), (14007, 5), (2001, 40), (2003, 30) })
+        foreach (var (id, count) in new[] { (1001, 5), (14007, 5), (100101, 40), (100103, 30) })
             FleetRules.AddItem(this, id, count);
     }
 }
