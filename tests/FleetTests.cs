@@ -1,0 +1,61 @@
+using Xunit;
+
+// Ship yard and fleets (issue 9): the fleet dialog, refilling and changing a team's ship, the idle ships,
+// ship details and shares, through the start and the stand-in server.
+public class FleetTests
+{
+    const string Fleet = "DialogRoot/_D_Fleet(Clone)/Main/Fleet1/List/Viewport/Content/List_1/Busy/";
+
+    [Fact]
+    public void TheFleetButtonShowsTheTeamWhoseShipIsRefilledAndThenSwappedForAnIdleOne()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("fleet1", "click Button_Fleet", "wait 2", "click Btn_addsoldier", "wait 2",
+                "click Btn_exchange", "wait 2", "click Btn_01", "wait 2"));
+            Assert.Contains(Fleet + "Text_name \"<Color=#CCCCCCFF>[FF] Guard +1</Color>\"", screen);
+            Assert.Contains(Fleet + "Text_soldier \"兵力: <Color=#00FF00FF>100</Color>/200\"", screen);
+            Assert.Contains(Fleet + "Text_soldier \"兵力: <Color=#00FF00FF>200</Color>/200\"", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"士兵补充完毕\"", screen);
+            Assert.Contains("Content_1/Item(Clone)/Busy/Text_Name \"Lv.1 Cruiser\"", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"成功上阵!\"", screen);
+            Assert.Contains(Fleet + "Text_name \"<Color=#00CCFFFF>[DD] Cruiser +1</Color>\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TheShipyardListsTheShipsAndOneIsSharedToChat()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("fleet2", "click Btn_Next", "click Building008/0/0", "wait 2", "click Btn_Tab2", "wait 2",
+                "click Busy/Button", "wait 2", "type InputField Look at my ship", "click Btn_share", "wait 1", "click _btnYes", "wait 2",
+                "click __BtnClose", "wait 5"));
+            Assert.Contains("Tab_Idle/ButtomText/TextNum \"当前上阵战舰数量：1/1\"", screen);
+            Assert.Contains("Busy/Text_01 \"<Color=#CCCCCCFF>[FF]Guard +1</Color>\"", screen);
+            Assert.Contains("Busy/Text_01 \"<Color=#00CCFFFF>[DD]Cruiser +1</Color>\"", screen);
+            Assert.Contains("是否将该战舰信息分享到聊天频道？您今日还可分享3次", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"分享成功\"", screen);
+            Assert.Contains("Chat/Mask/Text \"<Color=#6DFFA4FF>[", screen);
+            Assert.Contains("<Color=#00CCFFFF>[DD] Cruiser</Color> Look at my ship\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void ShipDetailsShowItsStatsAndAnExpBookCannotLiftItAboveTheCommander()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("fleet3", "click Button_Fleet", "wait 2", "click Btn_detail", "wait 2",
+                "click UpgradeShipLv/Icon_01", "wait 1"));
+            Assert.Contains("_D_Airship02/AirShipText \"<Color=#CCCCCCFF>[FF]Guard +1</Color>\"", screen);
+            Assert.Contains("Inf/Inf_Text/Text_01 \"火力强度 : <Color=#ffff66ff>100</Color>\"", screen);
+            Assert.Contains("Inf/Inf_01/Lv/Text_Lv \"Lv.1\"", screen);
+            Assert.Contains("UpgradeShipLv/Icon_01/Content/TextLeft \"x5\"", screen);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"战舰等级不能超过指挥官等级\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+}
