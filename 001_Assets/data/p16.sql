@@ -262,7 +262,7 @@ INSERT INTO cfg_act_2019 VALUES(1,'Upgrade a building',1,'1','11|150,10|10','11|
  (2,'Collect tax once',2,'1','11|3100,1|1000','11|3100,2|1000','11|3100,3|1000'),
  (3,'Buy in the shop',3,'1','11|150,10|10','11|150,10|10','11|150,10|10');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
-INSERT INTO cfg_ship_tech_clone VALUES('1',1,10000101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,10000101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
+INSERT INTO cfg_ship_tech_clone VALUES('1',1,10000101,'Cannon upgrade','200,1,1,1','More cannon damage',0,5,0,0,0,0,0,0),('2',1,10000101,'Cannon upgrade','100,1,1','More cannon damage',1,10,0,0,0,0,0,0);
 -- payment: price 'rmb,dollar' (PayCurrency order; the rmb price an int); gold packs 20091-20096 (rmb) and
 -- 20077-20081 (dollar), the month card 20071, a shop gift 20000 + cfg_vip_shop id
 INSERT INTO cfg_payment VALUES(20091,'Gold x60','6,0.99','60 gold',1),(20092,'Gold x300','30,4.99','300 gold',2),
