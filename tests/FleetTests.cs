@@ -58,4 +58,32 @@ public class FleetTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void TheFleetIsCopiedIntoTheDefenceLineUp()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("fleet4", "click Btn_Next", "click Building008/0/0", "wait 2", "click Btn_Tab3", "wait 2",
+                "click Copy/Button", "wait 1", "click _btnYes", "wait 2"));
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"复制主力战舰，得到防守战舰\"", screen);
+            Assert.Contains("Tab_Def/Scroll View/Viewport/Content/ListItemModel1/Main/pos2/02/Text_Name \"FF Guard\"", screen);
+            Assert.Contains("Tab_Def/Scroll View/Viewport/Content/ListItemModel1/Main/pos2/02/Slider [slider 1]", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void ATechCloneIsActivatedAndItsBonusCounted()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("fleet5", "click Button_Fleet", "wait 2", "click Btn_detail", "wait 2",
+                "click Inf_02/Button", "wait 2", "click Content/0(Clone)/Button", "wait 2"));
+            Assert.Contains("_D_Top_TechClone(Clone)/Main/Main/Viewport/Content/0(Clone)/Name \"Cannon upgrade (1 / 1)\"", screen);
+            Assert.Contains("_D_Top_TechClone(Clone)/Main/TopInf/Inf_Text/power \"火力强度: <Color=#00ff66ff>+5</Color>\"", screen);
+            Assert.Contains("_D_Top_TechClone(Clone)/Main/Main/Viewport/Content/0(Clone)/Name \"Cannon upgrade (0 / 1)\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
