@@ -73,29 +73,29 @@ INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,com
 INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','1|1000','20','Second rank','office_2',5),(3,'Sergeant','1|5000,2|2000','200','Third rank','office_3',10);
 INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
--- pirate stages: pos "x,y", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
-INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','0,0','','1001|1','1|1000','1|500',1,1,'',''),
- (2,'Stage 2','1,0','','1001|2','1|2000','1|800',1,1,'10000101',''),(3,'Stage 3','0,1','1','1002|1','2|2000','2|800',1,2,'',''),
- (4,'Stage 4','1,1','','1002|2','1|3000','1|1000',2,2,'10000103|0|0|50,10000102|0|0|30','');
+-- pirate stages: pos "column 1-5,row from 1", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
+INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','3,1','','100001|1','1|1000','1|500',1,1,'',''),
+ (2,'Stage 2','4,2','','100001|2','1|2000','1|800',1,1,'10000101',''),(3,'Stage 3','3,3','1','100002|1','2|2000','2|800',1,2,'',''),
+ (4,'Stage 4','2,4','','100002|2','1|3000','1|1000',2,2,'10000103|0|0|50,10000102|0|0|30','');
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
 INSERT INTO cfg_battle_ship(ship_id,name,type,display,star_lv,qua,battle_weight,ship_trait,itemid,first_atk_ts,atk_interval,"desc",desc_key,turn_to_item_num,itemno,equip_slot_type,stat_mod,step_item_num_set,begin_stat_lv)
- VALUES(10000101,'Guard',1,'huwei_1',1,1,1,1,2001,1.0,2.0,'A light guard ship','Fast',10,10,'1,2','10|0|0|0|5|0|20','0|10|20|30',10),
- (10000102,'Cruiser',2,'xunyang_1',1,2,2,2,2002,1.5,2.5,'A cruiser','Tough',20,20,'1,2','0|0|10|0|8|2|30','0|10|20|30',10),
- (10000103,'Carrier',3,'hangmu_1',1,3,3,3,2003,2.0,3.0,'A carrier','Planes',30,30,'1,2','0|10|0|0|4|4|25','0|10|20|30',10);
+ VALUES(10000101,'Guard',1,'huwei_1',1,1,1,1,100101,1.0,2.0,'A light guard ship','Fast',10,10,'1,2','10|0|0|0|5|0|20','0|10|20|30',10),
+ (10000102,'Cruiser',2,'xunyang_1',1,2,2,2,100102,1.5,2.5,'A cruiser','Tough',20,20,'1,2','0|0|10|0|8|2|30','0|10|20|30',10),
+ (10000103,'Carrier',3,'hangmu_1',1,3,3,3,100103,2.0,3.0,'A carrier','Planes',30,30,'1,2','0|10|0|0|4|4|25','0|10|20|30',10);
 INSERT INTO cfg_lv_ship VALUES(1,1,0),(1,2,0),(1,3,0),(1,4,0),(1,5,0),(2,1,100),(2,2,100),(2,3,100),(2,4,100),(2,5,100),
  (3,1,300),(3,2,300),(3,3,300),(3,4,300),(3,5,300);
 INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
- VALUES(1001,'Pirate',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1),(1002,'Pirate Boss',2,'xunyang_1',1,2,20,20,20,0,10,10,0,300,0,2,1);
+ VALUES(100001,'Pirate',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1),(100002,'Pirate Boss',2,'xunyang_1',1,2,20,20,20,0,10,10,0,300,0,2,1);
 INSERT INTO cfg_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
  VALUES(3001,'Raider',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1);
-INSERT INTO cfg_special_monst VALUES(4001,'Guardian',2,'xunyang_1',1);
+INSERT INTO cfg_special_monst VALUES(1,'Guardian',2,'xunyang_1',1);
 INSERT INTO cfg_ship_qua VALUES(1,10000,1.0),(2,12000,1.1),(3,15000,1.2);
 INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,15,120);
 INSERT INTO cfg_fight VALUES(1,3,3,3,0,2,2,0,1),(2,2,2,2,0,3,3,1,1),(3,1,1,1,5,1,1,2,1),(4,2,2,2,0,2,2,2,1),(5,3,1,1,0,2,2,0,1);
 
 -- items: resources 1-3, gold 10, exp 11, stamina 13, speed-ups 13001-13003, build teams 15001-15002,
--- resource packs, ship shards 2001-2003, an equipment blueprint 1001, the star broadcast 14001
+-- resource packs, ship shards 100101-100103, an equipment blueprint 1001, the star broadcast 14001
 INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,"desc",show_in_bag,icon1,icon2) VALUES
  (1,0,1,1,0,'',0,1,'Metal','Metal for building',0,'1','1'),
  (2,0,1,2,0,'',0,1,'Crystal','Crystal for building',0,'2','2'),
@@ -114,9 +114,9 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (1001,999,3,40,0,'',0,1,'Armor blueprint','Makes armor',1,'1001','1001'),
  (1003,999,3,41,0,'',0,3,'Green alloy','A workshop material',1,'1003','1003'),
  (10031,999,1,33,0,'',0,1,'Recruit time','Longer recruiting',0,'10031','10031'),
- (2001,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'2001','2001'),
- (2002,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'2002','2002'),
- (2003,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'2003','2003'),
+ (100101,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'100101','100101'),
+ (100102,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'100102','100102'),
+ (100103,999,2,52,0,'',0,3,'Carrier shard','Carrier ship parts',1,'100103','100103'),
  (14101,999,1,60,0,'',0,2,'Ship draw ticket','One draw of the ship lottery',1,'14101','14101'),
  (14102,999,1,61,0,'',0,3,'Senior draw ticket','One draw of the senior ship lottery',1,'14102','14102'),
  (16001,1,1,70,0,'',0,2,'Starter gift','Gold and speed-ups',0,'16001','16001'),
@@ -140,23 +140,26 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (11008,999,1,101,0,'',0,3,'Shield 24 h','Protects the base for 24 hours',1,'11008','11008'),
  (12005,999,1,102,0,'',0,3,'Harvest plan','Doubles a planet harvest',1,'12005','12005'),
  (14001,999,1,84,0,'',0,3,'Star broadcast','Sends a message to every commander',1,'14001','14001');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(2003,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20);
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(100103,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 -- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
 -- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved
 INSERT INTO cfg_talent VALUES(1001,1,1,1000,1,100,3600,1800,10,1),(1002,1,2,2000,2,200,3600,1800,10,2),
  (2001,2,1,3600,1,100,3600,1800,6,1),(2002,2,2,7200,2,200,3600,1800,6,2);
 
--- equipment: id unique
+-- equipment: id unique; 101/201/301 (model 0) are the weapon types' icons (DataEquip.GetEquipTypeIcon)
 INSERT INTO cfg_equip VALUES(1,1,1,'Light armor','Plain armor',1,1,0,0,0,0,10,0,0,50,'1001|1','equip_1','equip_1'),
  (2,1,1,'Light armor','Plain armor',1,2,0,0,0,0,20,0,0,80,'1001|2,1|1000','equip_1','equip_1'),
  (3,1,2,'Heavy cannon','A stronger cannon',2,1,20,0,0,0,0,0,0,0,'1001|2','equip_1','equip_1'),
  (4,2,1,'Light missile','Plain missile',1,1,0,0,10,0,0,0,0,0,'','equip_1','equip_1'),
- (5,2,2,'Heavy missile','A stronger missile',2,1,0,0,20,0,0,0,0,0,'1001|2','equip_1','equip_1');
+ (5,2,2,'Heavy missile','A stronger missile',2,1,0,0,20,0,0,0,0,0,'1001|2','equip_1','equip_1'),
+ (101,1,0,'Cannon','Cannon weapons',1,1,0,0,0,0,0,0,0,0,'','equip_1','equip_1'),(201,2,0,'Missile','Missile weapons',1,1,0,0,0,0,0,0,0,0,'','equip_1','equip_1'),
+ (301,3,0,'Laser','Laser weapons',1,1,0,0,0,0,0,0,0,0,'','equip_1','equip_1');
 INSERT INTO cfg_equip_slot VALUES(1,1),(2,5),(3,10);
 
 -- buildings of the starting city (pos = type for single ones, types 1-3 at type*100+1..8) at levels
 -- 1 and 2 (resource fields to 3: their top level is rows-1); the costs are those of reaching a level
+-- (the crystal store's level 2 costs more crystal and the energy store's a higher commander than a new account has)
 INSERT INTO cfg_lv_building(building_level,building_type,need_metal,need_crystal,need_energy,need_time,"desc",desc2,building_exp,need_user_lv,need_main_lv,building_fight,auto_seq) VALUES
  (1,1,0,0,0,0,'Metal mine','Makes metal',0,1,1,10,1),(2,1,500,100,100,60,'Metal mine','Makes metal',10,1,1,20,1),(3,1,1000,200,200,120,'Metal mine','Makes metal',20,1,2,30,1),
  (1,2,0,0,0,0,'Crystal mine','Makes crystal',0,1,1,10,2),(2,2,100,500,100,60,'Crystal mine','Makes crystal',10,1,1,20,2),(3,2,200,1000,200,120,'Crystal mine','Makes crystal',20,1,2,30,2),
@@ -170,8 +173,8 @@ INSERT INTO cfg_lv_building(building_level,building_type,need_metal,need_crystal
  (1,23,0,0,0,0,'Robot factory','Makes robots',0,1,1,10,23),(2,23,600,300,300,90,'Robot factory','Makes robots',15,1,1,20,23),
  (1,28,0,0,0,0,'Workshop','Makes materials',0,1,1,10,28),(2,28,500,500,500,90,'Workshop','Makes materials',15,1,1,20,28),
  (1,31,0,0,0,0,'Metal store','Keeps metal safe',0,1,1,10,31),(2,31,400,200,200,60,'Metal store','Keeps metal safe',10,1,1,20,31),
- (1,32,0,0,0,0,'Crystal store','Keeps crystal safe',0,1,1,10,32),(2,32,200,400,200,60,'Crystal store','Keeps crystal safe',10,1,1,20,32),
- (1,33,0,0,0,0,'Energy store','Keeps energy safe',0,1,1,10,33),(2,33,200,200,400,60,'Energy store','Keeps energy safe',10,1,1,20,33);
+ (1,32,0,0,0,0,'Crystal store','Keeps crystal safe',0,1,1,10,32),(2,32,200,60000,200,60,'Crystal store','Keeps crystal safe',10,1,1,20,32),
+ (1,33,0,0,0,0,'Energy store','Keeps energy safe',0,1,1,10,33),(2,33,200,200,400,60,'Energy store','Keeps energy safe',10,2,1,20,33);
 INSERT INTO cfg_building_unlock VALUES(6,6,1,1,0,0,0),(8,8,1,1,0,0,0),(9,9,1,1,0,0,0),(10,10,1,0,0,0,0),(21,21,1,1,0,0,0),(22,22,1,1,0,0,0),
  (23,23,1,1,0,0,0),(28,28,1,1,0,0,0),(31,31,1,1,0,0,0),(32,32,1,1,0,0,0),(33,33,1,1,0,0,0),
  (101,1,1,1,0,0,0),(102,1,1,1,0,0,0),(103,1,1,1,0,0,0),(104,1,1,1,0,0,0),(105,1,1,1,0,0,0),(106,1,1,1,0,0,0),(107,1,1,2,0,0,0),(108,1,1,1,0,0,0),
@@ -208,6 +211,7 @@ INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,re
  (4,13002,'Speed-up supply',2,'Five 1 h speed-ups','',5,3,1000,1000,0,'','','','0|0',2,100,0,0,1,3,0),
  (5,13001,'Free supply',2,'A 5 min speed-up','',1,4,0,0,0,'','','','0|0',0,100,0,0,0,3,0),
  (6,40006,'Supply gift',5,'Paid gift','10|300,13003|1',1,5,200,300,0,'','','','',0,100,0,0,0,4,0),
+ (7,14101,'Ship draw ticket',3,'One ship draw','',1,6,10,10,0,'','','','0|0',10,100,0,0,1,1,0),
  (71,16001,'Resource robot gift',1,'Opens the resource robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0),
  (73,16001,'Research robot gift',1,'Opens the research robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0);
 INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.'),
@@ -224,9 +228,11 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  (3,'Collect tax','Collect tax at the command centre once','3|1000','','gainTax|1',1,3,0,0,'2|6,1|10',2,0,1,0),
  (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,-3,0,0,'15|1',1,0,1,0),
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
- (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12);
+ (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12),
+ -- the land by the mines (_BlockUnlock's mission 30): its frame turns clickable while this is the main mission
+ (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'24|4',1,0,1,2);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
-INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'2002|5'),(50,100,10000102,2,'2002|10');
+INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'100102|5'),(50,100,10000102,2,'100102|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
 INSERT INTO cfg_daily_star VALUES(1,20,'10|10','1'),(2,50,'10|20','1,2');
 INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('Terra','South','Fort',90,80,1,2),('Vega','Rim','Citadel',50,50,5,1),('Vega','Rim','Bastion',80,60,5,2),
@@ -243,7 +249,7 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
  (21,'ButtonBag',4,1,0),(22,'ButtonSetting',4,1,0),(23,'ButtonRank',4,1,0),(24,'ButtonState',4,1,0),
  (25,'QuickResource',1,1,0),(26,'QuickCityMain',1,1,0),(27,'QuickWorldMain',1,1,0),(28,'ButtonSpace',4,1,0),
  (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0);
-INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(2001,'stage','2','','icon_stage');
+INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(100101,'stage','2','','icon_stage');
 INSERT INTO cfg_ship_display VALUES(1,10,1,'10000101,10000102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
  (2,20,2,'10000102,10000103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.'),
@@ -262,7 +268,7 @@ INSERT INTO cfg_act_2019 VALUES(1,'Upgrade a building',1,'1','11|150,10|10','11|
  (2,'Collect tax once',2,'1','11|3100,1|1000','11|3100,2|1000','11|3100,3|1000'),
  (3,'Buy in the shop',3,'1','11|150,10|10','11|150,10|10','11|150,10|10');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
-INSERT INTO cfg_ship_tech_clone VALUES('1',1,10000101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,10000101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
+INSERT INTO cfg_ship_tech_clone VALUES('1',1,10000101,'Cannon upgrade','200,1,1,1','More cannon damage',0,5,0,0,0,0,0,0),('2',1,10000101,'Cannon upgrade','100,1,1','More cannon damage',1,10,0,0,0,0,0,0);
 -- payment: price 'rmb,dollar' (PayCurrency order; the rmb price an int); gold packs 20091-20096 (rmb) and
 -- 20077-20081 (dollar), the month card 20071, a shop gift 20000 + cfg_vip_shop id
 INSERT INTO cfg_payment VALUES(20091,'Gold x60','6,0.99','60 gold',1),(20092,'Gold x300','30,4.99','300 gold',2),
