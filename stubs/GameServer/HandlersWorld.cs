@@ -177,13 +177,15 @@ public static class World
                 npc.State = ustate;
             var seed = new (int dx, int dy, int type, int lv, string name)[]
             {
-                (2, -2, 201, 1, "Pirate"), (-2, -3, 201, 2, "Pirate"), (3, -1, 301, 1, ""), (-1, -3, 302, 1, ""), (1, 3, 303, 1, ""),
+                (2, -2, 201, 1, "Pirate"), (1, -2, 201, 2, "Pirate"), (3, -1, 301, 1, ""), (0, -3, 302, 1, ""), (3, 0, 303, 1, ""),
                 (-3, 2, 10001, 3, "Rigel"), (4, -3, 10001, 2, "Lyra"),
             };
             foreach (var s in seed)
             {
-                int id = home + s.dx * 1000 + s.dy;
-                if (!Free(id)) continue;
+                // mirrored where the plain offset leaves the base's area (the client shows one area at a time)
+                int id = new[] { (1, 1), (-1, 1), (1, -1), (-1, -1) }.Select(m => home + m.Item1 * s.dx * 1000 + m.Item2 * s.dy)
+                    .FirstOrDefault(i => Area(i) == Area(home) && Free(i));
+                if (id == 0) continue;
                 var c = new Cell { Id = id, Type = s.type, Lv = s.lv, Name = s.name };
                 if (s.type is > 300 and < 400)
                 {
