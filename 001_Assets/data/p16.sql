@@ -157,6 +157,7 @@ INSERT INTO cfg_equip_slot VALUES(1,1),(2,5),(3,10);
 
 -- buildings of the starting city (pos = type for single ones, types 1-3 at type*100+1..8) at levels
 -- 1 and 2 (resource fields to 3: their top level is rows-1); the costs are those of reaching a level
+-- (the crystal store's level 2 costs more crystal and the energy store's a higher commander than a new account has)
 INSERT INTO cfg_lv_building(building_level,building_type,need_metal,need_crystal,need_energy,need_time,"desc",desc2,building_exp,need_user_lv,need_main_lv,building_fight,auto_seq) VALUES
  (1,1,0,0,0,0,'Metal mine','Makes metal',0,1,1,10,1),(2,1,500,100,100,60,'Metal mine','Makes metal',10,1,1,20,1),(3,1,1000,200,200,120,'Metal mine','Makes metal',20,1,2,30,1),
  (1,2,0,0,0,0,'Crystal mine','Makes crystal',0,1,1,10,2),(2,2,100,500,100,60,'Crystal mine','Makes crystal',10,1,1,20,2),(3,2,200,1000,200,120,'Crystal mine','Makes crystal',20,1,2,30,2),
@@ -170,8 +171,8 @@ INSERT INTO cfg_lv_building(building_level,building_type,need_metal,need_crystal
  (1,23,0,0,0,0,'Robot factory','Makes robots',0,1,1,10,23),(2,23,600,300,300,90,'Robot factory','Makes robots',15,1,1,20,23),
  (1,28,0,0,0,0,'Workshop','Makes materials',0,1,1,10,28),(2,28,500,500,500,90,'Workshop','Makes materials',15,1,1,20,28),
  (1,31,0,0,0,0,'Metal store','Keeps metal safe',0,1,1,10,31),(2,31,400,200,200,60,'Metal store','Keeps metal safe',10,1,1,20,31),
- (1,32,0,0,0,0,'Crystal store','Keeps crystal safe',0,1,1,10,32),(2,32,200,400,200,60,'Crystal store','Keeps crystal safe',10,1,1,20,32),
- (1,33,0,0,0,0,'Energy store','Keeps energy safe',0,1,1,10,33),(2,33,200,200,400,60,'Energy store','Keeps energy safe',10,1,1,20,33);
+ (1,32,0,0,0,0,'Crystal store','Keeps crystal safe',0,1,1,10,32),(2,32,200,60000,200,60,'Crystal store','Keeps crystal safe',10,1,1,20,32),
+ (1,33,0,0,0,0,'Energy store','Keeps energy safe',0,1,1,10,33),(2,33,200,200,400,60,'Energy store','Keeps energy safe',10,2,1,20,33);
 INSERT INTO cfg_building_unlock VALUES(6,6,1,1,0,0,0),(8,8,1,1,0,0,0),(9,9,1,1,0,0,0),(10,10,1,0,0,0,0),(21,21,1,1,0,0,0),(22,22,1,1,0,0,0),
  (23,23,1,1,0,0,0),(28,28,1,1,0,0,0),(31,31,1,1,0,0,0),(32,32,1,1,0,0,0),(33,33,1,1,0,0,0),
  (101,1,1,1,0,0,0),(102,1,1,1,0,0,0),(103,1,1,1,0,0,0),(104,1,1,1,0,0,0),(105,1,1,1,0,0,0),(106,1,1,1,0,0,0),(107,1,1,2,0,0,0),(108,1,1,1,0,0,0),
@@ -208,8 +209,8 @@ INSERT INTO cfg_vip_shop(id,itemid,name,type,"desc",gift_contents,count,place,re
  (4,13002,'Speed-up supply',2,'Five 1 h speed-ups','',5,3,1000,1000,0,'','','','0|0',2,100,0,0,1,3,0),
  (5,13001,'Free supply',2,'A 5 min speed-up','',1,4,0,0,0,'','','','0|0',0,100,0,0,0,3,0),
  (6,40006,'Supply gift',5,'Paid gift','10|300,13003|1',1,5,200,300,0,'','','','',0,100,0,0,0,4,0),
- (71,0,'Resource robot gift',1,'Opens the resource robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0),
- (73,0,'Research robot gift',1,'Opens the research robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0);
+ (71,16001,'Resource robot gift',1,'Opens the resource robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0),
+ (73,16001,'Research robot gift',1,'Opens the research robot','10|1',1,0,0,0,0,'shop_lv|3','','','',0,100,0,0,0,5,0);
 INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your base is ready.'),(2,2,'Battle report','A battle','Battle report','The battle is over.'),
  (101,1,'Welcome gift','A gift for a new commander','Welcome, commander','Your base is ready. Take this gift to start.'),
  (170,2,'Mail from {0}','{0}','Mail from {0}','{0}'),(171,2,'Scout report','Scouted {0}','Scout report',''),
@@ -221,10 +222,12 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
 -- stand-in server's HandlersMissions): 'type|level' buildings of a type at a level, 'request|n' n successes of a request
 INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',0,1,0,0,'1|101',1,0,1,13),
  (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',0,2,0,0,'1|10',1,0,1,1),
- (3,'Collect tax','Collect tax at the command centre once','3|1000','','gainTax|1',1,3,0,0,'1|10',2,0,1,0),
+ (3,'Collect tax','Collect tax at the command centre once','3|1000','','gainTax|1',1,3,0,0,'2|6,1|10',2,0,1,0),
  (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,-3,0,0,'15|1',1,0,1,0),
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
- (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12);
+ (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12),
+ -- the land by the mines (_BlockUnlock's mission 30): its frame turns clickable while this is the main mission
+ (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'24|4',1,0,1,2);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,102,1,'2002|5'),(50,100,102,2,'2002|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
@@ -233,12 +236,13 @@ INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('
  ('Deneb','West','Outpost',50,50,0,1),('Vega','Orion','Outpost',3,96,5,1),('Altair','Cygnus','Fort',4,3,6,2),('Sol','Core','Capital',50,50,12,5);
 -- an area name for every world_pos 0..24 (GetAreaName throws on a missing one); pos_x/pos_y are inside the area
 INSERT INTO cfg_npc_castle_name VALUES('Castle 2','Sector 2','Outpost',50,50,2,1),('Castle 3','Sector 3','Outpost',50,50,3,1),('Castle 4','Sector 4','Outpost',50,50,4,1),('Castle 7','Sector 7','Outpost',50,50,7,1),('Castle 8','Sector 8','Outpost',50,50,8,1),('Castle 9','Sector 9','Outpost',50,50,9,1),('Castle 10','Sector 10','Outpost',50,50,10,1),('Castle 11','Sector 11','Outpost',50,50,11,1),('Castle 13','Sector 13','Outpost',50,50,13,1),('Castle 14','Sector 14','Outpost',50,50,14,1),('Castle 15','Sector 15','Outpost',50,50,15,1),('Castle 16','Sector 16','Outpost',50,50,16,1),('Castle 17','Sector 17','Outpost',50,50,17,1),('Castle 18','Sector 18','Outpost',50,50,18,1),('Castle 19','Sector 19','Outpost',50,50,19,1),('Castle 20','Sector 20','Outpost',50,50,20,1),('Castle 21','Sector 21','Outpost',50,50,21,1),('Castle 22','Sector 22','Outpost',50,50,22,1),('Castle 23','Sector 23','Outpost',50,50,23,1),('Castle 24','Sector 24','Outpost',50,50,24,1);
--- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1; area 4 = main menu
+-- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1 but the task button (level 5, or when
+-- mission 11, the rescue, is claimed); area 4 = main menu
 INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,'IconEnergy',1,1,0),(4,'IconSoldier',1,1,0),
  (5,'QuickSoldier',1,1,0),(6,'QuickTech',1,1,0),(7,'QuickBuild',1,1,0),(8,'QuickMaterial',1,1,0),
  (9,'QuickActivity',1,1,0),(10,'QuickRebel',1,1,0),(11,'QuickPirate',1,1,0),(12,'QuickBattle',1,1,0),
  (13,'QuickMeteor',1,1,0),(14,'QuickWorldGuide',1,1,0),(15,'ButtonActivity',1,1,0),(16,'MenuChat',4,1,0),
- (17,'ButtonBase',4,1,0),(18,'ButtonFleet',4,1,0),(19,'ButtonTask',4,1,0),(20,'ButtonMail',4,1,0),
+ (17,'ButtonBase',4,1,0),(18,'ButtonFleet',4,1,0),(19,'ButtonTask',4,5,11),(20,'ButtonMail',4,1,0),
  (21,'ButtonBag',4,1,0),(22,'ButtonSetting',4,1,0),(23,'ButtonRank',4,1,0),(24,'ButtonState',4,1,0),
  (25,'QuickResource',1,1,0),(26,'QuickCityMain',1,1,0),(27,'QuickWorldMain',1,1,0),(28,'ButtonSpace',4,1,0),
  (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0);
@@ -248,16 +252,18 @@ INSERT INTO cfg_ship_display VALUES(1,10,1,'101,102',14101,100,900,1,0,0,2,0,'Sh
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.'),
  (3,2,2,'','Guide','Welcome, commander. A damaged ship drifts near the base. Tap it to tow it in.'),
  (4,1,1,'','Guide','Raiders are closing on the base! Tap their ships to fight them off.'),
- (5,3,2,'','Guide','The base is safe. Tap the space button to look out into space.');
+ (5,3,2,'','Guide','The base is safe. Tap the space button to look out into space.'),
+ (6,1,1,'','Guide','Tap the command centre to collect tax.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
 INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0),
  (2006,3,'Double gold','Gold bought during the event comes doubled',0),(2014,4,'Workshop speed-up','Materials take half the time',0),
  (2012,5,'Battle speed-up','Battles take half the time',0);
 INSERT INTO cfg_act_2003 VALUES(1,'Log in',1,1,'Day 1',1,1,1,'','10|50',1);
--- act_2019: mission_group 1 counts building upgrades, 2 taxes collected; mission_finish how many; one of reward_0..2 dealt
+-- act_2019: mission_group 1 counts building upgrades, 2 taxes collected, 3 shop goods bought; mission_finish how many; one of reward_0..2 dealt
 INSERT INTO cfg_act_2019 VALUES(1,'Upgrade a building',1,'1','11|150,10|10','11|150,10|20','11|150,10|30'),
- (2,'Collect tax once',2,'1','11|3100,1|1000','11|3100,2|1000','11|3100,3|1000');
+ (2,'Collect tax once',2,'1','11|3100,1|1000','11|3100,2|1000','11|3100,3|1000'),
+ (3,'Buy in the shop',3,'1','11|150,10|10','11|150,10|10','11|150,10|10');
 INSERT INTO cfg_month_privilege VALUES(1,'Month card',10);
 INSERT INTO cfg_ship_tech_clone VALUES('1',1,101,'Cannon upgrade','200,1,1,1','More cannon damage',1,5,0,0,0,0,0,0),('2',1,101,'Cannon upgrade','100,1,1','More cannon damage',2,10,0,0,0,0,0,0);
 -- payment: price 'rmb,dollar' (PayCurrency order; the rmb price an int); gold packs 20091-20096 (rmb) and
