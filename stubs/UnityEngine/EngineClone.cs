@@ -140,7 +140,7 @@ namespace UnityEngine
                     {
                         if (!Serialized(f)) continue;
                         var ft = f.FieldType;
-                        if (ft.IsArray && (f.GetValue(c) as Array)?.Length is null or 0 && CanFill(ft.GetElementType())) { FillArray(c, f); continue; }
+                        if (ft.IsArray && (f.GetValue(c) as Array)?.Length is null or 0 && (CanFill(ft.GetElementType()) || typeof(Component).IsAssignableFrom(ft.GetElementType()))) { FillArray(c, f); continue; }
                         bool isGo = ft == typeof(GameObject);
                         if (!CanFill(ft) || f.GetValue(c) is Object o && o) continue;
                         var kid = c.transform.Find(f.Name);
@@ -150,7 +150,8 @@ namespace UnityEngine
             finally { s_fillDepth--; }
         }
         static bool CanFill(Type t) => t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && (CanAdd(t) || t == typeof(Transform));
-        // A null or empty array field: as many blank children (named field0, field1...) as the prefab list gives as "field=N".
+        // A null or empty array field: as many blank children (named field0, field1...) as the prefab list gives as "field=N"
+        // (an abstract element type, as MaskableGraphic, only as "field=0": its elements stay null).
         static void FillArray(Component c, FieldInfo f)
         {
             if (!PrefabScripts.TryGetValue(PrefabPath(c.transform), out var words)) return;
