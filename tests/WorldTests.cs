@@ -1,0 +1,71 @@
+using System.Linq;
+using Xunit;
+
+// The world map and the star map, through the start and the stand-in server.
+public class WorldTests
+{
+    const string Unit = "World/WorldWithoutCamera/World__/UnitAnchor/";
+
+    // The screens the start printed, one a command after what came before the first (the last two are the quit's).
+    static string[] Screens(string all) => all.Split("\n> ");
+
+    [Fact]
+    public void TheWorldButtonShowsTheMapAroundTheBase()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("wanda", "click Btn_Next", "click ButtonWorld", "wait 5"));
+            Assert.Contains("World/WorldWithoutCamera/pfb_WorldMainMenu/_txtArea \"Orion\"", screen);
+            Assert.Contains(Unit + "PFB_world_player_EMPIRE01/Canvas/UIroot/MyName/UserName_Mine \"1.Commander", screen);
+            Assert.Contains(Unit + "PFB_world_npc_YING01/Canvas/UIroot/MyName/UserName_NPC \"1.Vega\"", screen);
+            Assert.Contains(Unit + "PFB_world_pirates_01/Canvas/UIroot/MyName/UserName_Default \"1.海盗\"", screen);
+            Assert.Contains(Unit + "PFB_world_pirates_01/Canvas/UIroot/MyName/UserName_Enemy \"2.海盗\"", screen);
+            Assert.Contains(Unit + "PFB_world_res_JINSHU/Canvas/UIroot/MyName/UserName_Default \"1.Metal矿\"", screen);
+            Assert.Contains(Unit + "PFB_world_player_EMPIRE01/Canvas/UIroot/MyName/UserName_Default \"2.Lyra\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TheSearchListGoesToAPirateAndTheJumpAndHomeButtonsMoveTheView()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wade", "click Btn_Next", "click ButtonWorld", "wait 4",
+                "type _inputX 140", "type _inputY 60", "click _btnJump", "wait 3", "click _btnGoHome", "wait 3",
+                "click _btnCollection", "wait 3", "click __BtnGoto", "wait 3"));
+            var s = Screens(all);
+            string jumped = s[s.Length - 9], home = s[s.Length - 7], list = s[s.Length - 5], went = s[s.Length - 3];
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: 140]", jumped);
+            Assert.DoesNotContain("UserName_Mine", jumped);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"跳转至玩家基地\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: 101]", home);
+            Assert.Contains("UserName_Mine", home);
+            Assert.Contains("DialogRoot/_D_World_Collection(Clone)/Text_TabTitle1 \"海盗\"", list);
+            Assert.Contains("Tab01/ScrollView_01/Item(Clone)/__TextName \"Lv.1 海盗\"", list);
+            Assert.Contains("Tab01/ScrollView_01/Item(Clone)/__TextPos \"[103,98]\"", list);
+            Assert.Contains("Tab01/ScrollView_01/Item(Clone)/__TextTime \"航行时间：", list);
+            Assert.DoesNotContain("_D_World_Collection", went);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 98]", went);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    [Fact]
+    public void TheStarMapShowsTheAreasPlanetsAndTheUniverseWaitsForTheArea()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wilma", "click Btn_Next", "click ButtonWorld", "wait 4",
+                "click _btnWorldMap", "wait 5", "click _btn_UniverseUnlock", "wait 1"));
+            var s = Screens(all);
+            string map = s[s.Length - 5], alert = s[s.Length - 3];
+            Assert.Contains("Galaxy/Star_map/Text_Galaxy \"Orion\"", map);
+            Assert.Equal(3, map.Split('\n').Count(l => l.StartsWith("Galaxy/Star_map/_planetName0(Clone)/_txtName \"Vega\"")));
+            Assert.Contains("Galaxy/Star_map/_planetName0(Clone)/_txtTime \"生产完成\"", map);
+            Assert.Contains("Galaxy/Star_map/_btn_UniverseUnlock \"暂未开放\" [button]", map);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"攻占Orion后开启宇宙!\"", alert);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+}
