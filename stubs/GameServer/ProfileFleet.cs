@@ -23,18 +23,18 @@ public sealed partial class Profile
     /// </summary>
     private void FleetStart()
     {
-        var guard = FleetRules.NewShip(this, 101);
+        var guard = FleetRules.NewShip(this, 10000101);
         guard["status"] = 1; guard["team_id"] = 1; guard["seq"] = 1;
         guard["hp"] = (int)guard["hp_max"] / 2;
         Ships.Add(guard);
-        Ships.Add(FleetRules.NewShip(this, 102));
+        Ships.Add(FleetRules.NewShip(this, 10000102));
         ((JsonObject)Soldiers[0])["soldier_count"] = 5000;
         foreach (int type in new[] { 1, 2 })
             Equips.Add(new JsonObject
             {
                 ["e_id"] = type, ["model"] = 1, ["star"] = 1, ["ue_id"] = NextUeId++, ["uship_id"] = 0, ["uship_slot"] = 0,
             });
-        foreach (var (id, count) in new[] { (1001, 5), (14007, 5), (2001, 40), (2003, 30) })
+        foreach (var (id, count) in new[] { (1001, 5), (14007, 5), (100101, 40), (100103, 30) })
             FleetRules.AddItem(this, id, count);
     }
 }
