@@ -154,7 +154,8 @@ namespace UnityEngine
         // A serialized array or list field is never null (Unity gives an empty one); "field=N" in the prefab list: N entries,
         // named field0, field1...: blank children for GameObjects/components, blank assets for other objects, new instances
         // of [Serializable] classes and structs, whose object fields are blank children too (named field0Member) and whose
-        // plain members the list may set as "field0.Member=VALUE" (an enum's name or a number).
+        // plain members the list may set as "field0.Member=VALUE" (an enum's name or a number); elements of an abstract
+        // component type (MaskableGraphic) stay null.
         static void FillArray(Component c, FieldInfo f)
         {
             var words = PrefabScripts.TryGetValue(PrefabPath(c.transform), out var ws) ? ws : new string[0];
@@ -167,7 +168,7 @@ namespace UnityEngine
         static object Entry(Transform t, string name, Type et, string[] words)
         {
             if (CanFill(et)) { var kid = t.Find(name); return et == typeof(GameObject) ? kid.m_go : (object)kid.m_go.GetComponent(et); }
-            if (typeof(Object).IsAssignableFrom(et)) return Placeholder(name, et);
+            if (typeof(Object).IsAssignableFrom(et)) return typeof(Component).IsAssignableFrom(et) ? null : Placeholder(name, et);
             var o = Activator.CreateInstance(et, true);
             foreach (var m in et.GetFields(Fields))
             {
