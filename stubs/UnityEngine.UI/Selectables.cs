@@ -123,7 +123,12 @@ namespace UnityEngine.UI
         bool m_Dragging;
         protected ScrollRect() { }
 
-        public RectTransform content { get => m_Content; set => m_Content = value; }
+        // A placeholder's scroll view holds the default layout that a prefab's would: Viewport/Content.
+        public RectTransform content
+        {
+            get => m_Content != null || m_go == null || !m_go.InPlaceholder ? m_Content : m_Content = transform.Find("Viewport/Content").gameObject.GetComponent<RectTransform>();
+            set => m_Content = value;
+        }
         public bool vertical { get => m_Vertical; set => m_Vertical = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
         public Vector2 velocity { get; set; }
