@@ -183,7 +183,7 @@ INSERT INTO cfg_lv_barr_upgrade VALUES(1,1,3600,'2|1000',1),(2,2,7200,'2|2000',2
 -- stores: store_type 31/32/33 only, store_max and fight_mod above 0
 INSERT INTO cfg_lv_store VALUES(1,31,1,20000),(2,31,2,40000),(1,32,1,20000),(2,32,2,40000),(1,33,1,20000),(2,33,2,40000);
 -- mines: building_type 1..3, one row per (type, level)
-INSERT INTO cfg_lv_res VALUES(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),(2,3,1000),(3,1,600),(3,2,800),(3,3,1000);
+INSERT INTO cfg_lv_res VALUES(1,0,0),(2,0,0),(3,0,0),(1,1,600),(1,2,800),(1,3,1000),(2,1,600),(2,2,800),(2,3,1000),(3,1,600),(3,2,800),(3,3,1000);
 
 -- techs: blvneed "building type|level" (an int second part); ttype a TechType (multiple of 1000),
 -- tid = ttype + tlv (TechInfo.GetNextLvTech); one research step takes needtime s, totalstep steps finish it
