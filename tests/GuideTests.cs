@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Xunit;
 
-// Guide and pushes (issue 19): the server time clock; the pushes a finished build and the auto-build crew send.
+// Guide and pushes (issue 19): the server time clock; the pushes a finished build and the auto-build crew send; the fake battle and the enter-scene step.
 public class GuideTests
 {
     [Fact]
@@ -33,6 +33,23 @@ public class GuideTests
             Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"恭喜解锁新建筑:金属矿场\"", screen);
             Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"开始建造Lv.2金属矿场\"", screen);
             Assert.Contains("City/UI/pfb_CityMainMenu(Clone)/Top/Nub/01/TextMetal \"47K\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TheRaidersFakeBattlePlaysAndTheNextStepLeadsIntoSpace()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("gia", "click Btn_Next", "wait 2", "click __Mesh", "wait 5", "click ButtonGet", "wait 3",
+                "click Btn_Next", "wait 2", "click PFB_city_Attack01", "wait 35", "click _D_BattleReward(Clone)/__BtnClose", "wait 5",
+                "click ButtonGet", "wait 3", "click Btn_Next", "wait 2", "click ButtonWorld", "wait 5"));
+            Assert.Contains("Text_Content \"Raiders are closing on the base! Tap their ships to fight them off.\"", screen);
+            Assert.Contains("Battle/BattleUI/Top/02/TextName \"Raider\"", screen);
+            Assert.Contains("DialogRoot/_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Drive off the raiders\"", screen);
+            Assert.Contains("Text_Content \"The base is safe. Tap the space button to look out into space.\"", screen);
+            Assert.Contains("DialogRoot/_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Look out into space\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
