@@ -101,4 +101,17 @@ public class MailTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void ABattleReportIsReplayedInTheBattleScene()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("mailreplay", System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(ToBattleReport,
+                new[] { "click Btn_replay", "wait 5", "screen", "wait 30" }))));
+            Assert.Contains("Battle/BattleUI/Bottom/03/TextName \"Guard\"", screen);
+            Assert.Contains("DialogRoot/_D_BattleReward(Clone)/Root_Ships/Main/Ship1/Name \"Lv.1 Guard\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
