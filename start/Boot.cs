@@ -138,7 +138,7 @@ public static class Boot
         return t == null ? null : t.gameObject;
     }
 
-    /// One typed command: click PATH|TEXT, type PATH TEXT, key escape, wait SECONDS, screen, quit.
+    /// One typed command: click PATH|TEXT, tap PATH|TEXT|X Y, type PATH TEXT, key escape, wait SECONDS, screen, quit.
     public static string Command(string line, bool realTime = false)
     {
         var words = line.Trim().Split(new[] { ' ' }, 2);
@@ -156,6 +156,23 @@ public static class Boot
                     go.SendMessage("OnMouseUpAsButton", null, SendMessageOptions.DontRequireReceiver);
                 }
                 else UIInput.Click(go);
+                break;
+            case "tap":
+                // The pointer pressed and released at a screen point "X Y", or over a shown object (a path, its end or its
+                // text) as the main camera sees it: what reads Input (a map's touch handler) takes it.
+                var xy = arg.Split(' ');
+                Vector3 at;
+                if (xy.Length == 2 && float.TryParse(xy[0], out var x) && float.TryParse(xy[1], out var y)) at = new Vector3(x, y, 0);
+                else
+                {
+                    var obj = Find(arg) ?? Shown().LastOrDefault(s => s.GetComponents<Component>().OfType<Text>().Any(tx => tx.text == arg))?.gameObject;
+                    if (obj == null) return "not shown: " + arg;
+                    at = Camera.main.WorldToScreenPoint(obj.transform.position);
+                }
+                Input.mousePosition = at;
+                Input.SetMouseButton(0, true);
+                Engine.Step(Step);
+                Input.SetMouseButton(0, false);
                 break;
             case "type":
                 var sp = arg.Split(new[] { ' ' }, 2);
@@ -175,7 +192,7 @@ public static class Boot
             case "screen":
                 return Screen();
             default:
-                return "commands: click PATH|TEXT, type PATH TEXT, key escape, wait SECONDS, screen, quit";
+                return "commands: click PATH|TEXT, tap PATH|TEXT|X Y, type PATH TEXT, key escape, wait SECONDS, screen, quit";
         }
         Run(0.5f, realTime);
         return Screen();

@@ -70,8 +70,8 @@ namespace UnityEngine
     public class TextMesh : Component { public string text { get; set; } public Color color { get; set; } = Color.white; }
     public class Rigidbody : Component { }
     public class Rigidbody2D : Component { }
-    public class Collider : Component { public bool enabled { get; set; } = true; public bool isTrigger { get; set; } public Bounds bounds => new Bounds(transform.position, transform.lossyScale); }
-    public class BoxCollider : Collider { public Vector3 center { get; set; } public Vector3 size { get; set; } = Vector3.one; public new Bounds bounds => new Bounds(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size)); }
+    public class Collider : Component { public bool enabled { get; set; } = true; public bool isTrigger { get; set; } public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale); }
+    public class BoxCollider : Collider { public Vector3 center { get; set; } public Vector3 size { get; set; } = Vector3.one; public override Bounds bounds => new Bounds(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size)); }
     public class SphereCollider : Collider { }
     public class CapsuleCollider : Collider { }
     public class MeshCollider : Collider { }

@@ -268,9 +268,18 @@ namespace UnityEngine
             }
             if (scripts.Contains("inactive")) SetActive(g, false);
             foreach (var script in scripts) if (script != "inactive" && script != "only" && !script.Contains("=")) g.GetComponent(script);
+            // "position=X,Y,Z", "rotation=X,Y,Z" (Euler angles), "scale=X,Y,Z" (local) and "tag=NAME": the object's own, as the prefab held them.
+            foreach (var kv in scripts.ConvertAll(w => w.Split('=')))
+            {
+                if (kv[0] == "tag") g.tag = kv[1];
+                if (kv[0] != "position" && kv[0] != "rotation" && kv[0] != "scale") continue;
+                var v = Array.ConvertAll(kv[1].Split(','), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
+                var v3 = new Vector3(v[0], v[1], v[2]);
+                if (kv[0] == "position") g.transform.localPosition = v3; else if (kv[0] == "rotation") g.transform.localEulerAngles = v3; else g.transform.localScale = v3;
+            }
             // "field=PATH": a listed script's object field holds the child at PATH (e.g. a ScrollRect's m_Content).
             foreach (var word in scripts)
-                if (word.Contains("=") && !int.TryParse(word.Split('=')[1], out _))
+                if (word.Contains("=") && !int.TryParse(word.Split('=')[1], out _) && !Array.Exists(new[] { "position=", "rotation=", "scale=", "tag=" }, word.StartsWith))
                 foreach (var c in g.m_comps.ToArray())
                     for (var t = c.GetType(); t != null; t = t.BaseType)
                         if (t.GetField(word.Split('=')[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)

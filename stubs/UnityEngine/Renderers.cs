@@ -16,7 +16,8 @@ namespace UnityEngine
                 lock (s_all)
                 {
                     s_all.RemoveAll(c => (object)c == null || c.m_destroyed);
-                    foreach (var c in s_all) if (c.isActiveAndEnabled && c.CompareTag("MainCamera")) return c;
+                    // The newest of the enabled cameras tagged MainCamera: a scene loaded on top brings its own.
+                    for (int i = s_all.Count - 1; i >= 0; i--) if (s_all[i].isActiveAndEnabled && s_all[i].CompareTag("MainCamera")) return s_all[i];
                 }
                 return null;
             }
