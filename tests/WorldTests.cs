@@ -68,4 +68,33 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    // A tap on the map is a camera ray onto the ground under the planet (the start's tap command): the planet's popup
+    // opens with the page of its kind. A tap while a cell is chosen only clears the choice, so each planet is tapped twice.
+    [Fact]
+    public void TappingEachKindOfPlanetOpensItsPage()
+    {
+        using (var run = Run.WithServer())
+        {
+            var kinds = new[] { "UserName_Mine", "2.海盗", "1.Metal矿", "1.Vega", "2.Lyra", "3.Rigel" };
+            var all = run.Client(Run.IntoCity("walt", new[] { "click Btn_Next", "click ButtonWorld", "wait 5" }
+                .Concat(kinds.SelectMany(k => new[] { "tap " + k, "tap " + k, "wait 1", "click __BtnClose" })).ToArray()));
+            var s = Screens(all);
+            string Page(int k) => s[s.Length - 3 - (kinds.Length - 1 - k) * 4 - 1];
+            const string D = "DialogRoot/_D_Top_Star(Clone)/";
+            Assert.Contains(D + "_PD_me/_infoMod/_textPlayerName \"Commander", Page(0));
+            Assert.Contains(D + "_PD_me/_btnShield [button]", Page(0));
+            Assert.Contains(D + "_PD_monst_pirate/_infoMod/_textLv \"Lv.2\"", Page(1));
+            Assert.Contains(D + "_PD_monst_pirate/_infoMod/_txt_Statu \"请先击败低等级海盗\"", Page(1));
+            Assert.Contains(D + "_PD_res/_infoMod/_textNpcName \"Metal矿\"", Page(2));
+            Assert.Contains(D + "_PD_res/_text_res_left \"蕴藏资源：<Color=#00ff33ff>6000</Color>/6000\"", Page(2));
+            Assert.Contains(D + "_PD_npc_friend/_infoMod/_textNpcName \"Vega\"", Page(3));
+            Assert.Contains(D + "_PD_npc_friend/_text_Def \"天体防御值 100/100\"", Page(3));
+            Assert.Contains(D + "_PD_friend/_infoMod/_textPlayerName \"Lyra\"", Page(4));
+            Assert.Contains(D + "_PD_enemy/_infoMod/_textPlayerName \"Rigel\"", Page(5));
+            Assert.Contains(D + "_PD_enemy/_btnAtk [button]", Page(5));
+            Assert.DoesNotContain("_D_Top_Star", s[s.Length - 3]);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }
