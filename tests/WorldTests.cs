@@ -97,4 +97,45 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    [Fact]
+    public void TheOwnBasesShieldButtonBuysEightHoursMoreProtection()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wendy", "click Btn_Next", "click ButtonWorld", "wait 5", "tap UserName_Mine", "tap UserName_Mine",
+                "wait 1", "click _btnShield", "wait 2", "click _itemList0/Button", "click _btnYes", "wait 2"));
+            var s = Screens(all);
+            string shield = s[s.Length - 7], asked = s[s.Length - 5], done = s[s.Length - 3];
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"激活护盾\"", shield);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_timeText \"71:59:", shield);
+            Assert.Contains("_itemList0/NameText \"Shield 8 h\"", shield);
+            Assert.Contains("AlertYesNoWithPrompt(Clone)/AlertText \"确定花费100氪晶购买Shield 8 h×1吗？\"", asked);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"增加8小时基地保护\"", done);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_timeText \"79:59:", done);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    [Fact]
+    public void TappingAnEmptyCellAndItsButtonMovesTheBaseThere()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wyatt", "click Btn_Next", "click ButtonWorld", "wait 4", "type _inputX 140", "type _inputY 60",
+                "click _btnJump", "wait 3", "tap 375 667", "wait 1", "click EmptyArea/Button", "wait 2", "click _itemList1/Button", "click _btnYes",
+                "wait 4", "click _btnGoHome", "wait 3"));
+            var s = Screens(all);
+            string empty = s[s.Length - 11], buy = s[s.Length - 9], home = s[s.Length - 3];
+            Assert.Contains("UIroot/EmptyArea/Text_Pos \"<color=#99FFFFFF>坐标:</color>[140,60]\"", empty);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"迁移基地\"", buy);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_nameText \"Orion[140,60]\"", buy);
+            Assert.Contains("_itemList1/NameText \"Sector move\"", buy);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:140,60\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_textGold \"800\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 60]", home);
+            Assert.Contains("UserName_Mine \"1.Commander", home);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }
