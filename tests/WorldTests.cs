@@ -138,4 +138,26 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    // B1 and W12: the pirate's page sends the first fleet; the world fleet strip counts its way there down, then back.
+    [Fact]
+    public void AttackingAPirateFromItsPageSendsTheFleetThatTheFleetStripFollows()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wilbur", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.海盗", "tap 1.海盗", "wait 1",
+                "click _btnAtk", "wait 2", "click _btnAction", "wait 3", "wait 30"));
+            var s = Screens(all);
+            string action = s[s.Length - 6], sent = s[s.Length - 4], back = s[s.Length - 3];
+            const string Strip = "Loading/QuickButtonSwitch/_QuickButtonsWorld/FleetMods/Fleet0(Clone)/";
+            Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_text_BattletypeReachtime \"<color=#00FFFFFF>讨伐海盗</color> 舰队航行时间", action);
+            Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_textCostEng \"43\"", action);
+            Assert.Contains("pfb_Action_Fleet(Clone)/_txtIndexTitle \"第一舰队\"", action);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已出击\"", sent);
+            Assert.Contains(Strip + "_txtName \"第一舰队 出征\"", sent);
+            Assert.Contains(Strip + "_btnSpeedup [button]", sent);
+            Assert.Contains(Strip + "_txtName \"第一舰队 返航\"", back);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }

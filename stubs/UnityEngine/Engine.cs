@@ -277,14 +277,18 @@ namespace UnityEngine
                 var v3 = new Vector3(v[0], v[1], v[2]);
                 if (kv[0] == "position") g.transform.localPosition = v3; else if (kv[0] == "rotation") g.transform.localEulerAngles = v3; else g.transform.localScale = v3;
             }
-            // "field=PATH": a listed script's object field holds the child at PATH (e.g. a ScrollRect's m_Content).
+            // "field=PATH": a listed script's object field holds the child at PATH (e.g. a ScrollRect's m_Content);
+            // "field=VALUE": its plain field (a number or an enum's name) holds that value.
             foreach (var word in scripts)
-                if (word.Contains("=") && !int.TryParse(word.Split('=')[1], out _) && !Array.Exists(new[] { "position=", "rotation=", "scale=", "tag=" }, word.StartsWith))
+                if (word.Contains("=") && !Array.Exists(new[] { "position=", "rotation=", "scale=", "tag=" }, word.StartsWith))
                 foreach (var c in g.m_comps.ToArray())
                     for (var t = c.GetType(); t != null; t = t.BaseType)
                         if (t.GetField(word.Split('=')[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)
                         {
-                            var kid = g.transform.Find(word.Split('=')[1]);
+                            var v = word.Split('=')[1];
+                            if (f.FieldType.IsPrimitive || f.FieldType.IsEnum) { f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, v) : Convert.ChangeType(v, f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); continue; }
+                            if (int.TryParse(v, out _)) continue;
+                            var kid = g.transform.Find(v);
                             f.SetValue(c, f.FieldType == typeof(GameObject) ? kid.m_go : (object)kid.m_go.GetComponent(f.FieldType));
                         }
             g.m_only = scripts.Contains("only");
