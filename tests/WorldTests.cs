@@ -160,4 +160,26 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    // W13: a resource planet's page sends a fleet to occupy it, after the warning that the base's protection ends.
+    [Fact]
+    public void OccupyingAResourcePlanetFromItsPageWarnsOfTheProtectionAndSendsTheFleet()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wolfgang", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.Metal矿", "tap 1.Metal矿", "wait 1",
+                "click _btnHarvest", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 3"));
+            var s = Screens(all);
+            string warn = s[s.Length - 7], action = s[s.Length - 5], sent = s[s.Length - 3];
+            Assert.Contains("DialogRoot/_D_ConfirmTimeCount(Clone)/_txtInfo \"进攻Lv.1 Metal矿会使您的基地失去保护。", warn);
+            const string D = "DialogRoot/_D_FleetAction_base(Clone)/";
+            Assert.Contains(D + "_text_BattletypeReachtime \"<color=#00FFFFFF>占领资源矿</color> 舰队航行时间", action);
+            Assert.Contains(D + "_textAdvise \"您当前还可以占领3座资源矿\"", action);
+            Assert.Contains(D + "_txt_ResTime \"开采时间：<Color=#ffffffff>06:00:00</Color>\"", action);
+            Assert.Contains(D + "_txt_ResCount \"蕴藏Metal：<Color=#ffffffff>6000</Color>\"", action);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已出击\"", sent);
+            Assert.Contains("FleetMods/Fleet0(Clone)/_txtName \"第一舰队 出征\"", sent);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }
