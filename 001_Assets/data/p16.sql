@@ -75,7 +75,7 @@ INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
 -- pirate stages: pos "column 1-5,row from 1", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
 INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','3,1','','100001|1','1|1000','1|500',1,1,'',''),
- (2,'Stage 2','4,2','','100001|2','1|2000','1|800',1,1,'10000101',''),(3,'Stage 3','3,3','1','100002|1','2|2000','2|800',1,2,'',''),
+ (2,'Stage 2','4,2','','100001|2','1|2000','1|800',2,1,'10000103',''),(3,'Stage 3','3,3','1','100002|1','2|2000','2|800',1,2,'',''),
  (4,'Stage 4','2,4','','100002|2','1|3000','1|1000',2,2,'10000103|0|0|50,10000102|0|0|30','');
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
