@@ -34,4 +34,42 @@ public class BattleTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void AWonBossStageSweepsFiveTimesAndItsRewardShipIsFound()
+    {
+        using (var run = Run.WithServer())
+        {
+            // The stage map is opened again after each win: the path animation that refreshes the next cell needs laid-out positions.
+            var screen = run.Client(Run.IntoCity("stagesweep", "click Btn_Next", "click Button_Stages", "wait 3",
+                "click Rebel3/Normal/Button", "wait 2", "click Button_Atk1", "wait 20", "click __BtnClose", "wait 2",
+                "click __BtnClose", "click Button_Stages", "wait 3", "click Rebel4/Boss/Button", "wait 2", "click Button_Atk1", "wait 25",
+                "click __BtnClose", "wait 2", "click __BtnClose", "click Button_Stages", "wait 3", "click Rebel4/Boss/Button", "wait 2",
+                "screen", "click Button_Sweep", "wait 3", "screen", "click __BtnClose", "wait 2", "click RewardShipLeft/Btn", "wait 2",
+                "screen", "click Btn_Main", "wait 5", "screen"));
+            Assert.Contains("DialogRoot/_D_StageDetail(Clone)/Monst_rebel/Main/Button/Button_Sweep/Btn_Text \"扫荡5次\"", screen);
+            Assert.Contains("DialogRoot/_D_BattleReward(Clone)/Root_Prizes/Main/Prize1/Count \"x4000\"", screen);
+            Assert.Contains("DialogRoot/_D_BattleReward(Clone)/Text_Repeat \"扫荡3次\"", screen);
+            Assert.Contains("DialogRoot/_D_RebelShipSelect(Clone)/Main_1/ShipNode_1/TextName \"[CA]Carrier\"", screen);
+            Assert.Contains("DialogRoot/_D_RebelShipSelect(Clone)/Text_BtnDesc \"免费搜寻\"", screen);
+            Assert.Contains("DialogRoot/_D_ShipDisplay(Clone)/UI/Text_title \"恭喜获得\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TheWorldMissionTrackerOpensTheWorldBossAndItsAttackPlaysTheBattle()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("worldboss", "click Btn_Next", "click ButtonWorld", "wait 5",
+                "click _btnWorldMission", "wait 3", "click _btnAttack", "wait 5", "screen", "wait 20", "screen"));
+            Assert.Contains("World/WorldWithoutCamera/pfb_WorldMainMenu/_txtWorldMission \"Attack the pirate fleet once\"", screen);
+            Assert.Contains("DialogRoot/_D_WorldBoss(Clone)/_txtTitle \"海盗联队\"", screen);
+            Assert.Contains("DialogRoot/_D_WorldBoss(Clone)/_txtMonstHP \"剩余兵力 <Color=#ffcc00ff>300</Color>/300\"", screen);
+            Assert.Contains("Battle/BattleUI/Top/03/TextName \"Raider\"", screen);
+            Assert.Contains("DialogRoot/_D_BattleReward(Clone)/Root_Ships/Main/Ship1/Name \"Lv.1 Guard\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }

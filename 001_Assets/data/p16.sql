@@ -230,7 +230,9 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
  (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12),
  -- the land by the mines (_BlockUnlock's mission 30): its frame turns clickable while this is the main mission
- (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'24|4',1,0,1,2);
+ (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'24|4',1,0,1,2),
+ -- a world task (show_group 1): the world map's tracker button shows it; tapping it opens the world boss
+ (20120,'Beat the pirate fleet','Attack the pirate fleet once','10|50','','1',1,20,0,1,'',3,0,1,0);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'100102|5'),(50,100,10000102,2,'100102|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
