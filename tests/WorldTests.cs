@@ -68,4 +68,23 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    [Fact]
+    public void TheQuickBarFindsNoBattleAndScrollsToThePirateAndTheMine()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wquick", "click Btn_Next", "click ButtonWorld", "wait 4", "click Btn_QuickFree", "wait 1",
+                "click Btn_Battle", "wait 1", "click AlertOK(Clone)/_btn", "click Btn_Pirate", "wait 3", "click Btn_Meteorite", "wait 3"));
+            var s = Screens(all);
+            string battle = s[s.Length - 8], pirate = s[s.Length - 5], mine = s[s.Length - 3];
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"附近没有可加入的战斗\"", battle);
+            Assert.DoesNotContain("AlertOK", pirate);
+            // the view scrolls from the base [101,100] to the nearest pirate (row 98), then to the nearest free mine [101,97]
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 98]", pirate);
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: 101]", mine);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 97]", mine);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }
