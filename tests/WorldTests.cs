@@ -87,4 +87,27 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    [Fact]
+    public void ALevelUpShowsTheSpaceBattleGuideWhichItsWorldButtonOpensAgain()
+    {
+        using (var run = Run.WithServer())
+        {
+            // commander level 2 (activity 2019's exp, as in ActivityTests) unlocks icon 32, the battle guide
+            var all = run.Client(Run.IntoCity("wguide", "click Btn_Next", "click City/Scene/MainBuildings/Building009/0/0", "wait 2",
+                "click Metal x10000", "click Button_02", "wait 2", "click __BtnClose", "click ActivityButton", "wait 2", "click GetBtn", "wait 3",
+                "click _D_NewFeature(Clone)/__BtnClose", "wait 1", "click _D_Activity(Clone)/__BtnClose", "wait 1", "click ButtonWorld", "wait 4",
+                "click Btn_Next", "click Btn_Next", "click Btn_Next", "click Btn_Next", "wait 3",
+                "click PFB_SpaceBattleGuide(Clone)/_btnClose", "wait 1", "click _btnBattleGuide", "wait 1"));
+            var s = Screens(all);
+            string talk = s[s.Length - 12], guide = s[s.Length - 7], closed = s[s.Length - 5], again = s[s.Length - 3];
+            Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Planets can be won in battle.\"", talk);
+            Assert.Contains("World/WorldWithoutCamera/pfb_WorldMainMenu/_btnBattleGuide [button]", talk);
+            Assert.Contains("PFB_SpaceBattleGuide(Clone)/_txtTitle \"星球战玩法说明\"", guide);
+            Assert.Contains("PFB_SpaceBattleGuide(Clone)/_txtBroadcast \"[战役通知]", guide);
+            Assert.DoesNotContain("PFB_SpaceBattleGuide", closed);
+            Assert.Contains("PFB_SpaceBattleGuide(Clone)/_txtBattleType \"星球战\"", again);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }

@@ -240,7 +240,7 @@ INSERT INTO cfg_npc_castle_name VALUES('Terra','North','Outpost',100,100,1,1),('
 -- an area name for every world_pos 0..24 (GetAreaName throws on a missing one); pos_x/pos_y are inside the area
 INSERT INTO cfg_npc_castle_name VALUES('Castle 2','Sector 2','Outpost',50,50,2,1),('Castle 3','Sector 3','Outpost',50,50,3,1),('Castle 4','Sector 4','Outpost',50,50,4,1),('Castle 7','Sector 7','Outpost',50,50,7,1),('Castle 8','Sector 8','Outpost',50,50,8,1),('Castle 9','Sector 9','Outpost',50,50,9,1),('Castle 10','Sector 10','Outpost',50,50,10,1),('Castle 11','Sector 11','Outpost',50,50,11,1),('Castle 13','Sector 13','Outpost',50,50,13,1),('Castle 14','Sector 14','Outpost',50,50,14,1),('Castle 15','Sector 15','Outpost',50,50,15,1),('Castle 16','Sector 16','Outpost',50,50,16,1),('Castle 17','Sector 17','Outpost',50,50,17,1),('Castle 18','Sector 18','Outpost',50,50,18,1),('Castle 19','Sector 19','Outpost',50,50,19,1),('Castle 20','Sector 20','Outpost',50,50,20,1),('Castle 21','Sector 21','Outpost',50,50,21,1),('Castle 22','Sector 22','Outpost',50,50,22,1),('Castle 23','Sector 23','Outpost',50,50,23,1),('Castle 24','Sector 24','Outpost',50,50,24,1);
 -- icon_open: ids 1..N with no gap (IconTag names); all open at commander level 1 but the task button (level 5, or when
--- mission 11, the rescue, is claimed); area 4 = main menu
+-- mission 11, the rescue, is claimed) and the world's battle guide (level 2); area 4 = main menu
 INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,'IconEnergy',1,1,0),(4,'IconSoldier',1,1,0),
  (5,'QuickSoldier',1,1,0),(6,'QuickTech',1,1,0),(7,'QuickBuild',1,1,0),(8,'QuickMaterial',1,1,0),
  (9,'QuickActivity',1,1,0),(10,'QuickRebel',1,1,0),(11,'QuickPirate',1,1,0),(12,'QuickBattle',1,1,0),
@@ -248,7 +248,7 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
  (17,'ButtonBase',4,1,0),(18,'ButtonFleet',4,1,0),(19,'ButtonTask',4,5,11),(20,'ButtonMail',4,1,0),
  (21,'ButtonBag',4,1,0),(22,'ButtonSetting',4,1,0),(23,'ButtonRank',4,1,0),(24,'ButtonState',4,1,0),
  (25,'QuickResource',1,1,0),(26,'QuickCityMain',1,1,0),(27,'QuickWorldMain',1,1,0),(28,'ButtonSpace',4,1,0),
- (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0);
+ (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0),(32,'WorldBattleGuide',1,2,0);
 INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(100101,'stage','2','','icon_stage');
 INSERT INTO cfg_item_way(itemid,way3,way2_limit,way3_limit) VALUES(1001,'Pirates Lv.1','0|0','0|0');
 INSERT INTO cfg_ship_display VALUES(1,10,1,'10000101,10000102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
@@ -257,7 +257,9 @@ INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'
  (3,2,2,'','Guide','Welcome, commander. A damaged ship drifts near the base. Tap it to tow it in.'),
  (4,1,1,'','Guide','Raiders are closing on the base! Tap their ships to fight them off.'),
  (5,3,2,'','Guide','The base is safe. Tap the space button to look out into space.'),
- (6,1,1,'','Guide','Tap the command centre to collect tax.');
+ (6,1,1,'','Guide','Tap the command centre to collect tax.'),
+ (1100,1,1,'','Guide','Planets can be won in battle.'),(1101,1,1,'','Guide','Commanders of a state attack together.'),
+ (1102,1,1,'','Guide','A won planet yields blueprints and materials.'),(1103,1,1,'','Guide','Watch how a space battle goes.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
 INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0),
