@@ -97,7 +97,7 @@ public class WorldTests
             var all = run.Client(Run.IntoCity("wguide", "click Btn_Next", "click City/Scene/MainBuildings/Building009/0/0", "wait 2",
                 "click Metal x10000", "click Button_02", "wait 2", "click __BtnClose", "click ActivityButton", "wait 2", "click GetBtn", "wait 3",
                 "click _D_NewFeature(Clone)/__BtnClose", "wait 1", "click _D_Activity(Clone)/__BtnClose", "wait 1", "click ButtonWorld", "wait 4",
-                "click Btn_Next", "click Btn_Next", "click Btn_Next", "click Btn_Next", "wait 3",
+                "click Btn_Next", "click Btn_Next", "click Btn_Next", "click Btn_Next", "wait 5",
                 "click PFB_SpaceBattleGuide(Clone)/_btnClose", "wait 1", "click _btnBattleGuide", "wait 1"));
             var s = Screens(all);
             string talk = s[s.Length - 12], guide = s[s.Length - 7], closed = s[s.Length - 5], again = s[s.Length - 3];
