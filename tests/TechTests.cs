@@ -23,4 +23,38 @@ public class TechTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void TheTechTreeFromTheQuickBarShowsRowsWithTipsForLockedAndOpenTechsAndOpensTheResearchDialog()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("tech-t2", "click Btn_Next", "click Btn_QuickFree", "wait 1", "click Btn_Tech", "wait 1",
+                "click Btn_Tab3", "click Fleet repair", "wait 1", "screen", "click Crystal output", "wait 1", "screen",
+                "click Tips/Main/Busy/Button02", "wait 1"));
+            Assert.Contains("Tab_3/Main/Viewport/ContentAll/Content/0(Clone)/Text \"Hull\"", screen);
+            Assert.Contains("Tab_3/Tips/Main/TextLv \"锁定\"", screen);
+            Assert.Contains("Tab_3/Tips/Main/Lock/TextNeedPreTech \"解锁条件：研究中心 Lv.5\"", screen);
+            Assert.Contains("Tab_3/Tips/Main/TextName \"Crystal output\"", screen);
+            Assert.Contains("Tab_3/Tips/Main/Busy/Button02 \"研究\"", screen);
+            Assert.Contains("_D_Top_Research(Clone)/Main/Equip/Name/Text \"Crystal output Lv.1\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void AFinishedResearchIsHarvestedByTappingTheTechCentreAndItsLevelRisesInTheTree()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("tech-t3", "click Btn_Next", "click Building006/0/0", "click " + FirstTech + "Btn_02",
+                "click Main/Btn/Button", "click BtnSpeedup", "click _btnYes", "wait 1", "click __BtnClose", "wait 2", "screen",
+                "click Building006/0/0", "wait 1", "click Building006/0/0", "click Btn_Tab3", "wait 1"));
+            Assert.Contains("TipRoot/pfb_BuildingTip(Clone)/0 [button]", screen);
+            Assert.Contains("\"科技Crystal output研究成功\"", screen);
+            Assert.Contains(FirstTech + "TextTechName \"Crystal output   Lv.2\"", screen);
+            Assert.Contains("Tab_3/Main/Viewport/ContentAll/Content/0(Clone)/Lv \"Lv.2\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
