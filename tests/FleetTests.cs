@@ -1,7 +1,7 @@
 using Xunit;
 
 // Ship yard and fleets (issue 9): the fleet dialog, refilling and changing a team's ship, the idle ships,
-// ship details and shares, through the start and the stand-in server.
+// ship details and shares, equipment, a ship made from its parts and its showcase, through the start and the stand-in server.
 public class FleetTests
 {
     const string Fleet = "DialogRoot/_D_Fleet(Clone)/Main/Fleet1/List/Viewport/Content/List_1/Busy/";
@@ -55,6 +55,7 @@ public class FleetTests
             Assert.Contains("Inf/Inf_01/Lv/Text_Lv \"Lv.1\"", screen);
             Assert.Contains("UpgradeShipLv/Icon_01/Content/TextLeft \"x5\"", screen);
             Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"战舰等级不能超过指挥官等级\"", screen);
+            Assert.Contains("Inf/Inf_03/Text_Free \"指挥官等级 20 级开启\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
@@ -83,6 +84,47 @@ public class FleetTests
             Assert.Contains("_D_Top_TechClone(Clone)/Main/Main/Viewport/Content/0(Clone)/Name \"Cannon upgrade (1 / 1)\"", screen);
             Assert.Contains("_D_Top_TechClone(Clone)/Main/TopInf/Inf_Text/power \"火力强度: <Color=#00ff66ff>+5</Color>\"", screen);
             Assert.Contains("_D_Top_TechClone(Clone)/Main/Main/Viewport/Content/0(Clone)/Name \"Cannon upgrade (0 / 1)\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    const string Equip = "DialogRoot/_D_Top_Airship_Equip(Clone)/ScaleRoot/";
+
+    [Fact]
+    public void EquipmentIsPutIntoAnEmptySlotUpgradedAndTakenOff()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("fleet6", "click Button_Fleet", "wait 2", "click Btn_detail", "wait 2",
+                "click Equip/Equip01/02", "wait 2", "click 0(Clone)/Button", "wait 2", "click Equip/Equip01/02", "wait 2",
+                "click Main_01/Button", "wait 2", "click _D_Top_Airship_Equip(Clone)/__BtnClose", "wait 1",
+                "click Equip/Equip01/02", "wait 2", "click Btn_Tab/Btn_02", "wait 1", "click Banner/Button", "wait 2",
+                "click Equip/Equip01/02", "wait 2"));
+            Assert.Contains(Equip + "Main_02/Scroll View/Viewport/Content/0(Clone)/Name \"Light armor\"", screen);
+            Assert.Contains("Inf/Inf_Text/Text_04 \"士兵载量 : <Color=#99ffffff>250</Color>\"", screen);
+            Assert.Contains(Equip + "Main_01/EquipName/NameAfter \"Heavy cannon\"", screen);
+            Assert.Contains(Equip + "Main_01/Inf/Scroll View/Viewport/Content/0/Text_Need \"2\"", screen);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"装备改装成功！\"", screen);
+            Assert.Contains("Inf/Inf_Text/Text_01 \"火力强度 : <Color=#ffff66ff>120</Color>\"", screen);
+            Assert.Contains(Equip + "Main_02/Banner/Name \"Heavy cannon\"", screen);
+            Assert.Contains(Equip + "Main_02/Scroll View/Viewport/Content/0(Clone)/Name \"Heavy cannon\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void AShipIsMadeFromItsPartsAndShownFiringInTheShowcase()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("fleet7", "click Button_Bag", "wait 2", "click Btn_Tap/Btn_02", "wait 1",
+                "click Btn_use", "wait 1", "click _btnYes", "wait 2", "click Btn_finish", "wait 16", "click __BtnClose", "wait 2",
+                "click __BtnClose", "wait 1", "click Btn_Next", "click Building008/0/0", "wait 2", "click Btn_Tab2", "wait 2"));
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"确定使用30个零件解锁战舰Carrier吗?\"", screen);
+            Assert.Contains("DialogRoot/_D_ShipDisplay(Clone)/UI/Text_title \"恭喜获得\"", screen);
+            Assert.Contains("DialogRoot/_D_ShipDisplay(Clone)/UI/Text_name1 \"<Color=#00FF33FF>[CA] Carrier </Color>\"", screen);
+            Assert.Contains("DialogRoot/_D_ShipDisplay(Clone)/UI/ShipUnlock/ship_data/Text_value/Text_damage \"150\"", screen);
+            Assert.Contains("Tab_Idle/Scroll View/Viewport/Content/0(Clone)/Busy/Text_01 \"<Color=#00FF33FF>[CA]Carrier +1</Color>\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
