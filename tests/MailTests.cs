@@ -43,6 +43,26 @@ public class MailTests
     }
 
     [Fact]
+    public void AFailedScoutReportIsReScoutedAtItsCoordinatesInTheWorldForEnergyAndGoldAndTheNewReportOpens()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("mailspy", "click Btn_Next", "click Button_Mail", "wait 2", "click Btn_Tap/Btn_02", "wait 1",
+                "click Btn_open", "wait 1", "click Btn_ReScout", "wait 8", "click _btnRLv", "wait 1", "click _btnDo", "wait 2", Yes, "wait 2"));
+            var at = System.Text.RegularExpressions.Regex.Match(screen, "FailView/view/Text_content \"Our scouts were driven off at Rigel\\[(\\d+),(\\d+)\\]\"");
+            Assert.True(at.Success);
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: " + at.Groups[1].Value + "]", screen);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: " + at.Groups[2].Value + "]", screen);
+            Assert.Matches("_D_Reconnaissance\\(Clone\\)/_txtTitle \"侦察目标 <Color=#ff9900ff>\\[.+\\] Lv.3 Rigel</Color>\"", screen);
+            Assert.Contains("_D_Reconnaissance(Clone)/_txtResCost \"<Color=#66ff66ff>消耗能源 x300</Color>   <Color=#ffcc00ff>消耗氪晶 x10</Color>\"", screen);
+            Assert.Contains("AlertYesNo(Clone)/AlertText \"已对目标发起侦查，点击即可查看侦察结果。\"", screen);
+            Assert.Contains("pfb_WorldMainMenu/_textGold \"990\"", screen);
+            Assert.Contains("Lv.3 Rigel [" + at.Groups[1].Value + "," + at.Groups[2].Value + "]</Color>侦察，结果如下\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
     public void AMailToAPlayerIsSentForCrystalAndAnEmptyOneIsRefused()
     {
         using (var run = Run.WithServer())

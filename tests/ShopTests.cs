@@ -71,6 +71,22 @@ public class ShopTests
     }
 
     [Fact]
+    public void StaminaSpentOnAStageIsBoughtBackWithGoldFromTheCommanderInfo()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("shop8", "click Btn_Next", "click Button_Stages", "wait 3", "click Rebel3/Normal/Button", "wait 2",
+                "click Button_Atk1", "wait 35", "click _D_BattleReward(Clone)/__BtnClose", "wait 3", "click _D_Stages(Clone)/__BtnClose", "wait 1",
+                "click ButtonPlayerInfo", "wait 2", "click AddButton", "wait 1", "click ButtonBuy", "wait 2", "click _D_PlayerInfo(Clone)/__BtnClose", "wait 1"));
+            Assert.Contains("_D_JumpConfirm(Clone)/Inf_02/Text \"指挥官，今日还可购买10/10次行动力\\n是否<Color=#ffcc00ff>花费10氪金</Color>购买<Color=#00ff33ff>100行动力</color>？\"", screen);
+            Assert.Contains("HintWithBg(Clone)/Text \"购买成功，行动力+100\"", screen);
+            Assert.Contains("User_Inf/SliderTili/TextTili \"190/100\"", screen);
+            Assert.Contains("Top/Money/TextGold \"990\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
     public void AGiftCodeTypedInTheSettingsIsRefused()
     {
         using (var run = Run.WithServer())

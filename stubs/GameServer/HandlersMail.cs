@@ -45,6 +45,24 @@ public static partial class Handlers
         Table["sendMailToUser"] = SendMailToUser;
         Table["shareBattleLog"] = (p, a) => ShareMail(p, a, "shareBattleLog", 24);
         Table["shareSpyMail"] = (p, a) => ShareMail(p, a, "shareSpyMail", 25);
+        Table["spyEnemy"] = SpyEnemy;
+    }
+
+    /// <summary>
+    /// spyEnemy [planet_id, levels over the spy tech] -> P_ReconnaissanceBack {energy, gold}: energy by the
+    /// target's level and gold by the extra levels, as _D_Reconnaissance shows them; a commander's base gives
+    /// a new scout report (171, pushed as 2013).
+    /// </summary>
+    private static Reply SpyEnemy(Profile p, JsonArray a)
+    {
+        var c = World.Find(MailArg(a, 0));
+        int extra = MailArg(a, 1);
+        if (c == null || extra < 0 || extra > 3) return Reply.Fail("no target there");
+        int energy = c.Lv < 10 ? c.Lv * 100 : (int)(1.2 * Math.Pow(c.Lv, 3)), gold = new[] { 0, 10, 30, 100 }[extra];
+        if (ShopPay(p, $"3|{energy},10|{gold}", "") is { } short_) return Reply.Fail(short_);
+        if (c.Type == 10001 && c.Owner == null)
+            p.Push(2013, p.AddMail(171, Profile.SpyReport(c).ToJsonString(Json.Options), Json.Now).ToJsonString(Json.Options));
+        return new JsonObject { ["energy"] = energy, ["gold"] = gold };
     }
 
     /// <summary>Adds items "id|count,..." (negative counts take) where the client keeps them.</summary>

@@ -198,6 +198,13 @@ public static class World
         }
     }
 
+    /// <summary>The nearest commander's base to the account's that is not an account's.</summary>
+    public static Cell Neighbour(Profile p)
+    {
+        Ensure(p);
+        lock (Cells) return Cells.Values.Where(c => c.Type == 10001 && c.Owner == null).MinBy(c => Dist(c.Id, BaseId(p)));
+    }
+
     /// <summary>P_WorldUnitInfo of a cell; protect_ts counts seconds from now.</summary>
     public static JsonObject Unit(Cell c)
     {

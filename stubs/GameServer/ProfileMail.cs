@@ -29,14 +29,11 @@ public sealed partial class Profile
             if (_mailSeeded) return Mails;
             _mailSeeded = true;
             long t = Json.Now;
-            var scout = new JsonObject
-            {
-                ["res"] = new JsonObject { ["num_metal"] = 12000, ["num_crystal"] = 8000, ["num_energy"] = 3000 },
-                ["enemy_info"] = new JsonObject { ["uname"] = "Bob", ["ulevel"] = 5, ["ustate"] = 3, ["castle_id"] = 1120130 },
-                ["soldier"] = 300,
-            };
-            AddMail(172, "Bob&Bob&Bob&Bob[120,130]", t - 4000);
-            AddMail(171, scout.ToJsonString(Json.Options), t - 3000);
+            // both scout reports are of the nearest other commander's base on the map (re-scouting finds it there)
+            var spied = World.Neighbour(this);
+            var (sx, sy) = WorldArea.XY(spied.Id);
+            AddMail(172, $"{spied.Name}&{spied.Name}&{spied.Name}&{spied.Name}[{sx},{sy}]", t - 4000);
+            AddMail(171, SpyReport(spied).ToJsonString(Json.Options), t - 3000);
             var battle = AddMail(200, "Pirates&Pirates&Pirates&Pirates", t - 2000);
             battle["battle_get"] = "1|5000,2|3000,13002|1";
             // The report replays a fight of the starting fleet with a raider (three columns east of home, in the same
@@ -65,6 +62,14 @@ public sealed partial class Profile
             return Mails;
         }
     }
+
+    /// <summary>A spy report (P_SpyMail) of a commander's base that is not an account's.</summary>
+    public static JsonObject SpyReport(Cell c) => new()
+    {
+        ["res"] = new JsonObject { ["num_metal"] = 12000, ["num_crystal"] = 8000, ["num_energy"] = 3000 },
+        ["enemy_info"] = new JsonObject { ["uname"] = c.Name, ["ulevel"] = c.Lv, ["ustate"] = c.State, ["castle_id"] = c.Id },
+        ["soldier"] = 300,
+    };
 
     /// <summary>A new unread mail at the top of the box (P_Mail); the caller pushes it (2013) if the
     /// account is signed in.</summary>
