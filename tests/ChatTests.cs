@@ -18,4 +18,23 @@ public class ChatTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void ASharedShipsChatCardShowsItsCardAndACallForHelpGoesToItsPlanetInTheWorld()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("chatcards", "click Btn_Next", "click Building008/0/0", "wait 2", "click Btn_Tab2", "wait 2",
+                "click Busy/Button", "wait 2", "type InputField Look at my ship", "click Btn_share", "wait 1", "click _btnYes", "wait 2",
+                "click __BtnClose", "wait 2", "click Bars/Chat/Image", "wait 1", "click ListItemModelMe(Clone)/Chat/State/Text_msg", "wait 3",
+                "click _D_ShareShipShow(Clone)/__BtnClose", "wait 1", "click Pirates at my planet, send help!", "wait 8"));
+            Assert.Contains("_D_ShareShipShow(Clone)/TextName \"<Color=#00CCFFFF>[DD] Cruiser +1</Color>\"", screen);
+            Assert.Contains("_D_ShareShipShow(Clone)/Text_Num_1 \"120\"", screen);
+            Assert.Contains("_D_ShareShipShow(Clone)/Text_atk \"战斗力 : 47600\"", screen);
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: 102]", screen);
+            Assert.Matches("pfb_WorldMainMenu/_inputY \\[input: 9[1-3]\\]", screen);
+            Assert.DoesNotContain("现阶段无法观察到其他星区", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }

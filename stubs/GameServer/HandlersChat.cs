@@ -25,8 +25,9 @@ public static partial class Handlers
         ? Chat.Message(k.Uid, KeptInfo(k), "Welcome to the faction channel, commander!", 1, 1, k.State)
         : Chat.Message(k.Uid, KeptInfo(k), "Pirates at my planet, send help!", 29, 1, k.State, 1, 0, "", KeptCastle(k))).ToList();
 
-    /// <summary>A kept player's planet: row 150 + its faction, column 100 + its number (area 6, one with a name row).</summary>
-    public static int KeptCastle(Kept k) => 1000000 + (100 + k.Uid % 100) * 1000 + 150 + k.State;
+    /// <summary>A kept player's planet: row 90 + its faction, column 100 + its number (area 5, the new accounts' own,
+    /// which is all a new commander's map may show).</summary>
+    public static int KeptCastle(Kept k) => 1000000 + (100 + k.Uid % 100) * 1000 + 90 + k.State;
 
     /// <summary>A kept player as P_PlayerInfo.</summary>
     public static JsonObject KeptInfo(Kept k) => new()
