@@ -285,6 +285,24 @@ public static partial class Handlers
         return new JsonArray(ShopParse(get).Select(i => (JsonNode)new JsonObject { ["itemid"] = i.id, ["count"] = i.count }).ToArray());
     }
 
+    /// <summary>Seconds a stamina point takes to come back below 100 (the stand-in's pace).</summary>
+    private const int TiliSeconds = 360;
+
+    /// <summary>getPlayerInfo: stamina below 100 comes back a point every TiliSeconds from when it was first
+    /// seen below 100; u_tili_left_ts is the seconds to the next point, which the client counts down.</summary>
+    private static JsonObject PlayerNow(Profile p)
+    {
+        var pl = p.Player;
+        long now = Json.Now;
+        int tili = ShopN(pl["u_tili"]);
+        if (tili >= 100) p.TiliTs = 0;
+        else if (p.TiliTs == 0) p.TiliTs = now;
+        int gained = p.TiliTs == 0 ? 0 : (int)Math.Min((now - p.TiliTs) / TiliSeconds, 100 - tili);
+        if (gained > 0) { pl["u_tili"] = tili + gained; p.TiliTs = tili + gained >= 100 ? 0 : p.TiliTs + gained * TiliSeconds; }
+        pl["u_tili_left_ts"] = p.TiliTs == 0 ? TiliSeconds : (int)(p.TiliTs + TiliSeconds - now);
+        return pl;
+    }
+
     /// <summary>buyUserTili -> P_BuyTili: 100 stamina for u_tili_buy_need_gold (cfg_item_price of 13), up to the
     /// level's tili_buy a day (cfg_lv_role).</summary>
     private static Reply BuyUserTili(Profile p, JsonArray a)

@@ -14,6 +14,9 @@ public sealed class ShipPool
 
 public sealed partial class Profile
 {
+    /// <summary>When stamina below 100 began its next point (getPlayerInfo); 0 while it is full.</summary>
+    public long TiliTs;
+
     /// <summary>The lower pool first, then the senior one (ShipShopInfo.Init).</summary>
     public readonly ShipPool[] ShipPools = { new() { Id = 1 }, new() { Id = 2 } };
 
