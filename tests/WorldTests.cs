@@ -88,6 +88,35 @@ public class WorldTests
         }
     }
 
+    // A tap on the map is a camera ray onto the ground under the planet (the start's tap command): the planet's popup
+    // opens with the page of its kind. A tap while a cell is chosen only clears the choice, so each planet is tapped twice.
+    [Fact]
+    public void TappingEachKindOfPlanetOpensItsPage()
+    {
+        using (var run = Run.WithServer())
+        {
+            var kinds = new[] { "UserName_Mine", "2.海盗", "1.Metal矿", "1.Vega", "2.Lyra", "3.Rigel" };
+            var all = run.Client(Run.IntoCity("walt", new[] { "click Btn_Next", "click ButtonWorld", "wait 5" }
+                .Concat(kinds.SelectMany(k => new[] { "tap " + k, "tap " + k, "wait 1", "click __BtnClose" })).ToArray()));
+            var s = Screens(all);
+            string Page(int k) => s[s.Length - 3 - (kinds.Length - 1 - k) * 4 - 1];
+            const string D = "DialogRoot/_D_Top_Star(Clone)/";
+            Assert.Contains(D + "_PD_me/_infoMod/_textPlayerName \"Commander", Page(0));
+            Assert.Contains(D + "_PD_me/_btnShield [button]", Page(0));
+            Assert.Contains(D + "_PD_monst_pirate/_infoMod/_textLv \"Lv.2\"", Page(1));
+            Assert.Contains(D + "_PD_monst_pirate/_infoMod/_txt_Statu \"请先击败低等级海盗\"", Page(1));
+            Assert.Contains(D + "_PD_res/_infoMod/_textNpcName \"Metal矿\"", Page(2));
+            Assert.Contains(D + "_PD_res/_text_res_left \"蕴藏资源：<Color=#00ff33ff>6000</Color>/6000\"", Page(2));
+            Assert.Contains(D + "_PD_npc_friend/_infoMod/_textNpcName \"Vega\"", Page(3));
+            Assert.Contains(D + "_PD_npc_friend/_text_Def \"天体防御值 100/100\"", Page(3));
+            Assert.Contains(D + "_PD_friend/_infoMod/_textPlayerName \"Lyra\"", Page(4));
+            Assert.Contains(D + "_PD_enemy/_infoMod/_textPlayerName \"Rigel\"", Page(5));
+            Assert.Contains(D + "_PD_enemy/_btnAtk [button]", Page(5));
+            Assert.DoesNotContain("_D_Top_Star", s[s.Length - 3]);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
     [Fact]
     public void ALevelUpShowsTheSpaceBattleGuideWhichItsWorldButtonOpensAgain()
     {
@@ -107,6 +136,47 @@ public class WorldTests
             Assert.Contains("PFB_SpaceBattleGuide(Clone)/_txtBroadcast \"[战役通知]", guide);
             Assert.DoesNotContain("PFB_SpaceBattleGuide", closed);
             Assert.Contains("PFB_SpaceBattleGuide(Clone)/_txtBattleType \"星球战\"", again);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    [Fact]
+    public void TheOwnBasesShieldButtonBuysEightHoursMoreProtection()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wendy", "click Btn_Next", "click ButtonWorld", "wait 5", "tap UserName_Mine", "tap UserName_Mine",
+                "wait 1", "click _btnShield", "wait 2", "click _itemList0/Button", "click _btnYes", "wait 2"));
+            var s = Screens(all);
+            string shield = s[s.Length - 7], asked = s[s.Length - 5], done = s[s.Length - 3];
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"激活护盾\"", shield);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_timeText \"71:59:", shield);
+            Assert.Contains("_itemList0/NameText \"Shield 8 h\"", shield);
+            Assert.Contains("AlertYesNoWithPrompt(Clone)/AlertText \"确定花费100氪晶购买Shield 8 h×1吗？\"", asked);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"增加8小时基地保护\"", done);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_timeText \"79:59:", done);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    [Fact]
+    public void TappingAnEmptyCellAndItsButtonMovesTheBaseThere()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wyatt", "click Btn_Next", "click ButtonWorld", "wait 4", "type _inputX 140", "type _inputY 60",
+                "click _btnJump", "wait 3", "tap 375 667", "wait 1", "click EmptyArea/Button", "wait 2", "click _itemList1/Button", "click _btnYes",
+                "wait 4", "click _btnGoHome", "wait 3"));
+            var s = Screens(all);
+            string empty = s[s.Length - 11], buy = s[s.Length - 9], home = s[s.Length - 3];
+            Assert.Contains("UIroot/EmptyArea/Text_Pos \"<color=#99FFFFFF>坐标:</color>[140,60]\"", empty);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"迁移基地\"", buy);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_nameText \"Orion[140,60]\"", buy);
+            Assert.Contains("_itemList1/NameText \"Sector move\"", buy);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:140,60\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_textGold \"800\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 60]", home);
+            Assert.Contains("UserName_Mine \"1.Commander", home);
             Assert.DoesNotContain("[Exception]", all);
         }
     }
