@@ -72,4 +72,18 @@ public class BattleTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void AttackingAnEnemyBaseFromItsPopupShowsTheCommanderLevelGate()
+    {
+        using (var run = Run.WithServer())
+        {
+            // A tap while a cell is chosen only clears the choice, so the planet is tapped twice (as in WorldTests).
+            var screen = run.Client(Run.IntoCity("enemyatk", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 3.Rigel", "tap 3.Rigel",
+                "wait 1", "click _btnAtk", "wait 1"));
+            Assert.Contains("DialogRoot/_D_Top_Star(Clone)/_PD_enemy/_infoMod/_textPlayerName \"Rigel\"", screen);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"指挥官不足30级，无法发起基地战\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
