@@ -2,7 +2,8 @@ using System;
 using System.Linq;
 using Xunit;
 
-// Guide and pushes (issue 19): the server time clock; the pushes a finished build and the auto-build crew send; the fake battle and the enter-scene step.
+// Guide and pushes (issue 19): the server time clock; the pushes a finished build and the auto-build crew send; the fake battle and the enter-scene step;
+// the main missions' guides through to the land block (issue 7, C8).
 public class GuideTests
 {
     [Fact]
@@ -51,6 +52,34 @@ public class GuideTests
             Assert.Contains("Text_Content \"The base is safe. Tap the space button to look out into space.\"", screen);
             Assert.Contains("DialogRoot/_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Look out into space\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TheMainMissionsGuideEachStepThroughToTheLandBlockWhoseFrameClearsTheMeteorite()
+    {
+        using (var run = Run.WithServer())
+        {
+            // missions 11, 12, 13 as above; then 1 (a mine), 2 (the command centre) and 30 (the land by the mines), each from the task bar
+            var output = run.Client(Run.IntoCity("g1-land", "click Btn_Next", "wait 2", "click __Mesh", "wait 5", "click ButtonGet", "wait 3",
+                "click Btn_Next", "wait 2", "click PFB_city_Attack01", "wait 35", "click _D_BattleReward(Clone)/__BtnClose", "wait 5",
+                "click ButtonGet", "wait 3", "click Btn_Next", "wait 2", "click ButtonWorld", "wait 5", "click ButtonGet", "wait 5",
+                "click TaskBar/Root/Mask/Main/Image", "wait 3", "click Btn_Next", "wait 3", "click Metal101/0/0", "wait 1", "click BtnLvUp",
+                "wait 1", "click __BtnClose", "wait 2", "click SpeedUpBtn", "wait 1", "click List/01/Button", "click _btnYes", "wait 3",
+                "click ButtonGet", "wait 3", "click TaskBar/Root/Mask/Main/Image", "wait 3", "click Btn_Next", "wait 3",
+                "click Building010/0/0", "wait 1", "click BtnLvUp", "wait 1", "click __BtnClose", "wait 2", "click SpeedUpBtn", "wait 1",
+                "click List/01/Button", "click _btnYes", "wait 3", "click ButtonGet", "wait 3",
+                "click TaskBar/Root/Mask/Main/Image", "wait 3", "click Btn_Next", "wait 3", "click Ground_res_fr/0", "wait 5"));
+            Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Tap the glowing metal mine and raise it to level 2.\"", output);
+            Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Upgrade a metal mine\"", output);
+            Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"The mine is up. Now raise the command centre to level 2.\"", output);
+            Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Upgrade the command centre\"", output);
+            Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"A meteorite blocks the land by the mines. Tap its glowing frame to clear it.\"", output);
+            var screen = output.Split("\n> ").Last(s => s.Trim().Length > 0);
+            Assert.Contains("Mask/Main/Image/Text_desc \"[主线]Clear the meteorite\"", screen);
+            Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Clear the meteorite\"", screen);
+            Assert.Contains("_D_MissionAccomplished(Clone)/Main/ScrollRect/ViewPoint/ItemGrid/ItemPref(Clone)/CountText \"x2000\"", screen);
+            Assert.DoesNotContain("[Exception]", output);
         }
     }
 }

@@ -223,14 +223,14 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
 -- missions (main, state, daily); the guide's missions 11-13 come first (show_seq below 1, not 0: icons with
 -- mission_id 0 unlock when a mission of show_seq 0 is claimed). mission_finish names what advances one (the
 -- stand-in server's HandlersMissions): 'type|level' buildings of a type at a level, 'request|n' n successes of a request
-INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',0,1,0,0,'1|101',1,0,1,13),
- (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',0,2,0,0,'1|10',1,0,1,1),
+INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',0,1,0,0,'2|2,1|101',1,0,1,13),
+ (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',0,2,0,0,'2|7,1|10',1,0,1,1),
  (3,'Collect tax','Collect tax at the command centre once','3|1000','','gainTax|1',1,3,0,0,'2|6,1|10',2,0,1,0),
  (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,-3,0,0,'15|1',1,0,1,0),
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
  (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12),
  -- the land by the mines (_BlockUnlock's mission 30): its frame turns clickable while this is the main mission
- (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'24|4',1,0,1,2);
+ (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'2|8,24|4',1,0,1,2);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'100102|5'),(50,100,10000102,2,'100102|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
@@ -253,11 +253,13 @@ INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(130
 INSERT INTO cfg_item_way(itemid,way3,way2_limit,way3_limit) VALUES(1001,'Pirates Lv.1','0|0','0|0');
 INSERT INTO cfg_ship_display VALUES(1,10,1,'10000101,10000102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
  (2,20,2,'10000102,10000103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
-INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.'),
+INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Tap the glowing metal mine and raise it to level 2.'),
  (3,2,2,'','Guide','Welcome, commander. A damaged ship drifts near the base. Tap it to tow it in.'),
  (4,1,1,'','Guide','Raiders are closing on the base! Tap their ships to fight them off.'),
  (5,3,2,'','Guide','The base is safe. Tap the space button to look out into space.'),
- (6,1,1,'','Guide','Tap the command centre to collect tax.');
+ (6,1,1,'','Guide','Tap the command centre to collect tax.'),
+ (7,1,1,'','Guide','The mine is up. Now raise the command centre to level 2.'),
+ (8,1,1,'','Guide','A meteorite blocks the land by the mines. Tap its glowing frame to clear it.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
 INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0),
