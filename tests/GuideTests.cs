@@ -3,7 +3,7 @@ using System.Linq;
 using Xunit;
 
 // Guide and pushes (issue 19): the server time clock; the pushes a finished build and the auto-build crew send; the fake battle and the enter-scene step;
-// the main missions' guides through to the land block (issue 7, C8).
+// the main missions' guides through the land block (issue 7, C8) to a research.
 public class GuideTests
 {
     [Fact]
@@ -56,11 +56,11 @@ public class GuideTests
     }
 
     [Fact]
-    public void TheMainMissionsGuideEachStepThroughToTheLandBlockWhoseFrameClearsTheMeteorite()
+    public void TheMainMissionsGuideEachStepThroughTheLandBlockWhoseFrameClearsTheMeteoriteToAResearch()
     {
         using (var run = Run.WithServer())
         {
-            // missions 11, 12, 13 as above; then 1 (a mine), 2 (the command centre) and 30 (the land by the mines), each from the task bar
+            // missions 11, 12, 13 as above; then 1 (a mine), 2 (the command centre), 30 (the land by the mines) and 31 (a research), each from the task bar
             var output = run.Client(Run.IntoCity("g1-land", "click Btn_Next", "wait 2", "click __Mesh", "wait 5", "click ButtonGet", "wait 3",
                 "click Btn_Next", "wait 2", "click PFB_city_Attack01", "wait 35", "click _D_BattleReward(Clone)/__BtnClose", "wait 5",
                 "click ButtonGet", "wait 3", "click Btn_Next", "wait 2", "click ButtonWorld", "wait 5", "click ButtonGet", "wait 5",
@@ -69,16 +69,22 @@ public class GuideTests
                 "click ButtonGet", "wait 3", "click TaskBar/Root/Mask/Main/Image", "wait 3", "click Btn_Next", "wait 3",
                 "click Building010/0/0", "wait 1", "click BtnLvUp", "wait 1", "click __BtnClose", "wait 2", "click SpeedUpBtn", "wait 1",
                 "click List/01/Button", "click _btnYes", "wait 3", "click ButtonGet", "wait 3",
-                "click TaskBar/Root/Mask/Main/Image", "wait 3", "click Btn_Next", "wait 3", "click Ground_res_fr/0", "wait 5"));
+                "click TaskBar/Root/Mask/Main/Image", "wait 3", "click Btn_Next", "wait 3", "click Ground_res_fr/0", "wait 5",
+                "click ButtonGet", "wait 3", "click TaskBar/Root/Mask/Main/Image", "wait 3", "click Btn_Next", "wait 3", "click Building006/0/0",
+                "wait 2", "click DialogRoot/_D_TechCenter(Clone)/Tab_2/Study/Scroll View/Viewport/Content/0(Clone)/Busy/Btn_02", "wait 1",
+                "click Main/Btn/Button", "wait 3"));
             Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Tap the glowing metal mine and raise it to level 2.\"", output);
             Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Upgrade a metal mine\"", output);
             Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"The mine is up. Now raise the command centre to level 2.\"", output);
             Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Upgrade the command centre\"", output);
             Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"A meteorite blocks the land by the mines. Tap its glowing frame to clear it.\"", output);
+            var cleared = output.Split("\n> ").First(s => s.Contains("TextDesc \"Clear the meteorite\""));
+            Assert.Contains("Mask/Main/Image/Text_desc \"[主线]Clear the meteorite\"", cleared);
+            Assert.Contains("_D_MissionAccomplished(Clone)/Main/ScrollRect/ViewPoint/ItemGrid/ItemPref(Clone)/CountText \"x2000\"", cleared);
+            Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"The land is clear. Tap the tech centre and start researching Crystal output.\"", output);
             var screen = output.Split("\n> ").Last(s => s.Trim().Length > 0);
-            Assert.Contains("Mask/Main/Image/Text_desc \"[主线]Clear the meteorite\"", screen);
-            Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Clear the meteorite\"", screen);
-            Assert.Contains("_D_MissionAccomplished(Clone)/Main/ScrollRect/ViewPoint/ItemGrid/ItemPref(Clone)/CountText \"x2000\"", screen);
+            Assert.Contains("开始研究Crystal output Lv.1，请耐心等待", screen);
+            Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Research a tech\"", screen);
             Assert.DoesNotContain("[Exception]", output);
         }
     }

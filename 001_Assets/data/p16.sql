@@ -230,7 +230,9 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
  (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12),
  -- the land by the mines (_BlockUnlock's mission 30): its frame turns clickable while this is the main mission
- (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'2|8,24|4',1,0,1,2);
+ (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'2|8,24|4',1,0,1,2),
+ -- then a research, guided to the tech centre's list (the research step marks Crystal output's button)
+ (31,'Research a tech','Start researching Crystal output at the tech centre','2|1000','','produceTech|1',0,4,0,0,'2|9,1|6,4|6|1,3|1001',1,0,1,30);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'100102|5'),(50,100,10000102,2,'100102|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
@@ -259,7 +261,8 @@ INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'
  (5,3,2,'','Guide','The base is safe. Tap the space button to look out into space.'),
  (6,1,1,'','Guide','Tap the command centre to collect tax.'),
  (7,1,1,'','Guide','The mine is up. Now raise the command centre to level 2.'),
- (8,1,1,'','Guide','A meteorite blocks the land by the mines. Tap its glowing frame to clear it.');
+ (8,1,1,'','Guide','A meteorite blocks the land by the mines. Tap its glowing frame to clear it.'),
+ (9,1,1,'','Guide','The land is clear. Tap the tech centre and start researching Crystal output.');
 
 -- activities, month card, tech clone, payment, rights, world resources, help
 INSERT INTO cfg_act VALUES(2019,1,'Daily tasks','Finish tasks for rewards',0),(2003,2,'Seven days','Daily goals',0),
