@@ -224,4 +224,37 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    // W12: the fleet strip's buttons on a fleet under way: locate moves the view to its target, recall (an item bought
+    // with gold) turns it round, speed-up (bought too) halves the way home; the strip follows pushes 2015 and, home, 2016.
+    [Fact]
+    public void TheFleetStripLocatesRecallsAndSpeedsUpAFleetUnderWay()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wfleet", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.海盗", "tap 1.海盗", "wait 1",
+                "click _btnAtk", "wait 2", "click _btnAction", "wait 3", "click _btnGoHome", "wait 2", "click _btnLocation", "wait 2",
+                "click _btnCallback", "wait 1", "click _itemList0/Button", "click _btnYes", "wait 2",
+                "click _btnSpeedup", "wait 1", "click _itemList0/Button", "click _btnYes", "wait 1", "wait 12"));
+            var s = Screens(all);
+            string atBase = s[s.Length - 16], located = s[s.Length - 14], recall = s[s.Length - 12], bought = s[s.Length - 9],
+                speed = s[s.Length - 7], faster = s[s.Length - 4], home = s[s.Length - 3];
+            const string Strip = "Loading/QuickButtonSwitch/_QuickButtonsWorld/FleetMods/Fleet0(Clone)/";
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 100]", atBase);
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: 103]", located);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 98]", located);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"召回舰队\"", recall);
+            Assert.Contains("_itemList0/NameText \"Recall\"", recall);
+            Assert.Contains(Strip + "_txtName \"第一舰队 返航\"", bought);
+            Assert.Contains("pfb_WorldMainMenu/_textGold \"980\"", bought);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"航行加速\"", speed);
+            Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_nameText \"返回基地\"", speed);
+            Assert.Contains("pfb_WorldMainMenu/_textGold \"960\"", faster);
+            // the way left, in seconds, as the strip counts it: halved by the speed-up
+            int Left(string screen) => int.Parse(screen.Split('\n').First(l => l.StartsWith(Strip + "_txtTime")).Split('"')[1].Split(':')[2]);
+            Assert.InRange(Left(faster), 0, Left(speed) / 2 + 1);
+            Assert.DoesNotContain("Fleet0(Clone)/_txtName", home);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }

@@ -229,7 +229,12 @@ public static class World
             o["uchief"] = p.Player["uchief"]?.DeepClone();
             o["protect_ts"] = Math.Max(0, World.N(p.Player["protect_ts"]) - now);
         }
-        else if (c.Type is > 300 and < 400) { o["in_res_uname"] = p.Player["uname"]?.DeepClone(); o["res_count"] = c.Res - Mined(c); }
+        else if (c.Type is > 300 and < 400)
+        {
+            o["in_res_uname"] = p.Player["uname"]?.DeepClone();
+            o["state"] = p.Player["ustate"]?.DeepClone();
+            o["res_count"] = c.Res - Mined(c);
+        }
         else if (c.Type == -1) o["state"] = p.Player["ustate"]?.DeepClone();
         return o;
     }
