@@ -250,10 +250,43 @@ public class WorldTests
             Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"航行加速\"", speed);
             Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_nameText \"返回基地\"", speed);
             Assert.Contains("pfb_WorldMainMenu/_textGold \"960\"", faster);
-            // the way left, in seconds, as the strip counts it: halved by the speed-up
-            int Left(string screen) => int.Parse(screen.Split('\n').First(l => l.StartsWith(Strip + "_txtTime")).Split('"')[1].Split(':')[2]);
-            Assert.InRange(Left(faster), 0, Left(speed) / 2 + 1);
+            // the way left in seconds, in the speed-up dialog and then on the strip: halved
+            int Left(string screen, string path) => int.Parse(screen.Split('\n').First(l => l.StartsWith(path)).Split('"')[1].Split(':')[2]);
+            Assert.InRange(Left(faster, Strip + "_txtTime"), 0, Left(speed, "DialogRoot/_D_BuyProp(Clone)/_timeText") / 2 + 1);
             Assert.DoesNotContain("Fleet0(Clone)/_txtName", home);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // W13: a mining fleet recalled from the strip on its way (callResBack) comes home; sent again, it takes the mine
+    // (push 2018: the map shows the miner), the mine's page counts the mining down, and giving the mine up (giveUpResCastle)
+    // hands over what was dug (push 2019), turns the fleet home (push 2015) and leaves the deposit smaller.
+    [Fact]
+    public void AMiningFleetIsRecalledOnItsWayThenTakesTheMineAndGivesItUp()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wminer", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.Energy矿", "tap 1.Energy矿", "wait 1",
+                "click _btnHarvest", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 3",
+                "click _btnCallback", "wait 1", "click _btnYes", "wait 2", "wait 5",
+                "tap 1.Energy矿", "tap 1.Energy矿", "wait 1", "click _btnHarvest", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 28",
+                "click Button_Res", "wait 2", "click _btnCallBack", "wait 1", "click _btnYes", "wait 2", "tap 1.Energy矿", "tap 1.Energy矿", "wait 1"));
+            var s = Screens(all);
+            string recall = s[s.Length - 24], recalled = s[s.Length - 22], home = s[s.Length - 21], there = s[s.Length - 12],
+                mining = s[s.Length - 10], giveUp = s[s.Length - 8], goneHome = s[s.Length - 6], after = s[s.Length - 3];
+            const string Strip = "Loading/QuickButtonSwitch/_QuickButtonsWorld/FleetMods/Fleet0(Clone)/", D = "DialogRoot/_D_Top_Star(Clone)/_PD_res/";
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"确定撤回正在回收资源的战舰么？\"", recall);
+            Assert.Contains(Strip + "_txtName \"第一舰队 返航\"", recalled);
+            Assert.DoesNotContain("Fleet0(Clone)/_txtName", home);
+            Assert.Contains(Strip + "_txtName \"第一舰队 就位\"", there);
+            Assert.Contains("PFB_world_res_NENGLIANG/Canvas/UIroot/MyName/UserName_Default \"<color=#00FF33FF>[帝国]Commander", there);
+            Assert.Contains(D + "_txt_playerName \"开采中：Commander", mining);
+            Assert.Contains(D + "_txt_ResTime \"开采时间：05:59:5", mining);
+            Assert.Contains(D + "_text_res_left \"蕴藏资源：<Color=#00ff33ff>599", mining);
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"是否放弃该资源矿，放弃后将立刻获得已开采的资源，您还可以占领2个资源矿。\"", giveUp);
+            Assert.Contains(Strip + "_txtName \"第一舰队 返航\"", goneHome);
+            Assert.Contains(D + "_txt_playerName \"开采中：暂无\"", after);
+            Assert.Contains(D + "_text_res_left \"蕴藏资源：<Color=#00ff33ff>599", after);
             Assert.DoesNotContain("[Exception]", all);
         }
     }
