@@ -54,6 +54,7 @@ public static partial class Handlers
         {
             if (World.Find(World.I(a, 0)) is not { } c || c.Owner != p) return Reply.Fail("您不是该天体的领主");
             c.Owner = null;
+            World.Changed(p, c.Id);
             return Reply.Of(1);
         };
 
@@ -217,7 +218,8 @@ public static class World
             ["area_name"] = "", ["atk_state"] = "", ["in_res_uname"] = "", ["res_count"] = c.Res, ["protect_ts"] = 0,
             ["upower"] = 0, ["uchief"] = 0, ["sms_count"] = c.SmsCount, ["sms_sts"] = (int)c.SmsStart, ["sms_ets"] = (int)c.SmsEnd,
         };
-        if (c.Owner is not { } p) return o;
+        // a neutral planet without a lord names its holding state as cqr_uid (below 10, as _PlnDlg_Npc_friend and _D_Top_BeNpcPlanetLord read it)
+        if (c.Owner is not { } p) { if (c.Type is > 1000 and < 2000) o["cqr_uid"] = c.State; return o; }
         o["cqr_uid"] = p.Uid;
         if (c.Type == 10001)
         {
@@ -249,7 +251,7 @@ public static class World
         return new JsonObject
         {
             ["ustate"] = u?["state"]?.DeepClone() ?? 0, ["planet_id"] = id, ["planet_name"] = u?["planet_name"]?.DeepClone() ?? "",
-            ["planet_name2"] = u?["planet_name2"]?.DeepClone() ?? "", ["land_lv"] = c?.Lv ?? 0, ["land_type"] = c?.Type ?? -1,
+            ["planet_name2"] = u?["planet_name2"]?.DeepClone() ?? "", ["land_lv"] = c?.Lv ?? 0, ["land_type"] = c?.Type ?? 0,
             ["left_ts"] = 0, ["pos_x"] = x, ["pos_y"] = y, ["rebel_mid"] = 0, ["col_name"] = u?["planet_name2"]?.DeepClone() ?? $"[{x},{y}]",
         };
     }
@@ -466,7 +468,13 @@ public static class World
         c.Owner = null;
         string load = $"{c.Type - 300}|{got}";
         if (now) Give(p, load); else lock (Loads) Loads[(p, T(m, "id"))] = load;
-        foreach (var s in p.Session?.Server.Sessions() ?? []) s.Push(2018, c.Id.ToString());
+        Changed(p, c.Id);
+    }
+
+    /// <summary>Tells every signed-in client that a cell changed (push 2018: the client fetches it again).</summary>
+    public static void Changed(Profile p, int id)
+    {
+        foreach (var s in p.Session?.Server.Sessions() ?? []) s.Push(2018, id.ToString());
     }
 
     /// <summary>callResBack [id] / giveUpResCastle [planet_id]: a mining fleet comes home (give-up hands over what it dug at once).</summary>
@@ -596,7 +604,7 @@ public static class World
         ["term_ts"] = c.Owner == null ? 0 : (int)(c.PrdcStart + Lord), ["svc_ts"] = (int)Json.Now, ["cqr_ts"] = (int)c.PrdcStart,
         ["drop"] = $"1|{5000 * c.Lv},2|{5000 * c.Lv}", ["need_item"] = "18|10", ["need_time"] = PrdcSeconds,
         ["rebuildItem"] = $"1|{10000 * c.Lv}", ["repairItem"] = $"1|{5000 * c.Lv}", ["rebuild"] = 0, ["goldbuild"] = 0,
-        ["allleft"] = 100, ["nowleft"] = c.Def, ["ustate"] = c.State, ["cqr_uid"] = c.Owner?.Uid ?? 0,
+        ["allleft"] = 100, ["nowleft"] = c.Def, ["ustate"] = c.State, ["cqr_uid"] = c.Owner?.Uid ?? c.State,
         ["uname"] = c.Owner?.Player["uname"]?.DeepClone() ?? "", ["isAtker"] = 0,
         ["in_elec"] = 0, ["can_elec"] = 1, ["elec_list"] = new JsonArray(), ["is_me_elec"] = 0,
     };
@@ -620,6 +628,7 @@ public static class World
         if (!Take(p, $"1|{10000 * c.Lv}")) return Reply.Fail("资源不足");
         c.Owner = p;
         c.PrdcStart = Json.Now;
+        Changed(p, c.Id);
         return Reply.Of(1);
     }
 
