@@ -180,4 +180,65 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    // W3: the planet page's collect button bookmarks the cell; the collection's tab 4 lists it with Go, and the page takes it back.
+    [Fact]
+    public void ABookmarkedPlanetIsListedWithGoAndThePageTakesItBack()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wbook", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.Vega", "tap 1.Vega", "wait 1",
+                "click _PD_npc_friend/_btnCollection", "wait 1", "click __BtnClose", "click _btnCollection", "wait 3", "click Btn_Tab4", "wait 1",
+                "click __BtnGoto", "wait 3", "tap 1.Vega", "tap 1.Vega", "wait 1", "click _PD_npc_friend/_btnCollection", "wait 1"));
+            var s = Screens(all);
+            string added = s[s.Length - 15], list = s[s.Length - 10], went = s[s.Length - 8], removed = s[s.Length - 3];
+            const string Item = "DialogRoot/_D_World_Collection(Clone)/Tab04/ScrollView_04/Item(Clone)/";
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将[103,96]加入收藏\"", added);
+            Assert.Contains("_PD_npc_friend/_btnCollection \"取消收藏\" [button]", added);
+            Assert.Contains(Item + "__TextName \"Lv.1 Vega\"", list);
+            Assert.Contains(Item + "__TextPos \"[103,96]\"", list);
+            Assert.Contains(Item + "__BtnGoto [button]", list);
+            Assert.DoesNotContain("_D_World_Collection", went);
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: 103]", went);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 96]", went);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将[103,96]取消收藏\"", removed);
+            Assert.Contains("_PD_npc_friend/_btnCollection \"收藏坐标\" [button]", removed);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // W14: the state's neutral planet Vega: the commander becomes its lord for 10000 metal, its page counts the production
+    // down, repair and harvest show the code's own refusals (full defence, commander level 45), and the lord retires.
+    [Fact]
+    public void ACommanderBecomesTheNeutralPlanetsLordSeesItProduceAndRetires()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wlord", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.Vega", "tap 1.Vega", "wait 1",
+                "click _btn_BeLord", "wait 2", "click _btnBelord", "wait 1", "click _btnYes", "wait 2", "click AlertOK(Clone)/_btn",
+                "tap 1.Vega", "tap 1.Vega", "wait 2", "click _btnRepair", "wait 1", "click AlertOK(Clone)/_btn", "click _PD_npc_friend/_btnHarvest",
+                "wait 2", "click _btnH2", "wait 1", "click AlertOK(Clone)/_btn", "click _D_Top_Planet_Harvest(Clone)/__BtnClose",
+                "tap 1.Vega", "tap 1.Vega", "wait 2", "click _btn_Quit", "wait 1", "click _btnYes", "wait 2"));
+            var s = Screens(all);
+            string Back(int k) => s[s.Length - 3 - k];
+            string page = Back(26), dialog = Back(24), ask = Back(22), lord = Back(20), lordPage = Back(16), repair = Back(14),
+                harvest = Back(11), gate = Back(9), quit = Back(2), retired = Back(0);
+            const string P = "DialogRoot/_D_Top_Star(Clone)/_PD_npc_friend/", D = "DialogRoot/_D_Top_BeNpcPlanetLord(Clone)/BePlanetLord_Enable/";
+            Assert.Contains(P + "_btn_BeLord [button]", page);
+            Assert.Contains(D + "_planetName0 \"Vega\"", dialog);
+            Assert.Contains(D + "_resCost0 \"10000\"", dialog);
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"确定花费 Metalx10000,担任Vega的领主么？\"", ask);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"恭喜您成为Vega的领主\"", lord);
+            Assert.Contains("pfb_WorldMainMenu/_textMetal \"40K\"", lord);
+            Assert.Contains(P + "_text_PrdcReadyTs \"天体生产中 07:5", lordPage);
+            Assert.Contains(P + "_btn_Quit [button]", lordPage);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"该天体不需要修复\"", repair);
+            Assert.Contains("Main/Npc_empty/Main/_text_needItem \"征收消耗: Honourx10\"", harvest);
+            Assert.Contains("Text_ProduceTime/_text_leftTime \"<color=#99FFFFFF>天体生产中</color><color=#00FF33FF>07:5", harvest);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"指挥官先磨砺至45级,再来征收装备图纸吧\"", gate);
+            Assert.Contains("AlertYesNo(Clone)/AlertText \"报告指挥官，放弃星球领主将无法享受每日免费获取该星球生产物资的特权，您确认要放弃吗？\"", quit);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"已卸任天体领主\"", retired);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }
