@@ -197,7 +197,8 @@ INSERT INTO cfg_tech VALUES(1001,1000,'Crystal output','6|1','',1,60,'1|500,2|30
  (5001,5000,'Build boost','6|1','',1,60,'1|500',1,'Free build speed-up in the last 300 s',300,3,1,0,3,'tech_5000'),
  -- the client names 15001 (auto refill) and 19001 (ship yard tip)
  (15001,15000,'Auto refill','6|5','',1,600,'1|5000',1,'Fleets refill soldiers',1,3,1,0,3,'tech_3'),
- (19001,19000,'Fleet repair','6|5','',1,600,'2|5000',1,'Ship yard repairs the defence fleet',1,4,1,0,4,'tech_4');
+ (19001,19000,'Fleet repair','6|5','',1,600,'2|5000',1,'Ship yard repairs the defence fleet',1,4,1,0,4,'tech_4'),
+ (10001,10000,'Scouting','6|1','',1,60,'1|500',1,'Scouts enemy bases',1,4,1,0,4,'tech_4');
 -- workshop tiers 3-6 (the picker's buttons) at workshop levels 1-4; product_need lists crystal, then metal
 INSERT INTO cfg_work_shop VALUES(3,'2|1000,1|1000',600,1,3),(4,'2|2000,1|2000',1200,2,4),(5,'2|4000,1|4000',2400,3,5),(6,'2|8000,1|8000',4800,4,6);
 
