@@ -113,6 +113,7 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (10003,999,1,32,3,'Gives {0} energy',10000,1,'Energy x10000','An energy pack',1,'10003','10003'),
  (1001,999,3,40,0,'',0,1,'Armor blueprint','Makes armor',1,'1001','1001'),
  (1003,999,3,41,0,'',0,3,'Green alloy','A workshop material',1,'1003','1003'),
+ (2001,999,3,42,0,'',0,3,'Green blueprint','Makes green alloy in the workshop',1,'2001','2001'),
  (10031,999,1,33,0,'',0,1,'Recruit time','Longer recruiting',0,'10031','10031'),
  (100101,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'100101','100101'),
  (100102,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'100102','100102'),
@@ -140,7 +141,7 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (11008,999,1,101,0,'',0,3,'Shield 24 h','Protects the base for 24 hours',1,'11008','11008'),
  (12005,999,1,102,0,'',0,3,'Harvest plan','Doubles a planet harvest',1,'12005','12005'),
  (14001,999,1,84,0,'',0,3,'Star broadcast','Sends a message to every commander',1,'14001','14001');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(100103,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20),(1001,30);
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(100103,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20),(1001,30),(2001,20);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 -- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
 -- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved
@@ -225,7 +226,7 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
 -- stand-in server's HandlersMissions): 'type|level' buildings of a type at a level, 'request|n' n successes of a request
 INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',0,1,0,0,'1|101',1,0,1,13),
  (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',0,2,0,0,'1|10',1,0,1,1),
- (3,'Collect tax','Collect tax at the command centre once','3|1000','','gainTax|1',1,3,0,0,'2|6,1|10',2,0,1,0),
+ (3,'Collect tax','Collect tax at the command centre once','3|1000,2001|1','','gainTax|1',1,3,0,0,'2|6,1|10',2,0,1,0),
  (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,-3,0,0,'15|1',1,0,1,0),
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
  (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12),
@@ -251,6 +252,7 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
  (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0);
 INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(100101,'stage','2','','icon_stage');
 INSERT INTO cfg_item_way(itemid,way3,way2_limit,way3_limit) VALUES(1001,'Pirates Lv.1','0|0','0|0');
+INSERT INTO cfg_item_way(itemid,way3,way1_limit,way2_limit,way4_limit) VALUES(2001,'Pirates Lv.1','0|0','0|0','0|0');
 INSERT INTO cfg_ship_display VALUES(1,10,1,'10000101,10000102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
  (2,20,2,'10000102,10000103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Upgrade a metal mine.'),

@@ -42,8 +42,7 @@ public class _D_BarracksExtend : Dialog {
         _currentTeamNum.text = Lang.Get("当前募兵队列：") + _produce.GetTotalTeamNum();
         _currentRobotFactoryCap.text = Lang.Get("兵营容量上限：") + capNum;
         _addTeamNum.text = Lang.Get("募兵队列：") + _produce.GetTotalTeamNum() +  "<Color=#00ff00ff>+1</Color>";
-        // The increase shown is for the next queue, so the index is one past the number bought.
-        _addRobotFactoryCap.text = Lang.Get("兵营容量") + "：" + capNum + "<Color=#00ff00ff>+" + Cfg.RobotFactory.GetRobotIncreaseCap(_produce.AddedProduceListNum + 1) + "</Color>";
+        _addRobotFactoryCap.text = Lang.Get("兵营容量") + "：" + capNum + "<Color=#00ff00ff>+" + Cfg.RobotFactory.GetRobotIncreaseCap(_produce.AddedProduceListNum) + "</Color>";
         _needMoney.text = _produce.GetIncreaseTeamPrice().ToString();
     }
 
