@@ -53,4 +53,75 @@ public class ProductionTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void RaisingTheRecruitTimeAndBuyingAQueueChangeTheBarracks()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("prod-r7", "click Btn_Next", "click Building022/0/0", "click ButtonAddTime", "screen",
+                "click ButtonBuy", "wait 1", "click Extend/Button", "click ButtonBuy", "click _btnYes", "wait 1", "screen", "click __BtnClose", "wait 1"));
+            Assert.Contains("Text_02/Text_02 \"加时后每次募兵时间:\\n<Color=#00ff00ff>1小时0分钟</Color>\"", screen);
+            Assert.Contains("\"加时成功\"", screen);
+            Assert.Contains("normal/TextNeedTime \"消耗时间：01:00:00\"", screen);
+            Assert.Contains("Text_02/Text_02 \"兵营容量：100<Color=#00ff00ff>+50</Color>\"", screen);
+            Assert.Contains("AlertText \"是否花费10氪晶购买一个征兵队列?\"", screen);
+            Assert.Contains("\"征兵队列+1\"", screen);
+            Assert.Contains("Tab_2/__TextFreeTeam \"2\"", screen);
+            Assert.Contains("Text_RobotSum \"本营容量上限：150\"", screen);
+            Assert.Contains("Top/Nub/02/TextCrystal \"49K\"", screen);
+            Assert.Contains("Top/Money/TextGold \"990\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TheTaxMissionsBlueprintMakesGreenAlloyInTheWorkshopAndGoldBuysAQueue()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("prod-r8", "click Btn_Next", "click Building028/0/0", "click ProduceButton", "screen", "click _btnNo",
+                "click __BtnClose", "click Building010/0/0", "click Btn_Tab2", "click ButtonHarvest", "click __BtnClose", "wait 2",
+                "click Mask/Main/Image", "click ButtonGet", "wait 2", "click Building028/0/0", "click ProduceButton", "wait 1",
+                "click Extend/Button", "click Btn_Add", "click _btnYes", "wait 1"));
+            Assert.Contains("AlertText \"图纸不足，是否前往获取\"", screen);
+            Assert.Contains("ItemPref(Clone)/NameText \"Green blueprint\"", screen);
+            Assert.Contains("\"开始生产\"", screen);
+            Assert.Contains("Content/0(Clone)/Busy/TextName \"Green alloy\"", screen);
+            Assert.Contains("\"生产队列+1\"", screen);
+            Assert.Contains("Tab_2/__TextFreeTeam \"1\"", screen);
+            Assert.Contains("Tab_2/__TextBusyTeam \"1\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TooLittleCrystalOffersTheTaxWhichPaysForTheUpgrade()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("prod-r9", "click Btn_Next", "click Building032/0/0", "wait 1", "click BtnLvUp", "wait 1",
+                "click 前往征收", "wait 1", "click ButtonHarvest", "click __BtnClose", "wait 1", "click Building032/0/0", "wait 1", "click BtnLvUp", "wait 1"));
+            Assert.Contains("Inf_01/Text \"指挥官，您的晶体不足！\\n是否通过下面途径前往获取？\"", screen);
+            Assert.Contains("Content/Button/Text \"前往征收\"", screen);
+            Assert.Contains("HintReward(Clone)/01/Text_Count \"x14K\"", screen);
+            Assert.Contains("_D_Warehouse(Clone)/BuildingTab(Clone)/CanUpLevel/ConstructingView/BtnSpeedup [button]", screen);
+            Assert.Contains("List_04/3 \"4400\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void TheResourceRobotWaitsForItsShopGiftAndTheShopForTheCommandCentre()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("prod-r2", "click Btn_Next", "click Building010/0/0", "click Btn_Tab2", "click ButtonStart", "wait 1",
+                "click ButtonBuy", "wait 1"));
+            Assert.Contains("_D_JumpConfirm(Clone)/Inf_01/Text \"商店亲密度达到Lv.3后有几率贩卖征收机器人礼包\"", screen);
+            Assert.Contains("AlertText \"可在商城中购买此功能礼包开启，指挥中心5级解锁商城。\"", screen);
+            Assert.DoesNotContain("_D_BuffBot", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
