@@ -124,4 +124,22 @@ public class ProductionTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void AResourceSpotOnTheMapGathersForItsTimeAndItsHarvestAddsTheOutput()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("prod-r12", "click Btn_Next", "click ButtonWorld", "wait 5", "tap Crystal field", "tap Crystal field",
+                "wait 1", "click _BtnConfirm", "wait 1", "screen", "wait 11", "click _BtnHarvest", "wait 2"));
+            Assert.Contains("_D_Top_Star(Clone)/_PD_farmRes/_Title \"采集 Crystal field\"", screen);
+            Assert.Contains("_PD_farmRes/_CountCost \"      500\"", screen);
+            Assert.Matches("FarmResLoading/_TimeCount \"00:[01][0-9]\"", screen);
+            Assert.Contains("pfb_WorldMainMenu/_textEnergy \"49K\"", screen);
+            Assert.Contains("FarmResLoading/_TimeCount \"点击收取\"", screen);
+            Assert.Contains("HintReward(Clone)/01/Text_Count \"x5000\"", screen);
+            Assert.Contains("pfb_WorldMainMenu/_textCrystal \"55K\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
 }
