@@ -75,7 +75,7 @@ INSERT INTO cfg_lv_yard VALUES(1,1,1,1),(2,2,1,1);
 
 -- pirate stages: pos "column 1-5,row from 1", monst "ship_id|count,...", at most one ship_reward per chapter ("ship_id|_|_|search gold,..." on a boss, type 2)
 INSERT INTO cfg_rebel_dungeon VALUES(1,'Stage 1','3,1','','100001|1','1|1000','1|500',1,1,'',''),
- (2,'Stage 2','4,2','','100001|2','1|2000','1|800',1,1,'10000101',''),(3,'Stage 3','3,3','1','100002|1','2|2000','2|800',1,2,'',''),
+ (2,'Stage 2','4,2','','100001|2','1|2000','1|800',2,1,'10000103',''),(3,'Stage 3','3,3','1','100002|1','2|2000','2|800',1,2,'',''),
  (4,'Stage 4','2,4','','100002|2','1|3000','1|1000',2,2,'10000103|0|0|50,10000102|0|0|30','');
 
 -- ships: itemid (shard) unique, display "prefix_N", type 1..5; lv_ship ordered with the top lv last
@@ -231,7 +231,9 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
  (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12),
  -- the land by the mines (_BlockUnlock's mission 30): its frame turns clickable while this is the main mission
- (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'24|4',1,0,1,2);
+ (30,'Clear the meteorite','Tap the glowing frame to clear the land by the mines','1|2000','','missionUnlockSomeLand|1',0,3,0,0,'24|4',1,0,1,2),
+ -- a world task (show_group 1): the world map's tracker button shows it; tapping it opens the world boss
+ (20120,'Beat the pirate fleet','Attack the pirate fleet once','10|50','','1',1,20,0,1,'',3,0,1,0);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'100102|5'),(50,100,10000102,2,'100102|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
