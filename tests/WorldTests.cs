@@ -285,4 +285,29 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    [Fact]
+    public void TheWorldBossTaskFinishesIsClaimedAndTheNextTaskMovesTheBaseToANewSector()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("wmission", "click Btn_Next", "click ButtonWorld", "wait 5", "click _btnWorldMission", "wait 3",
+                "click _btnAttack", "wait 30", "click _D_BattleReward(Clone)/__BtnClose", "wait 5", "click _btnWorldMission", "wait 1",
+                "click Main/ButtonGet", "wait 2", "click _btnWorldMission", "wait 1", "click _btnYes", "wait 5",
+                "click _btnWorldMission", "wait 1", "click Main/ButtonGet", "wait 2"));
+            var s = Screens(all);
+            string Back(int k) => s[s.Length - 3 - k];
+            string done = Back(10), next = Back(8), ask = Back(6), moved = Back(4), moveDone = Back(2), last = Back(0);
+            const string M = "DialogRoot/_D_MissionAccomplished(Clone)/Main/", W = "World/WorldWithoutCamera/pfb_WorldMainMenu/";
+            Assert.Contains(M + "Text/TextDesc \"Beat the pirate fleet\"", done);
+            Assert.Contains(W + "_txtWorldMission \"Move the base to a new sector\"", next);
+            Assert.Contains(W + "_textGold \"1050\"", next);
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"将基地迁移至新的星区\"", ask);
+            Assert.Contains(W + "_txtArea \"Cygnus\"", moved);
+            Assert.Contains("UnitAnchor/PFB_world_player_EMPIRE01/Canvas/UIroot/MyName/UserName_Mine", moved);
+            Assert.Contains(M + "Text/TextDesc \"Move out\"", moveDone);
+            Assert.DoesNotContain("_btnWorldMission", last);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }

@@ -224,7 +224,8 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
 
 -- missions (main, state, daily); the guide's missions 11-13 come first (show_seq below 1, not 0: icons with
 -- mission_id 0 unlock when a mission of show_seq 0 is claimed). mission_finish names what advances one (the
--- stand-in server's HandlersMissions): 'type|level' buildings of a type at a level, 'request|n' n successes of a request
+-- stand-in server's HandlersMissions): 'type|level' buildings of a type at a level, 'request|n' n successes of a request;
+-- a world task's is a plain count (WorldMission reads it so), of the request the server names for its tid
 INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',0,1,0,0,'2|2,1|101',1,0,1,13),
  (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',0,2,0,0,'2|7,1|10',1,0,1,1),
  (3,'Collect tax','Collect tax at the command centre once','3|1000,2001|1','','gainTax|1',1,3,0,0,'2|6,1|10',2,0,1,0),
@@ -236,7 +237,8 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  -- then a research, guided to the tech centre's list (the research step marks Crystal output's button)
  (31,'Research a tech','Start researching Crystal output at the tech centre','2|1000','','produceTech|1',0,4,0,0,'2|9,1|6,4|6|1,3|1001',1,0,1,30),
  -- a world task (show_group 1): the world map's tracker button shows it; tapping it opens the world boss
- (20120,'Beat the pirate fleet','Attack the pirate fleet once','10|50','','1',1,20,0,1,'',3,0,1,0);
+ (20120,'Beat the pirate fleet','Attack the pirate fleet once','10|50','','1',1,20,0,1,'',3,0,1,0),
+ (20130,'Move out','Move the base to a new sector','10|50','','1',1,21,0,1,'',3,0,1,20120);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'100102|5'),(50,100,10000102,2,'100102|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');

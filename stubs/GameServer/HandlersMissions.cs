@@ -171,7 +171,7 @@ public static partial class Handlers
         foreach (var m in p.Missions)
         {
             var row = MissionRowOf(ShopN(m["tid"]));
-            if (Advance(p, m, row.mission_finish, func, row.need_count))
+            if (Advance(p, m, WorldGoal(row), func, row.need_count))
                 p.Push(2032, new JsonObject
                 {
                     ["tid"] = C(m["tid"]), ["get_reward"] = 0, ["finished"] = C(m["finished"]), ["do_number"] = C(m["do_number"]),
@@ -189,6 +189,13 @@ public static partial class Handlers
         }
         if (state) p.Push(2060, "1");
     }
+
+    /// <summary>A world task's (show_group 1) mission_finish is a plain count (WorldMission.SetMissionId reads
+    /// it as the requirement) of the request its tracker's action sends (WorldMission.DoMission).</summary>
+    static readonly Dictionary<int, string> WorldGoals = new() { [20120] = "atkWorldBoss", [20130] = "moveToMiddleFree" };
+
+    static string WorldGoal(MissionRow row) =>
+        WorldGoals.TryGetValue(row.tid, out var func) ? $"{func}|{row.mission_finish}" : row.mission_finish;
 
     static MissionRow MissionRowOf(int tid) => Config.Db.Query<MissionRow>("select * from cfg_mission where tid = ?", tid)[0];
     static MissionRow DailyRow(int tid) => Config.Db.Query<MissionRow>("select mission_finish from cfg_daily_mission where tid = ?", tid)[0];

@@ -362,11 +362,14 @@ public static class World
         return MoveBase(p, to);
     }
 
-    /// <summary>moveToCenterFree / moveToMiddleFree -> the new planet id: a free cell near the area's centre.</summary>
+    /// <summary>moveToCenterFree / moveToMiddleFree -> the new planet id: a free cell near the area's centre;
+    /// push 2034 tells the client its base's new place (the answer only moves the view).</summary>
     public static Reply MoveFree(Profile p, int area)
     {
         var r = MoveBase(p, FreeNear(WorldArea.CenterId(Math.Clamp(area, 0, 24)), 1));
-        return r.Array[0]!.GetValue<int>() == 1 ? BaseId(p) : r;
+        if (r.Array[0]!.GetValue<int>() != 1) return r;
+        p.Push(2034, BaseId(p).ToString());
+        return BaseId(p);
     }
 
     /// <summary>doLockCastleByItem [item, 1] / doLockCastleByGold [item] -> P_LockCastItem: 11007 gives 8 hours, 11008 24.</summary>
