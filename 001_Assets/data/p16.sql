@@ -113,6 +113,7 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (10003,999,1,32,3,'Gives {0} energy',10000,1,'Energy x10000','An energy pack',1,'10003','10003'),
  (1001,999,3,40,0,'',0,1,'Armor blueprint','Makes armor',1,'1001','1001'),
  (1003,999,3,41,0,'',0,3,'Green alloy','A workshop material',1,'1003','1003'),
+ (2001,999,3,42,0,'',0,3,'Green blueprint','Makes green alloy in the workshop',1,'2001','2001'),
  (10031,999,1,33,0,'',0,1,'Recruit time','Longer recruiting',0,'10031','10031'),
  (100101,999,2,50,0,'',0,1,'Guard shard','Guard ship parts',1,'100101','100101'),
  (100102,999,2,51,0,'',0,2,'Cruiser shard','Cruiser ship parts',1,'100102','100102'),
@@ -140,7 +141,7 @@ INSERT INTO cfg_item(itemid,stack,type,show_seq,usage,use_desc,use_num,qua,name,
  (11008,999,1,101,0,'',0,3,'Shield 24 h','Protects the base for 24 hours',1,'11008','11008'),
  (12005,999,1,102,0,'',0,3,'Harvest plan','Doubles a planet harvest',1,'12005','12005'),
  (14001,999,1,84,0,'',0,3,'Star broadcast','Sends a message to every commander',1,'14001','14001');
-INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(100103,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20),(1001,30);
+INSERT INTO cfg_item_price VALUES(13,10),(13001,5),(13002,50),(13003,500),(15001,100),(15002,500),(10001,20),(10002,20),(10003,20),(14007,10),(14008,50),(14009,200),(100103,50),(11000,50),(11001,200),(11002,500),(11003,20),(11004,50),(11005,20),(11006,50),(11007,100),(11008,250),(12001,100),(12002,100),(12005,100),(14001,20),(1001,30),(2001,20);
 INSERT INTO cfg_lv_shop VALUES(1,0),(2,100),(3,300);
 -- robots: resource robots (talent 1) ids below 2000 by command-centre level, research robots (talent 2) above
 -- 2000 by tech-centre level; a kind's levels have consecutive ids; buff is 1/100 percent or seconds saved
@@ -197,7 +198,8 @@ INSERT INTO cfg_tech VALUES(1001,1000,'Crystal output','6|1','',1,60,'1|500,2|30
  (5001,5000,'Build boost','6|1','',1,60,'1|500',1,'Free build speed-up in the last 300 s',300,3,1,0,3,'tech_5000'),
  -- the client names 15001 (auto refill) and 19001 (ship yard tip)
  (15001,15000,'Auto refill','6|5','',1,600,'1|5000',1,'Fleets refill soldiers',1,3,1,0,3,'tech_3'),
- (19001,19000,'Fleet repair','6|5','',1,600,'2|5000',1,'Ship yard repairs the defence fleet',1,4,1,0,4,'tech_4');
+ (19001,19000,'Fleet repair','6|5','',1,600,'2|5000',1,'Ship yard repairs the defence fleet',1,4,1,0,4,'tech_4'),
+ (10001,10000,'Scouting','6|1','',1,60,'1|500',1,'Scouts enemy bases',1,4,1,0,4,'tech_4');
 -- workshop tiers 3-6 (the picker's buttons) at workshop levels 1-4; product_need lists crystal, then metal
 INSERT INTO cfg_work_shop VALUES(3,'2|1000,1|1000',600,1,3),(4,'2|2000,1|2000',1200,2,4),(5,'2|4000,1|4000',2400,3,5),(6,'2|8000,1|8000',4800,4,6);
 
@@ -222,10 +224,11 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
 
 -- missions (main, state, daily); the guide's missions 11-13 come first (show_seq below 1, not 0: icons with
 -- mission_id 0 unlock when a mission of show_seq 0 is claimed). mission_finish names what advances one (the
--- stand-in server's HandlersMissions): 'type|level' buildings of a type at a level, 'request|n' n successes of a request
+-- stand-in server's HandlersMissions): 'type|level' buildings of a type at a level, 'request|n' n successes of a request;
+-- a world task's is a plain count (WorldMission reads it so), of the request the server names for its tid
 INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to level 2','1|1000,10|10','','1|2',0,1,0,0,'2|2,1|101',1,0,1,13),
  (2,'Upgrade the command centre','Raise the command centre to level 2','2|1000,10|20','','10|2',0,2,0,0,'2|7,1|10',1,0,1,1),
- (3,'Collect tax','Collect tax at the command centre once','3|1000','','gainTax|1',1,3,0,0,'2|6,1|10',2,0,1,0),
+ (3,'Collect tax','Collect tax at the command centre once','3|1000,2001|1','','gainTax|1',1,3,0,0,'2|6,1|10',2,0,1,0),
  (11,'Rescue the drifting ship','Tow in the damaged ship near the base','1|1000','2|3,15|1','rescueMissionShip|1',0,-3,0,0,'15|1',1,0,1,0),
  (12,'Drive off the raiders','Fight the raiders over the base','1|1000,10|10','2|4,21|1','doMissionBattle|1',0,-2,0,0,'21|1',1,0,1,11),
  (13,'Look out into space','Go from the base to the space around it','2|1000','2|5,14|1','switchToCityOrWorld|1',0,-1,0,0,'14|1',1,0,1,12),
@@ -234,7 +237,8 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  -- then a research, guided to the tech centre's list (the research step marks Crystal output's button)
  (31,'Research a tech','Start researching Crystal output at the tech centre','2|1000','','produceTech|1',0,4,0,0,'2|9,1|6,4|6|1,3|1001',1,0,1,30),
  -- a world task (show_group 1): the world map's tracker button shows it; tapping it opens the world boss
- (20120,'Beat the pirate fleet','Attack the pirate fleet once','10|50','','1',1,20,0,1,'',3,0,1,0);
+ (20120,'Beat the pirate fleet','Attack the pirate fleet once','10|50','','1',1,20,0,1,'',3,0,1,0),
+ (20130,'Move out','Move the base to a new sector','10|50','','1',1,21,0,1,'',3,0,1,20120);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'100102|5'),(50,100,10000102,2,'100102|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');
@@ -255,6 +259,7 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
  (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0),(32,'WorldBattleGuide',1,2,0),(33,'QuickFleetAction',1,1,0);
 INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(100101,'stage','2','','icon_stage');
 INSERT INTO cfg_item_way(itemid,way3,way2_limit,way3_limit) VALUES(1001,'Pirates Lv.1','0|0','0|0');
+INSERT INTO cfg_item_way(itemid,way3,way1_limit,way2_limit,way4_limit) VALUES(2001,'Pirates Lv.1','0|0','0|0','0|0');
 INSERT INTO cfg_ship_display VALUES(1,10,1,'10000101,10000102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
  (2,20,2,'10000102,10000103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Tap the glowing metal mine and raise it to level 2.'),
@@ -287,7 +292,7 @@ INSERT INTO cfg_payment VALUES(20091,'Gold x60','6,0.99','60 gold',1),(20092,'Go
  (20079,'Gold x680','68,9.99','680 gold',2),(20080,'Gold x1280','128,19.99','1280 gold',3),(20081,'Gold x3280','328,49.99','3280 gold',3),
  (20071,'Month card','30,4.99','Daily gold for 30 days',3),(20006,'Supply gift','12,1.99','Gold and a speed-up',3);
 INSERT INTO cfg_chief_rights VALUES(1,0,1,1,1,1,'Appoint'),(3,0,1,1,1,1,'Free rebuild'),(4,0,10,8,6,4,'Base buff'),(2,0,1,1,0,0,'Online notice'),(5,0,3,2,1,1,'Rebuilds');
-INSERT INTO cfg_user_map_res VALUES(1,1,1,3600,'1|5000','13|5',1,1,'Metal field',1,'A field of metal',0),(2,2,1,3600,'2|5000','13|5',1,1,'Crystal field',2,'A field of crystal',0);
+INSERT INTO cfg_user_map_res VALUES(1,502,1,3600,'1|5000','3|500',1,1,'Metal field',0,'A field of metal',0),(2,503,1,10,'2|5000','3|500',1,1,'Crystal field',0,'A field of crystal',0);
 INSERT INTO cfg_world_mission_detail VALUES(1,'Hunt pirates','Defeat the wanted pirate','Reward on defeat');
 INSERT INTO cfg_help VALUES(1,'Buildings','Tap a building to upgrade it.'),(2,'Ships','Ships are built in the ship yard.'),
  (3,'Command centre','Its level caps the other buildings.'),(4,'Research lab','Research techs here.'),(5,'Workshop','Makes materials.'),(6,'Ship yard','Builds and levels ships.'),(7,'Warehouse','Keeps resources safe.'),(8,'Mines','Produce metal, crystal and energy.'),(9,'War room','Plans battles.'),(10,'Rebels','Defeat rebel stages for rewards.'),(11,'Space trader','Trades goods.'),(12,'Planets','Take planets on the world map.'),(13,'Pirates','Hunt pirates for loot.'),(14,'Star map','Move between galaxies.'),(15,'Fallen resources','Collect fallen resources.'),(16,'Navigator','Guides your fleets.'),(17,'Airship','The command airship.'),(18,'Equipment','Equip ships with parts.'),(19,'Nation building','Build for {0} each day: the nation gains exp, you gain honour.'),(20,'Officials','The officials of {0} are appointed each week by power.'),(21,'Honour ranks','Weekly ranks of raids, battles and builds.'),(22,'Military rank','Spend honour to rise in rank.'),(23,'Missions','Finish missions for rewards.'),(24,'Bag','Your items.'),(25,'Mail','Your mail.'),(26,'Leaderboards','Commanders ranked by power.'),(27,'Robot factory','Builds robots.'),(28,'Recharge','Buy gold.');
