@@ -7,7 +7,7 @@ public class WorldTests
     const string Unit = "World/WorldWithoutCamera/World__/UnitAnchor/";
 
     // The screens the start printed, one a command after what came before the first (the last two are the quit's).
-    static string[] Screens(string all) => all.Split("\n> ");
+    internal static string[] Screens(string all) => all.Split("\n> ");
 
     [Fact]
     public void TheWorldButtonShowsTheMapAroundTheBase()
@@ -180,6 +180,13 @@ public class WorldTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+}
+
+// Marches, mines, bookmarks, lordship and world tasks, from planets tapped on the map (a class of its own so
+// that it runs beside the one above).
+public class WorldMarchTests
+{
+    static string[] Screens(string all) => WorldTests.Screens(all);
 
     // B1 and W12: the pirate's page sends the first fleet; the world fleet strip counts its way there down, then back.
     [Fact]
