@@ -251,6 +251,8 @@ namespace UnityEngine
         // the word "inactive" among them: the prefab held the object inactive; "field=N": a script's array field held N entries (see FillArray);
         // "only": the listed scripts and children are all it held (GetComponent and Find add no other).
         // A "*" in a listed path stands for any name (e.g. every dialog prefab "_D_*").
+        // The prefab list's words for an object's own tag and transform, not a script's field.
+        static readonly string[] s_ownWords = { "tag", "position", "rotation", "scale" };
         internal static void MakeListed(GameObject g, string path)
         {
             var at = path.Split('/');
@@ -271,8 +273,8 @@ namespace UnityEngine
             // "position=X,Y,Z", "rotation=X,Y,Z" (Euler angles), "scale=X,Y,Z" (local) and "tag=NAME": the object's own, as the prefab held them.
             foreach (var kv in scripts.ConvertAll(w => w.Split('=')))
             {
-                if (kv[0] == "tag") g.tag = kv[1];
-                if (kv[0] != "position" && kv[0] != "rotation" && kv[0] != "scale") continue;
+                if (kv[0] == "tag") { g.tag = kv[1]; continue; }
+                if (Array.IndexOf(s_ownWords, kv[0]) < 0) continue;
                 var v = Array.ConvertAll(kv[1].Split(','), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
                 var v3 = new Vector3(v[0], v[1], v[2]);
                 if (kv[0] == "position") g.transform.localPosition = v3; else if (kv[0] == "rotation") g.transform.localEulerAngles = v3; else g.transform.localScale = v3;
@@ -280,13 +282,13 @@ namespace UnityEngine
             // "field=PATH": a listed script's object field holds the child at PATH (e.g. a ScrollRect's m_Content);
             // "field=VALUE": its plain field (a number or an enum's name) holds that value.
             foreach (var word in scripts)
-                if (word.Contains("=") && !Array.Exists(new[] { "position=", "rotation=", "scale=", "tag=" }, word.StartsWith))
+                if (word.Contains("=") && Array.IndexOf(s_ownWords, word.Split('=')[0]) < 0)
                 foreach (var c in g.m_comps.ToArray())
                     for (var t = c.GetType(); t != null; t = t.BaseType)
                         if (t.GetField(word.Split('=')[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)
                         {
                             var v = word.Split('=')[1];
-                            if (f.FieldType.IsPrimitive || f.FieldType.IsEnum) { f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, v) : Convert.ChangeType(v, f.FieldType, System.Globalization.CultureInfo.InvariantCulture)); continue; }
+                            if (f.FieldType.IsPrimitive || f.FieldType.IsEnum) { f.SetValue(c, Plain(f.FieldType, v)); continue; }
                             if (int.TryParse(v, out _)) continue;
                             var kid = g.transform.Find(v);
                             f.SetValue(c, f.FieldType == typeof(GameObject) ? kid.m_go : (object)kid.m_go.GetComponent(f.FieldType));

@@ -165,6 +165,8 @@ namespace UnityEngine
             for (int i = 0; i < a.Length; i++) a.SetValue(Entry(c.transform, f.Name + i, et, words), i);
             f.SetValue(c, a);
         }
+        // A plain value written in the prefab list: an enum's name or a number.
+        static object Plain(Type t, string v) => t.IsEnum ? Enum.Parse(t, v) : Convert.ChangeType(v, t, System.Globalization.CultureInfo.InvariantCulture);
         static object Entry(Transform t, string name, Type et, string[] words)
         {
             if (CanFill(et)) { var kid = t.Find(name); return et == typeof(GameObject) ? kid.m_go : (object)kid.m_go.GetComponent(et); }
@@ -175,7 +177,7 @@ namespace UnityEngine
                 if (!Serialized(m)) continue;
                 var w = Array.Find(words, x => x.StartsWith(name + "." + m.Name + "="));
                 var v = w?.Substring(w.IndexOf('=') + 1);
-                if (v != null) m.SetValue(o, m.FieldType.IsEnum ? Enum.Parse(m.FieldType, v) : Convert.ChangeType(v, m.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                if (v != null) m.SetValue(o, Plain(m.FieldType, v));
                 else if (CanFill(m.FieldType)) m.SetValue(o, Entry(t, name + m.Name, m.FieldType, words));
             }
             return o;
