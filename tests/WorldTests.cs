@@ -361,7 +361,7 @@ public class WorldMarchTests
         {
             var all = run.Client(Run.IntoCity("wminer", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.Energy矿", "tap 1.Energy矿", "wait 1",
                 "click _btnHarvest", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 3",
-                "click _btnCallback", "wait 1", "click _btnYes", "wait 2", "wait 5",
+                "click _btnCallback", "wait 1", "click _btnYes", "wait 2", "wait 12",
                 "tap 1.Energy矿", "tap 1.Energy矿", "wait 1", "click _btnHarvest", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 28",
                 "click Button_Res", "wait 2", "click _btnCallBack", "wait 1", "click _btnYes", "wait 2", "tap 1.Energy矿", "tap 1.Energy矿", "wait 1"));
             var s = Screens(all);
