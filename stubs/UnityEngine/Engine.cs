@@ -270,29 +270,29 @@ namespace UnityEngine
             }
             if (scripts.Contains("inactive")) SetActive(g, false);
             foreach (var script in scripts) if (script != "inactive" && script != "only" && !script.Contains("=")) g.GetComponent(script);
-            // "position=X,Y,Z", "rotation=X,Y,Z" (Euler angles), "scale=X,Y,Z" (local) and "tag=NAME": the object's own, as the prefab held them.
-            foreach (var kv in scripts.ConvertAll(w => w.Split('=')))
-            {
-                if (kv[0] == "tag") { g.tag = kv[1]; continue; }
-                if (Array.IndexOf(s_ownWords, kv[0]) < 0) continue;
-                var v = Array.ConvertAll(kv[1].Split(','), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
-                var v3 = new Vector3(v[0], v[1], v[2]);
-                if (kv[0] == "position") g.transform.localPosition = v3; else if (kv[0] == "rotation") g.transform.localEulerAngles = v3; else g.transform.localScale = v3;
-            }
+            // "position=X,Y,Z", "rotation=X,Y,Z" (Euler angles), "scale=X,Y,Z" (local) and "tag=NAME": the object's own, as the prefab held them;
             // "field=PATH": a listed script's object field holds the child at PATH (e.g. a ScrollRect's m_Content);
             // "field=VALUE": its plain field (a number or an enum's name) holds that value.
-            foreach (var word in scripts)
-                if (word.Contains("=") && Array.IndexOf(s_ownWords, word.Split('=')[0]) < 0)
+            foreach (var kv in scripts.FindAll(w => w.Contains("=")).ConvertAll(w => w.Split('=')))
+            {
+                if (kv[0] == "tag") { g.tag = kv[1]; continue; }
+                if (Array.IndexOf(s_ownWords, kv[0]) >= 0)
+                {
+                    var v = Array.ConvertAll(kv[1].Split(','), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
+                    var v3 = new Vector3(v[0], v[1], v[2]);
+                    if (kv[0] == "position") g.transform.localPosition = v3; else if (kv[0] == "rotation") g.transform.localEulerAngles = v3; else g.transform.localScale = v3;
+                    continue;
+                }
                 foreach (var c in g.m_comps.ToArray())
                     for (var t = c.GetType(); t != null; t = t.BaseType)
-                        if (t.GetField(word.Split('=')[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)
+                        if (t.GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)
                         {
-                            var v = word.Split('=')[1];
-                            if (f.FieldType.IsPrimitive || f.FieldType.IsEnum) { f.SetValue(c, Plain(f.FieldType, v)); continue; }
-                            if (int.TryParse(v, out _)) continue;
-                            var kid = g.transform.Find(v);
+                            if (f.FieldType.IsPrimitive || f.FieldType.IsEnum) { f.SetValue(c, Plain(f.FieldType, kv[1])); continue; }
+                            if (int.TryParse(kv[1], out _)) continue;
+                            var kid = g.transform.Find(kv[1]);
                             f.SetValue(c, f.FieldType == typeof(GameObject) ? kid.m_go : (object)kid.m_go.GetComponent(f.FieldType));
                         }
+            }
             g.m_only = scripts.Contains("only");
         }
 
