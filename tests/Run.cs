@@ -16,10 +16,11 @@ public sealed class Run : IDisposable
     public readonly string Data = Path.Combine(Path.GetTempPath(), "p16-test-" + Guid.NewGuid().ToString("N"));
     public readonly StringBuilder ServerLog = new StringBuilder();
 
-    public static Run WithServer()
+    /// The stand-in server with the given settings besides its ports (e.g. "--level 40", "--map-step 50").
+    public static Run WithServer(params string[] settings)
     {
         var run = new Run();
-        var psi = new ProcessStartInfo("dotnet", "\"" + Dll("stubs/GameServer", "GameServer") + "\" --http 0 --tcp 0") { RedirectStandardOutput = true, UseShellExecute = false };
+        var psi = new ProcessStartInfo("dotnet", "\"" + Dll("stubs/GameServer", "GameServer") + "\" --http 0 --tcp 0 " + string.Join(" ", settings)) { RedirectStandardOutput = true, UseShellExecute = false };
         run._server = Process.Start(psi);
         string line;
         while ((line = run._server.StandardOutput.ReadLine()) != null && !line.StartsWith("listening")) { }

@@ -68,6 +68,8 @@ INSERT INTO cfg_state_reward VALUES(1,1,1,'10|100'),(2,1,2,'10|50'),(3,2,1,'1|10
 INSERT INTO cfg_lv_role VALUES(1,100,10,0,'','10|10'),(2,300,20,0,'','10|20'),(3,600,30,0,'','10|30'),
  (4,200,30,0,'',''),(5,200,30,0,'',''),(6,200,30,0,'',''),(7,200,30,0,'',''),(8,200,30,0,'',''),(9,200,30,0,'',''),
  (10,200,30,0,'',''),(11,200,30,0,'',''),(12,200,30,0,'',''),(13,200,30,0,'',''),(14,200,30,0,'',''),(15,200,40,1,'','10|100');
+-- levels 16..200, for the jobs the code gates at higher commander levels (40, 45, 200)
+INSERT INTO cfg_lv_role WITH RECURSIVE n(lv) AS (SELECT 16 UNION ALL SELECT lv + 1 FROM n WHERE lv < 200) SELECT lv,200,40,0,'','' FROM n;
 INSERT INTO cfg_lv_feature(name,type,commander_lv_unlock,commander_lv_notice,command_center_lv,research_lab_lv,"desc",icon,pos)
  VALUES('Tech',3,2,1,0,1,'Research techs','icon_tech',0),('Fleet',2,3,2,1,0,'Lead a fleet','icon_fleet',10),('Nation',1,15,15,0,0,'Serve the nation','icon_country',0);
 INSERT INTO cfg_lv_office VALUES(1,'Private','','','Lowest rank','office_1',0),(2,'Corporal','1|1000','20','Second rank','office_2',5),(3,'Sergeant','1|5000,2|2000','200','Third rank','office_3',10);

@@ -78,7 +78,7 @@ public sealed partial class Profile
         long now = Json.Now;
         Player = new JsonObject
         {
-            ["uname"] = "", ["usex"] = 0, ["uphoto"] = 0, ["ustate"] = 1, ["uexp"] = 0, ["ulevel"] = 1,
+            ["uname"] = "", ["usex"] = 0, ["uphoto"] = 0, ["ustate"] = 1, ["uexp"] = 0, ["ulevel"] = Settings.Current.Level,
             ["u_tili"] = 100, ["uface"] = 0, ["upower"] = 0, ["ugold"] = 1000, ["uoffice_lv"] = 1, ["uchief"] = 0,
             // planet id 1000000 + x*1000 + y (WorldPositionCul), a place per account
             ["castle_id"] = 1000000 + (100 + uid % 100) * 1000 + 100, ["protect_ts"] = now + 3 * 86400,
@@ -103,6 +103,7 @@ public sealed partial class Profile
         foreach (string k in new[] { "night", "base_attacked_by", "spy_by", "tech_finish", "building_lv_up",
                      "work_shop_finish", "produce_soldier_finish", "tili_full_ts", "tax_full_ts", "res_collect_finish" })
             AppPush[k] = 1;
+        MapStep = Settings.Current.MapStep;
         FleetStart();
     }
 

@@ -6,7 +6,9 @@ namespace P16.GameServer;
 /// <summary>
 /// Settings, each from a command-line option or else an environment variable:
 /// --http / P16_HTTP_PORT (8080), --tcp / P16_TCP_PORT (9090), --key / P16_XOR_KEY (Codec.cs's key),
-/// --news / P16_NEWS (text of a notice put in the server list; none when unset). Port 0 takes a free port.
+/// --news / P16_NEWS (text of a notice put in the server list; none when unset), --level / P16_LEVEL (the
+/// commander level a new account starts at, exp 0 in it; 1), --map-step / P16_MAP_STEP (the world's map
+/// step a new account starts at; 0). Port 0 takes a free port.
 /// Both listeners bind 127.0.0.1 only.
 /// </summary>
 public sealed class Settings
@@ -15,6 +17,10 @@ public sealed class Settings
     public int TcpPort = 9090;
     public string Key = Framing.DefaultKey;
     public string News;
+    public int Level = 1, MapStep;
+
+    /// <summary>The settings the server was started with.</summary>
+    public static Settings Current = new();
 
     public static Settings From(string[] args)
     {
@@ -28,6 +34,8 @@ public sealed class Settings
         if (Get("--tcp", "P16_TCP_PORT") is { Length: > 0 } t) s.TcpPort = int.Parse(t);
         if (Get("--key", "P16_XOR_KEY") is { Length: > 0 } k) s.Key = k;
         if (Get("--news", "P16_NEWS") is { Length: > 0 } n) s.News = n;
+        if (Get("--level", "P16_LEVEL") is { Length: > 0 } l) s.Level = int.Parse(l);
+        if (Get("--map-step", "P16_MAP_STEP") is { Length: > 0 } m) s.MapStep = int.Parse(m);
         return s;
     }
 }
@@ -36,7 +44,7 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        var settings = Settings.From(args);
+        var settings = Settings.Current = Settings.From(args);
         var tcp = new TcpServer(IPAddress.Loopback, settings.TcpPort, settings.Key.Select(c => (byte)c).ToArray());
         var http = new HttpServer(IPAddress.Loopback, settings.HttpPort, tcp, settings.News);
         tcp.Start();
