@@ -80,12 +80,13 @@ public class ProductionTests
     {
         using (var run = Run.WithServer())
         {
-            var screen = run.Client(Run.IntoCity("prod-r8", "click Btn_Next", "click Building028/0/0", "click ProduceButton", "screen", "click _btnNo",
-                "click __BtnClose", "click Building010/0/0", "click Btn_Tab2", "click ButtonHarvest", "click __BtnClose", "wait 2",
-                "click Mask/Main/Image", "click ButtonGet", "wait 2", "click Building028/0/0", "click ProduceButton", "wait 1",
+            var screen = run.Client(Run.IntoCity("prod-r8", "click Btn_Next", "click Building028/0/0", "click ProduceButton", "screen", "click _btnYes",
+                "click _D_QuickGetProp(Clone)/__BtnClose", "click __BtnClose", "click Building010/0/0", "click Btn_Tab2", "click ButtonHarvest",
+                "click __BtnClose", "wait 2", "click Mask/Main/Image", "click ButtonGet", "wait 2", "click Building028/0/0", "click ProduceButton", "wait 1",
                 "click Extend/Button", "click Btn_Add", "click _btnYes", "wait 1"));
             Assert.Contains("AlertText \"图纸不足，是否前往获取\"", screen);
             Assert.Contains("ItemPref(Clone)/NameText \"Green blueprint\"", screen);
+            Assert.Contains("_D_QuickGetProp(Clone)/Main/List_02/02/Text \"Planets\"", screen);
             Assert.Contains("\"开始生产\"", screen);
             Assert.Contains("Content/0(Clone)/Busy/TextName \"Green alloy\"", screen);
             Assert.Contains("\"生产队列+1\"", screen);

@@ -29,10 +29,17 @@ public class ShopTests
     {
         using (var run = Run.WithServer())
         {
-            var screen = run.Client(Run.IntoCity("shop2", "click Btn_Next", Shop, "wait 2", "click Btn_Menu3", "wait 1", "click Btn_get", "wait 2"));
+            var t0 = System.DateTime.UtcNow;
+            var screen = run.Client(Run.IntoCity("shop2", "click Btn_Next", Shop, "wait 2", "click Btn_Menu3", "wait 1", "click Btn_get", "wait 2",
+                "click Btn_ok", "wait 2"));
+            var t1 = System.DateTime.UtcNow;
             Assert.Contains("_Mall_003/Text_note2 \"当前拥有1个星际宝箱\"", screen);
             Assert.Contains("_Mall_003/Rewards/0(Clone)/Text_name \"Guard shard\"", screen);
             Assert.Contains("_Mall_003/Rewards/0(Clone)/Text_name \"Speed-up 5 min\"", screen);
+            // the next box's countdown ends at the next day boundary in the server's zone (UTC+8): 16:00 UTC, at any hour
+            var left = System.TimeSpan.Parse(System.Text.RegularExpressions.Regex.Match(screen, @">(\d\d:\d\d:\d\d)秒后可免费开启").Groups[1].Value);
+            var off = ((t1 + left).TimeOfDay.TotalSeconds - 16 * 3600 + 129600) % 86400 - 43200;
+            Assert.InRange(off, -(t1 - t0).TotalSeconds - 5, 5);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }

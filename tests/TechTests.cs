@@ -11,7 +11,7 @@ public class TechTests
         using (var run = Run.WithServer())
         {
             var screen = run.Client(Run.IntoCity("tech-t1", "click Btn_Next", "click Building006/0/0", "click " + FirstTech + "Btn_02",
-                "click Main/Btn/Button", "click BtnSpeedup", "click _btnYes", "click BtnHarvest", "wait 1"));
+                "click Main/Btn/Button", "click BtnSpeedup", "click _btnYes", "click BtnHarvest", "wait 7"));
             Assert.Contains(FirstTech + "TextTechName \"Crystal output   Lv.1\"", screen);
             Assert.Contains("Main/Item/Item_01/Text_Need \"500\"", screen);
             Assert.Contains("Main/Btn/TextTime \"00:01:00\"", screen);
@@ -20,6 +20,9 @@ public class TechTests
             Assert.Contains("AlertText \"是否花费2Gold进行加速?\"", screen);
             Assert.Contains("Studying/TopInf/Busy/Slider/TextLeftTime \"完成\"", screen);
             Assert.Contains(FirstTech + "TextTechName \"Crystal output   Lv.2\"", screen);
+            // the floating hints go back to their pool once they have risen and faded
+            var s = WorldTests.Screens(screen);
+            Assert.DoesNotContain("MessageRoot/HintWithBg", s[s.Length - 3]);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
@@ -31,6 +34,7 @@ public class TechTests
         {
             var screen = run.Client(Run.IntoCity("tech-t2", "click Btn_Next", "click Btn_QuickFree", "wait 1", "click Btn_Tech", "wait 1",
                 "click Btn_Tab3", "click Fleet repair", "wait 1", "screen", "click Crystal output", "wait 1", "screen",
+                "click Tips/Main/Busy/Button02", "wait 1", "click _D_Top_Research(Clone)/__BtnClose", "wait 1", "click Armor", "wait 1",
                 "click Tips/Main/Busy/Button02", "wait 1"));
             Assert.Contains("Tab_3/Main/Viewport/ContentAll/Content/0(Clone)/Text \"Hull\"", screen);
             Assert.Contains("Tab_3/Tips/Main/TextLv \"锁定\"", screen);
@@ -38,6 +42,12 @@ public class TechTests
             Assert.Contains("Tab_3/Tips/Main/TextName \"Crystal output\"", screen);
             Assert.Contains("Tab_3/Tips/Main/Busy/Button02 \"研究\"", screen);
             Assert.Contains("_D_Top_Research(Clone)/Main/Equip/Name/Text \"Crystal output Lv.1\"", screen);
+            Assert.Contains("_D_Top_Research(Clone)/Main/Item/Item_02/Text \"Crystal\"", screen);
+            // Armor needs one material: the second slot that Crystal output filled is hidden
+            var s = WorldTests.Screens(screen);
+            var armor = s[s.Length - 3];
+            Assert.Contains("_D_Top_Research(Clone)/Main/Item/Item_01/Text \"Armor blueprint\"", armor);
+            Assert.DoesNotContain("Item_02", armor);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }

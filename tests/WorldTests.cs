@@ -140,6 +140,20 @@ public class WorldTests
         }
     }
 
+    // W17: a new account at level 2 has icon 32 open: its first entry to the World checks the guide
+    [Fact]
+    public void ACommanderWhoseLevelOpenedTheBattleGuideFindsItsButtonOnTheFirstEntryToTheWorld()
+    {
+        using (var run = Run.WithServer("--level 2"))
+        {
+            var all = run.Client(Run.IntoCity("wguide2", "click Btn_Next", "click ButtonWorld", "wait 5"));
+            var world = Screens(all)[Screens(all).Length - 3];
+            Assert.Contains("World/WorldWithoutCamera/pfb_WorldMainMenu/_btnBattleGuide [button]", world);
+            Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Planets can be won in battle.\"", world);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
     [Fact]
     public void TheOwnBasesShieldButtonBuysEightHoursMoreProtection()
     {
@@ -307,13 +321,14 @@ public class WorldMarchTests
             string done = Back(10), next = Back(8), ask = Back(6), moved = Back(4), moveDone = Back(2), last = Back(0);
             const string M = "DialogRoot/_D_MissionAccomplished(Clone)/Main/", W = "World/WorldWithoutCamera/pfb_WorldMainMenu/";
             Assert.Contains(M + "Text/TextDesc \"Beat the pirate fleet\"", done);
-            Assert.Contains(W + "_txtWorldMission \"Move the base to a new sector\"", next);
+            Assert.Contains(W + "_btnWorldMission/_txtWorldMission \"Move the base to a new sector\"", next);
             Assert.Contains(W + "_textGold \"1050\"", next);
             Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"将基地迁移至新的星区\"", ask);
             Assert.Contains(W + "_txtArea \"Cygnus\"", moved);
             Assert.Contains("UnitAnchor/PFB_world_player_EMPIRE01/Canvas/UIroot/MyName/UserName_Mine", moved);
             Assert.Contains(M + "Text/TextDesc \"Move out\"", moveDone);
             Assert.DoesNotContain("_btnWorldMission", last);
+            Assert.DoesNotContain("Move the base to a new sector", last);
             Assert.DoesNotContain("[Exception]", all);
         }
     }

@@ -261,7 +261,7 @@ INSERT INTO cfg_icon_open VALUES(1,'IconCrysal',1,1,0),(2,'IconMetal',1,1,0),(3,
  (29,'Unused29',1,1,0),(30,'Unused30',1,1,0),(31,'ButtonRebel',4,1,0),(32,'WorldBattleGuide',1,2,0),(33,'QuickFleetAction',1,1,0);
 INSERT INTO cfg_item_way(itemid,way1,way1_param,way1_limit,way1_icon) VALUES(13001,'shop','1','','icon_shop'),(100101,'stage','2','','icon_stage');
 INSERT INTO cfg_item_way(itemid,way3,way2_limit,way3_limit) VALUES(1001,'Pirates Lv.1','0|0','0|0');
-INSERT INTO cfg_item_way(itemid,way3,way1_limit,way2_limit,way4_limit) VALUES(2001,'Pirates Lv.1','0|0','0|0','0|0');
+INSERT INTO cfg_item_way(itemid,way2,way3,way1_limit,way2_limit,way4_limit) VALUES(2001,'Planets','Pirates Lv.1','0|0','0|0','0|0');
 INSERT INTO cfg_ship_display VALUES(1,10,1,'10000101,10000102',14101,100,900,1,0,0,2,0,'Ship draw','Ships','FFFFFF',''),
  (2,20,2,'10000102,10000103',14102,300,2700,1,0,0,0,0,'Senior ship draw','Ships','FFFFFF','A sure ship in {0} draws');
 INSERT INTO cfg_dialogue VALUES(1,1,1,'','Guide','Welcome, commander.'),(2,1,1,'','Guide','Tap the glowing metal mine and raise it to level 2.'),

@@ -41,12 +41,11 @@ public class DailyRewardInfo : DataModel
 		var timeTomorrowZero = (timeToday + 1) * 3600L * 24L;
 		var diff = 3600 * TimeManager.svcTimeZone;
 		var nextDailyRefresh = timeTomorrowZero - diff;
-		// If that instant is already past, no event is scheduled and NextTime keeps its old value.
-		if (nextDailyRefresh > t)
-		{
-			UpdateManager.Instance.AddEvent(nextDailyRefresh, AddLeftTimes);
-			NextTime = nextDailyRefresh;
-		}
+		// If that instant is already past, the next boundary is a day later.
+		if (nextDailyRefresh <= t)
+			nextDailyRefresh += 86400L;
+		UpdateManager.Instance.AddEvent(nextDailyRefresh, AddLeftTimes);
+		NextTime = nextDailyRefresh;
 	}
 
 	/// <summary>

@@ -110,7 +110,7 @@ public class _D_Top_Research : Dialog
     private void RefreshRes()
     {
         // Only two material slots exist, so a tech needing more than two items would index past
-        // _items; slots are shown but never hidden again.
+        // _items; slots past the tech's items are hidden.
         items = GlobalUtils.ParseItem(_info.needitem);
         for (var i = 0; i < items.Length; i++)
         {
@@ -118,5 +118,7 @@ public class _D_Top_Research : Dialog
             _items[i].transform.gameObject.SetActive(true);
             _items[i].Refresh(item);
         }
+        for (var i = items.Length; i < _items.Length; i++)
+            _items[i].transform.gameObject.SetActive(false);
     }
 }

@@ -331,7 +331,6 @@ public class _WorldMainMenu : IUpdate
         RefreshSoldierNum();
         EventCenter.Instance.SceneSwitch.AddListener((before, after) =>
         {
-            // _firstSwitchWorld is never set to true, so this branch cannot run as written.
             if (after == "World" && _firstSwitchWorld)
             {
                 _firstSwitchWorld = false;
@@ -570,7 +569,7 @@ public class _WorldMainMenu : IUpdate
 
     private int _area_record = -1;
     private bool _initMission = true;
-    private bool _firstSwitchWorld;
+    private bool _firstSwitchWorld = true;
     private bool _checkBattleGuide;
     private int _checkCloseMaskCamera;
     private Interface_WorldMission _activedWorldMission;

@@ -252,7 +252,7 @@ namespace DG.Tweening
         }
 
         // One loop forward from a to b: callbacks in (a, b] (from a itself on a fresh loop), nested
-        // tweens whose span meets the window moved to their own position.
+        // tweens whose span meets the window moved to their own position (their end once b passes it).
         void RenderLoop(float a, float b, bool mirror)
         {
             bool fresh = m_fresh;
@@ -264,7 +264,7 @@ namespace DG.Tweening
                 if (it.call != null) { if ((fresh ? it.at >= a : it.at > a) && it.at <= b) Fire(it.call); continue; }
                 var t = it.tween;
                 if (b < it.at || a > it.End || (a == it.End && t.m_completed)) continue;
-                t.Goto(Math.Min(b - it.at, t.Full));
+                t.Goto(b >= it.End ? t.Full : b - it.at);
             }
         }
 
