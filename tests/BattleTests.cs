@@ -64,7 +64,7 @@ public class BattleTests
         {
             var screen = run.Client(Run.IntoCity("worldboss", "click Btn_Next", "click ButtonWorld", "wait 5",
                 "click _btnWorldMission", "wait 3", "click _btnAttack", "wait 5", "screen", "wait 20", "screen"));
-            Assert.Contains("World/WorldWithoutCamera/pfb_WorldMainMenu/_txtWorldMission \"Attack the pirate fleet once\"", screen);
+            Assert.Contains("World/WorldWithoutCamera/pfb_WorldMainMenu/_btnWorldMission/_txtWorldMission \"Attack the pirate fleet once\"", screen);
             Assert.Contains("DialogRoot/_D_WorldBoss(Clone)/_txtTitle \"海盗联队\"", screen);
             Assert.Contains("DialogRoot/_D_WorldBoss(Clone)/_txtMonstHP \"剩余兵力 <Color=#ffcc00ff>300</Color>/300\"", screen);
             Assert.Contains("Battle/BattleUI/Top/03/TextName \"Raider\"", screen);

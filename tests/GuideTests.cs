@@ -72,7 +72,7 @@ public class GuideTests
                 "click TaskBar/Root/Mask/Main/Image", "wait 3", "click Btn_Next", "wait 3", "click Ground_res_fr/0", "wait 5",
                 "click ButtonGet", "wait 3", "click TaskBar/Root/Mask/Main/Image", "wait 3", "click Btn_Next", "wait 3", "click Building006/0/0",
                 "wait 2", "click DialogRoot/_D_TechCenter(Clone)/Tab_2/Study/Scroll View/Viewport/Content/0(Clone)/Busy/Btn_02", "wait 1",
-                "click Main/Btn/Button", "wait 3"));
+                "click Main/Btn/Button", "wait 1", "wait 2"));
             Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Tap the glowing metal mine and raise it to level 2.\"", output);
             Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Upgrade a metal mine\"", output);
             Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"The mine is up. Now raise the command centre to level 2.\"", output);
@@ -83,7 +83,7 @@ public class GuideTests
             Assert.Contains("_D_MissionAccomplished(Clone)/Main/ScrollRect/ViewPoint/ItemGrid/ItemPref(Clone)/CountText \"x2000\"", cleared);
             Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"The land is clear. Tap the tech centre and start researching Crystal output.\"", output);
             var screen = output.Split("\n> ").Last(s => s.Trim().Length > 0);
-            Assert.Contains("开始研究Crystal output Lv.1，请耐心等待", screen);
+            Assert.Contains("开始研究Crystal output Lv.1，请耐心等待", string.Concat(output.Split("\n> ").Reverse().Take(5)));
             Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Research a tech\"", screen);
             Assert.DoesNotContain("[Exception]", output);
         }

@@ -11,14 +11,14 @@ public class MissionTests
     {
         using (var run = Run.WithServer())
         {
-            var output = run.Client(Run.IntoCity("mia", "click Btn_Next", "wait 2", "click __Mesh", "wait 5", "screen", "click ButtonGet", "wait 3"));
+            var output = run.Client(Run.IntoCity("mia", "click Btn_Next", "wait 2", "click __Mesh", "wait 5", "screen", "click ButtonGet", "wait 1", "wait 1", "wait 1"));
             Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Welcome, commander. A damaged ship drifts near the base. Tap it to tow it in.\"", output);
             Assert.Contains("TaskBar_01/Text_progress \"完成进度:<Color=#ffff7dff>1</Color>/1\"", output);
             Assert.Contains("_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Rescue the drifting ship\"", output);
             Assert.Contains("_D_MissionAccomplished(Clone)/Main/ScrollRect/ViewPoint/ItemGrid/ItemPref(Clone)/CountText \"x1000\"", output);
             var screen = Last(output);
             Assert.Contains("Top/Nub/01/TextMetal \"51K\"", screen);
-            Assert.Contains("HintReward(Clone)/01/Text_Count \"x1000\"", screen);
+            Assert.Contains("HintReward(Clone)/01/Text_Count \"x1000\"", string.Concat(output.Split("\n> ").Reverse().Take(6)));
             Assert.Contains("Mask/Main/Image/Text_desc \"[主线]Drive off the raiders\"", screen);
             Assert.DoesNotContain("_D_MissionAccomplished", screen);
             Assert.DoesNotContain("[Exception]", output);

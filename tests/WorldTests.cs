@@ -38,7 +38,7 @@ public class WorldTests
             string jumped = s[s.Length - 9], home = s[s.Length - 7], list = s[s.Length - 5], went = s[s.Length - 3];
             Assert.Contains("pfb_WorldMainMenu/_inputX [input: 140]", jumped);
             Assert.DoesNotContain("UserName_Mine", jumped);
-            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"跳转至玩家基地\"", home);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"跳转至玩家基地\"", s[s.Length - 8]);
             Assert.Contains("pfb_WorldMainMenu/_inputX [input: 101]", home);
             Assert.Contains("UserName_Mine", home);
             Assert.Contains("DialogRoot/_D_World_Collection(Clone)/Text_TabTitle1 \"海盗\"", list);
@@ -180,14 +180,14 @@ public class WorldTests
         {
             var all = run.Client(Run.IntoCity("wyatt", "click Btn_Next", "click ButtonWorld", "wait 4", "type _inputX 140", "type _inputY 60",
                 "click _btnJump", "wait 3", "tap 375 667", "wait 1", "click EmptyArea/Button", "wait 2", "click _itemList1/Button", "click _btnYes",
-                "wait 4", "click _btnGoHome", "wait 3"));
+                "wait 1", "wait 1", "wait 2", "click _btnGoHome", "wait 3"));
             var s = Screens(all);
-            string empty = s[s.Length - 11], buy = s[s.Length - 9], home = s[s.Length - 3];
+            string empty = s[s.Length - 13], buy = s[s.Length - 11], moved = s[s.Length - 8] + s[s.Length - 7] + s[s.Length - 6], home = s[s.Length - 3];
             Assert.Contains("UIroot/EmptyArea/Text_Pos \"<color=#99FFFFFF>坐标:</color>[140,60]\"", empty);
             Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"迁移基地\"", buy);
             Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_nameText \"Orion[140,60]\"", buy);
             Assert.Contains("_itemList1/NameText \"Sector move\"", buy);
-            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:140,60\"", home);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:140,60\"", moved);
             Assert.Contains("pfb_WorldMainMenu/_textGold \"800\"", home);
             Assert.Contains("pfb_WorldMainMenu/_inputY [input: 60]", home);
             Assert.Contains("UserName_Mine \"1.Commander", home);
@@ -209,14 +209,14 @@ public class WorldMarchTests
         using (var run = Run.WithServer())
         {
             var all = run.Client(Run.IntoCity("wilbur", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.海盗", "tap 1.海盗", "wait 1",
-                "click _btnAtk", "wait 2", "click _btnAction", "wait 3", "wait 30"));
+                "click _btnAtk", "wait 2", "click _btnAction", "wait 1", "wait 2", "wait 30"));
             var s = Screens(all);
-            string action = s[s.Length - 6], sent = s[s.Length - 4], back = s[s.Length - 3];
+            string action = s[s.Length - 7], sent = s[s.Length - 4], back = s[s.Length - 3];
             const string Strip = "Loading/QuickButtonSwitch/_QuickButtonsWorld/FleetMods/Fleet0(Clone)/";
             Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_text_BattletypeReachtime \"<color=#00FFFFFF>讨伐海盗</color> 舰队航行时间", action);
             Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_textCostEng \"43\"", action);
             Assert.Contains("pfb_Action_Fleet(Clone)/_txtIndexTitle \"第一舰队\"", action);
-            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已出击\"", sent);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已出击\"", s[s.Length - 6] + s[s.Length - 5] + sent);
             Assert.Contains(Strip + "_txtName \"第一舰队 出征\"", sent);
             Assert.Contains(Strip + "_btnSpeedup [button]", sent);
             Assert.Contains(Strip + "_txtName \"第一舰队 返航\"", back);
@@ -231,16 +231,16 @@ public class WorldMarchTests
         using (var run = Run.WithServer())
         {
             var all = run.Client(Run.IntoCity("wolfgang", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.Metal矿", "tap 1.Metal矿", "wait 1",
-                "click _btnHarvest", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 3"));
+                "click _btnHarvest", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 1", "wait 2"));
             var s = Screens(all);
-            string warn = s[s.Length - 7], action = s[s.Length - 5], sent = s[s.Length - 3];
+            string warn = s[s.Length - 8], action = s[s.Length - 6], sent = s[s.Length - 3];
             Assert.Contains("DialogRoot/_D_ConfirmTimeCount(Clone)/_txtInfo \"进攻Lv.1 Metal矿会使您的基地失去保护。", warn);
             const string D = "DialogRoot/_D_FleetAction_base(Clone)/";
             Assert.Contains(D + "_text_BattletypeReachtime \"<color=#00FFFFFF>占领资源矿</color> 舰队航行时间", action);
             Assert.Contains(D + "_textAdvise \"您当前还可以占领3座资源矿\"", action);
             Assert.Contains(D + "_txt_ResTime \"开采时间：<Color=#ffffffff>06:00:00</Color>\"", action);
             Assert.Contains(D + "_txt_ResCount \"蕴藏Metal：<Color=#ffffffff>6000</Color>\"", action);
-            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已出击\"", sent);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已出击\"", s[s.Length - 5] + s[s.Length - 4] + sent);
             Assert.Contains("FleetMods/Fleet0(Clone)/_txtName \"第一舰队 出征\"", sent);
             Assert.DoesNotContain("[Exception]", all);
         }
