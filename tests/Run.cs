@@ -20,7 +20,7 @@ public sealed class Run : IDisposable
     public static Run WithServer(params string[] settings)
     {
         var run = new Run();
-        var psi = new ProcessStartInfo("dotnet", "\"" + Dll("stubs/GameServer", "GameServer") + "\" --http 0 --tcp 0 " + string.Join(" ", settings)) { RedirectStandardOutput = true, UseShellExecute = false };
+        var psi = new ProcessStartInfo("dotnet", "\"" + Dll("stubs/GameServer", "GameServer") + "\" --http 0 --tcp 0 " + string.Join(" ", settings)) { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
         run._server = Process.Start(psi);
         string line;
         while ((line = run._server.StandardOutput.ReadLine()) != null && !line.StartsWith("listening")) { }
@@ -37,7 +37,8 @@ public sealed class Run : IDisposable
 
     public static Run WithoutServer() => new Run { HttpPort = 1 };
 
-    /// Runs the start with the commands (a quit is added) and gives back all it printed; "stop server" among them stops the server there.
+    /// Runs the start with the commands (a quit is added) and gives back all it printed; "stop server" among them stops the
+    /// server there, "server COMMAND" types the command into the server's console there.
     public string Client(params string[] commands)
     {
         var psi = new ProcessStartInfo("dotnet", "\"" + Dll("start", "Start") + "\" --data \"" + Data + "\"")
@@ -54,10 +55,10 @@ public sealed class Run : IDisposable
         int sent = 0;
         foreach (var c in commands)
         {
-            if (c != "stop server") { client.StandardInput.WriteLine(c); sent++; continue; }
-            // stops the server once the client has run all commands before this one
+            if (c != "stop server" && !c.StartsWith("server ")) { client.StandardInput.WriteLine(c); sent++; continue; }
+            // once the client has run all commands before this one
             while (!client.HasExited) { lock (output) if (output.ToString().Split("\n> ").Length > sent) break; Thread.Sleep(100); }
-            _server.Kill();
+            if (c == "stop server") _server.Kill(); else _server.StandardInput.WriteLine(c.Substring(7));
         }
         client.StandardInput.WriteLine("quit");
         if (!client.WaitForExit(300000)) client.Kill();

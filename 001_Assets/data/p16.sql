@@ -90,7 +90,7 @@ INSERT INTO cfg_lv_ship VALUES(1,1,0),(1,2,0),(1,3,0),(1,4,0),(1,5,0),(2,1,100),
 INSERT INTO cfg_dungeon_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
  VALUES(100001,'Pirate',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1),(100002,'Pirate Boss',2,'xunyang_1',1,2,20,20,20,0,10,10,0,300,0,2,1);
 INSERT INTO cfg_monst(ship_id,name,type,display,star_lv,qua,cannon,laser,missile,plane,armor,shield,anti_aircraft,hp_max,miss,atk_interval,first_atk_ts)
- VALUES(3001,'Raider',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1);
+ VALUES(3001,'Raider',1,'huwei_1',1,1,10,10,10,0,5,5,0,100,0,2,1),(3002,'Warship',2,'xunyang_1',1,2,60,60,60,0,10,10,0,300,0,2,1);
 INSERT INTO cfg_special_monst VALUES(1,'Guardian',2,'xunyang_1',1);
 INSERT INTO cfg_ship_qua VALUES(1,10000,1.0),(2,12000,1.1),(3,15000,1.2);
 INSERT INTO cfg_ship_trait VALUES(1,10,10,10,0,100),(2,8,15,15,5,150),(3,5,8,8,15,120);
@@ -223,6 +223,8 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
  (170,2,'Mail from {0}','{0}','Mail from {0}','{0}'),(171,2,'Scout report','Scouted {0}','Scout report',''),
  (172,2,'Scout failed','Target: {0}','Scout failed','Our scouts were driven off at {0}'),
  (200,2,'Attack won','Against {0}','Victory over {0}','You defeated {0}. The loot is on its way home.');
+INSERT INTO cfg_mail VALUES(220,2,'Raid beaten off','By {0}','Base defended','Our fleets drove off {0}.'),
+ (230,2,'Base raided','By {0}','Our base fell','{0} beat our fleets, robbed the stores and blew the base away.');
 
 -- missions (main, state, daily); the guide's missions 11-13 come first (show_seq below 1, not 0: icons with
 -- mission_id 0 unlock when a mission of show_seq 0 is claimed). mission_finish names what advances one (the

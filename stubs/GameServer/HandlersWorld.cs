@@ -39,6 +39,7 @@ public static partial class Handlers
         Table["callMarchBack"] = World.CallBack;
         Table["callResBack"] = (p, a) => World.ResBack(p, World.March(p, World.I(a, 0)));
         Table["fastMarchTime"] = World.SpeedUp;
+        Table["getGroupInfoDetailByPos"] = (p, a) => World.Wars(p, World.I(a, 0));
 
         // resource planets (_PlnDlg_Res, _WorldCollectionListItem)
         Table["getResCollectInfo"] = World.ResInfo;
@@ -537,6 +538,15 @@ public static class World
     {
         int type = T(m, "b_type"), target = T(m, "aim_pos");
         var cell = Find(target);
+        if (type == 98)
+        {
+            // a kept commander's fleet lands: it raids the base, or turns back when the base has moved away
+            if (now < T(m, "ts_arrive")) return;
+            p.Marches.Remove(m);
+            if (cell?.Owner == p && Find(T(m, "ori_pos")) is { } raider) Program.Log(Raid(p, raider));
+            p.Push(2016, $"{T(m, "id")},98");
+            return;
+        }
         if (T(m, "finished") == 1)
         {
             if (now < T(m, "ts_end")) return;
@@ -665,6 +675,82 @@ public static class World
     {
         ["locked"] = 0, ["planet_id"] = c.Id, ["cqr_state"] = c.Owner?.Player["ustate"]?.DeepClone() ?? 0, ["atk_state"] = "", ["protect_ts"] = 0,
     };
+
+    // ---- kept commanders (console commands): a raid on an account's base, a fleet marching on it
+
+    /// <summary>A kept commander's warship (cfg_monst): his fleet is one a level.</summary>
+    private const int RaiderShip = 3002;
+
+    /// <summary>
+    /// A console command: "raid ACCOUNT" (the nearest kept commander raids the signed-in account's base now) or
+    /// "march ACCOUNT" (his fleet sets out for it, pushed as 2015 with b_type 98, and raids on landing, 2016).
+    /// </summary>
+    public static string Command(string line)
+    {
+        var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (w.Length != 2 || w[0] is not ("raid" or "march")) return "commands: raid ACCOUNT, march ACCOUNT";
+        if (Profile.Named(w[1]) is not { Session: not null } p) return "not signed in: " + w[1];
+        lock (p)
+        {
+            var c = Neighbour(p);
+            if (w[0] == "raid") return Raid(p, c);
+            int reach = Travel(c.Id, BaseId(p));
+            long now = Json.Now;
+            var m = new JsonObject
+            {
+                ["atk_uname"] = c.Name, ["id"] = p.NextMarchId++, ["b_type"] = 98, ["ori_pos"] = c.Id, ["aim_pos"] = BaseId(p),
+                ["ts_start"] = now, ["ts_arrive"] = now + reach, ["ts_end"] = now + reach,
+                ["ship_ids"] = string.Join(",", Enumerable.Repeat(RaiderShip, c.Lv)), ["finished"] = 0,
+                ["atk_state"] = c.State, ["uid_atk"] = c.FakeUid, ["uid_def"] = p.Uid, ["gtid"] = 0,
+            };
+            p.Marches.Add(m);
+            lock (Active) Active.Add(p);
+            p.Push(2015, m.ToJsonString(Json.Options));
+            return $"{c.Name}'s fleet marches on {w[1]}, landing in {reach} s";
+        }
+    }
+
+    /// <summary>getGroupInfoDetailByPos [planet_id] -> List&lt;P_PlanetWarInfo&gt;: the kept commanders' fleets marching on it
+    /// (the account's base) with their troops (cfg_monst hp_max) and the base's fleets' troops.</summary>
+    public static Reply Wars(Profile p, int id) => new JsonArray(p.Marches.OfType<JsonObject>().Where(m => T(m, "b_type") == 98 && T(m, "aim_pos") == id)
+        .Select(m => (JsonNode)new JsonObject
+        {
+            ["gtid"] = T(m, "id"), ["tname"] = m["atk_uname"]?.DeepClone(), ["uid"] = T(m, "uid_atk"), ["ori_pos"] = T(m, "ori_pos"), ["aim_pos"] = id,
+            ["planet_id"] = id, ["land_type"] = 10001, ["state"] = T(m, "atk_state"), ["def_state"] = p.Player["ustate"]?.DeepClone(),
+            ["end_ts"] = T(m, "ts_end"), ["create_ts"] = T(m, "ts_start"),
+            ["atk_soldier"] = Ids(m["ship_ids"]?.ToString() ?? "").Sum(s => Config.Db.ExecuteScalar<int>("select hp_max from cfg_monst where ship_id = ?", s)),
+            ["def_soldier"] = p.Ships.Where(s => T((JsonObject)s, "status") == 1 && T((JsonObject)s, "team_id") > 0).Sum(s => T((JsonObject)s, "hp")),
+        }).ToArray());
+
+    /// <summary>
+    /// A kept commander's fleet fights the base's fleets as a pirate does. When they fall he robs what the
+    /// warehouses do not keep (cfg_lv_store.store_max at their level), the base is blown to a free cell
+    /// nearby (2034) and the robbed resources wait to be won back (2045). The report mail follows either way.
+    /// </summary>
+    private static string Raid(Profile p, Cell c)
+    {
+        var (fight, reportId) = Handlers.FightPirate(p, $"{RaiderShip}|{c.Lv}", "");
+        bool held = fight != null && (int)fight["win"] == 1;
+        int at = BaseId(p);
+        var lost = new List<string>();
+        if (!held)
+        {
+            string[] keys = { "num_metal", "num_crystal", "num_energy" };
+            for (int i = 0; i < 3; i++)
+            {
+                long lv = p.Buildings.Where(b => N(b["building_type"]) == 31 + i).Select(b => N(b["building_level"])).FirstOrDefault();
+                long keep = Config.Db.ExecuteScalar<int>("select store_max from cfg_lv_store where store_type = ? and store_lv = ?", 31 + i, lv);
+                if (N(p.Res[keys[i]]) > keep) { lost.Add($"{i + 1}|{N(p.Res[keys[i]]) - keep}"); p.Res[keys[i]] = keep; }
+            }
+            MoveBase(p, FreeNear(at, 3 + Random.Shared.Next(5)));
+            p.Push(2034, BaseId(p).ToString());
+            Give(p, "");
+            p.RaidRobBack(string.Join(",", lost));
+        }
+        p.Push(2040, "");
+        p.RaidMail(c, at, fight, reportId, held, string.Join(",", lost));
+        return held ? $"{c.Name}'s raid on {p.Name} beaten off" : $"{c.Name} raided {p.Name}: lost {string.Join(",", lost)}, base blown to {BaseId(p)}";
+    }
 
     // ---- summons: a chief calls up to five commanders to his sector for an hour, three times a day
 

@@ -69,6 +69,9 @@ public sealed partial class Profile
         return refusal == null ? p : null;
     }
 
+    /// <summary>The account of this name; null when none signed up.</summary>
+    public static Profile Named(string name) => Accounts.GetValueOrDefault(name);
+
     private Profile(string name, string password, int uid)
     {
         Name = name;

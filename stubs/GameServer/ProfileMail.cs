@@ -63,6 +63,31 @@ public sealed partial class Profile
         }
     }
 
+    /// <summary>The report of a kept commander's raid on this base at its place then (230 it fell, 220 it held), pushed
+    /// as 2013: the fight's ships on their sides (the raider's first), what was lost.</summary>
+    public void RaidMail(Cell c, int at, JsonObject fight, int reportId, bool held, string lost)
+    {
+        string prms = string.Join("&", Enumerable.Repeat(c.Name, 4));
+        var m = AddMail(held ? 220 : 230, prms, Json.Now);
+        m["battle_lost"] = lost;
+        var ships = new JsonArray(fight?["ship_info"]?.AsArray().Select(s => s.DeepClone()).ToArray() ?? []);
+        foreach (var s in ships) s["ship_uuid"] = (int)s["ship_uuid"] % 10000 + ((int)s["uid"] == 0 ? 10000 : 20000);
+        int Hp(int uid, string k) => ships.Where(s => (int)s["uid"] == uid).Sum(s => (int)s[k]);
+        MailDetails[(int)m["mid"]] = new JsonObject
+        {
+            ["mtype"] = m["mtype"].DeepClone(), ["win"] = held ? 0 : 1, ["ts"] = m["ts"].DeepClone(), ["night"] = 0, ["report_id"] = reportId,
+            ["btype"] = 0, ["fight_type"] = "", ["battle_type"] = "", ["atk_state"] = c.State, ["def_state"] = Player["ustate"].DeepClone(),
+            ["atk_photo"] = 2, ["def_photo"] = Player["uphoto"].DeepClone(), ["atk_total_hp"] = Hp(0, "hp_before"),
+            ["atk_loss_hp"] = Hp(0, "hp_before") - Hp(0, "hp"), ["def_total_hp"] = Hp(Uid, "hp_before"),
+            ["def_loss_hp"] = Hp(Uid, "hp_before") - Hp(Uid, "hp"), ["castle_id_atk"] = c.Id, ["castle_id_def"] = at,
+            ["uid_atk"] = c.FakeUid, ["uid_def"] = Uid, ["uname_atk"] = c.Name, ["uname_def"] = Player["uname"].DeepClone(),
+            ["gain_lost"] = 0, ["owner"] = Uid, ["rob_info"] = new JsonArray(),
+            ["lost_info"] = new JsonArray(new JsonObject { ["uid"] = Uid.ToString(), ["item"] = lost, ["get_ships"] = new JsonArray() }),
+            ["ship_info"] = ships, ["relate_uinfo"] = fight?["relate_uinfo"]?.DeepClone() ?? new JsonObject(), ["mail_params"] = prms, ["is_first"] = 0,
+        };
+        Push(2013, m.ToJsonString(Json.Options));
+    }
+
     /// <summary>A spy report (P_SpyMail) of a commander's base that is not an account's.</summary>
     public static JsonObject SpyReport(Cell c) => new()
     {

@@ -50,6 +50,8 @@ public static class Program
         tcp.Start();
         http.Start();
         Console.WriteLine($"listening http 127.0.0.1:{http.Port} tcp 127.0.0.1:{tcp.Port}");
+        // the console: a command typed on standard input (World.Command) is answered on a line
+        new Thread(() => { for (string l; (l = Console.ReadLine()) != null;) Log(World.Command(l)); }) { IsBackground = true }.Start();
         var done = new ManualResetEventSlim();
         Console.CancelKeyPress += (_, e) => { e.Cancel = true; done.Set(); };
         AppDomain.CurrentDomain.ProcessExit += (_, _) => done.Set();
