@@ -105,4 +105,22 @@ public class BattleTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void AKeptCommandersFleetOnItsWayIsTickeredItsTapListsTheAttackAndTheWarningGoesWhenItLands()
+    {
+        using (var run = Run.WithServer())
+        {
+            var s = WorldTests.Screens(run.Client(Run.IntoCity("hostile", "click Btn_Next", "server march hostile", "wait 3", "click Btn_Main",
+                "wait 5", "wait 50", "click _D_BaseRebuild(Clone)/content/Button", "click _D_JoinBattle(Clone)/__BtnClose", "wait 3")));
+            string ticker = s[s.Length - 9], dialog = s[s.Length - 7], landed = s[s.Length - 3];
+            Assert.Matches("Bars/Alert/Mask/Text_Warning \"<Color=#ff3333ff>\\[警报\\]</Color> Rigel\\[\\d+,\\d+\\]进攻我的基地 00:00:\\d\\d\"", ticker);
+            Assert.Contains("_D_JoinBattle(Clone)/Main/warItem/_playerBtn1 \"[联盟]Rigel\"", dialog);
+            Assert.Contains("_D_JoinBattle(Clone)/Main/warItem/_SoldierNum1 \"900\"", dialog);
+            Assert.Contains("_D_JoinBattle(Clone)/Main/warItem/_SoldierNum2 \"100\"", dialog);
+            Assert.Contains("Canvas/Menu/Bars/Chat/Image [button]", landed);
+            Assert.DoesNotContain("Bars/Alert/", landed);
+            Assert.DoesNotContain("[Exception]", string.Concat(s));
+        }
+    }
 }

@@ -137,4 +137,21 @@ public class BuildingTests
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
+
+    [Fact]
+    public void ARaidRobsWhatTheWarehousesDoNotKeepAndTheRebuildDialogsClaimGivesItBack()
+    {
+        using (var run = Run.WithServer())
+        {
+            var s = WorldTests.Screens(run.Client(Run.IntoCity("bld-raid", "click Btn_Next", "server raid bld-raid", "wait 5",
+                "click _D_BaseRebuild(Clone)/content/Button", "wait 3")));
+            string raided = s[s.Length - 5], claimed = s[s.Length - 3];
+            Assert.Contains("City/UI/pfb_CityMainMenu(Clone)/Top/Nub/01/TextMetal \"20K\"", raided);
+            Assert.Contains("DialogRoot/_D_BaseRebuild(Clone)/content/TittleText \"基地重建\"", raided);
+            Assert.Equal(3, raided.Split("_D_BaseRebuild(Clone)/content/ScrollView/Viewport/Content/0(Clone)/Text \"30K\"").Length - 1);
+            Assert.Contains("City/UI/pfb_CityMainMenu(Clone)/Top/Nub/03/TextEnergy \"50K\"", claimed);
+            Assert.DoesNotContain("_D_BaseRebuild", claimed);
+            Assert.DoesNotContain("[Exception]", string.Concat(s));
+        }
+    }
 }
