@@ -719,7 +719,7 @@ public static class World
             ["planet_id"] = id, ["land_type"] = 10001, ["state"] = T(m, "atk_state"), ["def_state"] = p.Player["ustate"]?.DeepClone(),
             ["end_ts"] = T(m, "ts_end"), ["create_ts"] = T(m, "ts_start"),
             ["atk_soldier"] = Ids(m["ship_ids"]?.ToString() ?? "").Sum(s => Config.Db.ExecuteScalar<int>("select hp_max from cfg_monst where ship_id = ?", s)),
-            ["def_soldier"] = p.Ships.Where(s => T((JsonObject)s, "status") == 1 && T((JsonObject)s, "team_id") > 0).Sum(s => T((JsonObject)s, "hp")),
+            ["def_soldier"] = p.Ships.OfType<JsonObject>().Where(s => T(s, "status") == 1 && T(s, "team_id") > 0).Sum(s => T(s, "hp")),
         }).ToArray());
 
     /// <summary>
