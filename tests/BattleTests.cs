@@ -102,6 +102,13 @@ public class BattleTests
             Assert.Contains("_D_Reconnaissance(Clone)/_txtResCost \"<Color=#66ff66ff>消耗能源 x300</Color>   <Color=#ffcc00ff>消耗氪晶 x10</Color>\"", screen);
             Assert.Contains("pfb_WorldMainMenu/_textGold \"988\"", screen);
             Assert.Matches("_D_Top_Email\\(Clone\\)/MailTab2/Text_title \"对<Color=#ff9900ff>\\[.+\\] Lv.3 Rigel \\[\\d+,\\d+\\]</Color>侦察，结果如下\"", screen);
+            // spy level 2 (the tech's 1 and one more): what the Lv.3 base holds, its soldiers and its yard, not yet its fleet
+            const string Report = "_D_Top_Email(Clone)/MailTab2/SuccessView/Viewport/Content/";
+            Assert.Contains(Report + "01/Text_res/Text_metal \"27K\"", screen);
+            Assert.Contains(Report + "02/Text_soldier \"兵营总兵力为：1200\"", screen);
+            Assert.Contains(Report + "03/Content/0(Clone)/Text_name \"Carrier-D +1\"", screen);
+            Assert.Contains(Report + "05/Text_title \"主力战舰\"", screen);
+            Assert.DoesNotContain(Report + "04/Content", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }

@@ -36,7 +36,7 @@ public class MailTests
                 "click DialogRoot/_D_Top_Email(Clone)/__BtnClose", "click DialogRoot/_D_Email(Clone)/__BtnClose", "wait 1"));
             Assert.Contains("MailTab2/FailView/view/Text_title \"Scout failed\"", screen);
             Assert.Contains("HintWithBg(Clone)/Text \"删除成功\"", screen);
-            Assert.Contains("MailTab2/SuccessView/Viewport/Content/02/Text_soldier \"兵营总兵力为：300\"", screen);
+            Assert.Contains("MailTab2/SuccessView/Viewport/Content/02/Text_soldier \"兵营总兵力为：1200\"", screen);
             Assert.Contains("HintWithBg(Clone)/Text \"分享成功\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
@@ -57,6 +57,7 @@ public class MailTests
             Assert.Contains("_D_Reconnaissance(Clone)/_txtResCost \"<Color=#66ff66ff>消耗能源 x300</Color>   <Color=#ffcc00ff>消耗氪晶 x10</Color>\"", screen);
             Assert.Contains("AlertYesNo(Clone)/AlertText \"已对目标发起侦查，点击即可查看侦察结果。\"", screen);
             Assert.Contains("pfb_WorldMainMenu/_textGold \"990\"", screen);
+            Assert.Contains("MailTab2/SuccessView/Viewport/Content/05/Text_title \"防守战舰\"", screen);
             Assert.Contains("Lv.3 Rigel [" + at.Groups[1].Value + "," + at.Groups[2].Value + "]</Color>侦察，结果如下\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }

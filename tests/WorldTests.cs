@@ -188,16 +188,18 @@ public class WorldMarchTests
 {
     static string[] Screens(string all) => WorldTests.Screens(all);
 
-    // B1 and W12: the pirate's page sends the first fleet; the world fleet strip counts its way there down, then back.
+    // B1 and W12: the pirate's page sends the first fleet; the world fleet strip counts its way there down, then back;
+    // the fight's report is the newest mail (one Lv.1 raider of 100 soldiers, its drop 1000 metal and crystal).
     [Fact]
     public void AttackingAPirateFromItsPageSendsTheFleetThatTheFleetStripFollows()
     {
         using (var run = Run.WithServer())
         {
             var all = run.Client(Run.IntoCity("wilbur", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.海盗", "tap 1.海盗", "wait 1",
-                "click _btnAtk", "wait 2", "click _btnAction", "wait 3", "wait 30"));
+                "click _btnAtk", "wait 2", "click _btnAction", "wait 3", "wait 30", "wait 5", "click Button_Mail", "wait 2", "click Btn_Tap/Btn_02",
+                "wait 1", "click DialogRoot/_D_Email(Clone)/Tab_02/Viewport/Content/Mail_01(Clone)/Btn_open", "wait 3"));
             var s = Screens(all);
-            string action = s[s.Length - 6], sent = s[s.Length - 4], back = s[s.Length - 3];
+            string action = s[s.Length - 13], sent = s[s.Length - 11], back = s[s.Length - 10], report = s[s.Length - 3];
             const string Strip = "Loading/QuickButtonSwitch/_QuickButtonsWorld/FleetMods/Fleet0(Clone)/";
             Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_text_BattletypeReachtime \"<color=#00FFFFFF>讨伐海盗</color> 舰队航行时间", action);
             Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_textCostEng \"43\"", action);
@@ -206,6 +208,12 @@ public class WorldMarchTests
             Assert.Contains(Strip + "_txtName \"第一舰队 出征\"", sent);
             Assert.Contains(Strip + "_btnSpeedup [button]", sent);
             Assert.Contains(Strip + "_txtName \"第一舰队 返航\"", back);
+            const string Mail = "DialogRoot/_D_Top_Email(Clone)/MailTab3/";
+            Assert.Contains(Mail + "Victory/Text_title \"Victory over Pirate\"", report);
+            Assert.Contains(Mail + "FightInf/Soldier/User_01/Text_die \"损失兵力：1\"", report);
+            Assert.Contains(Mail + "FightInf/Soldier/User_02/Text_soldier \"总兵力：100\"", report);
+            Assert.Contains(Mail + "FightInf/Soldier/User_02/Text_die \"损失兵力：100\"", report);
+            Assert.Contains(Mail + "ScrollView/Viewport/Content/0(Clone)/Text_num \"x1000\"", report);
             Assert.DoesNotContain("[Exception]", all);
         }
     }

@@ -222,7 +222,9 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
  (101,1,'Welcome gift','A gift for a new commander','Welcome, commander','Your base is ready. Take this gift to start.'),
  (170,2,'Mail from {0}','{0}','Mail from {0}','{0}'),(171,2,'Scout report','Scouted {0}','Scout report',''),
  (172,2,'Scout failed','Target: {0}','Scout failed','Our scouts were driven off at {0}'),
- (200,2,'Attack won','Against {0}','Victory over {0}','You defeated {0}. The loot is on its way home.');
+ (200,2,'Attack won','Against {0}','Victory over {0}','You defeated {0}. The loot is on its way home.'),
+ (350,2,'Pirates beaten','Against {0}','Victory over {0}','Your fleet beat {0}. The loot is on its way home.'),
+ (360,2,'Attack failed','Against {0}','Defeat by {0}','Your fleet was beaten by {0} and turns home.');
 
 -- missions (main, state, daily); the guide's missions 11-13 come first (show_seq below 1, not 0: icons with
 -- mission_id 0 unlock when a mission of show_seq 0 is claimed). mission_finish names what advances one (the

@@ -46,6 +46,7 @@ public static class FleetRules
 {
     private sealed class ShipRow
     {
+        public int ship_id { get; set; }
         public int type { get; set; }
         public int qua { get; set; }
         public int itemid { get; set; }
@@ -106,6 +107,7 @@ public static class FleetRules
     /// cfg_ship_qua.ship_qua_mod / 10000, the stat level being begin_stat_lv + (ship_lv − 1) +
     /// 2 × (star_lv − 1), as cfg's ToShipInfo does at the start; then the fitted equipment (cfg_equip)
     /// and the active tech clones (cfg_ship_tech_clone) add theirs. Soldiers aboard stay within hp_max.
+    /// A kept commander's ship (no profile) has no equipment.
     /// </summary>
     public static void Recalc(Profile p, JsonObject s)
     {
@@ -117,7 +119,7 @@ public static class FleetRules
         var v = new long[Stats.Length];
         for (int i = 0; i < Stats.Length; i++) v[i] = (long)mod[i] * statLv * quaMod / 10000;
         var adds = new List<StatRow>();
-        foreach (var e in p.Equips.Where(e => I(e, "uship_id") == id))
+        foreach (var e in p?.Equips.Where(e => I(e, "uship_id") == id) ?? [])
             adds.AddRange(Config.Db.Query<StatRow>("select * from cfg_equip where type = ? and model = ?", I(e, "e_id"), I(e, "model")).Take(1));
         foreach (var t in ((string)s["tech_clone"] ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
         {
@@ -376,14 +378,24 @@ public static class FleetRules
         if (p.CopyDoFree != 0 && !SpendGold(p, 20)) return Reply.Fail("氪晶不足");
         p.CopyDoFree = 1;
         p.CopyShips.Clear();
-        foreach (var s in p.Ships.Where(s => I(s, "status") == 1))
-            p.CopyShips.Add(new JsonObject
-            {
-                ["hp_max"] = I(s, "hp_max"), ["htid"] = I(s, "ship_id"), ["hp"] = I(s, "hp_max"), ["ship_lv"] = I(s, "ship_lv"),
-                ["fight"] = Stats.Sum(k => I(s, k)), ["ship_id"] = I(s, "ship_id"), ["star_lv"] = I(s, "star_lv"), ["letter"] = 0, ["qua"] = I(s, "qua"),
-            });
+        foreach (var s in p.Ships.Where(s => I(s, "status") == 1)) p.CopyShips.Add(Copy(s, I(s, "hp_max")));
         return Handlers.C(p.CopyShips);
     }
+
+    /// <summary>P_CopyShip of a ship (P_ShipInfo) with hp soldiers aboard.</summary>
+    public static JsonObject Copy(JsonNode s, int hp) => new()
+    {
+        ["hp_max"] = I(s, "hp_max"), ["htid"] = I(s, "ship_id"), ["hp"] = hp, ["ship_lv"] = I(s, "ship_lv"),
+        ["fight"] = Stats.Sum(k => I(s, k)), ["ship_id"] = I(s, "ship_id"), ["star_lv"] = I(s, "star_lv"), ["letter"] = 0, ["qua"] = I(s, "qua"),
+    };
+
+    /// <summary>A kept commander's fleet (P_CopyShip): the first n ships of cfg_battle_ship at level lv, star 1, soldiers full.</summary>
+    public static JsonArray KeptFleet(int n, int lv) => new(Config.Db.Query<ShipRow>("select * from cfg_battle_ship order by ship_id limit ?", n).Select(r =>
+    {
+        var s = new JsonObject { ["ship_id"] = r.ship_id, ["ship_lv"] = lv, ["star_lv"] = 1, ["qua"] = r.qua, ["hp"] = 0 };
+        Recalc(null, s);
+        return (JsonNode)Copy(s, I(s, "hp_max"));
+    }).ToArray());
 
     /// <summary>unlockShipByItem [partsItemId] -> [1]: itemno parts (cfg_battle_ship) make the ship, idle.</summary>
     public static Reply Unlock(Profile p, JsonArray a)

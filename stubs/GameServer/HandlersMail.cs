@@ -50,8 +50,9 @@ public static partial class Handlers
 
     /// <summary>
     /// spyEnemy [planet_id, levels over the spy tech] -> P_ReconnaissanceBack {energy, gold}: energy by the
-    /// target's level and gold by the extra levels, as _D_Reconnaissance shows them; a commander's base gives
-    /// a new scout report (171, pushed as 2013).
+    /// target's level and gold by the extra levels, as _D_Reconnaissance shows them; another commander's base
+    /// gives a new scout report (171, pushed as 2013) at the spy level chosen: the Scouting tech's (ttype 10000)
+    /// level and the extra ones.
     /// </summary>
     private static Reply SpyEnemy(Profile p, JsonArray a)
     {
@@ -60,8 +61,10 @@ public static partial class Handlers
         if (c == null || extra < 0 || extra > 3) return Reply.Fail("no target there");
         int energy = c.Lv < 10 ? c.Lv * 100 : (int)(1.2 * Math.Pow(c.Lv, 3)), gold = new[] { 0, 10, 30, 100 }[extra];
         if (ShopPay(p, $"3|{energy},10|{gold}", "") is { } short_) return Reply.Fail(short_);
-        if (c.Type == 10001 && c.Owner == null)
-            p.Push(2013, p.AddMail(171, Profile.SpyReport(c).ToJsonString(Json.Options), Json.Now).ToJsonString(Json.Options));
+        int level = extra + p.Techs.Where(t => Profile.MailNum(t["finished"]) == 1).Select(t => Config.Db.ExecuteScalar<int>(
+            "select tlv from cfg_tech where tid = ? and ttype = 10000", (int)Profile.MailNum(t["tid"]))).DefaultIfEmpty(0).Max();
+        if (c.Type == 10001 && c.Owner != p)
+            p.Push(2013, p.AddMail(171, Profile.SpyReport(c, level).ToJsonString(Json.Options), Json.Now).ToJsonString(Json.Options));
         return new JsonObject { ["energy"] = energy, ["gold"] = gold };
     }
 

@@ -103,6 +103,10 @@ public sealed class Cell
     /// <summary>Bases: the summons (count answered, start, end).</summary>
     public int SmsCount;
     public long SmsStart, SmsEnd;
+    /// <summary>Kept commanders' bases: resources (P_ResInfo), soldiers in store, the fleet (P_CopyShip; its yard copy alike).</summary>
+    public JsonObject Stock;
+    public int Soldiers;
+    public JsonArray Fleet;
 }
 
 file sealed class NpcRow { public string planet_name { get; set; } public int pos_x { get; set; } public int pos_y { get; set; } public int world_pos { get; set; } public int castle_level { get; set; } }
@@ -193,7 +197,15 @@ public static class World
                     c.Res = c.MaxRes = 6000 * s.lv;
                     c.Name = Config.Db.Query<NameRow>("select name from cfg_item where itemid = ?", s.type - 300).FirstOrDefault()?.name + " mine";
                 }
-                if (s.type == 10001) { c.FakeUid = 900 + Cells.Count; c.State = s.name == "Lyra" ? ustate : ustate % 3 + 1; }
+                if (s.type == 10001)
+                {
+                    c.FakeUid = 900 + Cells.Count;
+                    c.State = s.name == "Lyra" ? ustate : ustate % 3 + 1;
+                    // what a kept commander's base holds grows with its level
+                    c.Stock = new JsonObject { ["num_metal"] = 9000 * s.lv, ["num_crystal"] = 6000 * s.lv, ["num_energy"] = 3000 * s.lv };
+                    c.Soldiers = 400 * s.lv;
+                    c.Fleet = FleetRules.KeptFleet(s.lv, s.lv);
+                }
                 Cells[id] = c;
             }
         }
@@ -553,13 +565,18 @@ public static class World
         if (now < T(m, "ts_arrive")) return;
         if (type == 1)
         {
-            // the pirate (cfg_monst 3001, one ship a level) fights the attack fleets; a win gives its drop
-            if (cell is { Type: 201 } && Handlers.FightPirate(p, $"3001|{cell.Lv}", PirateDrop(cell)).battle is { } b && (int)b["win"] == 1)
+            // the pirate (cfg_monst 3001, one ship a level) fights the attack fleets and the report comes by mail; a win gives its drop
+            if (cell is { Type: 201 } && Handlers.FightPirate(p, $"3001|{cell.Lv}", PirateDrop(cell)) is { battle: { } b } f)
             {
-                p.WildWinLv = Math.Max(p.WildWinLv, cell.Lv);
-                Give(p, "");
-                Remove(cell);
-                p.Push(2018, target.ToString());
+                bool won = (int)b["win"] == 1;
+                p.Push(2013, p.AddBattleMail(won ? 350 : 360, cell, true, b, f.reportId, (string)b["rob_info"][0]["item"], "", now).ToJsonString(Json.Options));
+                if (won)
+                {
+                    p.WildWinLv = Math.Max(p.WildWinLv, cell.Lv);
+                    Give(p, "");
+                    Remove(cell);
+                    p.Push(2018, target.ToString());
+                }
             }
             TurnBack(p, m, now);
         }

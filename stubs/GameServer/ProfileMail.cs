@@ -33,27 +33,15 @@ public sealed partial class Profile
             var spied = World.Neighbour(this);
             var (sx, sy) = WorldArea.XY(spied.Id);
             AddMail(172, $"{spied.Name}&{spied.Name}&{spied.Name}&{spied.Name}[{sx},{sy}]", t - 4000);
-            AddMail(171, SpyReport(spied).ToJsonString(Json.Options), t - 3000);
-            var battle = AddMail(200, "Pirates&Pirates&Pirates&Pirates", t - 2000);
-            battle["battle_get"] = "1|5000,2|3000,13002|1";
+            AddMail(171, SpyReport(spied, 1).ToJsonString(Json.Options), t - 3000);
             // The report replays a fight of the starting fleet with a raider (three columns east of home, in the same
             // area: the report's coordinates jump there); the fleet is left as it was.
             var ships = Ships.Select(x => x.DeepClone()).ToList();
             var (fight, reportId) = Handlers.FightPirate(this, "3001|2", "");
             Ships.Clear();
             foreach (var x in ships) Ships.Add(x);
-            MailDetails[(int)battle["mid"]] = new JsonObject
-            {
-                ["mtype"] = 200, ["win"] = 1, ["ts"] = t - 2000, ["night"] = 0, ["report_id"] = reportId, ["btype"] = 0,
-                ["fight_type"] = "", ["battle_type"] = "", ["atk_state"] = Player["ustate"].DeepClone(), ["def_state"] = 3,
-                ["atk_photo"] = Player["uphoto"].DeepClone(), ["def_photo"] = 2, ["atk_total_hp"] = 1200, ["atk_loss_hp"] = 150,
-                ["def_total_hp"] = 800, ["def_loss_hp"] = 800, ["castle_id_atk"] = Player["castle_id"].DeepClone(),
-                ["castle_id_def"] = MailNum(Player["castle_id"]) + 3000, ["uid_atk"] = Uid, ["uid_def"] = 0, ["uname_atk"] = Player["uname"].DeepClone(),
-                ["uname_def"] = "Pirates", ["gain_lost"] = 0, ["owner"] = Uid, ["rob_info"] = new JsonArray(),
-                ["lost_info"] = new JsonArray(), ["ship_info"] = fight?["ship_info"]?.DeepClone() ?? new JsonArray(),
-                ["relate_uinfo"] = fight?["relate_uinfo"]?.DeepClone() ?? new JsonObject(),
-                ["mail_params"] = "Pirates&Pirates&Pirates&Pirates", ["is_first"] = 0,
-            };
+            AddBattleMail(200, new Cell { Id = (int)MailNum(Player["castle_id"]) + 3000, Name = "Pirates", State = 3 }, true, fight, reportId,
+                "1|5000,2|3000,13002|1", "", t - 2000);
             var letter = AddMail(170, PenPalName + "&Hello, neighbour! Shall we trade?&" + PenPalName + "&Hello, neighbour! Shall we trade?", t - 1000);
             letter["from_uid"] = PenPalUid;
             MailDetails[(int)letter["mid"]] = new JsonObject
@@ -63,13 +51,66 @@ public sealed partial class Profile
         }
     }
 
-    /// <summary>A spy report (P_SpyMail) of a commander's base that is not an account's.</summary>
-    public static JsonObject SpyReport(Cell c) => new()
+    /// <summary>
+    /// A spy report (P_SpyMail) of a commander's base from its own state (an account's profile, or what a kept
+    /// commander's base holds); the spy level shows more: the resources, from 1 the soldiers in store, from 2 the
+    /// yard's defence copy, from 3 the fleets' ships (P_MailShipInfo, count the soldiers aboard).
+    /// </summary>
+    public static JsonObject SpyReport(Cell c, int level)
     {
-        ["res"] = new JsonObject { ["num_metal"] = 12000, ["num_crystal"] = 8000, ["num_energy"] = 3000 },
-        ["enemy_info"] = new JsonObject { ["uname"] = c.Name, ["ulevel"] = c.Lv, ["ustate"] = c.State, ["castle_id"] = c.Id },
-        ["soldier"] = 300,
-    };
+        var o = c.Owner;
+        var r = new JsonObject
+        {
+            ["res"] = (o?.Res ?? c.Stock).DeepClone(),
+            ["enemy_info"] = new JsonObject
+            {
+                ["uname"] = o?.Player["uname"].DeepClone() ?? c.Name, ["ulevel"] = o?.Player["ulevel"].DeepClone() ?? c.Lv,
+                ["ustate"] = o?.Player["ustate"].DeepClone() ?? c.State, ["castle_id"] = c.Id,
+            },
+            ["soldier"] = level < 1 ? -1 : o?.Soldiers.Sum(x => MailNum(x["soldier_count"])) ?? c.Soldiers,
+        };
+        static JsonArray Lines(IEnumerable<JsonNode> copies) => new(copies.Select(x =>
+        {
+            var l = x.DeepClone();
+            l["count"] = l["hp"].DeepClone();
+            return l;
+        }).ToArray());
+        if (level >= 2) r["yard"] = Lines(o?.CopyShips ?? c.Fleet);
+        if (level >= 3) r["ship"] = Lines(o?.Ships.Where(x => MailNum(x["status"]) == 1).Select(x => (JsonNode)FleetRules.Copy(x, (int)MailNum(x["hp"]))) ?? c.Fleet);
+        return r;
+    }
+
+    /// <summary>
+    /// A battle report of a fight the server computed (P_Battle, kept for getBattleLog as reportId): the mail (params the
+    /// foe's name; battle_get and battle_lost what the account won and lost, "id|count,...") and its P_MailDetail
+    /// beside it, the account attacking the foe's cell or (attacking false) the foe attacking the account's base.
+    /// Each side's soldiers are its ships' in the fight (ship_uuid below 20000 the attacker's, as _MailFightInfo
+    /// reads them). The caller pushes the mail (2013), as AddMail's.
+    /// </summary>
+    public JsonObject AddBattleMail(int mtype, Cell foe, bool attacking, JsonObject battle, int reportId, string got, string lost, long ts)
+    {
+        string prms = string.Join("&", Enumerable.Repeat(foe.Name, 4));
+        var m = AddMail(mtype, prms, ts);
+        m["battle_get"] = got;
+        m["battle_lost"] = lost;
+        var fought = battle["ship_info"].AsArray();
+        int Hp(bool atk, string k) => fought.Where(x => MailNum(x["ship_uuid"]) < 20000 == atk).Sum(x => (int)MailNum(x[k]));
+        JsonNode[] me = { Uid, Player["uname"].DeepClone(), Player["ustate"].DeepClone(), Player["uphoto"].DeepClone(), Player["castle_id"].DeepClone() };
+        JsonNode[] them = { foe.FakeUid, foe.Name, foe.State, 0, foe.Id };
+        var (a, d) = attacking ? (me, them) : (them, me);
+        JsonArray Items(string items) => new(new JsonObject { ["uid"] = Uid.ToString(), ["item"] = items, ["get_ships"] = new JsonArray() });
+        MailDetails[(int)MailNum(m["mid"])] = new JsonObject
+        {
+            ["mtype"] = mtype, ["win"] = battle["win"].DeepClone(), ["ts"] = ts, ["night"] = 0, ["report_id"] = reportId,
+            ["btype"] = battle["btype"].DeepClone(), ["fight_type"] = "", ["battle_type"] = "", ["atk_state"] = a[2], ["def_state"] = d[2],
+            ["atk_photo"] = a[3], ["def_photo"] = d[3], ["atk_total_hp"] = Hp(true, "hp_before"), ["atk_loss_hp"] = Hp(true, "hp_before") - Hp(true, "hp"),
+            ["def_total_hp"] = Hp(false, "hp_before"), ["def_loss_hp"] = Hp(false, "hp_before") - Hp(false, "hp"), ["castle_id_atk"] = a[4],
+            ["castle_id_def"] = d[4], ["uid_atk"] = a[0], ["uid_def"] = d[0], ["uname_atk"] = a[1], ["uname_def"] = d[1], ["gain_lost"] = 0,
+            ["owner"] = Uid, ["rob_info"] = Items(got), ["lost_info"] = Items(lost), ["ship_info"] = fought.DeepClone(),
+            ["relate_uinfo"] = battle["relate_uinfo"].DeepClone(), ["mail_params"] = prms, ["is_first"] = 0,
+        };
+        return m;
+    }
 
     /// <summary>A new unread mail at the top of the box (P_Mail); the caller pushes it (2013) if the
     /// account is signed in.</summary>
