@@ -67,7 +67,6 @@ public sealed partial class Profile
                 ["uname"] = o?.Player["uname"].DeepClone() ?? c.Name, ["ulevel"] = o?.Player["ulevel"].DeepClone() ?? c.Lv,
                 ["ustate"] = o?.Player["ustate"].DeepClone() ?? c.State, ["castle_id"] = c.Id,
             },
-            ["soldier"] = level < 1 ? -1 : o?.Soldiers.Sum(x => MailNum(x["soldier_count"])) ?? c.Soldiers,
         };
         static JsonArray Lines(IEnumerable<JsonNode> copies) => new(copies.Select(x =>
         {
@@ -75,6 +74,7 @@ public sealed partial class Profile
             l["count"] = l["hp"].DeepClone();
             return l;
         }).ToArray());
+        if (level >= 1) r["soldier"] = o?.Soldiers.Sum(x => MailNum(x["soldier_count"])) ?? c.Soldiers;
         if (level >= 2) r["yard"] = Lines(o?.CopyShips ?? c.Fleet);
         if (level >= 3) r["ship"] = Lines(o?.Ships.Where(x => MailNum(x["status"]) == 1).Select(x => (JsonNode)FleetRules.Copy(x, (int)MailNum(x["hp"]))) ?? c.Fleet);
         return r;
