@@ -158,7 +158,7 @@ public static partial class Handlers
         {
             try
             {
-                lock (p) { r = h(p, args) ?? Reply.Of(1); Done(p, func, r); }
+                lock (p) { r = h(p, args) ?? Reply.Of(1); Done(p, func, r); FleetRules.Power(p); }
             }
             catch (Exception e)
             {

@@ -134,6 +134,23 @@ public static class FleetRules
         if (I(s, "hp") > v[6]) s["hp"] = (int)v[6];
     }
 
+    /// <summary>
+    /// The commander's power (upower): the ships' battle points summed, each counted against cfg_fight as
+    /// P_ShipInfo.CaculateBattlePoint does (the first weapon, shield, anti-aircraft, hp_max); a change is pushed (2036).
+    /// </summary>
+    public static int Power(Profile p)
+    {
+        int power = p.Ships.Sum(s =>
+        {
+            var f = Config.Db.Query<StatRow>("select cannon, laser, missile, plane, shield, anti_aircraft, hp from cfg_fight where ship_type = ?", I(s, "type")).First();
+            int Pt(string k, int of) => I(s, k) > 0 && of > 0 ? I(s, k) * 100 / of : 0;
+            return new[] { Pt("cannon", f.cannon), Pt("laser", f.laser), Pt("missile", f.missile), Pt("plane", f.plane) }.FirstOrDefault(x => x > 0)
+                + Pt("shield", f.shield) + Pt("anti_aircraft", f.anti_aircraft) + Pt("hp_max", f.hp);
+        });
+        if (power != I(p.Player, "upower")) { p.Player["upower"] = power; p.Push(2036, power.ToString()); }
+        return power;
+    }
+
     // --- items and gold (P_ItemInBag in Profile.Items, Player.ugold)
 
     public static int ItemCount(Profile p, int id) => p.Items.Where(i => I(i, "itemid") == id).Sum(i => I(i, "count"));
@@ -175,6 +192,8 @@ public static class FleetRules
         int shipId = Int(a, 0), replaceId = Int(a, 1), teamId = Int(a, 2);
         var s2 = FindShip(p, shipId);
         if (s2 == null || teamId is < 1 or > 3) return Reply.Fail("no such ship");
+        // the teams unlocked as ShipYardInfo.MaxAtkShipSlots counts them: 1, 2 with tech 9001, 3 with 9002
+        if (teamId > (Researched(p, 9002) ? 3 : Researched(p, 9001) ? 2 : 1)) return Reply.Fail("该舰队尚未解锁");
         if (replaceId == 0)
         {
             LeaveTeam(p, s2);
@@ -202,6 +221,8 @@ public static class FleetRules
         s["status"] = 0; s["team_id"] = 0; s["seq"] = 0;
         return new JsonObject { ["new_id"] = 0, ["replace_id"] = I(s, "ship_id"), ["new_info"] = Handlers.C(s) };
     }
+
+    private static bool Researched(Profile p, int tid) => p.Techs.Any(t => I(t, "tid") == tid && I(t, "finished") == 1);
 
     /// <summary>The ships behind this one in its team move one place forward.</summary>
     private static void LeaveTeam(Profile p, JsonObject ship)

@@ -28,7 +28,6 @@ public static partial class Handlers
         Table["getStateRankInfo"] = (p, a) => StateRules.Ranks(p);
         Table["getStateRankReward"] = StateRules.RankReward;
         Table["getStatePlanetInfo"] = (p, a) => StateRules.Planets(p);
-        Table.TryAdd("getCastleInfo", StateRules.Castle);
         Table["doOfficeLvUp"] = StateRules.OfficeUp;
         Table["getServerRankByPage"] = (p, a) => StateRules.WorldRank(p, a, false);
         Table["getWorldPosRankByPage"] = (p, a) => StateRules.WorldRank(p, a, true);
@@ -241,30 +240,21 @@ file static class StateRules
 
     // ---- planets ----
 
-    /// <summary>The named castles (cfg_npc_castle_name) of the account's area, held by the faction.</summary>
-    static List<(int id, int lv)> Castles(Profile p) =>
-        Config.Db.Query<CastleRow>("select pos_x, pos_y, world_pos, castle_level from cfg_npc_castle_name where world_pos = ?", Area(Pi(p, "castle_id")))
-            .Select(c => (1000000 + (c.pos_x + c.world_pos / 5 * 100) * 1000 + c.pos_y + c.world_pos % 5 * 100, c.castle_level)).ToList();
-
-    /// <summary>getStatePlanetInfo -> List&lt;P_StatePlanet&gt;: the faction's castles, lordless and whole.</summary>
-    public static JsonArray Planets(Profile p) => new(Castles(p).Select(c => (JsonNode)new JsonObject
+    /// <summary>The named castles (cfg_npc_castle_name) of the account's area, as the world holds them.</summary>
+    static IEnumerable<Cell> Castles(Profile p)
     {
-        ["land_type"] = 1001, ["castle_id"] = c.id, ["land_lv"] = c.lv, ["rebuild"] = 0, ["rebuild_uid"] = 0, ["uname"] = "",
-        ["hp"] = 1000 * c.lv, ["hp_max"] = 1000 * c.lv,
-    }).ToArray());
-
-    /// <summary>getCastleInfo [planet_id] -> P_NpcPlanetParams of a faction castle (when no other area answers it).</summary>
-    public static Reply Castle(Profile p, JsonArray a)
-    {
-        int id = I(a, 0);
-        var c = Castles(p).FirstOrDefault(x => x.id == id);
-        if (c.id == 0) return Reply.Fail("no such planet");
-        return new JsonObject
-        {
-            ["planet_id"] = id, ["land_type"] = 1001, ["land_lv"] = c.lv, ["ustate"] = State(p), ["uname"] = "", ["cqr_uid"] = 0,
-            ["need_item"] = "", ["rebuildItem"] = "", ["repairItem"] = "", ["drop"] = "", ["elec_list"] = new JsonArray(),
-        };
+        World.Ensure(p);
+        return Config.Db.Query<CastleRow>("select pos_x, pos_y, world_pos, castle_level from cfg_npc_castle_name where world_pos = ?", Area(Pi(p, "castle_id")))
+            .Select(c => World.Find(1000000 + (c.pos_x + c.world_pos / 5 * 100) * 1000 + c.pos_y + c.world_pos % 5 * 100)).ToList();
     }
+
+    /// <summary>getStatePlanetInfo -> List&lt;P_StatePlanet&gt;: the castles the world holds for the faction, with their lord and
+    /// defence (getCastleInfo is the world's).</summary>
+    public static JsonArray Planets(Profile p) => new(Castles(p).Where(c => c.State == State(p)).Select(c => (JsonNode)new JsonObject
+    {
+        ["land_type"] = c.Type, ["castle_id"] = c.Id, ["land_lv"] = c.Lv, ["rebuild"] = 0, ["rebuild_uid"] = c.Owner?.Uid ?? 0,
+        ["uname"] = c.Owner?.Player["uname"]?.DeepClone() ?? "", ["hp"] = c.Def, ["hp_max"] = 100,
+    }).ToArray());
 
     // ---- military rank ----
 

@@ -288,11 +288,12 @@ public static partial class Handlers
     /// <summary>Seconds a stamina point takes to come back below 100 (the stand-in's pace).</summary>
     private const int TiliSeconds = 360;
 
-    /// <summary>getPlayerInfo: stamina below 100 comes back a point every TiliSeconds from when it was first
+    /// <summary>getPlayerInfo: the power counted from the ships; stamina below 100 comes back a point every TiliSeconds from when it was first
     /// seen below 100; u_tili_left_ts is the seconds to the next point, which the client counts down.</summary>
     private static JsonObject PlayerNow(Profile p)
     {
         var pl = p.Player;
+        FleetRules.Power(p);
         long now = Json.Now;
         int tili = ShopN(pl["u_tili"]);
         if (tili >= 100) p.TiliTs = 0;

@@ -153,13 +153,13 @@ public static class World
             return !Cells.ContainsKey(id) && !new[] { 1000, 999, -1, 1, -1000, -999 }.Any(d => Cells.GetValueOrDefault(id + d) is { Type: > 1000 and < 2000 });
     }
 
-    /// <summary>The nearest free cell around a planet, from ring min outwards.</summary>
-    public static int FreeNear(int id, int min)
+    /// <summary>The nearest free cell around a planet, from ring min outwards (with an area, only within it).</summary>
+    public static int FreeNear(int id, int min, int area = -1)
     {
         for (int r = min; r < 50; r++)
             for (int dx = -r; dx <= r; dx++)
                 foreach (int dy in new[] { r - Math.Abs(dx), Math.Abs(dx) - r })
-                    if (Free(id + dx * 1000 + dy)) return id + dx * 1000 + dy;
+                    if (Free(id + dx * 1000 + dy) && (area < 0 || Area(id + dx * 1000 + dy) == area)) return id + dx * 1000 + dy;
         return 0;
     }
 
@@ -251,7 +251,7 @@ public static class World
         return new JsonObject
         {
             ["ustate"] = u?["state"]?.DeepClone() ?? 0, ["planet_id"] = id, ["planet_name"] = u?["planet_name"]?.DeepClone() ?? "",
-            ["planet_name2"] = u?["planet_name2"]?.DeepClone() ?? "", ["land_lv"] = c?.Lv ?? 0, ["land_type"] = c?.Type ?? 0,
+            ["planet_name2"] = u?["planet_name2"]?.DeepClone() ?? "", ["land_lv"] = u?["land_lv"]?.DeepClone() ?? 0, ["land_type"] = c?.Type ?? 0,
             ["left_ts"] = 0, ["pos_x"] = x, ["pos_y"] = y, ["rebel_mid"] = 0, ["col_name"] = u?["planet_name2"]?.DeepClone() ?? $"[{x},{y}]",
         };
     }
@@ -349,14 +349,14 @@ public static class World
     }
 
     /// <summary>
-    /// moveCastle [n, m, x, y]: n 0 (item 11000) moves to a random free cell near the base, n 1 (11001)
+    /// moveCastle [n, m, x, y]: n 0 (item 11000) moves to a random free cell near the base in its sector, n 1 (11001)
     /// and n 2 (11002, or 12004 with m 3) to (x, y); m 1 buys the item with gold, else the bag gives it.
     /// </summary>
     public static Reply MoveCastle(Profile p, JsonArray a)
     {
         int n = I(a, 0), m = I(a, 1);
         int item = n == 0 ? 11000 : n == 1 ? 11001 : m == 3 ? 12004 : 11002;
-        int to = n == 0 ? FreeNear(BaseId(p), 3 + Random.Shared.Next(5)) : WorldArea.Id(I(a, 2), I(a, 3));
+        int to = n == 0 ? FreeNear(BaseId(p), 3 + Random.Shared.Next(5), Area(BaseId(p))) : WorldArea.Id(I(a, 2), I(a, 3));
         if (!Free(to)) return Reply.Fail("目标坐标已被占用");
         if (Pay(p, item, m == 1) is { } no) return Reply.Fail(no);
         return MoveBase(p, to);
@@ -372,7 +372,8 @@ public static class World
         return BaseId(p);
     }
 
-    /// <summary>doLockCastleByItem [item, 1] / doLockCastleByGold [item] -> P_LockCastItem: 11007 gives 8 hours, 11008 24.</summary>
+    /// <summary>doLockCastleByItem [item, 1] / doLockCastleByGold [item] -> P_LockCastItem: 11007 gives 8 hours, 11008 24;
+    /// the base's cell is sent again (push 2018).</summary>
     public static Reply Shield(Profile p, int item, bool buy)
     {
         int hours = item == 11007 ? 8 : item == 11008 ? 24 : 0;
@@ -380,6 +381,7 @@ public static class World
         if (Pay(p, item, buy) is { } no) return Reply.Fail(no);
         long ts = Math.Max(Json.Now, World.N(p.Player["protect_ts"])) + hours * 3600;
         p.Player["protect_ts"] = ts;
+        Changed(p, BaseId(p));
         return new JsonObject { ["cost_items"] = "10|" + (buy ? Price(item) : 0), ["protect_ts"] = ts };
     }
 
@@ -517,7 +519,7 @@ public static class World
         if (push) p.Push(2019, $"{p.Res["num_metal"]},{p.Res["num_crystal"]},{p.Res["num_energy"]}");
     }
 
-    /// <summary>Each second: marches arrive (pirates fall, mines are taken, cells held) and come home.</summary>
+    /// <summary>Each second: marches arrive (pirates fall, mines are taken, cells held) and come home; the power follows the fights.</summary>
     private static void Tick()
     {
         Profile[] active;
@@ -529,6 +531,7 @@ public static class World
                 foreach (var m in p.Marches.OfType<JsonObject>().ToList())
                     try { Step(p, m, now); }
                     catch (Exception e) { Program.Log("world tick failed: " + e); }
+                FleetRules.Power(p);
                 if (p.Marches.Count == 0) lock (Active) Active.Remove(p);
             }
     }
