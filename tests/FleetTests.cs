@@ -6,13 +6,15 @@ public class FleetTests
 {
     const string Fleet = "DialogRoot/_D_Fleet(Clone)/Main/Fleet1/List/Viewport/Content/List_1/Busy/";
 
+    // F1, F2: a new commander has one team unlocked (techs 9001/9002 open the second and third), so team 2 refuses a ship.
     [Fact]
     public void TheFleetButtonShowsTheTeamWhoseShipIsRefilledAndThenSwappedForAnIdleOne()
     {
         using (var run = Run.WithServer())
         {
             var screen = run.Client(Run.IntoCity("fleet1", "click Button_Fleet", "wait 2", "click Btn_addsoldier", "wait 2",
-                "click Btn_exchange", "wait 2", "click Btn_01", "wait 2"));
+                "click Btn_exchange", "wait 2", "click Btn_01", "wait 2", "click Btn_Tab2", "wait 2",
+                "click Fleet2/List/Viewport/Content/List_1/Free", "wait 2", "click Btn_01", "wait 2"));
             Assert.Contains(Fleet + "Text_name \"<Color=#CCCCCCFF>[FF] Guard +1</Color>\"", screen);
             Assert.Contains(Fleet + "Text_soldier \"兵力: <Color=#00FF00FF>100</Color>/200\"", screen);
             Assert.Contains(Fleet + "Text_soldier \"兵力: <Color=#00FF00FF>200</Color>/200\"", screen);
@@ -20,6 +22,7 @@ public class FleetTests
             Assert.Contains("Content_1/Item(Clone)/Busy/Text_Name \"Lv.1 Cruiser\"", screen);
             Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"成功上阵!\"", screen);
             Assert.Contains(Fleet + "Text_name \"<Color=#00CCFFFF>[DD] Cruiser +1</Color>\"", screen);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"该舰队尚未解锁\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
@@ -84,6 +87,8 @@ public class FleetTests
             Assert.Contains("_D_Top_TechClone(Clone)/Main/Main/Viewport/Content/0(Clone)/Name \"Cannon upgrade (1 / 1)\"", screen);
             Assert.Contains("_D_Top_TechClone(Clone)/Main/TopInf/Inf_Text/power \"火力强度: <Color=#00ff66ff>+5</Color>\"", screen);
             Assert.Contains("_D_Top_TechClone(Clone)/Main/Main/Viewport/Content/0(Clone)/Name \"Cannon upgrade (0 / 1)\"", screen);
+            // the commander's power follows (push 2036): the Guard's cannon 100 -> 105 counts 10000/3 -> 10500/3 against cfg_fight
+            Assert.Contains("PowerEffectRoot/pfb_CEPromote(Clone)/Main/Text \"战斗力  +167\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }

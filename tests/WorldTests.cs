@@ -140,41 +140,55 @@ public class WorldTests
         }
     }
 
+    // W8 and W3: the base's page shows the new protection when opened again, and its bookmark its level.
     [Fact]
     public void TheOwnBasesShieldButtonBuysEightHoursMoreProtection()
     {
         using (var run = Run.WithServer())
         {
             var all = run.Client(Run.IntoCity("wendy", "click Btn_Next", "click ButtonWorld", "wait 5", "tap UserName_Mine", "tap UserName_Mine",
-                "wait 1", "click _btnShield", "wait 2", "click _itemList0/Button", "click _btnYes", "wait 2"));
+                "wait 1", "click _btnShield", "wait 2", "click _itemList0/Button", "click _btnYes", "wait 2", "click _D_BuyProp(Clone)/__BtnClose",
+                "wait 1", "tap UserName_Mine", "tap UserName_Mine", "wait 1", "click _PD_me/_btnCollection", "wait 1", "click __BtnClose",
+                "click _btnCollection", "wait 3", "click Btn_Tab4", "wait 1"));
             var s = Screens(all);
-            string shield = s[s.Length - 7], asked = s[s.Length - 5], done = s[s.Length - 3];
+            string shield = s[s.Length - 19], asked = s[s.Length - 17], done = s[s.Length - 15], page = s[s.Length - 10], list = s[s.Length - 3];
             Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"激活护盾\"", shield);
             Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_timeText \"71:59:", shield);
             Assert.Contains("_itemList0/NameText \"Shield 8 h\"", shield);
             Assert.Contains("AlertYesNoWithPrompt(Clone)/AlertText \"确定花费100氪晶购买Shield 8 h×1吗？\"", asked);
             Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"增加8小时基地保护\"", done);
             Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_timeText \"79:59:", done);
+            Assert.Contains("_PD_me/_infoMod/_textLv \"Lv.1\"", page);
+            Assert.Contains("_PD_me/_infoMod/_txt_time \"<color=#99FFFF>保护中</color>: <color=#00CCFF>79:59:", page);
+            Assert.Contains("Tab04/ScrollView_04/Item(Clone)/__TextName \"Lv.1 Commander", list);
             Assert.DoesNotContain("[Exception]", all);
         }
     }
 
+    // W6: a random move (50 gold) keeps the base in its sector, Orion (x 101-200, y 1-100); the sector move (200 gold) takes it to the tapped cell.
     [Fact]
     public void TappingAnEmptyCellAndItsButtonMovesTheBaseThere()
     {
         using (var run = Run.WithServer())
         {
-            var all = run.Client(Run.IntoCity("wyatt", "click Btn_Next", "click ButtonWorld", "wait 4", "type _inputX 140", "type _inputY 60",
-                "click _btnJump", "wait 3", "tap 375 667", "wait 1", "click EmptyArea/Button", "wait 2", "click _itemList1/Button", "click _btnYes",
-                "wait 4", "click _btnGoHome", "wait 3"));
+            string[] Move(int x, int y) => new[] { "type _inputX " + x, "type _inputY " + y, "click _btnJump", "wait 3", "tap 375 667", "wait 1", "click EmptyArea/Button", "wait 2" };
+            var all = run.Client(Run.IntoCity("wyatt", new[] { "click Btn_Next", "click ButtonWorld", "wait 4" }.Concat(Move(160, 70))
+                .Concat(new[] { "click _itemList0/Button", "click _btnYes", "wait 4", "click _btnGoHome", "wait 3" }).Concat(Move(140, 60))
+                .Concat(new[] { "click _itemList1/Button", "click _btnYes", "wait 4", "click _btnGoHome", "wait 3" }).ToArray()));
             var s = Screens(all);
-            string empty = s[s.Length - 11], buy = s[s.Length - 9], home = s[s.Length - 3];
+            string random = s[s.Length - 16], empty = s[s.Length - 11], buy = s[s.Length - 9], home = s[s.Length - 3];
+            var to = random.Split('\n').First(l => l.StartsWith("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:")).Split(':', '"')[2].Split(',').Select(int.Parse).ToArray();
+            Assert.InRange(to[0], 101, 200);
+            Assert.InRange(to[1], 1, 100);
+            Assert.Contains("pfb_WorldMainMenu/_txtArea \"Orion\"", random);
+            Assert.Contains($"pfb_WorldMainMenu/_inputX [input: {to[0]}]", random);
+            Assert.Contains("UserName_Mine \"1.Commander", random);
             Assert.Contains("UIroot/EmptyArea/Text_Pos \"<color=#99FFFFFF>坐标:</color>[140,60]\"", empty);
             Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_titleText \"迁移基地\"", buy);
             Assert.Contains("DialogRoot/_D_BuyProp(Clone)/_nameText \"Orion[140,60]\"", buy);
             Assert.Contains("_itemList1/NameText \"Sector move\"", buy);
             Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:140,60\"", home);
-            Assert.Contains("pfb_WorldMainMenu/_textGold \"800\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_textGold \"750\"", home);
             Assert.Contains("pfb_WorldMainMenu/_inputY [input: 60]", home);
             Assert.Contains("UserName_Mine \"1.Commander", home);
             Assert.DoesNotContain("[Exception]", all);
