@@ -138,7 +138,7 @@ public static class FleetRules
     /// The commander's power (upower): the ships' battle points summed, each counted against cfg_fight as
     /// P_ShipInfo.CaculateBattlePoint does (the first weapon, shield, anti-aircraft, hp_max); a change is pushed (2036).
     /// </summary>
-    public static int Power(Profile p)
+    public static void Power(Profile p)
     {
         int power = p.Ships.Sum(s =>
         {
@@ -148,7 +148,6 @@ public static class FleetRules
                 + Pt("shield", f.shield) + Pt("anti_aircraft", f.anti_aircraft) + Pt("hp_max", f.hp);
         });
         if (power != I(p.Player, "upower")) { p.Player["upower"] = power; p.Push(2036, power.ToString()); }
-        return power;
     }
 
     // --- items and gold (P_ItemInBag in Profile.Items, Player.ugold)
