@@ -40,6 +40,7 @@ public class MissionTests
             Assert.Contains("Busy/Title \"[主线]Drive off the raiders(0/1)\"", list);
             Assert.Contains("Busy/Title \"[支线]Collect tax(0/1)\"", list);
             Assert.Contains("Busy/TextDesc \"Collect tax at the command centre once\"", list);
+            Assert.DoesNotContain("Btn_Tab2", list); // the daily tab waits for level 200
             var screen = Last(output);
             Assert.Contains("Button_Root_Main/Button_Task [button]", screen);
             Assert.DoesNotContain("_D_Mission(Clone)", screen);
@@ -59,6 +60,26 @@ public class MissionTests
             Assert.Contains("Mask/Main/Image/Text_desc \"[主线]Rescue the drifting ship\"", screen);
             Assert.Contains("TaskBar_01/Text_name \"[支线]Collect tax\"", screen);
             Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Tap the command centre to collect tax.\"", screen);
+            Assert.DoesNotContain("[Exception]", output);
+        }
+    }
+
+    [Fact]
+    public void AtLevel200ADailyMissionIsTakenFinishedWithGoldAndItsStarRewardClaimed()
+    {
+        using (var run = Run.WithServer("--level 200"))
+        {
+            var output = run.Client(Run.IntoCity("daily", "click Btn_Next", "click Button_Task", "wait 2", "click Btn_Tab2", "wait 2",
+                "click Item_Mission1/Btn_Accept", "wait 2", "click Item_Mission1/ButtonGoto", "wait 2", "click _btnYes", "wait 3", "screen",
+                "click Item_Mission1/ButtonClear", "wait 3", "click _D_Mission(Clone)/__BtnClose", "wait 2"));
+            var finished = output.Split("\n> ").First(s => s.Contains("Item_Mission1/ButtonClear"));
+            Assert.Matches("Item_Mission1/01/Text/Text \".+  \\(<color=#00ff00ff>1</color>/1\\)\"", finished);
+            Assert.Contains("Tab_02/Text_FinishedNum \"日常任务已完成:<color=#00FF00FF>0</color>/5\"", finished);
+            // the slot's star reward (cfg_daily_star: 10 or 20 gold) comes on top of the 10 gold spent
+            int reward = int.Parse(System.Text.RegularExpressions.Regex.Match(finished, "Item_Mission1/02/Icon/01/Text \"x(\\d+)\"").Groups[1].Value);
+            var screen = Last(output);
+            Assert.Contains("HintReward(Clone)/01/Text_Count \"x" + reward + "\"", output);
+            Assert.Contains("Top/Money/TextGold \"" + (1000 - 10 + reward) + "\"", screen);
             Assert.DoesNotContain("[Exception]", output);
         }
     }
