@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 // Ship yard and fleets (issue 9): the fleet dialog, refilling and changing a team's ship, the idle ships,
@@ -57,6 +58,35 @@ public class FleetTests
             Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"战舰等级不能超过指挥官等级\"", screen);
             Assert.Contains("Inf/Inf_03/Text_Free \"指挥官等级 20 级开启\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    [Fact]
+    public void AtLevel20AReformShowsTheNextStarsGainsAndSpendsTheShipsPartsUntilTheyRunShort()
+    {
+        using (var run = Run.WithServer("--level 20"))
+        {
+            var output = run.Client(Run.IntoCity("reform", "click Button_Fleet", "wait 2", "click Btn_detail", "wait 2", "click Inf_03/Button", "wait 3",
+                "screen", "click _D_Top_ShipReform(Clone)/Main/Button", "wait 3", "screen", "click _D_Top_ShipReform(Clone)/Main/Button", "wait 3",
+                "click _D_Top_ShipReform(Clone)/Main/Button", "wait 2"));
+            var screens = output.Split("\n> ");
+            var before = screens.First(s => s.Contains("Main/Level02/01"));
+            Assert.Contains("Main/Level01/01 \"火力强度成长：<Color=#ffff66ff>100</Color>\"", before);
+            Assert.Contains("Main/Level02/01 \"+20\"", before);
+            Assert.Contains("Main/Level02/04 \"+40\"", before);
+            Assert.Contains("Main/ships/Bg2/Icon/Text \"<Color=#CCCCCCFF>Guard+2</Color>\"", before);
+            Assert.Contains("List01/HaveClip \"40\"", before);
+            Assert.Contains("List01/NeedClip \"10\"", before);
+            var after = screens.First(s => s.Contains("List01/HaveClip \"30\""));
+            Assert.Contains("Main/Level01/01 \"火力强度成长：<Color=#ffff66ff>120</Color>\"", after);
+            Assert.Contains("Main/Level01/04 \"士兵载量成长：<Color=#ffff66ff>240</Color>\"", after);
+            Assert.Contains("Main/ships/Bg1/Icon/Text \"<Color=#CCCCCCFF>Guard+2</Color>\"", after);
+            Assert.Contains("List01/NeedClip \"20\"", after);
+            var screen = screens.Last(s => s.Trim().Length > 0);
+            Assert.Contains("List01/HaveClip \"10\"", screen);
+            Assert.Contains("List01/NeedClip \"30\"", screen);
+            Assert.Contains("AlertOK(Clone)/AlertText \"零件不足，前往造舰或展开基地战有几率得到战舰零件\"", screen);
+            Assert.DoesNotContain("[Exception]", output);
         }
     }
 
