@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 // Battle, rebels and stages, through the start and the stand-in server.
@@ -84,6 +85,33 @@ public class BattleTests
             Assert.Contains("DialogRoot/_D_Top_Star(Clone)/_PD_enemy/_infoMod/_textPlayerName \"Rigel\"", screen);
             Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"指挥官不足30级，无法发起基地战\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
+    // At level 30 the attack's first mode (the nearest reach, 5 stamina) sends the first fleet to Rigel's base; arrived, it
+    // beats the base's defence, its report comes (push 2013) and the loot is what the base's scout report (the mail box's) shows.
+    [Fact]
+    public void AtLevel30AnAttackOnAnEnemyBaseMarchesThereAndItsReportArrivesWithTheLoot()
+    {
+        using (var run = Run.WithServer("--level 30"))
+        {
+            var all = run.Client(Run.IntoCity("enemywar", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 3.Rigel", "tap 3.Rigel", "wait 1",
+                "click _btnAtk", "wait 1", "click _btnConfirm", "wait 2", "click _typeItem0/_button", "wait 1", "click _btnAction", "wait 3",
+                "wait 50", "click Button_Mail", "wait 2", "click Btn_Tap/Btn_02", "wait 1"));
+            var s = WorldTests.Screens(all);
+            const string W = "DialogRoot/_D_FleetAction_war(Clone)/";
+            string modes = s.First(x => x.Contains(W + "_battleTypeMod/_txtTarget")), sent = s[s.Length - 8], home = s[s.Length - 7], mails = s[s.Length - 3];
+            Assert.Contains(W + "_battleTypeMod/_txtTarget \"Lv.3 Rigel\"", modes);
+            Assert.Contains(W + "_battleTypeMod/_typeItem0/_txtCost \"消耗行动力 x5\"", modes);
+            Assert.Contains(W + "_battleTypeMod/_typeItem2/_txtCost \"消耗行动力 x20\"", modes);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已出击\"", sent);
+            Assert.Contains("FleetMods/Fleet0(Clone)/_txtName \"第一舰队 出征\"", sent);
+            Assert.Contains("Mail_01(Clone)/Text_title \"Attack won\"", mails);
+            Assert.Contains("Mail_01(Clone)/Text_desc \"Against Rigel\"", mails);
+            Assert.Contains("pfb_WorldMainMenu/_textMetal \"62K\"", home); // 50000 + 12000
+            Assert.Contains("pfb_WorldMainMenu/_textCrystal \"58K\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_textEnergy \"53K\"", home);
+            Assert.DoesNotContain("[Exception]", all);
         }
     }
 

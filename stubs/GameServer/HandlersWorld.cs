@@ -36,6 +36,7 @@ public static partial class Handlers
         Table["getMyShipBattleInfo"] = (p, a) => { World.Ensure(p); return p.Marches; };
         Table["doAtkCastle"] = (p, a) => World.Send(p, World.I(a, 0), World.S(a, 1));
         Table["createBlankGroup"] = (p, a) => World.Send(p, World.I(a, 0), World.S(a, 1));
+        Table["createAtkUserGroup"] = World.War;
         Table["callMarchBack"] = World.CallBack;
         Table["callResBack"] = (p, a) => World.ResBack(p, World.March(p, World.I(a, 0)));
         Table["fastMarchTime"] = World.SpeedUp;
@@ -108,6 +109,7 @@ public sealed class Cell
 file sealed class NpcRow { public string planet_name { get; set; } public int pos_x { get; set; } public int pos_y { get; set; } public int world_pos { get; set; } public int castle_level { get; set; } }
 file sealed class PriceRow { public int price { get; set; } }
 file sealed class NameRow { public string name { get; set; } }
+file sealed class ChiefRow { public int job0 { get; set; } public int job1 { get; set; } public int job2 { get; set; } public int job3 { get; set; } public int job4 { get; set; } }
 
 /// <summary>
 /// The shared map: every account's base, the neutral planets of cfg_npc_castle_name, and around each
@@ -391,13 +393,13 @@ public static class World
 
     /// <summary>
     /// doAtkCastle [planet_id, "team,team", 1] / createBlankGroup [planet_id, teams]: the teams' ships set
-    /// out, paying energy as WorldUtils.GetActionCostEng reckons it (cells are free); pushed as 2015.
+    /// out, paying energy as WorldUtils.GetActionCostEng reckons it (cells and, with war, bases are free); pushed as 2015.
     /// </summary>
-    public static Reply Send(Profile p, int target, string teams)
+    public static Reply Send(Profile p, int target, string teams, bool war = false)
     {
         Ensure(p);
         var cell = Find(target);
-        int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 ? 1 : cell.Type is > 300 and < 400 ? 5 : 0;
+        int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 || war ? 1 : cell.Type is > 300 and < 400 ? 5 : 0;
         if (type == 0) return Reply.Fail("无法攻击该目标");
         var ids = Ids(teams).ToHashSet();
         var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
@@ -405,10 +407,10 @@ public static class World
         if (type == 5 && (p.Marches.OfType<JsonObject>().Count(m => T(m, "b_type") == 5) >= 3)) return Reply.Fail("资源矿占领数量已达上限");
         int home = BaseId(p), reach = Travel(home, target);
         int soldiers = ships.Sum(s => T(s, "hp"));
-        int eng = type == 3 ? 0 : (int)Math.Ceiling((soldiers / 10 + reach * 5) * 0.25);
+        int eng = type == 3 || war ? 0 : (int)Math.Ceiling((soldiers / 10 + reach * 5) * 0.25);
         if (World.N(p.Res["num_energy"]) < eng) return Reply.Fail("本次行动所需能源不足，建议指挥官立刻购买。");
         p.Res["num_energy"] = World.N(p.Res["num_energy"]) - eng;
-        if (type == 5) p.Player["protect_ts"] = Math.Min(World.N(p.Player["protect_ts"]), Json.Now);
+        if (type == 5 || war) p.Player["protect_ts"] = Math.Min(World.N(p.Player["protect_ts"]), Json.Now);
         foreach (var s in ships) s["in_attack"] = 1;
         long now = Json.Now;
         int mine = type == 5 ? cell.Res * MineSeconds / cell.MaxRes : 0;
@@ -423,6 +425,26 @@ public static class World
         lock (Active) Active.Add(p);
         p.Push(2015, march.ToJsonString(Json.Options));
         return type == 3 ? Reply.Of(1, T(march, "id")) : Reply.Of(1);
+    }
+
+    /// <summary>
+    /// createAtkUserGroup [planet_id, teams, attack type 1-3]: an attack on another commander's base, paid with the type's
+    /// stamina (5, 10, 20, less the chief's base-war buff of cfg_chief_rights 4) or, when the bag holds enough, one War
+    /// supply (10034) for each 5 of it.
+    /// </summary>
+    public static Reply War(Profile p, JsonArray a)
+    {
+        int chief = (int)N(p.Player["uchief"]);
+        var buf = Config.Db.Query<ChiefRow>("select * from cfg_chief_rights where id = 4").FirstOrDefault();
+        int af = Math.Max(0, new[] { 5, 10, 20 }[Math.Clamp(I(a, 2), 1, 3) - 1] - (buf == null ? 0 : new[] { buf.job0, buf.job1, buf.job2, buf.job3, buf.job4 }[chief]));
+        bool supply = af > 0 && FleetRules.ItemCount(p, 10034) * 5 >= af;
+        if (!supply && N(p.Player["u_tili"]) < af) return Reply.Fail("行动力不足");
+        if (Find(I(a, 0)) is not { Type: 10001 } c || c.Owner == p) return Reply.Fail("无法攻击该目标");
+        var r = Send(p, c.Id, S(a, 1), true);
+        if (r.Array[0].ToString() != "1") return r;
+        if (supply) FleetRules.AddItem(p, 10034, -(af + 4) / 5);
+        else p.Player["u_tili"] = N(p.Player["u_tili"]) - af;
+        return r;
     }
 
     /// <summary>Turns a march round at now: home after the way it went (or the whole way when it had arrived).</summary>
@@ -560,6 +582,16 @@ public static class World
                 Give(p, "");
                 Remove(cell);
                 p.Push(2018, target.ToString());
+            }
+            else if (cell is { Type: 10001 })
+            {
+                // a base's defence (cfg_monst 3001, one ship a level) fights them; a win takes what its scout report shows
+                var res = Profile.SpyReport(cell)["res"];
+                var (fight, reportId) = Handlers.FightPirate(p, $"3001|{Math.Max(1, cell.Lv)}", $"1|{res["num_metal"]},2|{res["num_crystal"]},3|{res["num_energy"]}");
+                var mail = p.AddReport(Unit(cell)["planet_name"].ToString(), cell.Owner?.Uid ?? cell.FakeUid, cell.State, 0, cell.Id, fight, reportId, now);
+                mail["battle_get"] = fight?["rob_info"][0]["item"].DeepClone() ?? "";
+                Give(p, "");
+                p.Push(2013, mail.ToJsonString(Json.Options));
             }
             TurnBack(p, m, now);
         }

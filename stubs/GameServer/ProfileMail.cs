@@ -34,26 +34,13 @@ public sealed partial class Profile
             var (sx, sy) = WorldArea.XY(spied.Id);
             AddMail(172, $"{spied.Name}&{spied.Name}&{spied.Name}&{spied.Name}[{sx},{sy}]", t - 4000);
             AddMail(171, SpyReport(spied).ToJsonString(Json.Options), t - 3000);
-            var battle = AddMail(200, "Pirates&Pirates&Pirates&Pirates", t - 2000);
-            battle["battle_get"] = "1|5000,2|3000,13002|1";
             // The report replays a fight of the starting fleet with a raider (three columns east of home, in the same
             // area: the report's coordinates jump there); the fleet is left as it was.
             var ships = Ships.Select(x => x.DeepClone()).ToList();
             var (fight, reportId) = Handlers.FightPirate(this, "3001|2", "");
             Ships.Clear();
             foreach (var x in ships) Ships.Add(x);
-            MailDetails[(int)battle["mid"]] = new JsonObject
-            {
-                ["mtype"] = 200, ["win"] = 1, ["ts"] = t - 2000, ["night"] = 0, ["report_id"] = reportId, ["btype"] = 0,
-                ["fight_type"] = "", ["battle_type"] = "", ["atk_state"] = Player["ustate"].DeepClone(), ["def_state"] = 3,
-                ["atk_photo"] = Player["uphoto"].DeepClone(), ["def_photo"] = 2, ["atk_total_hp"] = 1200, ["atk_loss_hp"] = 150,
-                ["def_total_hp"] = 800, ["def_loss_hp"] = 800, ["castle_id_atk"] = Player["castle_id"].DeepClone(),
-                ["castle_id_def"] = MailNum(Player["castle_id"]) + 3000, ["uid_atk"] = Uid, ["uid_def"] = 0, ["uname_atk"] = Player["uname"].DeepClone(),
-                ["uname_def"] = "Pirates", ["gain_lost"] = 0, ["owner"] = Uid, ["rob_info"] = new JsonArray(),
-                ["lost_info"] = new JsonArray(), ["ship_info"] = fight?["ship_info"]?.DeepClone() ?? new JsonArray(),
-                ["relate_uinfo"] = fight?["relate_uinfo"]?.DeepClone() ?? new JsonObject(),
-                ["mail_params"] = "Pirates&Pirates&Pirates&Pirates", ["is_first"] = 0,
-            };
+            AddReport("Pirates", 0, 3, 2, MailNum(Player["castle_id"]) + 3000, fight, reportId, t - 2000)["battle_get"] = "1|5000,2|3000,13002|1";
             var letter = AddMail(170, PenPalName + "&Hello, neighbour! Shall we trade?&" + PenPalName + "&Hello, neighbour! Shall we trade?", t - 1000);
             letter["from_uid"] = PenPalUid;
             MailDetails[(int)letter["mid"]] = new JsonObject
@@ -61,6 +48,30 @@ public sealed partial class Profile
             AddMail(101, "", t)["reward"] = "10|100,13001|5,10001|2";
             return Mails;
         }
+    }
+
+    /// <summary>A battle report of the account's attack fleets (P_Mail 200 won, 210 lost; the caller pushes it, 2013) with
+    /// its P_MailDetail: the fight (P_Battle, kept for getBattleLog as reportId) and each side's troops before and lost.</summary>
+    public JsonObject AddReport(string enemy, int defUid, int defState, int defPhoto, long defCastle, JsonObject fight, int reportId, long ts)
+    {
+        int win = (int?)fight?["win"] ?? 0;
+        string prms = $"{enemy}&{enemy}&{enemy}&{enemy}";
+        var mail = AddMail(win == 1 ? 200 : 210, prms, ts);
+        var all = fight?["ship_info"]?.AsArray().OfType<JsonObject>().ToList() ?? new List<JsonObject>();
+        int Hp(bool atk, string k) => all.Where(s => (int)s["uid"] == Uid == atk).Sum(s => (int)s[k]);
+        MailDetails[(int)mail["mid"]] = new JsonObject
+        {
+            ["mtype"] = mail["mtype"].DeepClone(), ["win"] = win, ["ts"] = ts, ["night"] = 0, ["report_id"] = reportId, ["btype"] = 0,
+            ["fight_type"] = "", ["battle_type"] = "", ["atk_state"] = Player["ustate"].DeepClone(), ["def_state"] = defState,
+            ["atk_photo"] = Player["uphoto"].DeepClone(), ["def_photo"] = defPhoto, ["atk_total_hp"] = Hp(true, "hp_before"),
+            ["atk_loss_hp"] = Hp(true, "hp_before") - Hp(true, "hp"), ["def_total_hp"] = Hp(false, "hp_before"),
+            ["def_loss_hp"] = Hp(false, "hp_before") - Hp(false, "hp"), ["castle_id_atk"] = Player["castle_id"].DeepClone(),
+            ["castle_id_def"] = defCastle, ["uid_atk"] = Uid, ["uid_def"] = defUid, ["uname_atk"] = Player["uname"].DeepClone(),
+            ["uname_def"] = enemy, ["gain_lost"] = 0, ["owner"] = Uid, ["rob_info"] = new JsonArray(),
+            ["lost_info"] = new JsonArray(), ["ship_info"] = fight?["ship_info"]?.DeepClone() ?? new JsonArray(),
+            ["relate_uinfo"] = fight?["relate_uinfo"]?.DeepClone() ?? new JsonObject(), ["mail_params"] = prms, ["is_first"] = 0,
+        };
+        return mail;
     }
 
     /// <summary>A spy report (P_SpyMail) of a commander's base that is not an account's.</summary>
