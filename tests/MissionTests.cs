@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Missions (issue 15): the popup on push 2032 and its claim, the mission list, the task bar.
+// Missions (issue 15): the popup on push 2032 and its claim, the mission list, the task bar; the faction missions and storehouse.
 public class MissionTests
 {
     static string Last(string output) => output.Split("\n> ").Last(s => s.Trim().Length > 0);
@@ -59,6 +59,28 @@ public class MissionTests
             Assert.Contains("Mask/Main/Image/Text_desc \"[主线]Rescue the drifting ship\"", screen);
             Assert.Contains("TaskBar_01/Text_name \"[支线]Collect tax\"", screen);
             Assert.Contains("_D_NoviceBoot(Clone)/Root_Content/Text_Content \"Tap the command centre to collect tax.\"", screen);
+            Assert.DoesNotContain("[Exception]", output);
+        }
+    }
+
+    [Fact]
+    public void TheCollectedTaxFinishesTheFactionMissionWhoseRewardFillsTheStorehouseAndIsDrawn()
+    {
+        using (var run = Run.WithServer("--level 40"))
+        {
+            var output = run.Client(Run.IntoCity("smis", "click Btn_Next", "click Building010/0/0", "click Btn_Tab2", "click ButtonHarvest", "click __BtnClose",
+                "wait 1", "click Button_State", "wait 3", "click BtnExchange", "wait 3", "click Busy/ButtonGet", "wait 2", "screen", "click Banner/Button", "wait 2",
+                "click _D_StateMission(Clone)/__BtnClose", "wait 1", "click _D_Country(Clone)/__BtnClose", "wait 1"));
+            const string Dlg = "DialogRoot/_D_StateMission(Clone)/Tab_01/";
+            Assert.Contains(Dlg + "Scroll View/Viewport/Content/0(Clone)/Busy/Title \"Collect tax   (<Color=#00ff00>1</Color>/1)\"", output);
+            Assert.Contains(Dlg + "Scroll View/Viewport/Content/0(Clone)/Busy/Title \"Upgrade a building   (<Color=#00ff00>0</Color>/1)\"", output);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"资源已存入势力仓库\"", output);
+            Assert.Contains("Busy/ButtonGet/Text \"已领取\"", output);
+            Assert.Contains(Dlg + "Banner/SliderMetal/Text \"1000/100000\"", output);
+            Assert.Contains("City/UI/pfb_CityMainMenu(Clone)/Top/Nub/01/TextMetal \"60K\"", output);
+            var city = Last(output);
+            Assert.Contains("MessageRoot/HintReward(Clone)/01/Text_Count \"x1000\"", output);
+            Assert.Contains("City/UI/pfb_CityMainMenu(Clone)/Top/Nub/01/TextMetal \"61K\"", city);
             Assert.DoesNotContain("[Exception]", output);
         }
     }

@@ -160,6 +160,36 @@ public class WorldTests
     }
 
     [Fact]
+    public void AtMapStep50TheChiefCallsAlliesAndAnotherCommanderAnswersNextToHisBase()
+    {
+        using (var run = Run.WithServer("--map-step 50"))
+        {
+            // the first account of the faction holds its chief's office; the second, a member, answers from [102,100]
+            var chief = run.Client(Run.IntoCity("wcall", "click Btn_Next", "click ButtonWorld", "wait 5", "tap UserName_Mine", "tap UserName_Mine", "wait 1",
+                "click _btnCallAllies", "wait 1", "click _btnYes", "wait 1", "click _btnYes", "wait 3", "click AlertOK(Clone)/_btn", "tap UserName_Mine",
+                "tap UserName_Mine", "wait 2"));
+            Assert.Contains("AlertYesNo(Clone)/AlertText \"使用 Random movex1，\\n召唤5名队友降临本星域。\\n（今日次数:0/3）\"", chief);
+            Assert.Contains("AlertYesNo(Clone)/AlertText \"低级迁移基地数量不足，是否需要花费50氪晶购买1个低级迁移基地？\"", chief);
+            Assert.Contains("AlertOK(Clone)/AlertText \"召唤已发出\"", chief);
+            var page = Screens(chief).Last(s => s.Contains("_PD_me/_txtLastTime"));
+            Assert.Contains("World/WorldWithoutCamera/pfb_WorldMainMenu/_textGold \"950\"", page);
+            Assert.Contains("_PD_me/_infoMod/_textPos \"[101,100]\"", page);
+            Assert.Contains("_PD_me/_txtOfficer \"我的官职：<Color=#ffcc00ff>总司令</Color>\"", page);
+            Assert.Contains("_PD_me/_txtMaxTime \"每日召唤次数：<Color=#00ff33ff>1/3</Color>\"", page);
+            Assert.Contains("_PD_me/_txtLastTime \"召唤倒计时 <Color=#00ff33ff>59:", page);
+            System.IO.Directory.Delete(run.Data, true); // the member signs in on a device of his own
+            var member = run.Client(Run.IntoCity("wally", "click Btn_Next", "click ButtonWorld", "wait 5", "click Button_CallAllies", "wait 1", "click _btnYes",
+                "wait 5", "click _btnGoHome", "wait 4", "tap UserName_Mine", "tap UserName_Mine", "wait 2"));
+            Assert.Contains("AlertYesNo(Clone)/AlertText \"响应召唤将迁移基地至该星域的随机位置,是否确定？\"", member);
+            var moved = Screens(member).Last(s => s.Contains("_PD_me/_infoMod/_textPos"));
+            Assert.Contains("_PD_me/_infoMod/_textPos \"[101,99]\"", moved);
+            Assert.Contains("_PD_me/_txtOfficer \"我的官职：<Color=#ffcc00ff>成员</Color>\"", moved);
+            Assert.DoesNotContain("_PD_me/_btnCallAllies", moved);
+            Assert.DoesNotContain("[Exception]", chief + member);
+        }
+    }
+
+    [Fact]
     public void TappingAnEmptyCellAndItsButtonMovesTheBaseThere()
     {
         using (var run = Run.WithServer())

@@ -25,6 +25,9 @@ public static partial class Handlers
             return r;
         };
         Table["getElectionInfo"] = (p, a) => StateRules.Election(p);
+        // the offices are held from sign-in on (uchief gates calling allies, W9)
+        var playerInfo = Table["getPlayerInfo"];
+        Table["getPlayerInfo"] = (p, a) => { StateRules.Appoint(StateRules.State(p)); return playerInfo(p, a); };
         Table["getStateRankInfo"] = (p, a) => StateRules.Ranks(p);
         Table["getStateRankReward"] = StateRules.RankReward;
         Table["getStatePlanetInfo"] = (p, a) => StateRules.Planets(p);
@@ -46,7 +49,7 @@ file static class StateRules
     static long N(JsonNode n) => n == null ? 0 : long.Parse(n.ToJsonString());
     static int I(JsonArray a, int i) => a.Count > i && a[i] != null && int.TryParse(a[i].ToString(), out int v) ? v : 0;
     static int Pi(Profile p, string k) => (int)N(p.Player[k]);
-    static int State(Profile p) => Pi(p, "ustate");
+    public static int State(Profile p) => Pi(p, "ustate");
     static StateHall Hall(Profile p) => Profile.Halls[State(p)];
     static long Week() => (Handlers.ShopDay() + 3) / 7;
 
@@ -151,7 +154,7 @@ file static class StateRules
             .Concat(Profile.KeptPlayers.Where(k => k.State == state));
 
     /// <summary>The faction's first account leads it; the others are members.</summary>
-    static void Appoint(int state)
+    public static void Appoint(int state)
     {
         bool first = true;
         foreach (var o in Members(state).OfType<Profile>())
@@ -163,12 +166,12 @@ file static class StateRules
 
     static int Area(int castleId) => 5 * ((castleId / 1000 % 1000 - 1) / 100) + (castleId % 1000 - 1) / 100;
 
-    /// <summary>getElectionInfo -> P_Election: step 2 (officials in office) until next week.</summary>
+    /// <summary>getElectionInfo -> P_Election: step 2, the officials (uchief 1-4) in office until next week.</summary>
     public static JsonObject Election(Profile p)
     {
         Appoint(State(p));
         var list = new JsonArray();
-        foreach (var m in Members(State(p)))
+        foreach (var m in Members(State(p)).Where(m => m is Kept { Chief: > 0 } || m is Profile o && Pi(o, "uchief") > 0))
             list.Add(m switch
             {
                 Profile o => new JsonObject

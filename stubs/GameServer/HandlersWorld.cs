@@ -100,7 +100,7 @@ public sealed class Cell
     /// <summary>Neutral planets: production start, lord's defence value.</summary>
     public long PrdcStart;
     public int Def = 100;
-    /// <summary>Bases: the summons (count answered, start, end).</summary>
+    /// <summary>Bases: the summons (places left to answer it, start, end).</summary>
     public int SmsCount;
     public long SmsStart, SmsEnd;
 }
@@ -153,13 +153,13 @@ public static class World
             return !Cells.ContainsKey(id) && !new[] { 1000, 999, -1, 1, -1000, -999 }.Any(d => Cells.GetValueOrDefault(id + d) is { Type: > 1000 and < 2000 });
     }
 
-    /// <summary>The nearest free cell around a planet, from ring min outwards.</summary>
-    public static int FreeNear(int id, int min)
+    /// <summary>The nearest free cell around a planet, from ring min outwards (in the planet's own area when asked).</summary>
+    public static int FreeNear(int id, int min, bool sameArea = false)
     {
         for (int r = min; r < 50; r++)
             for (int dx = -r; dx <= r; dx++)
                 foreach (int dy in new[] { r - Math.Abs(dx), Math.Abs(dx) - r })
-                    if (Free(id + dx * 1000 + dy)) return id + dx * 1000 + dy;
+                    if (Free(id + dx * 1000 + dy) && (!sameArea || WorldArea.Of(id + dx * 1000 + dy) == WorldArea.Of(id))) return id + dx * 1000 + dy;
         return 0;
     }
 
@@ -675,13 +675,13 @@ public static class World
         return new JsonObject { ["max_players"] = 5, ["do_count"] = p.SummonCount, ["max_times"] = 3, ["cost_items"] = "11000|1" };
     }
 
-    /// <summary>acceptSummons [planet_id] -> the new base id: a free cell next to the calling base.</summary>
+    /// <summary>acceptSummons [planet_id] -> the new base id: a free cell next to the calling base, in its area.</summary>
     public static Reply AcceptSummons(Profile p, JsonArray a)
     {
-        if (Find(I(a, 0)) is not { Type: 10001 } c || c.SmsEnd < Json.Now || c.SmsCount >= 5) return Reply.Fail("召唤已结束");
-        var r = MoveBase(p, FreeNear(c.Id, 1));
+        if (Find(I(a, 0)) is not { Type: 10001 } c || c.SmsEnd < Json.Now || c.SmsCount <= 0) return Reply.Fail("召唤已结束");
+        var r = MoveBase(p, FreeNear(c.Id, 1, true));
         if (r.Array[0]!.GetValue<int>() != 1) return r;
-        c.SmsCount++;
+        c.SmsCount--;
         return BaseId(p);
     }
 
@@ -692,7 +692,7 @@ public static class World
         if (p.SummonCount >= 3) return Reply.Fail("今日召唤次数已用完");
         if (Pay(p, 11000, a.Count > 0) is { } no) return Reply.Fail(no);
         Ensure(p);
-        if (Find(BaseId(p)) is { } c) { c.SmsCount = 0; c.SmsStart = Json.Now; c.SmsEnd = Json.Now + 3600; }
+        if (Find(BaseId(p)) is { } c) { c.SmsCount = 5; c.SmsStart = Json.Now; c.SmsEnd = Json.Now + 3600; }
         p.SummonCount++;
         return new JsonObject { ["desc"] = "召唤已发出", ["cost"] = a.Count > 0 ? Price(11000) : 0 };
     }
