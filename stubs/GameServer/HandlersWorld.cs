@@ -102,7 +102,7 @@ public sealed class Cell
     /// <summary>Neutral planets: production start, lord's defence value.</summary>
     public long PrdcStart;
     public int Def = 100;
-    /// <summary>Bases: the summons (count answered, start, end).</summary>
+    /// <summary>Bases: the summons (places left to answer it, start, end).</summary>
     public int SmsCount;
     public long SmsStart, SmsEnd;
     /// <summary>Kept commanders' bases: resources (P_ResInfo), soldiers in store, the fleet (P_CopyShip; its yard copy alike).</summary>
@@ -810,13 +810,13 @@ public static class World
         return new JsonObject { ["max_players"] = 5, ["do_count"] = p.SummonCount, ["max_times"] = 3, ["cost_items"] = "11000|1" };
     }
 
-    /// <summary>acceptSummons [planet_id] -> the new base id: a free cell next to the calling base.</summary>
+    /// <summary>acceptSummons [planet_id] -> the new base id: a free cell next to the calling base, in its area.</summary>
     public static Reply AcceptSummons(Profile p, JsonArray a)
     {
-        if (Find(I(a, 0)) is not { Type: 10001 } c || c.SmsEnd < Json.Now || c.SmsCount >= 5) return Reply.Fail("召唤已结束");
-        var r = MoveBase(p, FreeNear(c.Id, 1));
+        if (Find(I(a, 0)) is not { Type: 10001 } c || c.SmsEnd < Json.Now || c.SmsCount <= 0) return Reply.Fail("召唤已结束");
+        var r = MoveBase(p, FreeNear(c.Id, 1, Area(c.Id)));
         if (r.Array[0]!.GetValue<int>() != 1) return r;
-        c.SmsCount++;
+        c.SmsCount--;
         return BaseId(p);
     }
 
@@ -827,7 +827,7 @@ public static class World
         if (p.SummonCount >= 3) return Reply.Fail("今日召唤次数已用完");
         if (Pay(p, 11000, a.Count > 0) is { } no) return Reply.Fail(no);
         Ensure(p);
-        if (Find(BaseId(p)) is { } c) { c.SmsCount = 0; c.SmsStart = Json.Now; c.SmsEnd = Json.Now + 3600; }
+        if (Find(BaseId(p)) is { } c) { c.SmsCount = 5; c.SmsStart = Json.Now; c.SmsEnd = Json.Now + 3600; }
         p.SummonCount++;
         return new JsonObject { ["desc"] = "召唤已发出", ["cost"] = a.Count > 0 ? Price(11000) : 0 };
     }
