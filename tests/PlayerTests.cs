@@ -174,8 +174,8 @@ public class PlayerTests
             Assert.Contains("_D_Top_Country_Rank(Clone)/UserInfo3/Rank \"当前排名: 5\"", board);
             Assert.Contains("_D_Top_Country_Rank(Clone)/UserInfo3/Count \"当前次数: 1次\"", board);
             Assert.Contains("_D_Top_Country_Rank(Clone)/UserInfo1/Button_01/Text \"未达成\"", board);
-            Assert.Contains("MessageRoot/HintReward(Clone)/01/Text_Name \"Gold\"", board);
-            Assert.Contains("MessageRoot/HintReward(Clone)/01/Text_Count \"x50\"", board);
+            Assert.Contains("MessageRoot/HintReward(Clone)/01/Text_Name \"Gold\"", output);
+            Assert.Contains("MessageRoot/HintReward(Clone)/01/Text_Count \"x50\"", output);
             Assert.DoesNotContain("[Exception]", output);
         }
     }

@@ -179,13 +179,12 @@ public class WorldTests
         }
     }
 
-    // W6: a random move (50 gold) keeps the base in its sector, Orion (x 101-200, y 1-100); the sector move (200 gold) takes it to the tapped cell.
     [Fact]
     public void AtMapStep50TheChiefCallsAlliesAndAnotherCommanderAnswersNextToHisBase()
     {
-        using (var run = Run.WithServer("--map-step 50"))
+        using (var run = Run.WithServer("--level 40", "--map-step 50"))
         {
-            // the first account of the faction holds its chief's office; the second, a member, answers from [102,100]
+            // the first account of the faction at the hall's level holds its chief's office; the second, a member, answers from [102,100]
             var chief = run.Client(Run.IntoCity("wcall", "click Btn_Next", "click ButtonWorld", "wait 5", "tap UserName_Mine", "tap UserName_Mine", "wait 1",
                 "click _btnCallAllies", "wait 1", "click _btnYes", "wait 1", "click _btnYes", "wait 3", "click AlertOK(Clone)/_btn", "tap UserName_Mine",
                 "tap UserName_Mine", "wait 2"));
@@ -210,6 +209,7 @@ public class WorldTests
         }
     }
 
+    // W6: a random move (50 gold) keeps the base in its sector, Orion (x 101-200, y 1-100); the sector move (200 gold) takes it to the tapped cell.
     [Fact]
     public void TappingAnEmptyCellAndItsButtonMovesTheBaseThere()
     {

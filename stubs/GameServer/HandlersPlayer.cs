@@ -152,14 +152,15 @@ file static class StateRules
         Profile.All.Where(o => State(o) == state && !o.IsNew).OrderBy(o => o.Uid).Cast<object>()
             .Concat(Profile.KeptPlayers.Where(k => k.State == state));
 
-    /// <summary>The faction's first account leads it; the others are members.</summary>
+    /// <summary>The faction's first account of the hall's level (40, _MainMenu's gate) leads it; the others are members.</summary>
     public static void Appoint(int state)
     {
         bool first = true;
         foreach (var o in Members(state).OfType<Profile>())
         {
-            o.Player["uchief"] = first ? 1 : 0;
-            first = false;
+            bool lead = first && Pi(o, "ulevel") >= 40;
+            o.Player["uchief"] = lead ? 1 : 0;
+            first &= !lead;
         }
     }
 
