@@ -69,6 +69,47 @@ public class WorldTests
         }
     }
 
+    // W11: at map step 50 the star map opens the universe; an area tapped once is named, tapped again entered.
+    [Fact]
+    public void AtMapStep50TheUniverseChoosesAnAreaAndTheStarMapEntersIt()
+    {
+        using (var run = Run.WithServer("--map-step 50"))
+        {
+            var all = run.Client(Run.IntoCity("wuniverse", "click Btn_Next", "click ButtonWorld", "wait 4", "click _btnWorldMap", "wait 5",
+                "click _btn_Universe", "wait 2", "click Area6", "wait 1", "click Area6", "wait 3"));
+            var s = Screens(all);
+            string universe = s[s.Length - 7], chosen = s[s.Length - 5], entered = s[s.Length - 3];
+            Assert.Contains("DialogRoot/_D_Galaxy(Clone)/_txtGalaxy \"Orion\"", universe);
+            Assert.Contains("DialogRoot/_D_Galaxy(Clone)/_galaxyRoot/Area24 [button]", universe);
+            Assert.Contains("DialogRoot/_D_Galaxy(Clone)/_tagLeft/_tagTxtLeft \"Cygnus\"", chosen);
+            Assert.DoesNotContain("_D_Galaxy", entered);
+            Assert.Contains("Galaxy/Star_map/Text_Galaxy \"Cygnus\"", entered);
+            Assert.Contains("Galaxy/Star_map/_planetName0(Clone)/_txtName \"Altair\"", entered);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // W4: at map step 50 the search opens its resource tab: the free mines nearest first, and Go moves the view to one.
+    [Fact]
+    public void AtMapStep50TheSearchListsTheFreeMinesAndGoesToOne()
+    {
+        using (var run = Run.WithServer("--map-step 50"))
+        {
+            var all = run.Client(Run.IntoCity("wmines", "click Btn_Next", "click ButtonWorld", "wait 4", "click _btnCollection", "wait 3",
+                "click Btn_Tab2", "wait 3", "click Tab02/ScrollView_02/Item(Clone)/__BtnGoto", "wait 3"));
+            var s = Screens(all);
+            string list = s[s.Length - 5], went = s[s.Length - 3];
+            const string T = "DialogRoot/_D_World_Collection(Clone)/Tab02/ScrollView_02/Item(Clone)/";
+            Assert.Contains(T + "__TextName \"Lv.1  Crystal矿\"\n" + T + "__TextPos \"坐标：[101,97]\"", list);
+            Assert.Contains(T + "__TextName \"Lv.1  Metal矿\"\n" + T + "__TextPos \"坐标：[104,99]\"", list);
+            Assert.Contains("DialogRoot/_D_World_Collection(Clone)/Text_ResHarvestState \"您已占领0座资源矿，还可以占领3座\"", list);
+            Assert.DoesNotContain("_D_World_Collection", went);
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: 104]", went);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 99]", went);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
     [Fact]
     public void TheQuickBarFindsNoBattleAndScrollsToThePirateAndTheMine()
     {
