@@ -359,6 +359,35 @@ public class WorldMarchTests
         }
     }
 
+    // W7: in a world at map step 90 the world task moves the base free to the centre area, by its state's cells there.
+    [Fact]
+    public void AtMapStep90TheWarpButtonMovesTheBaseFreeToTheCentreAreaAndTheTaskIsClaimed()
+    {
+        using (var run = Run.WithServer("--map-step 90"))
+        {
+            var all = run.Client(Run.IntoCity("wcentre", "click Btn_Next", "click ButtonWorld", "wait 5", "wait 2", "click _btnWarpToCenter", "wait 1",
+                "click _btnYes", "wait 5", "click PFB_SpaceBattleGuide(Clone)/_btnClose", "wait 2", "click _btnWorldMission", "wait 2",
+                "click Main/ButtonGet", "wait 2"));
+            var s = Screens(all);
+            string Back(int k) => s[s.Length - 3 - k];
+            string before = Back(10), ask = Back(8), moved = Back(6), done = Back(2), claimed = Back(0);
+            const string W = "World/WorldWithoutCamera/pfb_WorldMainMenu/";
+            Assert.Contains(W + "_btnWarpToCenter [button]", before);
+            Assert.Contains(W + "_txtWorldMission \"Move the base to the centre area\"", before);
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"将基地迁移至中心区域\"", ask);
+            // state 1 holds the cells two around [225,250]: the base lands on the first free cell west of them
+            Assert.Contains(W + "_txtArea \"Core\"", moved);
+            Assert.Contains(W + "_inputX [input: 222]", moved);
+            Assert.Contains(W + "_inputY [input: 250]", moved);
+            Assert.Contains("UnitAnchor/PFB_world_player_EMPIRE01/Canvas/UIroot/MyName/UserName_Mine", moved);
+            Assert.DoesNotContain("_btnWarpToCenter", moved);
+            Assert.Contains("PFB_SpaceBattleGuide(Clone)/_txtTitle \"中心宇宙玩法说明\"", moved);
+            Assert.Contains("DialogRoot/_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Move to the centre\"", done);
+            Assert.Contains(W + "_textGold \"1050\"", claimed);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
     // W12: the fleet strip's buttons on a fleet under way: locate moves the view to its target, recall (an item bought
     // with gold) turns it round, speed-up (bought too) halves the way home; the strip follows pushes 2015 and, home, 2016.
     [Fact]

@@ -240,7 +240,9 @@ INSERT INTO cfg_mission VALUES(1,'Upgrade a metal mine','Raise a metal mine to l
  (31,'Research a tech','Start researching Crystal output at the tech centre','2|1000','','produceTech|1',0,4,0,0,'2|9,1|6,4|6|1,3|1001',1,0,1,30),
  -- a world task (show_group 1): the world map's tracker button shows it; tapping it opens the world boss
  (20120,'Beat the pirate fleet','Attack the pirate fleet once','10|50','','1',1,20,0,1,'',3,0,1,0),
- (20130,'Move out','Move the base to a new sector','10|50','','1',1,21,0,1,'',3,0,1,20120);
+ (20130,'Move out','Move the base to a new sector','10|50','','1',1,21,0,1,'',3,0,1,20120),
+ -- tid_need -1: no mission opens it; the stand-in server gives it to a new account in a world at map step 90 (the free move's)
+ (20230,'Move to the centre','Move the base to the centre area','10|50','','1',1,22,0,1,'',3,0,1,-1);
 INSERT INTO cfg_state_mission VALUES(1,1,1,'Collect tax',1,'gainTax|1','1|1000','10|10',1,'',10,'1|10'),(2,1,2,'Upgrade a building',1,'doBuildingLvUp|1','2|1000','10|10',1,'',10,'1|101');
 INSERT INTO cfg_ship_preunlock_mission VALUES(0,50,10000102,1,'100102|5'),(50,100,10000102,2,'100102|10');
 INSERT INTO cfg_daily_mission VALUES(1,1,'Collect tax','gainTax|1','Collect tax once'),(2,1,'Upgrade a building','doBuildingLvUp|1','Upgrade any building');

@@ -192,7 +192,7 @@ public static partial class Handlers
 
     /// <summary>A world task's (show_group 1) mission_finish is a plain count (WorldMission.SetMissionId reads
     /// it as the requirement) of the request its tracker's action sends (WorldMission.DoMission).</summary>
-    static readonly Dictionary<int, string> WorldGoals = new() { [20120] = "atkWorldBoss", [20130] = "moveToMiddleFree" };
+    static readonly Dictionary<int, string> WorldGoals = new() { [20120] = "atkWorldBoss", [20130] = "moveToMiddleFree", [20230] = "moveToCenterFree" };
 
     static string WorldGoal(MissionRow row) =>
         WorldGoals.TryGetValue(row.tid, out var func) ? $"{func}|{row.mission_finish}" : row.mission_finish;

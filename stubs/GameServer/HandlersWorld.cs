@@ -74,6 +74,15 @@ public static partial class Handlers
         Table["singsSummons"] = World.Summon;
         Table["acceptSummons"] = World.AcceptSummons;
     }
+
+    /// <summary>A world at map step 90 (the free move's, canFreeGotoInner) has taken a new account past the world tasks
+    /// before the move to the centre (20230), which it gives.</summary>
+    public static void CentreTask(Profile p)
+    {
+        if (p.MapStep < 90) return;
+        foreach (var m in p.Missions.Where(m => ShopN(m["tid"]) is > 20000 and < 20230).ToList()) p.Missions.Remove(m);
+        p.Missions.Add(NewMission(MissionRowOf(20230)));
+    }
 }
 
 /// <summary>Planet-id arithmetic as the client's WorldPositionCul does it.</summary>
@@ -128,6 +137,19 @@ public static class World
             int id = WorldArea.Id(r.pos_x + r.world_pos / 5 * 100, r.pos_y + r.world_pos % 5 * 100);
             Cells[id] = new Cell { Id = id, Type = 1001, Lv = r.castle_level, Name = r.planet_name };
         }
+        if (Settings.Current.MapStep >= 50) HoldCentre();
+    }
+
+    /// <summary>A state's home in the centre area (state 1 west, 2 east, 3 north of its middle).</summary>
+    public static int StateHome(int state) => WorldArea.Id(250 + (state == 1 ? -25 : state == 2 ? 25 : 0), 250 + (state == 3 ? 25 : 0));
+
+    /// <summary>From map step 50 the centre area is held: each state a block of cells two around its home; the rest are pirates'.</summary>
+    private static void HoldCentre()
+    {
+        for (int state = 1; state <= 3; state++)
+            for (int dx = -2; dx <= 2; dx++)
+                for (int dy = -2; dy <= 2; dy++)
+                    Cells[StateHome(state) + dx * 1000 + dy] = new Cell { Id = StateHome(state) + dx * 1000 + dy, Type = -1, State = state };
     }
 
     public static int I(JsonArray a, int i) => a.Count > i && a[i] != null && int.TryParse(a[i].ToString(), out int v) ? v : 0;
@@ -366,7 +388,8 @@ public static class World
     /// push 2034 tells the client its base's new place (the answer only moves the view).</summary>
     public static Reply MoveFree(Profile p, int area)
     {
-        var r = MoveBase(p, FreeNear(WorldArea.CenterId(Math.Clamp(area, 0, 24)), 1));
+        int to = area == WorldArea.Center ? StateHome((int)N(p.Player["ustate"])) : WorldArea.CenterId(Math.Clamp(area, 0, 24));
+        var r = MoveBase(p, FreeNear(to, 1));
         if (r.Array[0]!.GetValue<int>() != 1) return r;
         p.Push(2034, BaseId(p).ToString());
         return BaseId(p);
@@ -397,7 +420,7 @@ public static class World
     {
         Ensure(p);
         var cell = Find(target);
-        int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 ? 1 : cell.Type is > 300 and < 400 ? 5 : 0;
+        int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 ? 1 : cell.Type is > 300 and < 400 ? 5 : cell.Type == -1 ? 3 : 0;
         if (type == 0) return Reply.Fail("无法攻击该目标");
         var ids = Ids(teams).ToHashSet();
         var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
@@ -567,6 +590,7 @@ public static class World
         {
             lock (Cells)
                 if (!Cells.ContainsKey(target)) Cells[target] = new Cell { Id = target, Type = -1, Owner = p };
+                else if (Cells[target].Type == -1) Cells[target].Owner = p;
             p.Push(2048, $"{target},{p.Player["ustate"]},,0");
             TurnBack(p, m, now);
         }
@@ -663,7 +687,7 @@ public static class World
     /// <summary>P_GridInfo of a held centre-area cell.</summary>
     public static JsonObject Grid(Cell c) => new()
     {
-        ["locked"] = 0, ["planet_id"] = c.Id, ["cqr_state"] = c.Owner?.Player["ustate"]?.DeepClone() ?? 0, ["atk_state"] = "", ["protect_ts"] = 0,
+        ["locked"] = 0, ["planet_id"] = c.Id, ["cqr_state"] = c.Owner?.Player["ustate"]?.DeepClone() ?? c.State, ["atk_state"] = "", ["protect_ts"] = 0,
     };
 
     // ---- summons: a chief calls up to five commanders to his sector for an hour, three times a day

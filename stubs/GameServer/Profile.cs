@@ -104,6 +104,7 @@ public sealed partial class Profile
                      "work_shop_finish", "produce_soldier_finish", "tili_full_ts", "tax_full_ts", "res_collect_finish" })
             AppPush[k] = 1;
         MapStep = Settings.Current.MapStep;
+        Handlers.CentreTask(this);
         FleetStart();
     }
 
