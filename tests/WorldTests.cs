@@ -388,6 +388,42 @@ public class WorldMarchTests
         }
     }
 
+    // W15: at map step 50 the centre area holds the states' cells. A pirate cell there is warped to (the base bought a
+    // sector move), one beside the state's cells attacked and taken; the faction hall's election has made the account
+    // its state's chief, who abandons the cell, open to attack again.
+    [Fact]
+    public void ACentreCellIsWarpedToAttackedAndTakenAndItsStatesChiefAbandonsIt()
+    {
+        using (var run = Run.WithServer("--level 40", "--map-step 50"))
+        {
+            var all = run.Client(Run.IntoCity("wgrid", "click Btn_Next", "click Button_State", "wait 3", "click __BtnClose", "click ButtonWorld",
+                "wait 5", "type _inputX 222", "type _inputY 250", "click _btnJump", "wait 3", "tap 375 667", "wait 2", "click _btnWarpBase", "wait 2",
+                "click _itemList1/Button", "click _btnYes", "wait 4", "type _inputY 251", "click _btnJump", "wait 3", "tap 375 667", "wait 2",
+                "click _btnAttack", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 20", "tap 375 667", "tap 375 667", "wait 2",
+                "click _btnAbandon", "wait 1", "click _btnYes", "wait 2", "tap 375 667", "tap 375 667", "wait 2"));
+            var s = Screens(all);
+            string Back(int k) => s[s.Length - 3 - k];
+            const string G = "DialogRoot/_D_Top_Star(Clone)/_PD_grid/_infoMod/";
+            Assert.Contains("UserInf/Text_Office \"我的官职：<Color=#00CCFFFF>总司令</Color>\"", all);
+            Assert.Contains(G + "_textPos \"[222,250]\"", Back(26));
+            Assert.Contains(G + "_btnAttack [button]", Back(26));
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:222,250\"", Back(21));
+            Assert.Contains("pfb_WorldMainMenu/_txtArea \"Core\"", Back(21));
+            Assert.Contains("pfb_WorldMainMenu/_textGold \"800\"", Back(21));
+            Assert.Contains(G + "_textPos \"[222,251]\"", Back(16));
+            Assert.Contains(G + "_txtReachTime \"航行时间: 00:08\"", Back(16));
+            Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_text_BattletypeReachtime \"<color=#00FFFFFF>攻占目标区域</color>", Back(12));
+            Assert.Contains(G + "_textPos \"[222,251]\"", Back(7));
+            Assert.Contains(G + "_btnAbandon [button]", Back(7));
+            Assert.DoesNotContain("_btnAttack", Back(7));
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"确定放弃这个空间坐标吗\"", Back(5));
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已放弃该空间坐标\"", Back(3));
+            Assert.Contains(G + "_btnAttack [button]", Back(0));
+            Assert.DoesNotContain("_btnAbandon", Back(0));
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
     // W12: the fleet strip's buttons on a fleet under way: locate moves the view to its target, recall (an item bought
     // with gold) turns it round, speed-up (bought too) halves the way home; the strip follows pushes 2015 and, home, 2016.
     [Fact]

@@ -64,10 +64,19 @@ public static partial class Handlers
         Table["getBlankDetail"] = (p, a) => World.Find(World.I(a, 0)) is { Type: -1, Owner: { } o } ? (int)World.N(o.Player["upower"]) : 0;
         Table["giveUpCqrBlank"] = (p, a) =>
         {
-            if (World.Find(World.I(a, 0)) is not { Type: -1 } c || c.Owner != p) return Reply.Fail("not your cell");
+            if (World.Find(World.I(a, 0)) is not { Type: -1 } c || World.N(World.Grid(c)["cqr_state"]) != World.N(p.Player["ustate"])) return Reply.Fail("not your cell");
             World.Remove(c);
+            p.Push(2048, $"{c.Id},0,,0");
             return Reply.Of(1, "已放弃该空间坐标");
         };
+
+        // group battles on neutral planets (_PlnDlg_Npc_enemy, _D_JoinBattle, _PlanetWar_item, _D_Tips_CallBackup, _QuickButtonsWorld)
+        Table["createAtkGroup"] = World.CreateGroup;
+        Table["getGroupInfoDetailByPos"] = (p, a) => World.GroupsAt(World.I(a, 0));
+        Table["addToGroup"] = (p, a) => World.JoinGroup(p, World.I(a, 0), World.S(a, 1), "atk");
+        Table["addToDefGroup"] = (p, a) => World.JoinGroup(p, World.I(a, 0), World.S(a, 1), "def");
+        Table["searchEnableGroupBattle"] = (p, a) => World.Battles(p);
+        Table["sendPlayGroupInfoToChat"] = World.CallBackup;
 
         // summons (_Mod_CallAllies, Main_PP)
         Table["getSummonsInfo"] = (p, a) => World.SummonsInfo(p);
@@ -237,7 +246,7 @@ public static class World
         {
             ["planet_id"] = c.Id, ["pos_x"] = x, ["pos_y"] = y, ["land_type"] = c.Type, ["land_lv"] = c.Lv,
             ["planet_name"] = c.Name, ["planet_name2"] = c.Name, ["state"] = c.State, ["cqr_uid"] = c.FakeUid,
-            ["area_name"] = "", ["atk_state"] = "", ["in_res_uname"] = "", ["res_count"] = c.Res, ["protect_ts"] = 0,
+            ["area_name"] = "", ["atk_state"] = AtkStates(c.Id), ["in_res_uname"] = "", ["res_count"] = c.Res, ["protect_ts"] = 0,
             ["upower"] = 0, ["uchief"] = 0, ["sms_count"] = c.SmsCount, ["sms_sts"] = (int)c.SmsStart, ["sms_ets"] = (int)c.SmsEnd,
         };
         // a neutral planet without a lord names its holding state as cqr_uid (below 10, as _PlnDlg_Npc_friend and _D_Top_BeNpcPlanetLord read it)
@@ -416,11 +425,11 @@ public static class World
     /// doAtkCastle [planet_id, "team,team", 1] / createBlankGroup [planet_id, teams]: the teams' ships set
     /// out, paying energy as WorldUtils.GetActionCostEng reckons it (cells are free); pushed as 2015.
     /// </summary>
-    public static Reply Send(Profile p, int target, string teams)
+    public static Reply Send(Profile p, int target, string teams, JsonObject group = null)
     {
         Ensure(p);
         var cell = Find(target);
-        int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 ? 1 : cell.Type is > 300 and < 400 ? 5 : cell.Type == -1 ? 3 : 0;
+        int type = group != null ? 2 : cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 ? 1 : cell.Type is > 300 and < 400 ? 5 : cell.Type == -1 ? 3 : 0;
         if (type == 0) return Reply.Fail("无法攻击该目标");
         var ids = Ids(teams).ToHashSet();
         var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
@@ -428,19 +437,20 @@ public static class World
         if (type == 5 && (p.Marches.OfType<JsonObject>().Count(m => T(m, "b_type") == 5) >= 3)) return Reply.Fail("资源矿占领数量已达上限");
         int home = BaseId(p), reach = Travel(home, target);
         int soldiers = ships.Sum(s => T(s, "hp"));
-        int eng = type == 3 ? 0 : (int)Math.Ceiling((soldiers / 10 + reach * 5) * 0.25);
+        int eng = type is 2 or 3 ? 0 : (int)Math.Ceiling((soldiers / 10 + reach * 5) * 0.25);
         if (World.N(p.Res["num_energy"]) < eng) return Reply.Fail("本次行动所需能源不足，建议指挥官立刻购买。");
         p.Res["num_energy"] = World.N(p.Res["num_energy"]) - eng;
         if (type == 5) p.Player["protect_ts"] = Math.Min(World.N(p.Player["protect_ts"]), Json.Now);
         foreach (var s in ships) s["in_attack"] = 1;
         long now = Json.Now;
         int mine = type == 5 ? cell.Res * MineSeconds / cell.MaxRes : 0;
+        if (group != null) reach = Math.Max(reach, T(group, "end_ts") - (int)now);
         var march = new JsonObject
         {
             ["atk_uname"] = p.Player["uname"]?.DeepClone(), ["id"] = p.NextMarchId++, ["b_type"] = type, ["ori_pos"] = home, ["aim_pos"] = target,
             ["ts_start"] = now, ["ts_arrive"] = now + reach, ["ts_end"] = now + reach + mine,
             ["ship_ids"] = string.Join(",", ships.Select(s => T(s, "ship_id"))), ["finished"] = 0,
-            ["atk_state"] = p.Player["ustate"]?.DeepClone(), ["uid_atk"] = p.Uid, ["uid_def"] = cell?.Owner?.Uid ?? 0, ["gtid"] = 0,
+            ["atk_state"] = p.Player["ustate"]?.DeepClone(), ["uid_atk"] = p.Uid, ["uid_def"] = cell?.Owner?.Uid ?? 0, ["gtid"] = group == null ? 0 : T(group, "gtid"),
         };
         p.Marches.Add(march);
         lock (Active) Active.Add(p);
@@ -586,6 +596,11 @@ public static class World
             }
             TurnBack(p, m, now);
         }
+        else if (type == 2)
+        {
+            GroupFight(T(m, "gtid"));
+            TurnBack(p, m, now);
+        }
         else if (type == 3)
         {
             lock (Cells)
@@ -707,6 +722,97 @@ public static class World
         if (r.Array[0]!.GetValue<int>() != 1) return r;
         c.SmsCount++;
         return BaseId(p);
+    }
+
+    // ---- group battles: P_PlanetWarInfo in Groups; the battle starts at end_ts, when the fleets that joined arrive
+
+    private static readonly List<JsonObject> Groups = new();
+    private static int NextGtid = 1;
+
+    /// <summary>The states with a group battle on the planet, "1,3" (P_WorldUnitInfo.atk_state).</summary>
+    private static string AtkStates(int id) { lock (Groups) return string.Join(",", Groups.Where(g => T(g, "aim_pos") == id).Select(g => T(g, "state"))); }
+
+    /// <summary>createAtkGroup [planet_id]: a commander of level 30 opens his state's battle on a neutral planet of another
+    /// state; it starts after the preparation time of the planet's level (as _PlnDlg_Npc_enemy tells it), its garrison
+    /// 1000 soldiers a level.</summary>
+    public static Reply CreateGroup(Profile p, JsonArray a)
+    {
+        if (Find(I(a, 0)) is not { Type: > 1000 and < 2000 } c) return Reply.Fail("no such planet");
+        int state = (int)N(p.Player["ustate"]);
+        if (N(p.Player["ulevel"]) < 30) return Reply.Fail("指挥官先磨砺至30级，再发动战役吧");
+        if (c.State == state) return Reply.Fail("该天体属于您的势力");
+        if (AtkStates(c.Id).Split(',').Contains(state.ToString())) return Reply.Fail("已有同势力的指挥官对其发起了战役，您可以点击战役标识加入。");
+        var minutes = new Dictionary<int, int> { [1] = 15, [2] = 15, [3] = 20, [5] = 20, [9] = 30, [11] = 20, [12] = 20, [13] = 30, [15] = 30, [19] = 40, [21] = 20, [22] = 30, [23] = 15, [29] = 15 };
+        long now = Json.Now;
+        lock (Groups)
+            Groups.Add(new JsonObject
+            {
+                ["gtid"] = NextGtid++, ["tname"] = p.Player["uname"]?.DeepClone(), ["uid"] = p.Uid, ["ori_pos"] = BaseId(p), ["aim_pos"] = c.Id,
+                ["state"] = state, ["create_ts"] = now, ["end_ts"] = now + 60 * minutes.GetValueOrDefault(c.Lv, 60), ["stat"] = 0, ["g_type"] = 0,
+                ["def_state"] = c.State, ["add_type"] = 0, ["planet_id"] = c.Id, ["land_lv"] = c.Lv, ["land_type"] = c.Type, ["planet_name"] = c.Name,
+                ["planet_name2"] = c.Name, ["atk_ship_num"] = 0, ["def_ship_num"] = c.Lv, ["atk_soldier"] = 0, ["def_soldier"] = 1000 * c.Lv,
+                ["atk_send_help"] = 3, ["def_send_help"] = 3,
+            });
+        Changed(p, c.Id);
+        return Reply.Of(1);
+    }
+
+    /// <summary>getGroupInfoDetailByPos [planet_id] -> List&lt;P_PlanetWarInfo&gt;.</summary>
+    public static JsonArray GroupsAt(int id) { lock (Groups) return new JsonArray(Groups.Where(g => T(g, "aim_pos") == id).Select(g => g.DeepClone()).ToArray()); }
+
+    /// <summary>addToGroup / addToDefGroup [gtid, teams]: the teams set out (free) to arrive when the battle starts; their
+    /// ships and soldiers join the attackers' or the defenders' side.</summary>
+    public static Reply JoinGroup(Profile p, int gtid, string teams, string side)
+    {
+        JsonObject g;
+        lock (Groups) g = Groups.FirstOrDefault(x => T(x, "gtid") == gtid);
+        if (g == null) return Reply.Fail("战役已结束");
+        var ids = Ids(teams).ToHashSet();
+        var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
+        var r = Send(p, T(g, "aim_pos"), teams, g);
+        if (r.Array[0]!.GetValue<int>() != 1) return r;
+        lock (Groups)
+        {
+            g[side + "_ship_num"] = T(g, side + "_ship_num") + ships.Count;
+            g[side + "_soldier"] = T(g, side + "_soldier") + ships.Sum(s => T(s, "hp"));
+        }
+        return Reply.Of(1);
+    }
+
+    /// <summary>The battle at its start: more attacking soldiers than defending take the planet for the attackers' state.</summary>
+    private static void GroupFight(int gtid)
+    {
+        JsonObject g;
+        lock (Groups) { g = Groups.FirstOrDefault(x => T(x, "gtid") == gtid); if (g != null) Groups.Remove(g); }
+        if (g != null && T(g, "atk_soldier") > T(g, "def_soldier") && Find(T(g, "aim_pos")) is { } c) { c.State = T(g, "state"); c.Owner = null; }
+    }
+
+    /// <summary>searchEnableGroupBattle -> List&lt;P_WorldUnitInfo_sim&gt;: the planets where the account's state has a battle to join.</summary>
+    public static JsonArray Battles(Profile p)
+    {
+        lock (Groups)
+            return new JsonArray(Groups.Where(g => T(g, "state") == N(p.Player["ustate"])).Select(g =>
+            {
+                var o = Sim(T(g, "aim_pos"), Find(T(g, "aim_pos")));
+                o["left_ts"] = T(g, "end_ts") - (int)Json.Now;
+                return (JsonNode)o;
+            }).ToArray());
+    }
+
+    /// <summary>sendPlayGroupInfoToChat [gtid, note, 1 attacker | 2 defender]: a call for backup (mtype 28, or 27 to defend)
+    /// in the faction channel, pointing at the planet; each side has three a battle.</summary>
+    public static Reply CallBackup(Profile p, JsonArray a)
+    {
+        JsonObject g;
+        lock (Groups) g = Groups.FirstOrDefault(x => T(x, "gtid") == I(a, 0));
+        if (g == null) return Reply.Fail("战役已结束");
+        string side = I(a, 2) == 2 ? "def" : "atk";
+        if (T(g, side + "_send_help") <= 0) return Reply.Fail("本次战斗求援次数已用完");
+        g[side + "_send_help"] = T(g, side + "_send_help") - 1;
+        var (x, y) = WorldArea.XY(T(g, "aim_pos"));
+        string text = (side == "def" ? "Defend " : "Backup to attack ") + $"{g["planet_name"]} [{x},{y}]! " + S(a, 1);
+        Chat.Post(p.Session?.Server, Chat.Message(p.Uid, p.Player, text, side == "def" ? 27 : 28, 1, (int)N(p.Player["ustate"]), 1, 0, "", T(g, "aim_pos")));
+        return Reply.Of(1);
     }
 
     /// <summary>singsSummons [] uses item 11000, [0] / [1] buy it -> singSummonsData {desc, cost}.</summary>
