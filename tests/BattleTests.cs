@@ -87,6 +87,38 @@ public class BattleTests
         }
     }
 
+    // B4: at level 30 a battle is opened on a neutral planet of no state (its preparation 15 minutes at level 1); the war
+    // row shows the attackers (none yet) against the garrison, the first fleet joins free to arrive at the start, and the
+    // map label's row then counts its soldiers.
+    [Fact]
+    public void AtLevel30AGroupBattleIsOpenedOnANeutralPlanetAndTheFirstFleetJoinsTheAttackers()
+    {
+        using (var run = Run.WithServer("--level 30"))
+        {
+            var all = run.Client(Run.IntoCity("groupatk", "click Btn_Next", "click ButtonWorld", "wait 5", "type _inputX 150", "type _inputY 50",
+                "click _btnJump", "wait 3", "tap 1.Vega", "tap 1.Vega", "wait 2", "click _btnAttack", "wait 1", "click _btnYes", "wait 2",
+                "click _btnYes", "wait 3", "click _btnEngage", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 3",
+                "click Button_UnderAttack", "wait 3"));
+            var s = WorldTests.Screens(all);
+            string Back(int k) => s[s.Length - 3 - k];
+            const string R = "DialogRoot/_D_JoinBattle(Clone)/Main/warItem/";
+            Assert.Contains("DialogRoot/_D_Top_Star(Clone)/_PD_npc_enemy/_infoMod/_textNpcName \"Vega\"", Back(14));
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"是否在此处发起战役？\\n战役准备时间15分钟。\"", Back(12));
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/_textBtnYes \"加入战役\"", Back(10));
+            Assert.Contains(R + "_playerBtn1 \"[帝国]Commander", Back(8));
+            Assert.Contains(R + "_SoldierNum1 \"0\"", Back(8));
+            Assert.Contains(R + "_playerBtn2 \"[海盗]Vega\" [button]", Back(8));
+            Assert.Contains(R + "_SoldierNum2 \"1000\"", Back(8));
+            Assert.Contains(R + "_timeInfo \"14:", Back(8));
+            Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_textAdvise \"加入战役，参与进攻\"", Back(4));
+            Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_textCostEng \"0\"", Back(4));
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已向目标进发\"", Back(2));
+            Assert.Contains(R + "_SoldierNum1 \"200\"", Back(0));
+            Assert.Contains(R + "_SoldierNum2 \"1000\"", Back(0));
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
     [Fact]
     public void AfterResearchingScoutingAnEnemyBaseIsScoutedAtAChosenLevelAndTheReportOpens()
     {
