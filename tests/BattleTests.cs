@@ -87,6 +87,25 @@ public class BattleTests
         }
     }
 
+    [Fact]
+    public void AfterResearchingScoutingAnEnemyBaseIsScoutedAtAChosenLevelAndTheReportOpens()
+    {
+        using (var run = Run.WithServer())
+        {
+            var screen = run.Client(Run.IntoCity("enemyspy", "click Btn_Next", "click Building006/0/0", "click Btn_Tab3", "wait 1",
+                "click Scouting", "wait 1", "click Tips/Main/Busy/Button02", "wait 1", "click Main/Btn/Button", "click BtnSpeedup",
+                "click _btnYes", "click BtnHarvest", "wait 1", "click __BtnClose", "wait 1", "click ButtonWorld", "wait 5",
+                "tap 3.Rigel", "tap 3.Rigel", "wait 1", "click _btnReconnaissance", "wait 1", "click _btnRLv", "wait 1",
+                "click _btnDo", "wait 2", "click AlertRoot/AlertYesNo(Clone)/_btnYes", "wait 2"));
+            Assert.Contains("_D_Top_Research(Clone)/Main/Equip/Name/Text \"Scouting Lv.1\"", screen);
+            Assert.Contains("_D_Reconnaissance(Clone)/_txtLv2 \"2\"", screen);
+            Assert.Contains("_D_Reconnaissance(Clone)/_txtResCost \"<Color=#66ff66ff>消耗能源 x300</Color>   <Color=#ffcc00ff>消耗氪晶 x10</Color>\"", screen);
+            Assert.Contains("pfb_WorldMainMenu/_textGold \"988\"", screen);
+            Assert.Matches("_D_Top_Email\\(Clone\\)/MailTab2/Text_title \"对<Color=#ff9900ff>\\[.+\\] Lv.3 Rigel \\[\\d+,\\d+\\]</Color>侦察，结果如下\"", screen);
+            Assert.DoesNotContain("[Exception]", screen);
+        }
+    }
+
     // B4: at level 30 a battle is opened on a neutral planet of no state (its preparation 15 minutes at level 1); the war
     // row shows the attackers (none yet) against the garrison, the first fleet joins free to arrive at the start, and the
     // map label's row then counts its soldiers.
@@ -116,25 +135,6 @@ public class BattleTests
             Assert.Contains(R + "_SoldierNum1 \"200\"", Back(0));
             Assert.Contains(R + "_SoldierNum2 \"1000\"", Back(0));
             Assert.DoesNotContain("[Exception]", all);
-        }
-    }
-
-    [Fact]
-    public void AfterResearchingScoutingAnEnemyBaseIsScoutedAtAChosenLevelAndTheReportOpens()
-    {
-        using (var run = Run.WithServer())
-        {
-            var screen = run.Client(Run.IntoCity("enemyspy", "click Btn_Next", "click Building006/0/0", "click Btn_Tab3", "wait 1",
-                "click Scouting", "wait 1", "click Tips/Main/Busy/Button02", "wait 1", "click Main/Btn/Button", "click BtnSpeedup",
-                "click _btnYes", "click BtnHarvest", "wait 1", "click __BtnClose", "wait 1", "click ButtonWorld", "wait 5",
-                "tap 3.Rigel", "tap 3.Rigel", "wait 1", "click _btnReconnaissance", "wait 1", "click _btnRLv", "wait 1",
-                "click _btnDo", "wait 2", "click AlertRoot/AlertYesNo(Clone)/_btnYes", "wait 2"));
-            Assert.Contains("_D_Top_Research(Clone)/Main/Equip/Name/Text \"Scouting Lv.1\"", screen);
-            Assert.Contains("_D_Reconnaissance(Clone)/_txtLv2 \"2\"", screen);
-            Assert.Contains("_D_Reconnaissance(Clone)/_txtResCost \"<Color=#66ff66ff>消耗能源 x300</Color>   <Color=#ffcc00ff>消耗氪晶 x10</Color>\"", screen);
-            Assert.Contains("pfb_WorldMainMenu/_textGold \"988\"", screen);
-            Assert.Matches("_D_Top_Email\\(Clone\\)/MailTab2/Text_title \"对<Color=#ff9900ff>\\[.+\\] Lv.3 Rigel \\[\\d+,\\d+\\]</Color>侦察，结果如下\"", screen);
-            Assert.DoesNotContain("[Exception]", screen);
         }
     }
 }

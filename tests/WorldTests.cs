@@ -42,6 +42,8 @@ public class WorldTests
             Assert.Contains("pfb_WorldMainMenu/_inputX [input: 101]", home);
             Assert.Contains("UserName_Mine", home);
             Assert.Contains("DialogRoot/_D_World_Collection(Clone)/Text_TabTitle1 \"海盗\"", list);
+            // the resource tab waits for map step 50
+            Assert.DoesNotContain("Btn_Tab2", list);
             Assert.Contains("Tab01/ScrollView_01/Item(Clone)/__TextName \"Lv.1 海盗\"", list);
             Assert.Contains("Tab01/ScrollView_01/Item(Clone)/__TextPos \"[103,98]\"", list);
             Assert.Contains("Tab01/ScrollView_01/Item(Clone)/__TextTime \"航行时间：", list);

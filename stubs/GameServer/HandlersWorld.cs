@@ -425,11 +425,11 @@ public static class World
     /// doAtkCastle [planet_id, "team,team", 1] / createBlankGroup [planet_id, teams]: the teams' ships set
     /// out, paying energy as WorldUtils.GetActionCostEng reckons it (cells are free); pushed as 2015.
     /// </summary>
-    public static Reply Send(Profile p, int target, string teams, JsonObject group = null)
+    public static Reply Send(Profile p, int target, string teams)
     {
         Ensure(p);
         var cell = Find(target);
-        int type = group != null ? 2 : cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 ? 1 : cell.Type is > 300 and < 400 ? 5 : cell.Type == -1 ? 3 : 0;
+        int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 ? 1 : cell.Type is > 300 and < 400 ? 5 : cell.Type == -1 ? 3 : 0;
         if (type == 0) return Reply.Fail("无法攻击该目标");
         var ids = Ids(teams).ToHashSet();
         var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
@@ -437,20 +437,19 @@ public static class World
         if (type == 5 && (p.Marches.OfType<JsonObject>().Count(m => T(m, "b_type") == 5) >= 3)) return Reply.Fail("资源矿占领数量已达上限");
         int home = BaseId(p), reach = Travel(home, target);
         int soldiers = ships.Sum(s => T(s, "hp"));
-        int eng = type is 2 or 3 ? 0 : (int)Math.Ceiling((soldiers / 10 + reach * 5) * 0.25);
+        int eng = type == 3 ? 0 : (int)Math.Ceiling((soldiers / 10 + reach * 5) * 0.25);
         if (World.N(p.Res["num_energy"]) < eng) return Reply.Fail("本次行动所需能源不足，建议指挥官立刻购买。");
         p.Res["num_energy"] = World.N(p.Res["num_energy"]) - eng;
         if (type == 5) p.Player["protect_ts"] = Math.Min(World.N(p.Player["protect_ts"]), Json.Now);
         foreach (var s in ships) s["in_attack"] = 1;
         long now = Json.Now;
         int mine = type == 5 ? cell.Res * MineSeconds / cell.MaxRes : 0;
-        if (group != null) reach = Math.Max(reach, T(group, "end_ts") - (int)now);
         var march = new JsonObject
         {
             ["atk_uname"] = p.Player["uname"]?.DeepClone(), ["id"] = p.NextMarchId++, ["b_type"] = type, ["ori_pos"] = home, ["aim_pos"] = target,
             ["ts_start"] = now, ["ts_arrive"] = now + reach, ["ts_end"] = now + reach + mine,
             ["ship_ids"] = string.Join(",", ships.Select(s => T(s, "ship_id"))), ["finished"] = 0,
-            ["atk_state"] = p.Player["ustate"]?.DeepClone(), ["uid_atk"] = p.Uid, ["uid_def"] = cell?.Owner?.Uid ?? 0, ["gtid"] = group == null ? 0 : T(group, "gtid"),
+            ["atk_state"] = p.Player["ustate"]?.DeepClone(), ["uid_atk"] = p.Uid, ["uid_def"] = cell?.Owner?.Uid ?? 0, ["gtid"] = 0,
         };
         p.Marches.Add(march);
         lock (Active) Active.Add(p);
@@ -564,6 +563,9 @@ public static class World
                     catch (Exception e) { Program.Log("world tick failed: " + e); }
                 if (p.Marches.Count == 0) lock (Active) Active.Remove(p);
             }
+        List<int> due;
+        lock (Groups) due = Groups.Where(g => T(g, "end_ts") <= now).Select(g => T(g, "gtid")).ToList();
+        foreach (int gtid in due) GroupFight(gtid);
     }
 
     private static void Step(Profile p, JsonObject m, long now)
@@ -594,11 +596,6 @@ public static class World
                 Remove(cell);
                 p.Push(2018, target.ToString());
             }
-            TurnBack(p, m, now);
-        }
-        else if (type == 2)
-        {
-            GroupFight(T(m, "gtid"));
             TurnBack(p, m, now);
         }
         else if (type == 3)
@@ -743,18 +740,25 @@ public static class World
         if (c.State == state) return Reply.Fail("该天体属于您的势力");
         if (AtkStates(c.Id).Split(',').Contains(state.ToString())) return Reply.Fail("已有同势力的指挥官对其发起了战役，您可以点击战役标识加入。");
         var minutes = new Dictionary<int, int> { [1] = 15, [2] = 15, [3] = 20, [5] = 20, [9] = 30, [11] = 20, [12] = 20, [13] = 30, [15] = 30, [19] = 40, [21] = 20, [22] = 30, [23] = 15, [29] = 15 };
+        OpenGroup(p, c, 60 * minutes.GetValueOrDefault(c.Lv, 60), 1000 * c.Lv);
+        return Reply.Of(1);
+    }
+
+    /// <summary>A battle of the account's state on a planet (a neutral planet, or a base: its land type decides the war row's
+    /// backup button), starting in the given seconds against a garrison of the given soldiers.</summary>
+    public static void OpenGroup(Profile p, Cell c, int seconds, int garrison)
+    {
         long now = Json.Now;
         lock (Groups)
             Groups.Add(new JsonObject
             {
                 ["gtid"] = NextGtid++, ["tname"] = p.Player["uname"]?.DeepClone(), ["uid"] = p.Uid, ["ori_pos"] = BaseId(p), ["aim_pos"] = c.Id,
-                ["state"] = state, ["create_ts"] = now, ["end_ts"] = now + 60 * minutes.GetValueOrDefault(c.Lv, 60), ["stat"] = 0, ["g_type"] = 0,
+                ["state"] = p.Player["ustate"]?.DeepClone(), ["create_ts"] = now, ["end_ts"] = now + seconds, ["stat"] = 0, ["g_type"] = 0,
                 ["def_state"] = c.State, ["add_type"] = 0, ["planet_id"] = c.Id, ["land_lv"] = c.Lv, ["land_type"] = c.Type, ["planet_name"] = c.Name,
-                ["planet_name2"] = c.Name, ["atk_ship_num"] = 0, ["def_ship_num"] = c.Lv, ["atk_soldier"] = 0, ["def_soldier"] = 1000 * c.Lv,
+                ["planet_name2"] = c.Name, ["atk_ship_num"] = 0, ["def_ship_num"] = c.Lv, ["atk_soldier"] = 0, ["def_soldier"] = garrison,
                 ["atk_send_help"] = 3, ["def_send_help"] = 3,
             });
         Changed(p, c.Id);
-        return Reply.Of(1);
     }
 
     /// <summary>getGroupInfoDetailByPos [planet_id] -> List&lt;P_PlanetWarInfo&gt;.</summary>
@@ -769,8 +773,19 @@ public static class World
         if (g == null) return Reply.Fail("战役已结束");
         var ids = Ids(teams).ToHashSet();
         var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
-        var r = Send(p, T(g, "aim_pos"), teams, g);
-        if (r.Array[0]!.GetValue<int>() != 1) return r;
+        if (ships.Count == 0) return Reply.Fail("请选择出征舰队");
+        foreach (var s in ships) s["in_attack"] = 1;
+        int home = BaseId(p), aim = T(g, "aim_pos");
+        long now = Json.Now, arrive = Math.Max(now + Travel(home, aim), T(g, "end_ts"));
+        var march = new JsonObject
+        {
+            ["atk_uname"] = p.Player["uname"]?.DeepClone(), ["id"] = p.NextMarchId++, ["b_type"] = 2, ["ori_pos"] = home, ["aim_pos"] = aim,
+            ["ts_start"] = now, ["ts_arrive"] = arrive, ["ts_end"] = arrive, ["ship_ids"] = string.Join(",", ships.Select(s => T(s, "ship_id"))),
+            ["finished"] = 0, ["atk_state"] = p.Player["ustate"]?.DeepClone(), ["uid_atk"] = p.Uid, ["uid_def"] = 0, ["gtid"] = gtid,
+        };
+        p.Marches.Add(march);
+        lock (Active) Active.Add(p);
+        p.Push(2015, march.ToJsonString(Json.Options));
         lock (Groups)
         {
             g[side + "_ship_num"] = T(g, side + "_ship_num") + ships.Count;
@@ -779,12 +794,13 @@ public static class World
         return Reply.Of(1);
     }
 
-    /// <summary>The battle at its start: more attacking soldiers than defending take the planet for the attackers' state.</summary>
+    /// <summary>The battle at its start (each second's tick): more attacking soldiers than defending take a neutral planet for
+    /// the attackers' state; the fleets that joined turn home when they arrive.</summary>
     private static void GroupFight(int gtid)
     {
         JsonObject g;
         lock (Groups) { g = Groups.FirstOrDefault(x => T(x, "gtid") == gtid); if (g != null) Groups.Remove(g); }
-        if (g != null && T(g, "atk_soldier") > T(g, "def_soldier") && Find(T(g, "aim_pos")) is { } c) { c.State = T(g, "state"); c.Owner = null; }
+        if (g != null && T(g, "atk_soldier") > T(g, "def_soldier") && Find(T(g, "aim_pos")) is { Type: > 1000 and < 2000 } c) { c.State = T(g, "state"); c.Owner = null; }
     }
 
     /// <summary>searchEnableGroupBattle -> List&lt;P_WorldUnitInfo_sim&gt;: the planets where the account's state has a battle to join.</summary>
