@@ -80,9 +80,12 @@ public class BattleTests
         {
             // A tap while a cell is chosen only clears the choice, so the planet is tapped twice (as in WorldTests).
             var screen = run.Client(Run.IntoCity("enemyatk", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 3.Rigel", "tap 3.Rigel",
-                "wait 1", "click _btnAtk", "wait 1"));
+                "wait 1", "click _btnAtk", "wait 1", "click AlertOK(Clone)/_btn", "click __BtnClose", "type _inputX 150", "type _inputY 50",
+                "click _btnJump", "wait 3", "tap 1.Vega", "tap 1.Vega", "wait 2", "click _btnAttack", "wait 1"));
             Assert.Contains("DialogRoot/_D_Top_Star(Clone)/_PD_enemy/_infoMod/_textPlayerName \"Rigel\"", screen);
             Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"指挥官不足30级，无法发起基地战\"", screen);
+            // a group battle on a neutral planet (B4) waits for level 30 too
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"指挥官先磨砺至30级，再发动战役吧\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }

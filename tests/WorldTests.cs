@@ -22,6 +22,8 @@ public class WorldTests
             Assert.Contains(Unit + "PFB_world_pirates_01/Canvas/UIroot/MyName/UserName_Enemy \"2.海盗\"", screen);
             Assert.Contains(Unit + "PFB_world_res_JINSHU/Canvas/UIroot/MyName/UserName_Default \"1.Metal矿\"", screen);
             Assert.Contains(Unit + "PFB_world_player_EMPIRE01/Canvas/UIroot/MyName/UserName_Default \"2.Lyra\"", screen);
+            // the free move to the centre waits for map step 90
+            Assert.DoesNotContain("_btnWarpToCenter", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
