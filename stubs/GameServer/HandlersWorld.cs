@@ -1,5 +1,5 @@
 // The stand-in game server: the world map (planets around the bases, bookmarks, search, base moves,
-// shields, fleets under way, resource planets, neutral planets, centre-area cells, summons, star map).
+// shields, fleets under way, resource planets, neutral planets, centre-area cells, group battles, summons, star map).
 using System.Text.Json.Nodes;
 
 namespace P16.GameServer;
@@ -415,7 +415,7 @@ public static class World
         return new JsonObject { ["cost_items"] = "10|" + (buy ? Price(item) : 0), ["protect_ts"] = ts };
     }
 
-    // ---- fleets under way: P_FleetAction_common in Profile.Marches; b_type 1 attack, 3 cell, 5 mining
+    // ---- fleets under way: P_FleetAction_common in Profile.Marches; b_type 1 attack, 2 group battle, 3 cell, 5 mining
 
     public static JsonObject March(Profile p, int id) => p.Marches.OfType<JsonObject>().FirstOrDefault(m => (int)m["id"] == id);
     private static int T(JsonObject m, string k) => (int)N(m[k]);
