@@ -22,6 +22,8 @@ public class WorldTests
             Assert.Contains(Unit + "PFB_world_pirates_01/Canvas/UIroot/MyName/UserName_Enemy \"2.海盗\"", screen);
             Assert.Contains(Unit + "PFB_world_res_JINSHU/Canvas/UIroot/MyName/UserName_Default \"1.Metal矿\"", screen);
             Assert.Contains(Unit + "PFB_world_player_EMPIRE01/Canvas/UIroot/MyName/UserName_Default \"2.Lyra\"", screen);
+            // the free move to the centre waits for map step 90
+            Assert.DoesNotContain("_btnWarpToCenter", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
     }
@@ -42,6 +44,8 @@ public class WorldTests
             Assert.Contains("pfb_WorldMainMenu/_inputX [input: 101]", home);
             Assert.Contains("UserName_Mine", home);
             Assert.Contains("DialogRoot/_D_World_Collection(Clone)/Text_TabTitle1 \"海盗\"", list);
+            // the resource tab waits for map step 50
+            Assert.DoesNotContain("Btn_Tab2", list);
             Assert.Contains("Tab01/ScrollView_01/Item(Clone)/__TextName \"Lv.1 海盗\"", list);
             Assert.Contains("Tab01/ScrollView_01/Item(Clone)/__TextPos \"[103,98]\"", list);
             Assert.Contains("Tab01/ScrollView_01/Item(Clone)/__TextTime \"航行时间：", list);
@@ -65,6 +69,47 @@ public class WorldTests
             Assert.Contains("Galaxy/Star_map/_planetName0(Clone)/_txtTime \"生产完成\"", map);
             Assert.Contains("Galaxy/Star_map/_btn_UniverseUnlock \"暂未开放\" [button]", map);
             Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"攻占Orion后开启宇宙!\"", alert);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // W11: at map step 50 the star map opens the universe; an area tapped once is named, tapped again entered.
+    [Fact]
+    public void AtMapStep50TheUniverseChoosesAnAreaAndTheStarMapEntersIt()
+    {
+        using (var run = Run.WithServer("--map-step 50"))
+        {
+            var all = run.Client(Run.IntoCity("wuniverse", "click Btn_Next", "click ButtonWorld", "wait 4", "click _btnWorldMap", "wait 5",
+                "click _btn_Universe", "wait 2", "click Area6", "wait 1", "click Area6", "wait 3"));
+            var s = Screens(all);
+            string universe = s[s.Length - 7], chosen = s[s.Length - 5], entered = s[s.Length - 3];
+            Assert.Contains("DialogRoot/_D_Galaxy(Clone)/_txtGalaxy \"Orion\"", universe);
+            Assert.Contains("DialogRoot/_D_Galaxy(Clone)/_galaxyRoot/Area24 [button]", universe);
+            Assert.Contains("DialogRoot/_D_Galaxy(Clone)/_tagLeft/_tagTxtLeft \"Cygnus\"", chosen);
+            Assert.DoesNotContain("_D_Galaxy", entered);
+            Assert.Contains("Galaxy/Star_map/Text_Galaxy \"Cygnus\"", entered);
+            Assert.Contains("Galaxy/Star_map/_planetName0(Clone)/_txtName \"Altair\"", entered);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // W4: at map step 50 the search opens its resource tab: the free mines nearest first, and Go moves the view to one.
+    [Fact]
+    public void AtMapStep50TheSearchListsTheFreeMinesAndGoesToOne()
+    {
+        using (var run = Run.WithServer("--map-step 50"))
+        {
+            var all = run.Client(Run.IntoCity("wmines", "click Btn_Next", "click ButtonWorld", "wait 4", "click _btnCollection", "wait 3",
+                "click Btn_Tab2", "wait 3", "click Tab02/ScrollView_02/Item(Clone)/__BtnGoto", "wait 3"));
+            var s = Screens(all);
+            string list = s[s.Length - 5], went = s[s.Length - 3];
+            const string T = "DialogRoot/_D_World_Collection(Clone)/Tab02/ScrollView_02/Item(Clone)/";
+            Assert.Contains(T + "__TextName \"Lv.1  Crystal矿\"\n" + T + "__TextPos \"坐标：[101,97]\"", list);
+            Assert.Contains(T + "__TextName \"Lv.1  Metal矿\"\n" + T + "__TextPos \"坐标：[104,99]\"", list);
+            Assert.Contains("DialogRoot/_D_World_Collection(Clone)/Text_ResHarvestState \"您已占领0座资源矿，还可以占领3座\"", list);
+            Assert.DoesNotContain("_D_World_Collection", went);
+            Assert.Contains("pfb_WorldMainMenu/_inputX [input: 104]", went);
+            Assert.Contains("pfb_WorldMainMenu/_inputY [input: 99]", went);
             Assert.DoesNotContain("[Exception]", all);
         }
     }
@@ -381,6 +426,71 @@ public class WorldMarchTests
             Assert.Contains(M + "Text/TextDesc \"Move out\"", moveDone);
             Assert.DoesNotContain("_btnWorldMission", last);
             Assert.DoesNotContain("Move the base to a new sector", last);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // W7: in a world at map step 90 the world task moves the base free to the centre area, by its state's cells there.
+    [Fact]
+    public void AtMapStep90TheWarpButtonMovesTheBaseFreeToTheCentreAreaAndTheTaskIsClaimed()
+    {
+        using (var run = Run.WithServer("--map-step 90"))
+        {
+            var all = run.Client(Run.IntoCity("wcentre", "click Btn_Next", "click ButtonWorld", "wait 5", "wait 2", "click _btnWarpToCenter", "wait 1",
+                "click _btnYes", "wait 5", "click PFB_SpaceBattleGuide(Clone)/_btnClose", "wait 2", "click _btnWorldMission", "wait 2",
+                "click Main/ButtonGet", "wait 2"));
+            var s = Screens(all);
+            string Back(int k) => s[s.Length - 3 - k];
+            string before = Back(10), ask = Back(8), moved = Back(6), done = Back(2), claimed = Back(0);
+            const string W = "World/WorldWithoutCamera/pfb_WorldMainMenu/";
+            Assert.Contains(W + "_btnWarpToCenter [button]", before);
+            Assert.Contains(W + "_txtWorldMission \"Move the base to the centre area\"", before);
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"将基地迁移至中心区域\"", ask);
+            // state 1 holds the cells two around [225,250]: the base lands on the first free cell west of them
+            Assert.Contains(W + "_txtArea \"Core\"", moved);
+            Assert.Contains(W + "_inputX [input: 222]", moved);
+            Assert.Contains(W + "_inputY [input: 250]", moved);
+            Assert.Contains("UnitAnchor/PFB_world_player_EMPIRE01/Canvas/UIroot/MyName/UserName_Mine", moved);
+            Assert.DoesNotContain("_btnWarpToCenter", moved);
+            Assert.Contains("PFB_SpaceBattleGuide(Clone)/_txtTitle \"中心宇宙玩法说明\"", moved);
+            Assert.Contains("DialogRoot/_D_MissionAccomplished(Clone)/Main/Text/TextDesc \"Move to the centre\"", done);
+            Assert.Contains(W + "_textGold \"1050\"", claimed);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // W15: at map step 50 the centre area holds the states' cells. A pirate cell there is warped to (the base bought a
+    // sector move), one beside the state's cells attacked and taken; the faction hall's election has made the account
+    // its state's chief, who abandons the cell, open to attack again.
+    [Fact]
+    public void ACentreCellIsWarpedToAttackedAndTakenAndItsStatesChiefAbandonsIt()
+    {
+        using (var run = Run.WithServer("--level 40", "--map-step 50"))
+        {
+            var all = run.Client(Run.IntoCity("wgrid", "click Btn_Next", "click Button_State", "wait 3", "click __BtnClose", "click ButtonWorld",
+                "wait 5", "type _inputX 222", "type _inputY 250", "click _btnJump", "wait 3", "tap 375 667", "wait 2", "click _btnWarpBase", "wait 2",
+                "click _itemList1/Button", "click _btnYes", "wait 4", "type _inputY 251", "click _btnJump", "wait 3", "tap 375 667", "wait 2",
+                "click _btnAttack", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 20", "tap 375 667", "tap 375 667", "wait 2",
+                "click _btnAbandon", "wait 1", "click _btnYes", "wait 2", "tap 375 667", "tap 375 667", "wait 2"));
+            var s = Screens(all);
+            string Back(int k) => s[s.Length - 3 - k];
+            const string G = "DialogRoot/_D_Top_Star(Clone)/_PD_grid/_infoMod/";
+            Assert.Contains("UserInf/Text_Office \"我的官职：<Color=#00CCFFFF>总司令</Color>\"", all);
+            Assert.Contains(G + "_textPos \"[222,250]\"", Back(26));
+            Assert.Contains(G + "_btnAttack [button]", Back(26));
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:222,250\"", Back(21));
+            Assert.Contains("pfb_WorldMainMenu/_txtArea \"Core\"", Back(21));
+            Assert.Contains("pfb_WorldMainMenu/_textGold \"800\"", Back(21));
+            Assert.Contains(G + "_textPos \"[222,251]\"", Back(16));
+            Assert.Contains(G + "_txtReachTime \"航行时间: 00:08\"", Back(16));
+            Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_text_BattletypeReachtime \"<color=#00FFFFFF>攻占目标区域</color>", Back(12));
+            Assert.Contains(G + "_textPos \"[222,251]\"", Back(7));
+            Assert.Contains(G + "_btnAbandon [button]", Back(7));
+            Assert.DoesNotContain("_btnAttack", Back(7));
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"确定放弃这个空间坐标吗\"", Back(5));
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已放弃该空间坐标\"", Back(3));
+            Assert.Contains(G + "_btnAttack [button]", Back(0));
+            Assert.DoesNotContain("_btnAbandon", Back(0));
             Assert.DoesNotContain("[Exception]", all);
         }
     }

@@ -1,5 +1,5 @@
 // The stand-in game server: the world map (planets around the bases, bookmarks, search, base moves,
-// shields, fleets under way, resource planets, neutral planets, centre-area cells, summons, star map).
+// shields, fleets under way, resource planets, neutral planets, centre-area cells, group battles, summons, star map).
 using System.Text.Json.Nodes;
 
 namespace P16.GameServer;
@@ -40,7 +40,6 @@ public static partial class Handlers
         Table["callMarchBack"] = World.CallBack;
         Table["callResBack"] = (p, a) => World.ResBack(p, World.March(p, World.I(a, 0)));
         Table["fastMarchTime"] = World.SpeedUp;
-        Table["getGroupInfoDetailByPos"] = (p, a) => World.Wars(p, World.I(a, 0));
 
         // resource planets (_PlnDlg_Res, _WorldCollectionListItem)
         Table["getResCollectInfo"] = World.ResInfo;
@@ -66,15 +65,39 @@ public static partial class Handlers
         Table["getBlankDetail"] = (p, a) => World.Find(World.I(a, 0)) is { Type: -1, Owner: { } o } ? (int)World.N(o.Player["upower"]) : 0;
         Table["giveUpCqrBlank"] = (p, a) =>
         {
-            if (World.Find(World.I(a, 0)) is not { Type: -1 } c || c.Owner != p) return Reply.Fail("not your cell");
+            if (World.Find(World.I(a, 0)) is not { Type: -1 } c || World.N(World.Grid(c)["cqr_state"]) != World.N(p.Player["ustate"])) return Reply.Fail("not your cell");
             World.Remove(c);
+            p.Push(2048, $"{c.Id},0,,0");
             return Reply.Of(1, "已放弃该空间坐标");
         };
+
+        // group battles on neutral planets (_PlnDlg_Npc_enemy, _D_JoinBattle, _PlanetWar_item, _D_Tips_CallBackup, _QuickButtonsWorld)
+        Table["createAtkGroup"] = World.CreateGroup;
+        // the battles at the place, and the kept commanders' fleets marching on it when it is the account's base
+        Table["getGroupInfoDetailByPos"] = (p, a) =>
+        {
+            var r = World.GroupsAt(World.I(a, 0));
+            foreach (var w in World.Wars(p, World.I(a, 0))) r.Add(w.DeepClone());
+            return r;
+        };
+        Table["addToGroup"] = (p, a) => World.JoinGroup(p, World.I(a, 0), World.S(a, 1), "atk");
+        Table["addToDefGroup"] = (p, a) => World.JoinGroup(p, World.I(a, 0), World.S(a, 1), "def");
+        Table["searchEnableGroupBattle"] = (p, a) => World.Battles(p);
+        Table["sendPlayGroupInfoToChat"] = World.CallBackup;
 
         // summons (_Mod_CallAllies, Main_PP)
         Table["getSummonsInfo"] = (p, a) => World.SummonsInfo(p);
         Table["singsSummons"] = World.Summon;
         Table["acceptSummons"] = World.AcceptSummons;
+    }
+
+    /// <summary>A world at map step 90 (the free move's, canFreeGotoInner) has taken a new account past the world tasks
+    /// before the move to the centre (20230), which it gives.</summary>
+    public static void CentreTask(Profile p)
+    {
+        if (p.MapStep < 90) return;
+        foreach (var m in p.Missions.Where(m => ShopN(m["tid"]) is > 20000 and < 20230).ToList()) p.Missions.Remove(m);
+        p.Missions.Add(NewMission(MissionRowOf(20230)));
     }
 }
 
@@ -135,6 +158,19 @@ public static class World
             int id = WorldArea.Id(r.pos_x + r.world_pos / 5 * 100, r.pos_y + r.world_pos % 5 * 100);
             Cells[id] = new Cell { Id = id, Type = 1001, Lv = r.castle_level, Name = r.planet_name };
         }
+        if (Settings.Current.MapStep >= 50) HoldCentre();
+    }
+
+    /// <summary>A state's home in the centre area (state 1 west, 2 east, 3 north of its middle).</summary>
+    public static int StateHome(int state) => WorldArea.Id(250 + (state == 1 ? -25 : state == 2 ? 25 : 0), 250 + (state == 3 ? 25 : 0));
+
+    /// <summary>From map step 50 the centre area is held: each state a block of cells two around its home; the rest are pirates'.</summary>
+    private static void HoldCentre()
+    {
+        for (int state = 1; state <= 3; state++)
+            for (int dx = -2; dx <= 2; dx++)
+                for (int dy = -2; dy <= 2; dy++)
+                    Cells[StateHome(state) + dx * 1000 + dy] = new Cell { Id = StateHome(state) + dx * 1000 + dy, Type = -1, State = state };
     }
 
     public static int I(JsonArray a, int i) => a.Count > i && a[i] != null && int.TryParse(a[i].ToString(), out int v) ? v : 0;
@@ -230,7 +266,7 @@ public static class World
         {
             ["planet_id"] = c.Id, ["pos_x"] = x, ["pos_y"] = y, ["land_type"] = c.Type, ["land_lv"] = c.Lv,
             ["planet_name"] = c.Name, ["planet_name2"] = c.Name, ["state"] = c.State, ["cqr_uid"] = c.FakeUid,
-            ["area_name"] = "", ["atk_state"] = "", ["in_res_uname"] = "", ["res_count"] = c.Res, ["protect_ts"] = 0,
+            ["area_name"] = "", ["atk_state"] = AtkStates(c.Id), ["in_res_uname"] = "", ["res_count"] = c.Res, ["protect_ts"] = 0,
             ["upower"] = 0, ["uchief"] = 0, ["sms_count"] = c.SmsCount, ["sms_sts"] = (int)c.SmsStart, ["sms_ets"] = (int)c.SmsEnd,
         };
         // a neutral planet without a lord names its holding state as cqr_uid (below 10, as _PlnDlg_Npc_friend and _D_Top_BeNpcPlanetLord read it)
@@ -381,7 +417,8 @@ public static class World
     /// push 2034 tells the client its base's new place (the answer only moves the view).</summary>
     public static Reply MoveFree(Profile p, int area)
     {
-        var r = MoveBase(p, FreeNear(WorldArea.CenterId(Math.Clamp(area, 0, 24)), 1));
+        int to = area == WorldArea.Center ? StateHome((int)N(p.Player["ustate"])) : WorldArea.CenterId(Math.Clamp(area, 0, 24));
+        var r = MoveBase(p, FreeNear(to, 1));
         if (r.Array[0]!.GetValue<int>() != 1) return r;
         p.Push(2034, BaseId(p).ToString());
         return BaseId(p);
@@ -400,7 +437,7 @@ public static class World
         return new JsonObject { ["cost_items"] = "10|" + (buy ? Price(item) : 0), ["protect_ts"] = ts };
     }
 
-    // ---- fleets under way: P_FleetAction_common in Profile.Marches; b_type 1 attack, 3 cell, 5 mining
+    // ---- fleets under way: P_FleetAction_common in Profile.Marches; b_type 1 attack, 2 group battle, 3 cell, 5 mining
 
     public static JsonObject March(Profile p, int id) => p.Marches.OfType<JsonObject>().FirstOrDefault(m => (int)m["id"] == id);
     private static int T(JsonObject m, string k) => (int)N(m[k]);
@@ -414,7 +451,7 @@ public static class World
     {
         Ensure(p);
         var cell = Find(target);
-        int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 || war ? 1 : cell.Type is > 300 and < 400 ? 5 : 0;
+        int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 || war ? 1 : cell.Type is > 300 and < 400 ? 5 : cell.Type == -1 ? 3 : 0;
         if (type == 0) return Reply.Fail("无法攻击该目标");
         var ids = Ids(teams).ToHashSet();
         var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
@@ -569,6 +606,9 @@ public static class World
                 FleetRules.Power(p);
                 if (p.Marches.Count == 0) lock (Active) Active.Remove(p);
             }
+        List<int> due;
+        lock (Groups) due = Groups.Where(g => T(g, "end_ts") <= now).Select(g => T(g, "gtid")).ToList();
+        foreach (int gtid in due) GroupFight(gtid);
     }
 
     private static void Step(Profile p, JsonObject m, long now)
@@ -626,6 +666,7 @@ public static class World
         {
             lock (Cells)
                 if (!Cells.ContainsKey(target)) Cells[target] = new Cell { Id = target, Type = -1, Owner = p };
+                else if (Cells[target].Type == -1) Cells[target].Owner = p;
             p.Push(2048, $"{target},{p.Player["ustate"]},,0");
             TurnBack(p, m, now);
         }
@@ -722,7 +763,7 @@ public static class World
     /// <summary>P_GridInfo of a held centre-area cell.</summary>
     public static JsonObject Grid(Cell c) => new()
     {
-        ["locked"] = 0, ["planet_id"] = c.Id, ["cqr_state"] = c.Owner?.Player["ustate"]?.DeepClone() ?? 0, ["atk_state"] = "", ["protect_ts"] = 0,
+        ["locked"] = 0, ["planet_id"] = c.Id, ["cqr_state"] = c.Owner?.Player["ustate"]?.DeepClone() ?? c.State, ["atk_state"] = "", ["protect_ts"] = 0,
     };
 
     // ---- kept commanders (console commands): a raid on an account's base, a fleet marching on it
@@ -761,7 +802,7 @@ public static class World
 
     /// <summary>getGroupInfoDetailByPos [planet_id] -> List&lt;P_PlanetWarInfo&gt;: the kept commanders' fleets marching on it
     /// (the account's base) with their troops (cfg_monst hp_max) and the base's fleets' troops.</summary>
-    public static Reply Wars(Profile p, int id) => new JsonArray(p.Marches.OfType<JsonObject>().Where(m => T(m, "b_type") == 98 && T(m, "aim_pos") == id)
+    public static JsonArray Wars(Profile p, int id) => new JsonArray(p.Marches.OfType<JsonObject>().Where(m => T(m, "b_type") == 98 && T(m, "aim_pos") == id)
         .Select(m => (JsonNode)new JsonObject
         {
             ["gtid"] = T(m, "id"), ["tname"] = m["atk_uname"]?.DeepClone(), ["uid"] = T(m, "uid_atk"), ["ori_pos"] = T(m, "ori_pos"), ["aim_pos"] = id,
@@ -818,6 +859,116 @@ public static class World
         if (r.Array[0]!.GetValue<int>() != 1) return r;
         c.SmsCount--;
         return BaseId(p);
+    }
+
+    // ---- group battles: P_PlanetWarInfo in Groups; the battle starts at end_ts, when the fleets that joined arrive
+
+    private static readonly List<JsonObject> Groups = new();
+    private static int NextGtid = 1;
+
+    /// <summary>The states with a group battle on the planet, "1,3" (P_WorldUnitInfo.atk_state).</summary>
+    private static string AtkStates(int id) { lock (Groups) return string.Join(",", Groups.Where(g => T(g, "aim_pos") == id).Select(g => T(g, "state"))); }
+
+    /// <summary>createAtkGroup [planet_id]: a commander of level 30 opens his state's battle on a neutral planet of another
+    /// state; it starts after the preparation time of the planet's level (as _PlnDlg_Npc_enemy tells it), its garrison
+    /// 1000 soldiers a level.</summary>
+    public static Reply CreateGroup(Profile p, JsonArray a)
+    {
+        if (Find(I(a, 0)) is not { Type: > 1000 and < 2000 } c) return Reply.Fail("no such planet");
+        int state = (int)N(p.Player["ustate"]);
+        if (N(p.Player["ulevel"]) < 30) return Reply.Fail("指挥官先磨砺至30级，再发动战役吧");
+        if (c.State == state) return Reply.Fail("该天体属于您的势力");
+        if (AtkStates(c.Id).Split(',').Contains(state.ToString())) return Reply.Fail("已有同势力的指挥官对其发起了战役，您可以点击战役标识加入。");
+        var minutes = new Dictionary<int, int> { [1] = 15, [2] = 15, [3] = 20, [5] = 20, [9] = 30, [11] = 20, [12] = 20, [13] = 30, [15] = 30, [19] = 40, [21] = 20, [22] = 30, [23] = 15, [29] = 15 };
+        OpenGroup(p, c, 60 * minutes.GetValueOrDefault(c.Lv, 60), 1000 * c.Lv);
+        return Reply.Of(1);
+    }
+
+    /// <summary>A battle of the account's state on a planet (a neutral planet, or a base: its land type decides the war row's
+    /// backup button), starting in the given seconds against a garrison of the given soldiers.</summary>
+    public static void OpenGroup(Profile p, Cell c, int seconds, int garrison)
+    {
+        long now = Json.Now;
+        lock (Groups)
+            Groups.Add(new JsonObject
+            {
+                ["gtid"] = NextGtid++, ["tname"] = p.Player["uname"]?.DeepClone(), ["uid"] = p.Uid, ["ori_pos"] = BaseId(p), ["aim_pos"] = c.Id,
+                ["state"] = p.Player["ustate"]?.DeepClone(), ["create_ts"] = now, ["end_ts"] = now + seconds, ["stat"] = 0, ["g_type"] = 0,
+                ["def_state"] = c.State, ["add_type"] = 0, ["planet_id"] = c.Id, ["land_lv"] = c.Lv, ["land_type"] = c.Type, ["planet_name"] = c.Name,
+                ["planet_name2"] = c.Name, ["atk_ship_num"] = 0, ["def_ship_num"] = c.Lv, ["atk_soldier"] = 0, ["def_soldier"] = garrison,
+                ["atk_send_help"] = 3, ["def_send_help"] = 3,
+            });
+        Changed(p, c.Id);
+    }
+
+    /// <summary>getGroupInfoDetailByPos [planet_id] -> List&lt;P_PlanetWarInfo&gt;.</summary>
+    public static JsonArray GroupsAt(int id) { lock (Groups) return new JsonArray(Groups.Where(g => T(g, "aim_pos") == id).Select(g => g.DeepClone()).ToArray()); }
+
+    /// <summary>addToGroup / addToDefGroup [gtid, teams]: the teams set out (free) to arrive when the battle starts; their
+    /// ships and soldiers join the attackers' or the defenders' side.</summary>
+    public static Reply JoinGroup(Profile p, int gtid, string teams, string side)
+    {
+        JsonObject g;
+        lock (Groups) g = Groups.FirstOrDefault(x => T(x, "gtid") == gtid);
+        if (g == null) return Reply.Fail("战役已结束");
+        var ids = Ids(teams).ToHashSet();
+        var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
+        if (ships.Count == 0) return Reply.Fail("请选择出征舰队");
+        foreach (var s in ships) s["in_attack"] = 1;
+        int home = BaseId(p), aim = T(g, "aim_pos");
+        long now = Json.Now, arrive = Math.Max(now + Travel(home, aim), T(g, "end_ts"));
+        var march = new JsonObject
+        {
+            ["atk_uname"] = p.Player["uname"]?.DeepClone(), ["id"] = p.NextMarchId++, ["b_type"] = 2, ["ori_pos"] = home, ["aim_pos"] = aim,
+            ["ts_start"] = now, ["ts_arrive"] = arrive, ["ts_end"] = arrive, ["ship_ids"] = string.Join(",", ships.Select(s => T(s, "ship_id"))),
+            ["finished"] = 0, ["atk_state"] = p.Player["ustate"]?.DeepClone(), ["uid_atk"] = p.Uid, ["uid_def"] = 0, ["gtid"] = gtid,
+        };
+        p.Marches.Add(march);
+        lock (Active) Active.Add(p);
+        p.Push(2015, march.ToJsonString(Json.Options));
+        lock (Groups)
+        {
+            g[side + "_ship_num"] = T(g, side + "_ship_num") + ships.Count;
+            g[side + "_soldier"] = T(g, side + "_soldier") + ships.Sum(s => T(s, "hp"));
+        }
+        return Reply.Of(1);
+    }
+
+    /// <summary>The battle at its start (each second's tick): more attacking soldiers than defending take a neutral planet for
+    /// the attackers' state; the fleets that joined turn home when they arrive.</summary>
+    private static void GroupFight(int gtid)
+    {
+        JsonObject g;
+        lock (Groups) { g = Groups.FirstOrDefault(x => T(x, "gtid") == gtid); if (g != null) Groups.Remove(g); }
+        if (g != null && T(g, "atk_soldier") > T(g, "def_soldier") && Find(T(g, "aim_pos")) is { Type: > 1000 and < 2000 } c) { c.State = T(g, "state"); c.Owner = null; }
+    }
+
+    /// <summary>searchEnableGroupBattle -> List&lt;P_WorldUnitInfo_sim&gt;: the planets where the account's state has a battle to join.</summary>
+    public static JsonArray Battles(Profile p)
+    {
+        lock (Groups)
+            return new JsonArray(Groups.Where(g => T(g, "state") == N(p.Player["ustate"])).Select(g =>
+            {
+                var o = Sim(T(g, "aim_pos"), Find(T(g, "aim_pos")));
+                o["left_ts"] = T(g, "end_ts") - (int)Json.Now;
+                return (JsonNode)o;
+            }).ToArray());
+    }
+
+    /// <summary>sendPlayGroupInfoToChat [gtid, note, 1 attacker | 2 defender]: a call for backup (mtype 28, or 27 to defend)
+    /// in the faction channel, pointing at the planet; each side has three a battle.</summary>
+    public static Reply CallBackup(Profile p, JsonArray a)
+    {
+        JsonObject g;
+        lock (Groups) g = Groups.FirstOrDefault(x => T(x, "gtid") == I(a, 0));
+        if (g == null) return Reply.Fail("战役已结束");
+        string side = I(a, 2) == 2 ? "def" : "atk";
+        if (T(g, side + "_send_help") <= 0) return Reply.Fail("本次战斗求援次数已用完");
+        g[side + "_send_help"] = T(g, side + "_send_help") - 1;
+        var (x, y) = WorldArea.XY(T(g, "aim_pos"));
+        string text = (side == "def" ? "Defend " : "Backup to attack ") + $"{g["planet_name"]} [{x},{y}]! " + S(a, 1);
+        Chat.Post(p.Session?.Server, Chat.Message(p.Uid, p.Player, text, side == "def" ? 27 : 28, 1, (int)N(p.Player["ustate"]), 1, 0, "", T(g, "aim_pos")));
+        return Reply.Of(1);
     }
 
     /// <summary>singsSummons [] uses item 11000, [0] / [1] buy it -> singSummonsData {desc, cost}.</summary>
