@@ -193,4 +193,26 @@ public class BattleTests
             Assert.DoesNotContain("[Exception]", all);
         }
     }
+
+    // B5: the attack on Rigel's base opens its battle; the map label's war row (its garrison the base's 1200 soldiers) carries
+    // the backup call, which posts the help request with the note to the faction chat.
+    [Fact]
+    public void AtLevel30TheAttackedBasesWarRowCallsForBackupAndTheRequestShowsInTheFactionChat()
+    {
+        using (var run = Run.WithServer("--level 30"))
+        {
+            var all = run.Client(Run.IntoCity("backup", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 3.Rigel", "tap 3.Rigel", "wait 1",
+                "click _btnAtk", "wait 1", "click _btnConfirm", "wait 2", "click _typeItem0/_button", "wait 1", "click _btnAction", "wait 3",
+                "click Button_UnderAttack0", "wait 3", "click _btnCallBackup", "wait 1", "type _inputField Hurry", "click _btnSendMail", "wait 2",
+                "click Bars/Chat/Image", "wait 2"));
+            const string R = "DialogRoot/_D_JoinBattle(Clone)/Main/warItem/", D = "DialogRoot/_D_Tips_CallBackup(Clone)/";
+            Assert.Contains(R + "_btnCallBackup [button]", all);
+            Assert.Contains(R + "_playerBtn2 \"[联盟]Rigel\" [button]", all);
+            Assert.Contains(R + "_SoldierNum2 \"1200\"", all);
+            Assert.Contains(D + "_txt_Front \"我对Rigel<color=#ffdd20ff>[", all);
+            Assert.Contains(D + "_txt_Count \"发送一条求援信息到聊天频道，本次战斗还可发送3次\"", all);
+            Assert.Matches("_D_Talk\\(Clone\\)/Main/Viewport/Content/ListItemModelMe\\(Clone\\)/Chat/State/Text_msg \"Backup to attack Rigel \\[\\d+,\\d+\\]! Hurry\"", all);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
 }

@@ -482,7 +482,8 @@ public static class World
     /// <summary>
     /// createAtkUserGroup [planet_id, teams, attack type 1-3]: an attack on another commander's base, paid with the type's
     /// stamina (5, 10, 20, less the chief's base-war buff of cfg_chief_rights 4) or, when the bag holds enough, one War
-    /// supply (10034) for each 5 of it.
+    /// supply (10034) for each 5 of it. It opens the base's battle too (its start the fleet's arrival, its garrison the base's
+    /// soldiers), whose war row carries the backup call; the fleet fights at arrival, the battle's start takes no base.
     /// </summary>
     public static Reply War(Profile p, JsonArray a)
     {
@@ -496,6 +497,7 @@ public static class World
         if (r.Array[0].ToString() != "1") return r;
         if (supply) FleetRules.AddItem(p, 10034, -(af + 4) / 5);
         else p.Player["u_tili"] = N(p.Player["u_tili"]) - af;
+        OpenGroup(p, c, Travel(BaseId(p), c.Id), (int)N(Profile.SpyReport(c, 1)["soldier"]));
         return r;
     }
 
