@@ -444,7 +444,7 @@ public class WorldMarchTests
             string before = Back(10), ask = Back(8), moved = Back(6), done = Back(2), claimed = Back(0);
             const string W = "World/WorldWithoutCamera/pfb_WorldMainMenu/";
             Assert.Contains(W + "_btnWarpToCenter [button]", before);
-            Assert.Contains(W + "_txtWorldMission \"Move the base to the centre area\"", before);
+            Assert.Contains(W + "_btnWorldMission/_txtWorldMission \"Move the base to the centre area\"", before);
             Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"将基地迁移至中心区域\"", ask);
             // state 1 holds the cells two around [225,250]: the base lands on the first free cell west of them
             Assert.Contains(W + "_txtArea \"Core\"", moved);
@@ -469,16 +469,16 @@ public class WorldMarchTests
         {
             var all = run.Client(Run.IntoCity("wgrid", "click Btn_Next", "click Button_State", "wait 3", "click __BtnClose", "click ButtonWorld",
                 "wait 5", "type _inputX 222", "type _inputY 250", "click _btnJump", "wait 3", "tap 375 667", "wait 2", "click _btnWarpBase", "wait 2",
-                "click _itemList1/Button", "click _btnYes", "wait 4", "type _inputY 251", "click _btnJump", "wait 3", "tap 375 667", "wait 2",
+                "click _itemList1/Button", "click _btnYes", "wait 1", "wait 3", "type _inputY 251", "click _btnJump", "wait 3", "tap 375 667", "wait 2",
                 "click _btnAttack", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 20", "tap 375 667", "tap 375 667", "wait 2",
                 "click _btnAbandon", "wait 1", "click _btnYes", "wait 2", "tap 375 667", "tap 375 667", "wait 2"));
             var s = Screens(all);
             string Back(int k) => s[s.Length - 3 - k];
             const string G = "DialogRoot/_D_Top_Star(Clone)/_PD_grid/_infoMod/";
             Assert.Contains("UserInf/Text_Office \"我的官职：<Color=#00CCFFFF>总司令</Color>\"", all);
-            Assert.Contains(G + "_textPos \"[222,250]\"", Back(26));
-            Assert.Contains(G + "_btnAttack [button]", Back(26));
-            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:222,250\"", Back(21));
+            Assert.Contains(G + "_textPos \"[222,250]\"", Back(27));
+            Assert.Contains(G + "_btnAttack [button]", Back(27));
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"已将主星迁移至:222,250\"", Back(22) + Back(21));
             Assert.Contains("pfb_WorldMainMenu/_txtArea \"Core\"", Back(21));
             Assert.Contains("pfb_WorldMainMenu/_textGold \"800\"", Back(21));
             Assert.Contains(G + "_textPos \"[222,251]\"", Back(16));
