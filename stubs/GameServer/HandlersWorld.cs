@@ -453,8 +453,7 @@ public static class World
         var cell = Find(target);
         int type = cell == null ? (Area(target) == WorldArea.Center ? 3 : 0) : cell.Type == 201 || war ? 1 : cell.Type is > 300 and < 400 ? 5 : cell.Type == -1 ? 3 : 0;
         if (type == 0) return Reply.Fail("无法攻击该目标");
-        var ids = Ids(teams).ToHashSet();
-        var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
+        var ships = TeamShips(p, teams);
         if (ships.Count == 0) return Reply.Fail("请选择出征舰队");
         if (type == 5 && (p.Marches.OfType<JsonObject>().Count(m => T(m, "b_type") == 5) >= 3)) return Reply.Fail("资源矿占领数量已达上限");
         int home = BaseId(p), reach = Travel(home, target);
@@ -473,10 +472,23 @@ public static class World
             ["ship_ids"] = string.Join(",", ships.Select(s => T(s, "ship_id"))), ["finished"] = 0,
             ["atk_state"] = p.Player["ustate"]?.DeepClone(), ["uid_atk"] = p.Uid, ["uid_def"] = cell?.Owner?.Uid ?? 0, ["gtid"] = 0,
         };
+        SetOut(p, march);
+        return type == 3 ? Reply.Of(1, T(march, "id")) : Reply.Of(1);
+    }
+
+    /// <summary>The ships of the teams ("1,2") that are in service and not under way.</summary>
+    private static List<JsonObject> TeamShips(Profile p, string teams)
+    {
+        var ids = Ids(teams).ToHashSet();
+        return p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
+    }
+
+    /// <summary>A march sets out: the account's fleets under way hold it, the world's tick follows it, the client hears of it (2015).</summary>
+    private static void SetOut(Profile p, JsonObject march)
+    {
         p.Marches.Add(march);
         lock (Active) Active.Add(p);
         p.Push(2015, march.ToJsonString(Json.Options));
-        return type == 3 ? Reply.Of(1, T(march, "id")) : Reply.Of(1);
     }
 
     /// <summary>
@@ -795,9 +807,7 @@ public static class World
                 ["ship_ids"] = string.Join(",", Enumerable.Repeat(RaiderShip, c.Lv)), ["finished"] = 0,
                 ["atk_state"] = c.State, ["uid_atk"] = c.FakeUid, ["uid_def"] = p.Uid, ["gtid"] = 0,
             };
-            p.Marches.Add(m);
-            lock (Active) Active.Add(p);
-            p.Push(2015, m.ToJsonString(Json.Options));
+            SetOut(p, m);
             return $"{c.Name}'s fleet marches on {w[1]}, landing in {reach} s";
         }
     }
@@ -903,6 +913,9 @@ public static class World
         Changed(p, c.Id);
     }
 
+    /// <summary>The battle of this id; null once it has been fought.</summary>
+    private static JsonObject Group(int gtid) { lock (Groups) return Groups.FirstOrDefault(x => T(x, "gtid") == gtid); }
+
     /// <summary>getGroupInfoDetailByPos [planet_id] -> List&lt;P_PlanetWarInfo&gt;.</summary>
     public static JsonArray GroupsAt(int id) { lock (Groups) return new JsonArray(Groups.Where(g => T(g, "aim_pos") == id).Select(g => g.DeepClone()).ToArray()); }
 
@@ -910,11 +923,9 @@ public static class World
     /// ships and soldiers join the attackers' or the defenders' side.</summary>
     public static Reply JoinGroup(Profile p, int gtid, string teams, string side)
     {
-        JsonObject g;
-        lock (Groups) g = Groups.FirstOrDefault(x => T(x, "gtid") == gtid);
+        var g = Group(gtid);
         if (g == null) return Reply.Fail("战役已结束");
-        var ids = Ids(teams).ToHashSet();
-        var ships = p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "team_id")) && T(s, "status") == 1 && T(s, "in_attack") == 0).ToList();
+        var ships = TeamShips(p, teams);
         if (ships.Count == 0) return Reply.Fail("请选择出征舰队");
         foreach (var s in ships) s["in_attack"] = 1;
         int home = BaseId(p), aim = T(g, "aim_pos");
@@ -925,9 +936,7 @@ public static class World
             ["ts_start"] = now, ["ts_arrive"] = arrive, ["ts_end"] = arrive, ["ship_ids"] = string.Join(",", ships.Select(s => T(s, "ship_id"))),
             ["finished"] = 0, ["atk_state"] = p.Player["ustate"]?.DeepClone(), ["uid_atk"] = p.Uid, ["uid_def"] = 0, ["gtid"] = gtid,
         };
-        p.Marches.Add(march);
-        lock (Active) Active.Add(p);
-        p.Push(2015, march.ToJsonString(Json.Options));
+        SetOut(p, march);
         lock (Groups)
         {
             g[side + "_ship_num"] = T(g, side + "_ship_num") + ships.Count;
@@ -961,8 +970,7 @@ public static class World
     /// in the faction channel, pointing at the planet; each side has three a battle.</summary>
     public static Reply CallBackup(Profile p, JsonArray a)
     {
-        JsonObject g;
-        lock (Groups) g = Groups.FirstOrDefault(x => T(x, "gtid") == I(a, 0));
+        var g = Group(I(a, 0));
         if (g == null) return Reply.Fail("战役已结束");
         string side = I(a, 2) == 2 ? "def" : "atk";
         if (T(g, side + "_send_help") <= 0) return Reply.Fail("本次战斗求援次数已用完");
