@@ -404,6 +404,31 @@ public class WorldMarchTests
         }
     }
 
+    // W14 at level 45: a harvest is refused while Vega produces (the server's --produce 20), then without honour it jumps
+    // to the nation build; with its 10 honour the lord takes the production (5000 metal and crystal) and the next begins.
+    [Fact]
+    public void TheLordHarvestsTheFinishedProductionForHonour()
+    {
+        using (var run = Run.WithServer("--level 45", "--produce 20"))
+        {
+            var all = run.Client(Run.IntoCity("wharvest", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.Vega", "tap 1.Vega", "wait 1",
+                "click _btn_BeLord", "wait 2", "click _btnBelord", "wait 1", "click _btnYes", "wait 2", "click AlertOK(Clone)/_btn",
+                "tap 1.Vega", "tap 1.Vega", "wait 2", "click _PD_npc_friend/_btnHarvest", "wait 1", "click _btnH2", "wait 20", "click _btnH2", "wait 1",
+                "click 前往建设", "wait 2", "click Main_01/Btn/BtnBuild", "wait 2", "click _D_Top_CountryBuild(Clone)/__BtnClose", "wait 1",
+                "click _btnH2", "wait 1", "click _btnYes", "wait 1", "tap 1.Vega", "tap 1.Vega", "wait 2"));
+            var s = Screens(all);
+            string Back(int k) => s[s.Length - 3 - k];
+            string producing = Back(16), jump = Back(14), ask = Back(5), taken = Back(3), next = Back(0);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"生产尚未完成\"", producing);
+            Assert.Contains("DialogRoot/_D_JumpConfirm(Clone)/Inf_01/Text \"指挥官，您的功勋不足！\\n商店可购买功勋\"", jump);
+            Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"是否使用 <Color=#00CCFFFF>Honour</Color>x10 征收本次产出的物资？\"", ask);
+            Assert.Contains("MessageRoot/HintReward(Clone)/01/Text_Count \"x5000\"", taken);
+            Assert.Contains("pfb_WorldMainMenu/_textMetal \"54K\"", taken);
+            Assert.Contains("_PD_npc_friend/_text_PrdcReadyTs \"天体生产中 00:00:1", next);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
     [Fact]
     public void TheWorldBossTaskFinishesIsClaimedAndTheNextTaskMovesTheBaseToANewSector()
     {

@@ -148,7 +148,8 @@ public static class World
     private static readonly Dictionary<int, Cell> Cells = new();
     private static readonly HashSet<Profile> Active = new();
     private static readonly Timer Ticker = new(_ => Tick(), null, 1000, 1000);
-    private const int MineSeconds = 6 * 3600, Lord = 864000, PrdcSeconds = 8 * 3600;
+    private const int MineSeconds = 6 * 3600, Lord = 864000;
+    private static int PrdcSeconds => Settings.Current.Produce;
 
     /// <summary>The neutral planets of cfg_npc_castle_name, at their place in their area.</summary>
     static World()
@@ -711,7 +712,7 @@ public static class World
         };
     }
 
-    // ---- neutral planets: the lord (Owner) of a planet held by his state harvests every eight hours
+    // ---- neutral planets: the lord (Owner) of a planet held by his state harvests when its production (--produce) is done
 
     /// <summary>getCastleInfo [planet_id] -> P_NpcPlanetParams.</summary>
     public static JsonObject CastleInfo(Cell c) => new()
@@ -749,18 +750,20 @@ public static class World
         return Reply.Of(1);
     }
 
-    /// <summary>gainCqrCastle [planet_id] -> [1, {drop, cost}]: the lord takes a finished production for 10 honour (18), doubled by item 12005.</summary>
+    /// <summary>gainCqrCastle [planet_id] -> [1, {drop, cost}]: the lord takes a finished production for 10 honour (18), doubled,
+    /// for twice the honour, by the plan item of the planet's level band (10051..10059, as the client's dialog names it).</summary>
     public static Reply Harvest(Profile p, JsonArray a)
     {
         if (Find(I(a, 0)) is not { Type: > 1000 and < 2000 } c || c.Owner != p) return Reply.Fail("您不是该天体的领主");
         if (Json.Now < c.PrdcStart + PrdcSeconds) return Reply.Fail("天体生产中");
-        if (!Take(p, "18|10")) return Reply.Fail("功勋不足");
-        int k = FleetRules.ItemCount(p, 12005) > 0 ? 2 : 1;
-        if (k == 2) FleetRules.AddItem(p, 12005, -1);
+        int plan = 10051 + new[] { 2, 5, 9, 12, 15, 19, 21, 25 }.Count(b => c.Lv > b);
+        int k = FleetRules.ItemCount(p, plan) > 0 ? 2 : 1;
+        if (!Take(p, $"18|{10 * k}")) return Reply.Fail("功勋不足");
+        if (k == 2) FleetRules.AddItem(p, plan, -1);
         string drop = $"1|{5000 * c.Lv * k},2|{5000 * c.Lv * k}";
         Give(p, drop, false);
         c.PrdcStart = Json.Now;
-        return Reply.Of(1, new JsonObject { ["drop"] = drop, ["cost"] = "18|10" + (k == 2 ? ",12005|1" : "") });
+        return Reply.Of(1, new JsonObject { ["drop"] = drop, ["cost"] = $"18|{10 * k}" + (k == 2 ? $",{plan}|1" : "") });
     }
 
     /// <summary>repairCity [planet_id] -> "18|10": the defence is mended for its metal and earns 10 honour.</summary>

@@ -8,7 +8,8 @@ namespace P16.GameServer;
 /// --http / P16_HTTP_PORT (8080), --tcp / P16_TCP_PORT (9090), --key / P16_XOR_KEY (Codec.cs's key),
 /// --news / P16_NEWS (text of a notice put in the server list; none when unset), --level / P16_LEVEL (the
 /// commander level a new account starts at, exp 0 in it; 1), --map-step / P16_MAP_STEP (the world's map
-/// step a new account starts at; 0). Port 0 takes a free port.
+/// step a new account starts at; 0), --produce / P16_PRODUCE (the seconds a neutral planet's production
+/// takes; 8 hours). Port 0 takes a free port.
 /// Both listeners bind 127.0.0.1 only.
 /// </summary>
 public sealed class Settings
@@ -17,7 +18,7 @@ public sealed class Settings
     public int TcpPort = 9090;
     public string Key = Framing.DefaultKey;
     public string News;
-    public int Level = 1, MapStep;
+    public int Level = 1, MapStep, Produce = 8 * 3600;
 
     /// <summary>The settings the server was started with.</summary>
     public static Settings Current = new();
@@ -36,6 +37,7 @@ public sealed class Settings
         if (Get("--news", "P16_NEWS") is { Length: > 0 } n) s.News = n;
         if (Get("--level", "P16_LEVEL") is { Length: > 0 } l) s.Level = int.Parse(l);
         if (Get("--map-step", "P16_MAP_STEP") is { Length: > 0 } m) s.MapStep = int.Parse(m);
+        if (Get("--produce", "P16_PRODUCE") is { Length: > 0 } d) s.Produce = int.Parse(d);
         return s;
     }
 }
