@@ -93,20 +93,25 @@ public class WorldTests
         }
     }
 
-    // W4: at map step 50 the search opens its resource tab: the free mines nearest first, and Go moves the view to one.
+    // W4: at map step 50 the search opens its resource tab: the account's mine with its mining and recall, the free mines
+    // nearest first with no miner, and Go moves the view to one.
     [Fact]
     public void AtMapStep50TheSearchListsTheFreeMinesAndGoesToOne()
     {
         using (var run = Run.WithServer("--map-step 50"))
         {
-            var all = run.Client(Run.IntoCity("wmines", "click Btn_Next", "click ButtonWorld", "wait 4", "click _btnCollection", "wait 3",
+            var all = run.Client(Run.IntoCity("wmines", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 1.Energy矿", "tap 1.Energy矿", "wait 1",
+                "click _btnHarvest", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 30", "click _btnCollection", "wait 3",
                 "click Btn_Tab2", "wait 3", "click Tab02/ScrollView_02/Item(Clone)/__BtnGoto", "wait 3"));
             var s = Screens(all);
             string list = s[s.Length - 5], went = s[s.Length - 3];
             const string T = "DialogRoot/_D_World_Collection(Clone)/Tab02/ScrollView_02/Item(Clone)/";
             Assert.Contains(T + "__TextName \"Lv.1  Crystal矿\"\n" + T + "__TextPos \"坐标：[101,97]\"", list);
-            Assert.Contains(T + "__TextName \"Lv.1  Metal矿\"\n" + T + "__TextPos \"坐标：[104,99]\"", list);
-            Assert.Contains("DialogRoot/_D_World_Collection(Clone)/Text_ResHarvestState \"您已占领0座资源矿，还可以占领3座\"", list);
+            Assert.Contains(T + "__TextName \"Lv.1  Metal矿\"\n" + T + "__TextPos \"坐标：[104,99]\"\n" + T + "__TextTime \"暂无占领者\"", list);
+            Assert.Contains(T + "__TextName \"Lv.1  Energy矿\"\n" + T + "__TextPos \"已开采：", list);
+            Assert.Contains(T + "__TextTime \"开采中：05:59:", list);
+            Assert.Contains(T + "__BtnCallResBack [button]", list);
+            Assert.Contains("DialogRoot/_D_World_Collection(Clone)/Text_ResHarvestState \"您已占领1座资源矿，还可以占领2座\"", list);
             Assert.DoesNotContain("_D_World_Collection", went);
             Assert.Contains("pfb_WorldMainMenu/_inputX [input: 104]", went);
             Assert.Contains("pfb_WorldMainMenu/_inputY [input: 99]", went);
@@ -244,8 +249,10 @@ public class WorldTests
             Assert.Contains("_PD_me/_txtLastTime \"召唤倒计时 <Color=#00ff33ff>59:", page);
             System.IO.Directory.Delete(run.Data, true); // the member signs in on a device of his own
             var member = run.Client(Run.IntoCity("wally", "click Btn_Next", "click ButtonWorld", "wait 5", "click Button_CallAllies", "wait 1", "click _btnYes",
-                "wait 5", "click _btnGoHome", "wait 4", "tap UserName_Mine", "tap UserName_Mine", "wait 2"));
+                "wait 5", "click _btnGoHome", "wait 4", "tap UserName_Mine", "tap UserName_Mine", "wait 2", "click Button_CallAllies", "wait 1",
+                "click _btnYes", "wait 3"));
             Assert.Contains("AlertYesNo(Clone)/AlertText \"响应召唤将迁移基地至该星域的随机位置,是否确定？\"", member);
+            Assert.Contains("AlertOK(Clone)/AlertText \"您已响应过本次召唤\"", Screens(member)[^3]); // a member answers a call once
             var moved = Screens(member).Last(s => s.Contains("_PD_me/_infoMod/_textPos"));
             Assert.Contains("_PD_me/_infoMod/_textPos \"[101,99]\"", moved);
             Assert.Contains("_PD_me/_txtOfficer \"我的官职：<Color=#ffcc00ff>成员</Color>\"", moved);
@@ -280,6 +287,26 @@ public class WorldTests
             Assert.Contains("pfb_WorldMainMenu/_textGold \"750\"", home);
             Assert.Contains("pfb_WorldMainMenu/_inputY [input: 60]", home);
             Assert.Contains("UserName_Mine \"1.Commander", home);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // W1: the fourth account on a server is due at [104,100], where the first account's world holds its energy mine; its base
+    // starts on a free cell of its own sector, which the map shows as its own.
+    [Fact]
+    public void AFourthAccountsBaseStartsOnAFreeCellOfItsSector()
+    {
+        using (var run = Run.WithServer())
+        {
+            foreach (var a in new[] { "wfirst", "wsecond", "wthird" })
+            {
+                run.Client(Run.IntoCity(a)[..9].Append("wait 5").ToArray());
+                System.IO.Directory.Delete(run.Data, true); // each signs in on a device of his own
+            }
+            var all = run.Client(Run.IntoCity("wfourth", "click Btn_Next", "click ButtonWorld", "wait 5", "tap UserName_Mine", "tap UserName_Mine", "wait 2"));
+            var page = Screens(all)[^3];
+            Assert.Contains("pfb_WorldMainMenu/_txtArea \"Orion\"", page);
+            Assert.Contains("_PD_me/_infoMod/_textPos \"[103,99]\"", page);
             Assert.DoesNotContain("[Exception]", all);
         }
     }
@@ -406,6 +433,7 @@ public class WorldMarchTests
 
     // W14 at level 45: a harvest is refused while Vega produces (the server's --produce 20), then without honour it jumps
     // to the nation build; with its 10 honour the lord takes the production (5000 metal and crystal) and the next begins.
+    // The faction's chief (the first account at level 40) became lord free, as the dialog shows: a new sign-in finds the same metal.
     [Fact]
     public void TheLordHarvestsTheFinishedProductionForHonour()
     {
@@ -425,7 +453,10 @@ public class WorldMarchTests
             Assert.Contains("MessageRoot/HintReward(Clone)/01/Text_Count \"x5000\"", taken);
             Assert.Contains("pfb_WorldMainMenu/_textMetal \"54K\"", taken);
             Assert.Contains("_PD_npc_friend/_text_PrdcReadyTs \"天体生产中 00:00:1", next);
+            Assert.Contains("DialogRoot/_D_Top_BeNpcPlanetLord(Clone)/BePlanetLord_Enable/_resCost0 \"0\"", all);
             Assert.DoesNotContain("[Exception]", all);
+            System.IO.Directory.Delete(run.Data, true);
+            Assert.Contains("Top/Nub/01/TextMetal \"54K\"", run.Client(Run.IntoCity("wharvest")));
         }
     }
 

@@ -55,7 +55,7 @@ public static partial class Handlers
         ["switchToCityOrWorld"] = (p, a) => null,
 
         // player, resources, buildings (Uinfo.InitInfo steps)
-        ["getPlayerInfo"] = (p, a) => PlayerNow(p),
+        ["getPlayerInfo"] = (p, a) => { World.Ensure(p); return PlayerNow(p); },
         ["getUserResource"] = (p, a) => p.Res,
         ["getGovTaxInfo"] = (p, a) => new JsonObject { ["free_count"] = 0, ["left_time"] = 0, ["last_ts"] = Json.Now },
         ["getBuildingTeamInfo"] = (p, a) => p.BuildingTeams,

@@ -33,6 +33,7 @@ public static partial class Handlers
             var o = Zeros("share_battle_log_count", "share_spy_count", "share_ship_count", "day_book",
                 "state_build", "tili_buy", "mission_reset", "day_rebulid_castle_free");
             o["share_ship_count"] = p.ShareShipCount;
+            o["day_rebulid_castle_free"] = World.FreeLords(p);
             return o;
         };
     }

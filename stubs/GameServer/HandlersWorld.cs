@@ -125,9 +125,10 @@ public sealed class Cell
     /// <summary>Neutral planets: production start, lord's defence value.</summary>
     public long PrdcStart;
     public int Def = 100;
-    /// <summary>Bases: the summons (places left to answer it, start, end).</summary>
+    /// <summary>Bases: the summons (places left to answer it, start, end, the accounts that answered it).</summary>
     public int SmsCount;
     public long SmsStart, SmsEnd;
+    public readonly HashSet<int> SmsUids = new();
     /// <summary>Kept commanders' bases: resources (P_ResInfo), soldiers in store, the fleet (P_CopyShip; its yard copy alike).</summary>
     public JsonObject Stock;
     public int Soldiers;
@@ -207,14 +208,14 @@ public static class World
         return 0;
     }
 
-    /// <summary>The account's base on the map, and the first time the cells around it.</summary>
+    /// <summary>The account's base on the map (on a free cell of its sector, from sign-in), and the first time the cells around it.</summary>
     public static void Ensure(Profile p)
     {
         lock (Cells)
         {
             int home = BaseId(p);
             if (Cells.Values.Any(c => c.Owner == p && c.Type == 10001)) return;
-            if (!Free(home)) p.Player["castle_id"] = home = FreeNear(home, 1);
+            if (!Free(home)) p.Player["castle_id"] = home = FreeNear(home, 1, Area(home));
             Cells[home] = new Cell { Id = home, Type = 10001, Owner = p };
             int ustate = (int)World.N(p.Player["ustate"]);
             // the state holds the nearest unowned neutral planet within ten cells of a new base
@@ -295,7 +296,7 @@ public static class World
         return new JsonArray(Ids(list).Select(Find).Where(c => c is { Type: not -1 }).Select(c => (JsonNode)Unit(c)).ToArray());
     }
 
-    /// <summary>P_WorldUnitInfo_sim of a cell (or of an empty cell), for search lists and bookmarks.</summary>
+    /// <summary>P_WorldUnitInfo_sim of a cell (or of an empty cell), for search lists and bookmarks; col_name a mine's miner.</summary>
     private static JsonObject Sim(int id, Cell c)
     {
         var (x, y) = WorldArea.XY(id);
@@ -304,7 +305,7 @@ public static class World
         {
             ["ustate"] = u?["state"]?.DeepClone() ?? 0, ["planet_id"] = id, ["planet_name"] = u?["planet_name"]?.DeepClone() ?? "",
             ["planet_name2"] = u?["planet_name2"]?.DeepClone() ?? "", ["land_lv"] = u?["land_lv"]?.DeepClone() ?? 0, ["land_type"] = c?.Type ?? 0,
-            ["left_ts"] = 0, ["pos_x"] = x, ["pos_y"] = y, ["rebel_mid"] = 0, ["col_name"] = u?["planet_name2"]?.DeepClone() ?? $"[{x},{y}]",
+            ["left_ts"] = 0, ["pos_x"] = x, ["pos_y"] = y, ["rebel_mid"] = 0, ["col_name"] = u?["in_res_uname"]?.DeepClone() ?? "",
         };
     }
 
@@ -500,9 +501,7 @@ public static class World
     /// </summary>
     public static Reply War(Profile p, JsonArray a)
     {
-        int chief = (int)N(p.Player["uchief"]);
-        var buf = Config.Db.Query<ChiefRow>("select * from cfg_chief_rights where id = 4").FirstOrDefault();
-        int af = Math.Max(0, new[] { 5, 10, 20 }[Math.Clamp(I(a, 2), 1, 3) - 1] - (buf == null ? 0 : new[] { buf.job0, buf.job1, buf.job2, buf.job3, buf.job4 }[chief]));
+        int af = Math.Max(0, new[] { 5, 10, 20 }[Math.Clamp(I(a, 2), 1, 3) - 1] - ChiefRight(p, 4));
         bool supply = af > 0 && FleetRules.ItemCount(p, 10034) * 5 >= af;
         if (!supply && N(p.Player["u_tili"]) < af) return Reply.Fail("行动力不足");
         if (Find(I(a, 0)) is not { Type: 10001 } c || c.Owner == p) return Reply.Fail("无法攻击该目标");
@@ -737,13 +736,27 @@ public static class World
         return true;
     }
 
-    /// <summary>applyCityCastlelan [planet_id]: a commander of the holding state becomes lord for the planet's rebuild cost.</summary>
+    /// <summary>What a chief's rank gives in a row of cfg_chief_rights (3 free lordships a day, 4 the base-war buff); 0 for none.</summary>
+    private static int ChiefRight(Profile p, int id) => Config.Db.Query<ChiefRow>("select * from cfg_chief_rights where id = ?", id).FirstOrDefault() is { } r
+        ? new[] { r.job0, r.job1, r.job2, r.job3, r.job4 }[(int)N(p.Player["uchief"])] : 0;
+
+    /// <summary>The free lordships taken today (getDayCount.day_rebulid_castle_free).</summary>
+    public static int FreeLords(Profile p)
+    {
+        long day = (Json.Now + 8 * 3600) / 86400;
+        if (p.FreeLordDay != day) { p.FreeLordDay = day; p.FreeLordCount = 0; }
+        return p.FreeLordCount;
+    }
+
+    /// <summary>applyCityCastlelan [planet_id]: a commander of the holding state becomes lord for the planet's rebuild cost,
+    /// a chief free while his rank's free lordships of the day last (as _D_Top_BeNpcPlanetLord shows it).</summary>
     public static Reply BeLord(Profile p, JsonArray a)
     {
         if (Find(I(a, 0)) is not { Type: > 1000 and < 2000 } c) return Reply.Fail("no such planet");
         if (c.State != (int)World.N(p.Player["ustate"])) return Reply.Fail("该天体不属于您的势力");
         if (c.Owner != null) return Reply.Fail("该天体已有领主");
-        if (!Take(p, $"1|{10000 * c.Lv}")) return Reply.Fail("资源不足");
+        if (ChiefRight(p, 3) > FreeLords(p)) p.FreeLordCount++;
+        else if (!Take(p, $"1|{10000 * c.Lv}")) return Reply.Fail("资源不足");
         c.Owner = p;
         c.PrdcStart = Json.Now;
         Changed(p, c.Id);
@@ -866,13 +879,15 @@ public static class World
         return new JsonObject { ["max_players"] = 5, ["do_count"] = p.SummonCount, ["max_times"] = 3, ["cost_items"] = "11000|1" };
     }
 
-    /// <summary>acceptSummons [planet_id] -> the new base id: a free cell next to the calling base, in its area.</summary>
+    /// <summary>acceptSummons [planet_id] -> the new base id: a free cell next to the calling base, in its area; once an account.</summary>
     public static Reply AcceptSummons(Profile p, JsonArray a)
     {
         if (Find(I(a, 0)) is not { Type: 10001 } c || c.SmsEnd < Json.Now || c.SmsCount <= 0) return Reply.Fail("召唤已结束");
+        if (c.SmsUids.Contains(p.Uid)) return Reply.Fail("您已响应过本次召唤");
         var r = MoveBase(p, FreeNear(c.Id, 1, Area(c.Id)));
         if (r.Array[0]!.GetValue<int>() != 1) return r;
         c.SmsCount--;
+        c.SmsUids.Add(p.Uid);
         return BaseId(p);
     }
 
@@ -991,7 +1006,7 @@ public static class World
         if (p.SummonCount >= 3) return Reply.Fail("今日召唤次数已用完");
         if (Pay(p, 11000, a.Count > 0) is { } no) return Reply.Fail(no);
         Ensure(p);
-        if (Find(BaseId(p)) is { } c) { c.SmsCount = 5; c.SmsStart = Json.Now; c.SmsEnd = Json.Now + 3600; }
+        if (Find(BaseId(p)) is { } c) { c.SmsCount = 5; c.SmsStart = Json.Now; c.SmsEnd = Json.Now + 3600; c.SmsUids.Clear(); }
         p.SummonCount++;
         return new JsonObject { ["desc"] = "召唤已发出", ["cost"] = a.Count > 0 ? Price(11000) : 0 };
     }

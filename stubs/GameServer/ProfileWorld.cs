@@ -15,4 +15,7 @@ public sealed partial class Profile
     /// <summary>Summons made today and the day they were counted on (getSummonsInfo.do_count).</summary>
     public int SummonCount;
     public long SummonDay;
+    /// <summary>Free lordships a chief took today and the day they were counted on (getDayCount.day_rebulid_castle_free).</summary>
+    public int FreeLordCount;
+    public long FreeLordDay;
 }
