@@ -92,7 +92,8 @@ public class BattleTests
     }
 
     // At level 30 the attack's first mode (the nearest reach, 5 stamina) sends the first fleet to Rigel's base; arrived, it
-    // beats the base's defence, its report comes (push 2013) and the loot is what the base's scout report (the mail box's) shows.
+    // meets the fleet the base's scout report shows (three Lv.3 ships, 1122 soldiers), too strong for it: its report comes
+    // (push 2013) and nothing is looted.
     [Fact]
     public void AtLevel30AnAttackOnAnEnemyBaseMarchesThereAndItsReportArrivesWithTheLoot()
     {
@@ -100,20 +101,23 @@ public class BattleTests
         {
             var all = run.Client(Run.IntoCity("enemywar", "click Btn_Next", "click ButtonWorld", "wait 5", "tap 3.Rigel", "tap 3.Rigel", "wait 1",
                 "click _btnAtk", "wait 1", "click _btnConfirm", "wait 2", "click _typeItem0/_button", "wait 1", "click _btnAction", "wait 1",
-                "wait 2", "wait 50", "click Button_Mail", "wait 2", "click Btn_Tap/Btn_02", "wait 1"));
+                "wait 2", "wait 50", "click Button_Mail", "wait 2", "click Btn_Tap/Btn_02", "wait 1",
+                "click DialogRoot/_D_Email(Clone)/Tab_02/Viewport/Content/Mail_01(Clone)/Btn_open", "wait 3"));
             var s = WorldTests.Screens(all);
             const string W = "DialogRoot/_D_FleetAction_war(Clone)/";
-            string modes = s.First(x => x.Contains(W + "_battleTypeMod/_txtTarget")), sent = s[s.Length - 8], home = s[s.Length - 7], mails = s[s.Length - 3];
+            string modes = s.First(x => x.Contains(W + "_battleTypeMod/_txtTarget")), sent = s[s.Length - 10], home = s[s.Length - 9], mails = s[s.Length - 5];
             Assert.Contains(W + "_battleTypeMod/_txtTarget \"Lv.3 Rigel\"", modes);
             Assert.Contains(W + "_battleTypeMod/_typeItem0/_txtCost \"消耗行动力 x5\"", modes);
             Assert.Contains(W + "_battleTypeMod/_typeItem2/_txtCost \"消耗行动力 x20\"", modes);
-            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已出击\"", s[s.Length - 9] + sent);
+            Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已出击\"", s[s.Length - 11] + sent);
             Assert.Contains("FleetMods/Fleet0(Clone)/_txtName \"第一舰队 出征\"", sent);
-            Assert.Contains("Mail_01(Clone)/Text_title \"Attack won\"", mails);
+            Assert.Contains("Mail_01(Clone)/Text_title \"Attack failed\"", mails);
             Assert.Contains("Mail_01(Clone)/Text_desc \"Against Rigel\"", mails);
-            Assert.Contains("pfb_WorldMainMenu/_textMetal \"77K\"", home); // 50000 + 27000 (Rigel Lv.3's store)
-            Assert.Contains("pfb_WorldMainMenu/_textCrystal \"68K\"", home);
-            Assert.Contains("pfb_WorldMainMenu/_textEnergy \"59K\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_textMetal \"50K\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_textCrystal \"50K\"", home);
+            Assert.Contains("pfb_WorldMainMenu/_textEnergy \"50K\"", home);
+            Assert.Contains("MailTab3/FightInf/Soldier/User_02/Text_soldier \"总兵力：1122\"", s[s.Length - 3]);
+            Assert.Contains("FightInf/ScrollView/Viewport/Content/0(Clone)/Def/Text_name \"<Color=#00FF33FF>Lv.3 Carrier +1</Color>\"", s[s.Length - 3]);
             Assert.DoesNotContain("[Exception]", all);
         }
     }
@@ -194,8 +198,8 @@ public class BattleTests
         }
     }
 
-    // B5: the attack on Rigel's base opens its battle; the map label's war row (its garrison the base's 1200 soldiers) carries
-    // the backup call, which posts the help request with the note to the faction chat.
+    // B5: the attack on Rigel's base opens its battle; the map label's war row (its attackers the marching fleet's 100 soldiers,
+    // its garrison the base's 1200) carries the backup call, which posts the help request with the note to the faction chat.
     [Fact]
     public void AtLevel30TheAttackedBasesWarRowCallsForBackupAndTheRequestShowsInTheFactionChat()
     {
@@ -208,6 +212,7 @@ public class BattleTests
             const string R = "DialogRoot/_D_JoinBattle(Clone)/Main/warItem/", D = "DialogRoot/_D_Tips_CallBackup(Clone)/";
             Assert.Contains(R + "_btnCallBackup [button]", all);
             Assert.Contains(R + "_playerBtn2 \"[联盟]Rigel\" [button]", all);
+            Assert.Contains(R + "_SoldierNum1 \"100\"", all);
             Assert.Contains(R + "_SoldierNum2 \"1200\"", all);
             Assert.Contains(D + "_txt_Front \"我对Rigel<color=#ffdd20ff>[", all);
             Assert.Contains(D + "_txt_Count \"发送一条求援信息到聊天频道，本次战斗还可发送3次\"", all);

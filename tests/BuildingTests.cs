@@ -144,13 +144,17 @@ public class BuildingTests
         using (var run = Run.WithServer())
         {
             var s = WorldTests.Screens(run.Client(Run.IntoCity("bld-raid", "click Btn_Next", "server raid bld-raid", "wait 5",
-                "click _D_BaseRebuild(Clone)/content/Button", "wait 3")));
-            string raided = s[s.Length - 5], claimed = s[s.Length - 3];
+                "click _D_BaseRebuild(Clone)/content/Button", "wait 3", "server raid bld-raid", "wait 5", "click _D_BaseRebuild(Clone)/content/Button",
+                "wait 3", "click Button_Mail", "wait 2", "click Btn_Tap/Btn_02", "wait 1",
+                "click DialogRoot/_D_Email(Clone)/Tab_02/Viewport/Content/Mail_01(Clone)/Btn_open", "wait 3")));
+            string raided = s[s.Length - 14], claimed = s[s.Length - 12];
             Assert.Contains("City/UI/pfb_CityMainMenu(Clone)/Top/Nub/01/TextMetal \"20K\"", raided);
             Assert.Contains("DialogRoot/_D_BaseRebuild(Clone)/content/TittleText \"基地重建\"", raided);
             Assert.Equal(3, raided.Split("_D_BaseRebuild(Clone)/content/ScrollView/Viewport/Content/0(Clone)/Text \"30K\"").Length - 1);
             Assert.Contains("City/UI/pfb_CityMainMenu(Clone)/Top/Nub/03/TextEnergy \"50K\"", claimed);
             Assert.DoesNotContain("_D_BaseRebuild", claimed);
+            // a second raid finds the fleet fallen in the first: its report still counts Rigel's soldiers (three Lv.1 warships)
+            Assert.Contains("MailTab3/FightInf/Soldier/User_01/Text_soldier \"总兵力：900\"", s[s.Length - 3]);
             Assert.DoesNotContain("[Exception]", string.Concat(s));
         }
     }

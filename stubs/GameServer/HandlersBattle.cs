@@ -30,6 +30,7 @@ public static partial class Handlers
         public int anti_aircraft { get; set; }
         public int hp_max { get; set; }
         public int atk_interval { get; set; }
+        public int ship_lv { get; set; }
     }
     private sealed class BattleShipCfg { public string display { get; set; } public int itemid { get; set; } public int turn_to_item_num { get; set; } }
     private sealed class BattleLv { public int lv { get; set; } }
@@ -159,11 +160,29 @@ public static partial class Handlers
     /// <summary>
     /// For a fight on the world map (a pirate of cfg_monst "ship_id|count,..."): the attack fleets fight
     /// it and earn prize on a win; answers the P_Battle, kept for getBattleLog under the id answered
-    /// (a report mail's report_id). Null without ships to fight.
+    /// (a report mail's report_id). Null without ships to fight, unless bare (the pirate's ships alone, lost).
     /// </summary>
-    public static (JsonObject battle, int reportId) FightPirate(Profile p, string monst, string prize)
+    public static (JsonObject battle, int reportId) FightPirate(Profile p, string monst, string prize, bool bare = false)
     {
-        var battle = Fight(p, Monsters("cfg_monst", monst), 0, b => (int)b["win"] == 1 ? prize : "");
+        var battle = Fight(p, Monsters("cfg_monst", monst), 0, b => (int)b["win"] == 1 ? prize : "", bare);
+        return battle == null ? (null, 0) : (battle, Profile.KeepReport(battle));
+    }
+
+    /// <summary>
+    /// For an attack on a commander's base: the attack fleets fight the fleet its scout report shows (P_CopyShip lines, each
+    /// with the soldiers it counts, its stats as the yard reckons them) and earn prize on a win, as FightPirate.
+    /// </summary>
+    public static (JsonObject battle, int reportId) FightBase(Profile p, JsonArray fleet, string prize)
+    {
+        var def = fleet.Where(l => (int)l["count"] > 0).Select(l =>
+        {
+            var m = Config.Db.Query<BattleMonst>("select * from cfg_battle_ship where ship_id = ?", (int)l["ship_id"]).First();
+            var s = new JsonObject { ["ship_id"] = m.ship_id, ["type"] = m.type, ["display"] = m.display, ["atk_interval"] = m.atk_interval,
+                ["ship_lv"] = C(l["ship_lv"]), ["star_lv"] = C(l["star_lv"]), ["qua"] = C(l["qua"]), ["hp"] = 0 };
+            FleetRules.Recalc(null, s);
+            return (System.Text.Json.JsonSerializer.Deserialize<BattleMonst>(s), (int)l["count"]);
+        }).ToList();
+        var battle = Fight(p, def, 0, b => (int)b["win"] == 1 ? prize : "");
         return battle == null ? (null, 0) : (battle, Profile.KeepReport(battle));
     }
 
@@ -219,18 +238,18 @@ public static partial class Handlers
     /// group round of volleys a second apart in which every ship alive fires at a random enemy for
     /// atk_power − armor − shield (at least 1), until a side is gone or 30 volleys. Stars: a win, losses
     /// at most 5/6, at most 2/3 of the ships. The profile's ships keep the troops left and earn the
-    /// damage they dealt as exp while below the commander's level. Null without ships to fight.
+    /// damage they dealt as exp while below the commander's level. Null without ships to fight, unless bare (no volleys, lost).
     /// </summary>
-    private static JsonObject Fight(Profile p, List<(BattleMonst m, int hp)> def, int btype, Func<JsonObject, string> prize)
+    private static JsonObject Fight(Profile p, List<(BattleMonst m, int hp)> def, int btype, Func<JsonObject, string> prize, bool bare = false)
     {
         var own = AtkShips(p);
-        if (own.Count == 0) return null;
+        if (own.Count == 0 && !bare) return null;
         var all = own.Select((s, i) => Fighter(p, s, i)).ToList();
         foreach (var ((m, hp), i) in def.Take(6).Select((x, i) => (x, i)))
             all.Add(new JsonObject
             {
                 ["uid"] = 0, ["ship_id"] = m.ship_id, ["ship_uuid"] = 20001 + i, ["team_id"] = 0, ["ship_battle_type"] = 0, ["kill_hp"] = 0,
-                ["hp"] = hp > 0 ? hp : m.hp_max, ["hp_before"] = hp > 0 ? hp : m.hp_max, ["hp_max"] = m.hp_max, ["ship_lv"] = 1,
+                ["hp"] = hp > 0 ? hp : m.hp_max, ["hp_before"] = hp > 0 ? hp : m.hp_max, ["hp_max"] = m.hp_max, ["ship_lv"] = Math.Max(1, m.ship_lv),
                 ["ship_exp"] = 0, ["battle_add_exp"] = 0, ["battle_add_face"] = 0, ["qua"] = m.qua, ["star_lv"] = m.star_lv,
                 ["row"] = i / 3 + 1, ["col"] = i % 3 + 1, ["type"] = m.type, ["display"] = m.display,
                 ["atk_power"] = m.cannon + m.laser + m.missile + m.plane, ["armor"] = m.armor, ["shield"] = m.shield,

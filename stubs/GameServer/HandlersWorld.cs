@@ -495,8 +495,9 @@ public static class World
     /// <summary>
     /// createAtkUserGroup [planet_id, teams, attack type 1-3]: an attack on another commander's base, paid with the type's
     /// stamina (5, 10, 20, less the chief's base-war buff of cfg_chief_rights 4) or, when the bag holds enough, one War
-    /// supply (10034) for each 5 of it. It opens the base's battle too (its start the fleet's arrival, its garrison the base's
-    /// soldiers), whose war row carries the backup call; the fleet fights at arrival, the battle's start takes no base.
+    /// supply (10034) for each 5 of it. It opens the base's battle too (its start the fleet's arrival, its attackers the fleet,
+    /// its garrison the base's soldiers), whose war row carries the backup call; the fleet fights at arrival, the battle's start
+    /// takes no base.
     /// </summary>
     public static Reply War(Profile p, JsonArray a)
     {
@@ -506,11 +507,12 @@ public static class World
         bool supply = af > 0 && FleetRules.ItemCount(p, 10034) * 5 >= af;
         if (!supply && N(p.Player["u_tili"]) < af) return Reply.Fail("行动力不足");
         if (Find(I(a, 0)) is not { Type: 10001 } c || c.Owner == p) return Reply.Fail("无法攻击该目标");
+        var fleet = TeamShips(p, S(a, 1));
         var r = Send(p, c.Id, S(a, 1), true);
         if (r.Array[0].ToString() != "1") return r;
         if (supply) FleetRules.AddItem(p, 10034, -(af + 4) / 5);
         else p.Player["u_tili"] = N(p.Player["u_tili"]) - af;
-        OpenGroup(p, c, Travel(BaseId(p), c.Id), (int)N(Profile.SpyReport(c, 1)["soldier"]));
+        OpenGroup(p, c, Travel(BaseId(p), c.Id), (int)N(Profile.SpyReport(c, 1)["soldier"]), fleet);
         return r;
     }
 
@@ -668,11 +670,12 @@ public static class World
                     p.Push(2018, target.ToString());
                 }
             }
-            else if (cell is { Type: 10001 } && Profile.SpyReport(cell, 0)["res"] is var res
-                && Handlers.FightPirate(p, $"3001|{Math.Max(1, cell.Lv)}", $"1|{res["num_metal"]},2|{res["num_crystal"]},3|{res["num_energy"]}") is { battle: { } w } g)
+            else if (cell is { Type: 10001 } && Profile.SpyReport(cell, 3) is var spy && spy["res"] is var res
+                && Handlers.FightBase(p, spy["ship"].AsArray(), $"1|{res["num_metal"]},2|{res["num_crystal"]},3|{res["num_energy"]}") is { battle: { } w } g)
             {
-                // a base's defence (cfg_monst 3001, one ship a level) fights them; a win takes what its scout report shows
+                // the base's fleet as its scout report shows it fights them; a win takes what the report shows out of its store
                 p.Push(2013, p.AddBattleMail((int)w["win"] == 1 ? 200 : 360, cell, true, w, g.reportId, (string)w["rob_info"][0]["item"], "", now).ToJsonString(Json.Options));
+                if ((int)w["win"] == 1 && cell.Stock != null) cell.Stock = new JsonObject { ["num_metal"] = 0, ["num_crystal"] = 0, ["num_energy"] = 0 };
                 Give(p, "");
             }
             TurnBack(p, m, now);
@@ -828,14 +831,14 @@ public static class World
         }).ToArray());
 
     /// <summary>
-    /// A kept commander's fleet fights the base's fleets as a pirate does. When they fall he robs what the
-    /// warehouses do not keep (cfg_lv_store.store_max at their level), the base is blown to a free cell
+    /// A kept commander's fleet fights the base's fleets as a pirate does (alone when none has soldiers). When they fall he
+    /// robs what the warehouses do not keep (cfg_lv_store.store_max at their level), the base is blown to a free cell
     /// nearby (2034) and the robbed resources wait to be won back (2045). The report mail follows either way.
     /// </summary>
     private static string Raid(Profile p, Cell c)
     {
-        var (fight, reportId) = Handlers.FightPirate(p, $"{RaiderShip}|{c.Lv}", "");
-        bool held = fight != null && (int)fight["win"] == 1;
+        var (fight, reportId) = Handlers.FightPirate(p, $"{RaiderShip}|{c.Lv}", "", true);
+        bool held = (int)fight["win"] == 1;
         int at = BaseId(p);
         var lost = new List<string>();
         if (!held)
@@ -900,8 +903,9 @@ public static class World
     }
 
     /// <summary>A battle of the account's state on a planet (a neutral planet, or a base: its land type decides the war row's
-    /// backup button), starting in the given seconds against a garrison of the given soldiers.</summary>
-    public static void OpenGroup(Profile p, Cell c, int seconds, int garrison)
+    /// backup button), starting in the given seconds against a garrison of the given soldiers, the ships of a fleet already
+    /// marching on it among the attackers.</summary>
+    public static void OpenGroup(Profile p, Cell c, int seconds, int garrison, List<JsonObject> fleet = null)
     {
         long now = Json.Now;
         lock (Groups)
@@ -910,8 +914,8 @@ public static class World
                 ["gtid"] = NextGtid++, ["tname"] = p.Player["uname"]?.DeepClone(), ["uid"] = p.Uid, ["ori_pos"] = BaseId(p), ["aim_pos"] = c.Id,
                 ["state"] = p.Player["ustate"]?.DeepClone(), ["create_ts"] = now, ["end_ts"] = now + seconds, ["stat"] = 0, ["g_type"] = 0,
                 ["def_state"] = c.State, ["add_type"] = 0, ["planet_id"] = c.Id, ["land_lv"] = c.Lv, ["land_type"] = c.Type, ["planet_name"] = c.Name,
-                ["planet_name2"] = c.Name, ["atk_ship_num"] = 0, ["def_ship_num"] = c.Lv, ["atk_soldier"] = 0, ["def_soldier"] = garrison,
-                ["atk_send_help"] = 3, ["def_send_help"] = 3,
+                ["planet_name2"] = c.Name, ["atk_ship_num"] = fleet?.Count ?? 0, ["def_ship_num"] = c.Lv, ["atk_soldier"] = fleet?.Sum(s => T(s, "hp")) ?? 0,
+                ["def_soldier"] = garrison, ["atk_send_help"] = 3, ["def_send_help"] = 3,
             });
         Changed(p, c.Id);
     }

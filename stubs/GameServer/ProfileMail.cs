@@ -52,10 +52,10 @@ public sealed partial class Profile
     }
 
     /// <summary>The report of a kept commander's raid on this base at its place then (230 it fell, 220 it held), pushed
-    /// as 2013: the fight's ships on their sides (the raider's first), what was lost.</summary>
+    /// as 2013: the fight's ships on their sides (the raider's first, alone when the base had none to fight), what was lost.</summary>
     public void RaidMail(Cell c, int at, JsonObject fight, int reportId, bool held, string lost)
     {
-        var b = fight?.DeepClone().AsObject() ?? new JsonObject { ["ship_info"] = new JsonArray(), ["relate_uinfo"] = new JsonObject() };
+        var b = fight.DeepClone().AsObject();
         b["win"] = held ? 0 : 1;
         b["btype"] = 0;
         foreach (var s in b["ship_info"].AsArray()) s["ship_uuid"] = (int)s["ship_uuid"] % 10000 + ((int)s["uid"] == 0 ? 10000 : 20000);
