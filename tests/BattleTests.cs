@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -190,6 +191,56 @@ public class BattleTests
             Assert.Contains("MessageRoot/HintWithBg(Clone)/Text \"舰队已向目标进发\"", Back(3) + Back(2));
             Assert.Contains(R + "_SoldierNum1 \"200\"", Back(0));
             Assert.Contains(R + "_SoldierNum2 \"1000\"", Back(0));
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // B4 at its start (--prepare 70; Altair, Lv.2, 48 s away in the next area, which map step 50 lets the map show): the first
+    // fleet's 200 soldiers lose to the garrison's 2000, the report comes by mail and the battle's label leaves the map; in a
+    // second battle a fleet that would arrive after the start is refused, as its dialog warns.
+    [Fact]
+    public void AtLevel30AGroupBattlesStartMailsItsReportAndLeavesTheMapAndALateFleetIsRefused()
+    {
+        using (var run = Run.WithServer("--level 30", "--map-step 50", "--prepare 70"))
+        {
+            string[] open = { "tap 2.Altair", "tap 2.Altair", "wait 2", "click _btnAttack", "wait 1", "click _btnYes", "wait 2", "click _btnYes" };
+            string[] join = { "click _btnEngage", "wait 1", "click _btnConfirm", "wait 2", "click _btnAction", "wait 1" };
+            var all = run.Client(Run.IntoCity("groupend", new[] { "click Btn_Next", "click ButtonWorld", "wait 5", "type _inputX 150", "type _inputY 150",
+                "click _btnJump", "wait 2", "type _inputX 104", "type _inputY 103", "click _btnJump", "wait 3" }.Concat(open).Append("wait 3").Concat(join)
+                .Concat(new[] { "wait 60", "click Button_Mail", "wait 2", "click Btn_Tap/Btn_02", "wait 1",
+                "click DialogRoot/_D_Email(Clone)/Tab_02/Viewport/Content/Mail_01(Clone)/Btn_open", "wait 3", "click _D_Top_Email(Clone)/__BtnClose",
+                "click _D_Email(Clone)/__BtnClose", "wait 20" }).Concat(open).Append("wait 25").Concat(join).ToArray()));
+            var s = WorldTests.Screens(all);
+            string started = s[Array.FindIndex(s, x => x.Contains("_D_Email(Clone)")) - 1];
+            const string M = "DialogRoot/_D_Top_Email(Clone)/MailTab3/";
+            Assert.Contains("PFB_world_npc_YING01/Canvas/UIroot/Button_UnderAttack [button]", all);
+            Assert.Contains("PFB_world_npc_YING01/Canvas/UIroot/MyName/UserName_NPC \"2.Altair\"", started);
+            Assert.DoesNotContain("Button_UnderAttack", started);
+            Assert.Contains("Tab_02/Viewport/Content/Mail_01(Clone)/Text_title \"Group attack failed\"", all);
+            Assert.Contains("Tab_02/Viewport/Content/Mail_01(Clone)/Text_desc \"Against Altair\"", all);
+            Assert.Contains(M + "FightInf/Soldier/User_01/Text_soldier \"总兵力：200\"", all);
+            Assert.Contains(M + "FightInf/Soldier/User_02/Text_soldier \"总兵力：2000\"", all);
+            Assert.Contains(M + "Defeat/Text_title \"Defeat at Altair\"", all);
+            Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_textAdvise \"舰队航行时间超出，无法加入战斗\"", all);
+            Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"舰队航行时间超出，无法加入战斗\"", all);
+            Assert.DoesNotContain("[Exception]", all);
+        }
+    }
+
+    // B5 on defence (B12): the war row of a kept commander's fleet marching on the base calls for backup to defend it, three
+    // sends a march, the help request in the faction chat.
+    [Fact]
+    public void TheWarRowOfAKeptCommandersMarchOnTheBaseCallsForDefenceAndTheRequestShowsInTheFactionChat()
+    {
+        using (var run = Run.WithServer())
+        {
+            var all = run.Client(Run.IntoCity("defhelp", "click Btn_Next", "server march defhelp", "wait 3", "click Btn_Main", "wait 3",
+                "click _btnCallBackup", "wait 1", "type _inputField Hurry", "click _btnSendMail", "wait 2", "click Bars/Chat/Image", "wait 2",
+                "click _D_Talk(Clone)/__BtnClose", "click Btn_Main", "wait 3", "click _btnCallBackup", "wait 1"));
+            const string D = "DialogRoot/_D_Tips_CallBackup(Clone)/_txt_Count \"发送一条求援信息到聊天频道，本次战斗还可发送";
+            Assert.Contains(D + "3次\"", all);
+            Assert.Matches("_D_Talk\\(Clone\\)/Main/Viewport/Content/ListItemModelMe\\(Clone\\)/Chat/State/Text_msg \"Defend Commander\\d+ \\[\\d+,\\d+\\]! Hurry\"", all);
+            Assert.Contains(D + "2次\"", all);
             Assert.DoesNotContain("[Exception]", all);
         }
     }

@@ -227,7 +227,11 @@ INSERT INTO cfg_mail VALUES(1,1,'Welcome','Welcome, commander','Welcome','Your b
  (350,2,'Pirates beaten','Against {0}','Victory over {0}','Your fleet beat {0}. The loot is on its way home.'),
  (360,2,'Attack failed','Against {0}','Defeat by {0}','Your fleet was beaten by {0} and turns home.');
 INSERT INTO cfg_mail VALUES(220,2,'Raid beaten off','By {0}','Base defended','Our fleets drove off {0}.'),
- (230,2,'Base raided','By {0}','Our base fell','{0} beat our fleets, robbed the stores and blew the base away.');
+ (230,2,'Base raided','By {0}','Our base fell','{0} beat our fleets, robbed the stores and blew the base away.'),
+ (240,2,'Group attack won','Against {0}','Victory at {0}','The group battle took {0} for our faction.'),
+ (250,2,'Group attack failed','Against {0}','Defeat at {0}','{0} held against the group battle; the fleets turn home.'),
+ (260,2,'Group defence won','Against {0}','Defence held','Our side held against the battle of {0}.'),
+ (270,2,'Group defence failed','Against {0}','Defence lost','The battle of {0} took the planet.');
 
 -- missions (main, state, daily); the guide's missions 11-13 come first (show_seq below 1, not 0: icons with
 -- mission_id 0 unlock when a mission of show_seq 0 is claimed). mission_finish names what advances one (the

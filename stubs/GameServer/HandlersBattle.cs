@@ -167,6 +167,46 @@ public static partial class Handlers
         return battle == null ? (null, 0) : (battle, Profile.KeepReport(battle));
     }
 
+    /// <summary>
+    /// The report of a group battle at its start (P_Battle, kept for getBattleLog under the id answered): the ships that
+    /// joined on each side (the attackers' ship_uuid from 10001, the defenders' from 20001) and the garrison's soldiers
+    /// shared over its ships (cfg_monst 3001), as they stood, in one round without volleys: the outcome given, no troops lost.
+    /// </summary>
+    public static (JsonObject battle, int reportId) GroupReport(List<(Profile p, JsonObject ship, bool atk)> ships, int garrison, int garrisonShips, int win)
+    {
+        var all = new List<JsonObject>();
+        int na = 0, nd = 0;
+        foreach (var (p, s, atk) in ships)
+        {
+            var f = Fighter(p, s, atk ? na++ : nd++);
+            if (!atk) f["ship_uuid"] = (int)f["ship_uuid"] + 10000;
+            all.Add(f);
+        }
+        foreach (var (m, _) in Monsters("cfg_monst", $"3001|{garrisonShips}"))
+            all.Add(new JsonObject
+            {
+                ["uid"] = 0, ["ship_id"] = m.ship_id, ["ship_uuid"] = 20001 + nd, ["hp"] = garrison / garrisonShips, ["hp_before"] = garrison / garrisonShips,
+                ["hp_max"] = garrison / garrisonShips, ["ship_lv"] = 1, ["qua"] = m.qua, ["star_lv"] = m.star_lv, ["row"] = nd / 3 + 1, ["col"] = nd++ % 3 + 1,
+                ["type"] = m.type, ["display"] = m.display, ["atk_power"] = m.cannon + m.laser + m.missile + m.plane, ["armor"] = m.armor,
+                ["shield"] = m.shield, ["atk_interval"] = m.atk_interval,
+            });
+        var battle = new JsonObject
+        {
+            ["fight_type"] = "", ["battle_type"] = "", ["btype"] = 0, ["mid"] = 0, ["star"] = 0, ["night"] = 0, ["is_drop_acc_free"] = 0, ["win"] = win,
+            ["ship_info"] = new JsonArray(all.ToArray<JsonNode>()),
+            ["group_round_infos"] = new JsonArray(new JsonObject
+            {
+                ["group_win"] = win, ["ships"] = new JsonArray(all.Select(f => (JsonNode)(int)f["ship_uuid"]).ToArray()), ["round_detail"] = new JsonArray(),
+            }),
+            ["relate_uinfo"] = new JsonObject(ships.Select(x => x.p).Distinct().Select(p => KeyValuePair.Create(p.Uid.ToString(), (JsonNode)new JsonObject
+            {
+                ["uid"] = p.Uid, ["uname"] = C(p.Player["uname"]), ["has_ship"] = 1, ["fight_side"] = ships.First(x => x.p == p).atk ? 0 : 1, ["uphoto"] = C(p.Player["uphoto"]),
+            }))),
+            ["rob_info"] = new JsonArray(),
+        };
+        return (battle, Profile.KeepReport(battle));
+    }
+
     private static BattleMonst BossRow() => Config.Db.Query<BattleMonst>("select * from cfg_monst order by ship_id limit 1").First();
 
     /// <summary>P_WorldBossInfo: status 1 while troops are left, 2 when beaten.</summary>

@@ -635,6 +635,7 @@ public static class World
             // a kept commander's fleet lands: it raids the base, or turns back when the base has moved away
             if (now < T(m, "ts_arrive")) return;
             p.Marches.Remove(m);
+            Helps.TryRemove((p, T(m, "id")), out _);
             if (cell?.Owner == p && Find(T(m, "ori_pos")) is { } raider) Program.Log(Raid(p, raider));
             p.Push(2016, $"{T(m, "id")},98");
             return;
@@ -816,12 +817,14 @@ public static class World
     }
 
     /// <summary>getGroupInfoDetailByPos [planet_id] -> List&lt;P_PlanetWarInfo&gt;: the kept commanders' fleets marching on it
-    /// (the account's base) with their troops (cfg_monst hp_max) and the base's fleets' troops.</summary>
+    /// (the account's base) with their troops (cfg_monst hp_max) and the base's fleets' troops; the defence has three backup
+    /// calls a march (Helps).</summary>
     public static JsonArray Wars(Profile p, int id) => new JsonArray(p.Marches.OfType<JsonObject>().Where(m => T(m, "b_type") == 98 && T(m, "aim_pos") == id)
         .Select(m => (JsonNode)new JsonObject
         {
             ["gtid"] = T(m, "id"), ["tname"] = m["atk_uname"]?.DeepClone(), ["uid"] = T(m, "uid_atk"), ["ori_pos"] = T(m, "ori_pos"), ["aim_pos"] = id,
             ["planet_id"] = id, ["land_type"] = 10001, ["state"] = T(m, "atk_state"), ["def_state"] = p.Player["ustate"]?.DeepClone(),
+            ["planet_name"] = p.Player["uname"]?.DeepClone(), ["atk_send_help"] = 0, ["def_send_help"] = Helps.GetValueOrDefault((p, T(m, "id")), 3),
             ["end_ts"] = T(m, "ts_end"), ["create_ts"] = T(m, "ts_start"),
             ["atk_soldier"] = Ids(m["ship_ids"]?.ToString() ?? "").Sum(s => Config.Db.ExecuteScalar<int>("select hp_max from cfg_monst where ship_id = ?", s)),
             ["def_soldier"] = p.Ships.OfType<JsonObject>().Where(s => T(s, "status") == 1 && T(s, "team_id") > 0).Sum(s => T(s, "hp")),
@@ -885,8 +888,8 @@ public static class World
     private static string AtkStates(int id) { lock (Groups) return string.Join(",", Groups.Where(g => T(g, "aim_pos") == id).Select(g => T(g, "state"))); }
 
     /// <summary>createAtkGroup [planet_id]: a commander of level 30 opens his state's battle on a neutral planet of another
-    /// state; it starts after the preparation time of the planet's level (as _PlnDlg_Npc_enemy tells it), its garrison
-    /// 1000 soldiers a level.</summary>
+    /// state; it starts after the preparation time of the planet's level (as _PlnDlg_Npc_enemy tells it; --prepare sets
+    /// another), its garrison 1000 soldiers a level.</summary>
     public static Reply CreateGroup(Profile p, JsonArray a)
     {
         if (Find(I(a, 0)) is not { Type: > 1000 and < 2000 } c) return Reply.Fail("no such planet");
@@ -895,7 +898,7 @@ public static class World
         if (c.State == state) return Reply.Fail("该天体属于您的势力");
         if (AtkStates(c.Id).Split(',').Contains(state.ToString())) return Reply.Fail("已有同势力的指挥官对其发起了战役，您可以点击战役标识加入。");
         var minutes = new Dictionary<int, int> { [1] = 15, [2] = 15, [3] = 20, [5] = 20, [9] = 30, [11] = 20, [12] = 20, [13] = 30, [15] = 30, [19] = 40, [21] = 20, [22] = 30, [23] = 15, [29] = 15 };
-        OpenGroup(p, c, 60 * minutes.GetValueOrDefault(c.Lv, 60), 1000 * c.Lv);
+        OpenGroup(p, c, Settings.Current.Prepare > 0 ? Settings.Current.Prepare : 60 * minutes.GetValueOrDefault(c.Lv, 60), 1000 * c.Lv);
         return Reply.Of(1);
     }
 
@@ -923,16 +926,18 @@ public static class World
     public static JsonArray GroupsAt(int id) { lock (Groups) return new JsonArray(Groups.Where(g => T(g, "aim_pos") == id).Select(g => g.DeepClone()).ToArray()); }
 
     /// <summary>addToGroup / addToDefGroup [gtid, teams]: the teams set out (free) to arrive when the battle starts; their
-    /// ships and soldiers join the attackers' or the defenders' side.</summary>
+    /// ships and soldiers join the attackers' or the defenders' side. Teams whose way is longer than the time left are
+    /// refused, as _D_FleetAction_base warns.</summary>
     public static Reply JoinGroup(Profile p, int gtid, string teams, string side)
     {
         var g = Group(gtid);
         if (g == null) return Reply.Fail("战役已结束");
+        int home = BaseId(p), aim = T(g, "aim_pos");
+        long now = Json.Now, arrive = T(g, "end_ts");
+        if (now + Travel(home, aim) > arrive) return Reply.Fail("舰队航行时间超出，无法加入战斗");
         var ships = TeamShips(p, teams);
         if (ships.Count == 0) return Reply.Fail("请选择出征舰队");
         foreach (var s in ships) s["in_attack"] = 1;
-        int home = BaseId(p), aim = T(g, "aim_pos");
-        long now = Json.Now, arrive = Math.Max(now + Travel(home, aim), T(g, "end_ts"));
         var march = new JsonObject
         {
             ["atk_uname"] = p.Player["uname"]?.DeepClone(), ["id"] = p.NextMarchId++, ["b_type"] = 2, ["ori_pos"] = home, ["aim_pos"] = aim,
@@ -948,13 +953,36 @@ public static class World
         return Reply.Of(1);
     }
 
-    /// <summary>The battle at its start (each second's tick): more attacking soldiers than defending take a neutral planet for
-    /// the attackers' state; the fleets that joined turn home when they arrive.</summary>
+    /// <summary>The battle at its start (each second's tick): more attacking soldiers than defending win and take a neutral
+    /// planet for the attackers' state. Each account whose fleets joined gets the report by mail (2013: 240/250 on the
+    /// attackers' side, 260/270 on the defenders'), the planet's cell is sent again (2018) and the fleets turn home when
+    /// they arrive.</summary>
     private static void GroupFight(int gtid)
     {
         JsonObject g;
         lock (Groups) { g = Groups.FirstOrDefault(x => T(x, "gtid") == gtid); if (g != null) Groups.Remove(g); }
-        if (g != null && T(g, "atk_soldier") > T(g, "def_soldier") && Find(T(g, "aim_pos")) is { Type: > 1000 and < 2000 } c) { c.State = T(g, "state"); c.Owner = null; }
+        if (g == null || Find(T(g, "aim_pos")) is not { } c) return;
+        bool won = T(g, "atk_soldier") > T(g, "def_soldier");
+        Profile[] active;
+        lock (Active) active = Active.ToArray();
+        var ships = new List<(Profile p, JsonObject ship, bool atk)>();
+        foreach (var p in active)
+            lock (p)
+                foreach (var m in p.Marches.OfType<JsonObject>().Where(m => T(m, "b_type") == 2 && T(m, "gtid") == gtid).ToList())
+                    ships.AddRange(p.Ships.OfType<JsonObject>().Where(s => Ids(m["ship_ids"]?.ToString() ?? "").Contains(T(s, "ship_id")))
+                        .Select(s => (p, s, N(p.Player["ustate"]) == T(g, "state"))));
+        int garrison = T(g, "def_soldier") - ships.Where(x => !x.atk).Sum(x => T(x.ship, "hp"));
+        var (battle, reportId) = Handlers.GroupReport(ships, garrison, Math.Max(1, c.Lv), won ? 1 : 0);
+        var foe = new Cell { Id = T(g, "ori_pos"), Name = g["tname"]?.ToString() ?? "", State = T(g, "state"), FakeUid = T(g, "uid") };
+        foreach (var (p, atk) in ships.Select(x => (x.p, x.atk)).Distinct())
+            lock (p)
+            {
+                var mail = p.AddBattleMail(atk ? (won ? 240 : 250) : (won ? 270 : 260), atk ? c : foe, atk, battle, reportId, "", "", Json.Now);
+                if (!atk) p.MailDetails[(int)mail["mid"]]["castle_id_def"] = c.Id;
+                p.Push(2013, mail.ToJsonString(Json.Options));
+            }
+        if (won && c.Type is > 1000 and < 2000) { c.State = T(g, "state"); c.Owner = null; }
+        if (ships.Select(x => x.p).Prepend(Profile.ByUid(T(g, "uid"))).FirstOrDefault(x => x?.Session != null) is { } by) Changed(by, c.Id);
     }
 
     /// <summary>searchEnableGroupBattle -> List&lt;P_WorldUnitInfo_sim&gt;: the planets where the account's state has a battle to join.</summary>
@@ -969,15 +997,21 @@ public static class World
             }).ToArray());
     }
 
+    /// <summary>The backup calls left to the defence of an account's base against a kept commander's march, by march (3 until one is sent).</summary>
+    private static readonly System.Collections.Concurrent.ConcurrentDictionary<(Profile, int), int> Helps = new();
+
     /// <summary>sendPlayGroupInfoToChat [gtid, note, 1 attacker | 2 defender]: a call for backup (mtype 28, or 27 to defend)
-    /// in the faction channel, pointing at the planet; each side has three a battle.</summary>
+    /// in the faction channel, pointing at the planet; each side has three a battle, the defence of the base three a kept
+    /// commander's march (its war row's gtid the march id, Wars).</summary>
     public static Reply CallBackup(Profile p, JsonArray a)
     {
-        var g = Group(I(a, 0));
+        var w = I(a, 2) == 2 ? Wars(p, BaseId(p)).OfType<JsonObject>().FirstOrDefault(x => T(x, "gtid") == I(a, 0)) : null;
+        var g = w ?? Group(I(a, 0));
         if (g == null) return Reply.Fail("战役已结束");
         string side = I(a, 2) == 2 ? "def" : "atk";
         if (T(g, side + "_send_help") <= 0) return Reply.Fail("本次战斗求援次数已用完");
         g[side + "_send_help"] = T(g, side + "_send_help") - 1;
+        if (w != null) Helps[(p, I(a, 0))] = T(w, "def_send_help");
         var (x, y) = WorldArea.XY(T(g, "aim_pos"));
         string text = (side == "def" ? "Defend " : "Backup to attack ") + $"{g["planet_name"]} [{x},{y}]! " + S(a, 1);
         Chat.Post(p.Session?.Server, Chat.Message(p.Uid, p.Player, text, side == "def" ? 27 : 28, 1, (int)N(p.Player["ustate"]), 1, 0, "", T(g, "aim_pos")));

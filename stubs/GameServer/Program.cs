@@ -9,7 +9,8 @@ namespace P16.GameServer;
 /// --news / P16_NEWS (text of a notice put in the server list; none when unset), --level / P16_LEVEL (the
 /// commander level a new account starts at, exp 0 in it; 1), --map-step / P16_MAP_STEP (the world's map
 /// step a new account starts at; 0), --produce / P16_PRODUCE (the seconds a neutral planet's production
-/// takes; 8 hours). Port 0 takes a free port.
+/// takes; 8 hours), --prepare / P16_PREPARE (the seconds a group battle on a neutral planet prepares; the time
+/// of its level's row in CreateGroup's table). Port 0 takes a free port.
 /// Both listeners bind 127.0.0.1 only.
 /// </summary>
 public sealed class Settings
@@ -18,7 +19,7 @@ public sealed class Settings
     public int TcpPort = 9090;
     public string Key = Framing.DefaultKey;
     public string News;
-    public int Level = 1, MapStep, Produce = 8 * 3600;
+    public int Level = 1, MapStep, Produce = 8 * 3600, Prepare;
 
     /// <summary>The settings the server was started with.</summary>
     public static Settings Current = new();
@@ -38,6 +39,7 @@ public sealed class Settings
         if (Get("--level", "P16_LEVEL") is { Length: > 0 } l) s.Level = int.Parse(l);
         if (Get("--map-step", "P16_MAP_STEP") is { Length: > 0 } m) s.MapStep = int.Parse(m);
         if (Get("--produce", "P16_PRODUCE") is { Length: > 0 } d) s.Produce = int.Parse(d);
+        if (Get("--prepare", "P16_PREPARE") is { Length: > 0 } r) s.Prepare = int.Parse(r);
         return s;
     }
 }
