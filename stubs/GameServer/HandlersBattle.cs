@@ -202,13 +202,11 @@ public static partial class Handlers
             all.Add(f);
         }
         foreach (var (m, _) in Monsters("cfg_monst", $"3001|{garrisonShips}"))
-            all.Add(new JsonObject
-            {
-                ["uid"] = 0, ["ship_id"] = m.ship_id, ["ship_uuid"] = 20001 + nd, ["hp"] = garrison / garrisonShips, ["hp_before"] = garrison / garrisonShips,
-                ["hp_max"] = garrison / garrisonShips, ["ship_lv"] = 1, ["qua"] = m.qua, ["star_lv"] = m.star_lv, ["row"] = nd / 3 + 1, ["col"] = nd++ % 3 + 1,
-                ["type"] = m.type, ["display"] = m.display, ["atk_power"] = m.cannon + m.laser + m.missile + m.plane, ["armor"] = m.armor,
-                ["shield"] = m.shield, ["atk_interval"] = m.atk_interval,
-            });
+        {
+            var f = Foe(m, garrison / garrisonShips, nd++);
+            f["hp_max"] = garrison / garrisonShips;
+            all.Add(f);
+        }
         var battle = new JsonObject
         {
             ["fight_type"] = "", ["battle_type"] = "", ["btype"] = 0, ["mid"] = 0, ["star"] = 0, ["night"] = 0, ["is_drop_acc_free"] = 0, ["win"] = win,
@@ -273,6 +271,17 @@ public static partial class Handlers
         ["shield"] = C(s["shield"]), ["anti_aircraft"] = C(s["anti_aircraft"]), ["second_hurt"] = 0, ["atk_interval"] = C(s["atk_interval"]),
     };
 
+    /// <summary>P_ShipFightingInfo of a monster with these troops in defending seat i (uuid 20001 + i, rows of three).</summary>
+    private static JsonObject Foe(BattleMonst m, int hp, int i) => new()
+    {
+        ["uid"] = 0, ["ship_id"] = m.ship_id, ["ship_uuid"] = 20001 + i, ["team_id"] = 0, ["ship_battle_type"] = 0, ["kill_hp"] = 0,
+        ["hp"] = hp, ["hp_before"] = hp, ["hp_max"] = m.hp_max, ["ship_lv"] = Math.Max(1, m.ship_lv),
+        ["ship_exp"] = 0, ["battle_add_exp"] = 0, ["battle_add_face"] = 0, ["qua"] = m.qua, ["star_lv"] = m.star_lv,
+        ["row"] = i / 3 + 1, ["col"] = i % 3 + 1, ["type"] = m.type, ["display"] = m.display,
+        ["atk_power"] = m.cannon + m.laser + m.missile + m.plane, ["armor"] = m.armor, ["shield"] = m.shield,
+        ["anti_aircraft"] = m.anti_aircraft, ["second_hurt"] = 0, ["atk_interval"] = m.atk_interval,
+    };
+
     /// <summary>
     /// A fight of the attack fleets against monsters (each with its troops, 0 = full), as P_Battle: one
     /// group round of volleys a second apart in which every ship alive fires at a random enemy for
@@ -286,15 +295,7 @@ public static partial class Handlers
         if (own.Count == 0 && !bare) return null;
         var all = own.Select((s, i) => Fighter(p, s, i)).ToList();
         foreach (var ((m, hp), i) in def.Take(6).Select((x, i) => (x, i)))
-            all.Add(new JsonObject
-            {
-                ["uid"] = 0, ["ship_id"] = m.ship_id, ["ship_uuid"] = 20001 + i, ["team_id"] = 0, ["ship_battle_type"] = 0, ["kill_hp"] = 0,
-                ["hp"] = hp > 0 ? hp : m.hp_max, ["hp_before"] = hp > 0 ? hp : m.hp_max, ["hp_max"] = m.hp_max, ["ship_lv"] = Math.Max(1, m.ship_lv),
-                ["ship_exp"] = 0, ["battle_add_exp"] = 0, ["battle_add_face"] = 0, ["qua"] = m.qua, ["star_lv"] = m.star_lv,
-                ["row"] = i / 3 + 1, ["col"] = i % 3 + 1, ["type"] = m.type, ["display"] = m.display,
-                ["atk_power"] = m.cannon + m.laser + m.missile + m.plane, ["armor"] = m.armor, ["shield"] = m.shield,
-                ["anti_aircraft"] = m.anti_aircraft, ["second_hurt"] = 0, ["atk_interval"] = m.atk_interval,
-            });
+            all.Add(Foe(m, hp > 0 ? hp : m.hp_max, i));
         static int N(JsonNode n, string k) => (int)n[k];
         bool Alive(int side) => all.Any(f => N(f, "ship_uuid") / 10000 == side && N(f, "hp") > 0);
         var volleys = new JsonArray();

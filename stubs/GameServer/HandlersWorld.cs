@@ -744,10 +744,13 @@ public static class World
     private static int ChiefRight(Profile p, int id) => Config.Db.Query<ChiefRow>("select * from cfg_chief_rights where id = ?", id).FirstOrDefault() is { } r
         ? new[] { r.job0, r.job1, r.job2, r.job3, r.job4 }[(int)N(p.Player["uchief"])] : 0;
 
+    /// <summary>Today's number, the day turning at midnight in UTC+8 (summons and free lordships are counted by it).</summary>
+    private static long Today => (Json.Now + 8 * 3600) / 86400;
+
     /// <summary>The free lordships taken today (getDayCount.day_rebulid_castle_free).</summary>
     public static int FreeLords(Profile p)
     {
-        long day = (Json.Now + 8 * 3600) / 86400;
+        long day = Today;
         if (p.FreeLordDay != day) { p.FreeLordDay = day; p.FreeLordCount = 0; }
         return p.FreeLordCount;
     }
@@ -880,7 +883,7 @@ public static class World
 
     public static JsonObject SummonsInfo(Profile p)
     {
-        long day = (Json.Now + 8 * 3600) / 86400;
+        long day = Today;
         if (p.SummonDay != day) { p.SummonDay = day; p.SummonCount = 0; }
         return new JsonObject { ["max_players"] = 5, ["do_count"] = p.SummonCount, ["max_times"] = 3, ["cost_items"] = "11000|1" };
     }
@@ -987,8 +990,9 @@ public static class World
         var ships = new List<(Profile p, JsonObject ship, bool atk)>();
         foreach (var p in active)
             lock (p)
-                foreach (var m in p.Marches.OfType<JsonObject>().Where(m => T(m, "b_type") == 2 && T(m, "gtid") == gtid).ToList())
-                    ships.AddRange(p.Ships.OfType<JsonObject>().Where(s => Ids(m["ship_ids"]?.ToString() ?? "").Contains(T(s, "ship_id")))
+                foreach (var ids in p.Marches.OfType<JsonObject>().Where(m => T(m, "b_type") == 2 && T(m, "gtid") == gtid)
+                    .Select(m => Ids(m["ship_ids"]?.ToString() ?? "").ToHashSet()).ToList())
+                    ships.AddRange(p.Ships.OfType<JsonObject>().Where(s => ids.Contains(T(s, "ship_id")))
                         .Select(s => (p, s, N(p.Player["ustate"]) == T(g, "state"))));
         int garrison = T(g, "def_soldier") - ships.Where(x => !x.atk).Sum(x => T(x.ship, "hp"));
         var (battle, reportId) = Handlers.GroupReport(ships, garrison, Math.Max(1, c.Lv), won ? 1 : 0);
