@@ -152,11 +152,14 @@ public class P_ActAward:IProtocolPostprocess
 
         public void OnToObject()
         {
-            foreach (var ship in get_ships)
+            if (get_ships != null && Uinfo.Instance != null)
             {
-                if (!ship.IsEmpty())
+                foreach (var ship in get_ships)
                 {
-                    Uinfo.Instance.Temp.PushShipInfo(ship);
+                    if (!ship.IsEmpty())
+                    {
+                        Uinfo.Instance.Temp.PushShipInfo(ship);
+                    }
                 }
             }
             if (get_equips != null)
