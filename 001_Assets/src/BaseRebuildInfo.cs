@@ -64,7 +64,7 @@ public class BaseRebuildInfo : DataModel
     {
         // Cleared first so a refresh never appends to old rewards.
         RewardList.Clear();
-        Info = data;
+        Info = data ?? new P_BaseRebuildItem();
 
         if (data != null && !string.IsNullOrEmpty(data.reward))
         {
