@@ -68,7 +68,7 @@ public class BuffInfo : DataModel
 
         if (addition > 0)
         {
-            ret *= addition;
+            ret *= 1 + addition;
         }
 
         // During the RecruitX2 activity the final rate is doubled. Example: tech 5000 gives 1.5,
