@@ -450,7 +450,7 @@ public class BuildingProgressBar
                     }
                     // The construction speed-up tech's free speed-up comes before the other-free one
                     // when both apply.
-                    if (btinfo.do_free)
+                    if (btinfo.do_free && Uinfo.Instance.Tech.GetCurrentTech((int)TechType.ConstructingSpeedup) != null)
                     {
                         bInfo.BuildSpeedUpTechFree(btinfo, () =>
                         {
@@ -471,7 +471,8 @@ public class BuildingProgressBar
                     }
                     break;
                 }
-            // Mat has no case here, so a free click on a Mat bar sends no request.
+            // Mat, Tech and Soldier share the produce free speed-up request.
+            case ProgressBarType.Mat:
             case ProgressBarType.Tech:
             case ProgressBarType.Soldier:
                 {
