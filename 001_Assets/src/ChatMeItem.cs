@@ -88,6 +88,17 @@ public class ChatMeItem : ListItem
 	}
 
     private Vector3 _refPos;
+
+	private void OnCoordClick(Vector2 coord)
+	{
+		WorldTrigger.Inst.SetNextTargetPos(WorldPositionCul.WorldPosToPlanetId(coord) );
+		DialogManager.CloseDialog<_D_Talk>();
+		if (_GameSceneManager.Instance.CurrentScene.Name != "World")
+		{
+			_GameSceneManager.Instance.SwitchScene("World");
+		}
+	}
+
 	public void Refresh(P_Chat data)
 	{
 		_textName.text = data.uname;		
@@ -157,15 +168,8 @@ public class ChatMeItem : ListItem
             var normalTxt = t as Text4Coord;
             if (normalTxt != null)
             {
-                normalTxt._CoordCallback += delegate(Vector2 coord)
-                {
-                    WorldTrigger.Inst.SetNextTargetPos(WorldPositionCul.WorldPosToPlanetId(coord) );
-				    DialogManager.CloseDialog<_D_Talk>();
-                    if (_GameSceneManager.Instance.CurrentScene.Name != "World")
-                    {
-                        _GameSceneManager.Instance.SwitchScene("World");
-                    }
-                };
+                normalTxt._CoordCallback -= OnCoordClick;
+                normalTxt._CoordCallback += OnCoordClick;
             }
 
         }
