@@ -184,6 +184,7 @@ public class CommandCenterTab2 : TabViewBase
                         _robIncrease[1].text = "---";
                         _robIncrease[2].text = "---";
                         buff2 = 0;
+                        RefreshResProduce();
                         _btnStart.gameObject.SetActive(true);
                         _btnChange.gameObject.SetActive(false);
 
@@ -203,8 +204,8 @@ public class CommandCenterTab2 : TabViewBase
                         _btnStart.gameObject.SetActive(false);
                         _btnChange.gameObject.SetActive(true);
                         
-                        // Output is recomputed only here, after buff2 is set; the expired branch
-                        // leaves the totals from the previous computation.
+                        // Output is recomputed here, after buff2 is set; the expired branch
+                        // recomputes it after clearing buff2.
                         RefreshResProduce();
 
 
