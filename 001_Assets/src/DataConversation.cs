@@ -3,10 +3,12 @@ using System.Collections.Generic;
 public class DataConversation
 {
     private Dictionary<int, cfg_dialogue> Data { get; set;}
+    private Dictionary<int, string> wordTemplates = new Dictionary<int, string>();
     
     public void Init(Dictionary<int, cfg_dialogue> data)
     {
         Data = data;
+        wordTemplates.Clear();
     }
 
     /// <summary>
@@ -21,7 +23,13 @@ public class DataConversation
             throw new KeyNotFoundException("Can't find the cfg_dialogue info, id = " + id);
         }
         
-        conversation.word = conversation.word; 
+        string template;
+        if (!wordTemplates.TryGetValue(id, out template))
+        {
+            template = conversation.word;
+            wordTemplates[id] = template;
+        }
+        conversation.word = template; 
         
         // param is a comma-separated token list. "ustate" becomes the player's state name and
         // "uname" the player's name. Any other token is passed through as literal text.
