@@ -98,12 +98,12 @@ public class DataVipShop
     public string GetDiscountStringWithInc(int id,int count)
     {
         cfg_vip_shop data = GetData(id);
-        var olddiscount= (data.max_gold - data.reduce_buy_gold) / data.max_gold;
+        var olddiscount= (data.max_gold - data.reduce_buy_gold) / (float)data.max_gold;
         if (olddiscount-count<=0)
         {
             return null;
         }
-        float newproportion = 1- (data.reduce_buy_gold + data.gold_inc*(count+1)) / data.max_gold;
+        float newproportion = 1- (data.reduce_buy_gold + data.gold_inc*(count+1)) / (float)data.max_gold;
         string discountStr = "-" + Mathf.FloorToInt(newproportion * 100) + "%";
         return discountStr;
     }
