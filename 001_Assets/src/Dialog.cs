@@ -145,6 +145,12 @@ public abstract class Dialog : JDBehaviour
         else
         {
 
+            // A close animation already running finishes on its own.
+            if (_closeTween != null && _closeTween.IsActive())
+            {
+                return;
+            }
+
             // The flash object is created once and reused on later closes.
             GameObject effect = AddCloseFlashEffect();
 
