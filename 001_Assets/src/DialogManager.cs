@@ -370,6 +370,10 @@ public static class DialogManager
         else if (dialog.ScaleRoot != null)
         {
             dialog.ResetScaleRoot();
+            if (!HasShown(dialog))
+            {
+                ShowDialog(dialog);
+            }
         }
 
         return dialog;
