@@ -65,17 +65,20 @@ public class EffectCityMenuBtnClickable : EffectManageable, IEffectLayer, IEffec
     }
 
     /// <summary>
-    /// Unlike the main menu variant there is no parent check here, so a destroyed parent is not
-    /// unregistered.
+    /// A destroyed parent makes this a no-op and unregisters the effect, as in the main menu variant.
     /// </summary>
     public void ShowEffect()
     {
+        if (!DefaultCheck())
+            return;
         _effect1.SetActive(true);
         _effect2.SetActive(true);
     }
 
     public void HideEffect()
     {
+        if (!DefaultCheck())
+            return;
         _effect1.SetActive(false);
         _effect2.SetActive(false);
     }
