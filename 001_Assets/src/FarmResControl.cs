@@ -218,7 +218,7 @@ public class FarmResControl : DataModel
 					// The second test lets a cell already claimed in an earlier round (value 2 up
 					// to round-1) be reused this round; a cell claimed this round or marked 1 is
 					// skipped.
-					if(_enablePos[newPos] != 1 || _enablePos[newPos]<round)
+					if(_enablePos[newPos] != 1 && _enablePos[newPos]<round)
 					{
 						_enablePos[newPos] = round;
 						p.pos = newPos;
@@ -229,7 +229,7 @@ public class FarmResControl : DataModel
 				if( center-i >= 0)
 				{
 					Vector2 newPos = _posList[center-i];
-					if(_enablePos[newPos] != 1 || _enablePos[newPos]<round)
+					if(_enablePos[newPos] != 1 && _enablePos[newPos]<round)
 					{
 						_enablePos[newPos] = round;
 						p.pos = newPos;
