@@ -26,6 +26,7 @@ public class _QuickButtonFleetAction:IUpdate
     private List<P_FleetAction_common> _myActions;
     public List<_QuickFleetActionMod> _fleetMods = new List<_QuickFleetActionMod>();
     public List<_QuickFleetActionMod> _activedFleetMods = new List<_QuickFleetActionMod>();
+    private List<_QuickFleetActionMod> _closingMods = new List<_QuickFleetActionMod>();
     private bool _active;
 
     private void Awake()
@@ -96,7 +97,7 @@ public class _QuickButtonFleetAction:IUpdate
         {
             // A shown entry that no current action matched still has an older version and is
             // closed.
-            if(_fleetMods[j].IsShow() && _fleetMods[j].GetDataVersion() < _ver)
+            if(_fleetMods[j].IsShow() && !_closingMods.Contains(_fleetMods[j]) && _fleetMods[j].GetDataVersion() < _ver)
             {
                 ShutDownMod (_fleetMods [j]);
             }
@@ -133,8 +134,8 @@ public class _QuickButtonFleetAction:IUpdate
         
     public void ShutDownMod(_QuickFleetActionMod mod)
     {
-        // The index is taken before ShutDown starts, so the middle callback shifts entries
-        // relative to the list as it was at that moment.
+        // The index is taken before ShutDown starts; the middle callback places entries by the
+        // list as it is when it runs.
         int index = -1;
         for (int i = 0; i < _activedFleetMods.Count; i++) {
             if (_activedFleetMods [i] == mod) {
@@ -142,17 +143,23 @@ public class _QuickButtonFleetAction:IUpdate
                 break;
             }
         }
+        _closingMods.Add(mod);
         mod.ShutDown (() => {
             // Removal waits for the fade to finish, so until then the closing entry still counts
             // toward the slot count in ActiveMod.
             _activedFleetMods.Remove(mod);
+            _closingMods.Remove(mod);
             
         }, ()=>{
-            // Runs after the slide-out and before the fade. The closing entry is still in the
-            // list, so every entry after it moves up one slot, e.g. closing slot 0 moves slots 1
-            // and 2 to 0 and 1.
-            for (int i = index + 1; i < _activedFleetMods.Count; i++) {
-                _activedFleetMods [i].MoveToPosition (i - 1, 1f);
+            // Runs after the slide-out and before the fade. Closing entries are still in the
+            // list, so every entry not closing moves to its order among those, e.g. closing slot 0
+            // moves slots 1 and 2 to 0 and 1.
+            int slot = 0;
+            for (int i = 0; i < _activedFleetMods.Count; i++) {
+                if (!_closingMods.Contains (_activedFleetMods [i])) {
+                    _activedFleetMods [i].MoveToPosition (slot, 1f);
+                    slot++;
+                }
             }
         });
 
@@ -333,9 +340,9 @@ public class _QuickFleetActionMod:IUpdate
                 _activeButtonTransform [i].localPosition = new Vector3 (187 + 86 * i, 0);
                 // The mask index is capped at 1, so the third button reuses the second mask.
                 _mask [Mathf.Min (i, 1)].SetActive (true);
-                if (_activeButtonTransform [i] == _btnCallback) {
+                if (_activeButtonTransform [i] == _btnCallback.transform) {
                     _btnCallback2.transform.localPosition = _btnCallback.transform.localPosition;
-                } else if (_activeButtonTransform [i] == _btnCallback2) {
+                } else if (_activeButtonTransform [i] == _btnCallback2.transform) {
                     _btnCallback.transform.localPosition = _btnCallback2.transform.localPosition;
                 }
             }
