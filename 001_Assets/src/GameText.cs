@@ -118,9 +118,9 @@ public static class GameText
             return string.Format(_buildingDesc[buildingType], Lang.Get("能源"), Cfg.ResBuilding.GetResOutput(
                 (ResType)buildingType, lv));
         }
-        // The indexer throws KeyNotFoundException for an unlisted type before ?? can apply; the
-        // fallback only covers a key mapped to null.
-        return _buildingDesc[buildingType] ?? _buildingDesc[0];
+        // An unlisted type, or a key mapped to null, falls back to the default description.
+        string desc;
+        return _buildingDesc.TryGetValue(buildingType, out desc) && desc != null ? desc : _buildingDesc[0];
     }
 
     /// <summary>
