@@ -52,6 +52,7 @@ public class GetResourcesItem : SelectSpeedUpItem
             var itemCount = Uinfo.Instance.Bag.GetItem(_itemId);
             var ulevel = Uinfo.Instance.Player.Info.ulevel;
             _buyLimit.gameObject.SetActive(false);
+            _buyButton.SetActive(true);
             // Owned packs can always be used, so level limits apply only when the count is zero or
             // the item is absent.
             if (itemCount != null && itemCount.count != 0)
@@ -64,7 +65,7 @@ public class GetResourcesItem : SelectSpeedUpItem
             if (_itemId == 10005 || _itemId == 10006 || _itemId == 10007)
             {
                 // Example: at level 44 the button is hidden and the row reads level 45. At 45 or
-                // above the button's earlier state stays.
+                // above the button is shown.
                 if (ulevel < limit1)
                 {
                     _buyButton.SetActive(false);
