@@ -80,6 +80,7 @@ public class GoodsItem : ListItem {
         _itemTitle.text = Lang.Get(data.name);
         _itemIcon.sprite = Cfg.Item.GetItemIcon(data.itemid);
         _itemIconQua.sprite = Cfg.Item.GetItemQuaIcon(Cfg.Item.GetItemQua(data.itemid));
+        _textCount.gameObject.SetActive(true);
         SetType(_info.type);
         // SetListener replaces any earlier handler, so a reused row opens only its current offer.
         _openDetails.onClick.SetListener(() => {
