@@ -98,10 +98,10 @@ public class JDBehaviourManager
         
         // Finished coroutines are only marked here; removing them from the lists being enumerated
         // would throw InvalidOperationException.
-        foreach (var item in CoroutineList)
+        foreach (var item in new List<KeyValuePair<GameObject, List<IEnumerator>>>(CoroutineList))
         {
             GameObject go = item.Key;
-            foreach (var itEnumerator in item.Value)
+            foreach (var itEnumerator in item.Value.ToArray())
             {
                 if (!MoveNext(itEnumerator) && !RemoveDict.ContainsKey(itEnumerator))
                 {
