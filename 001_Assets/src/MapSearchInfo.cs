@@ -27,8 +27,8 @@ public class MapSearchInfo : DataModel
     private int CollectPirateIndex;
 
     /// <summary>
-    /// Starts empty rather than null, so GetNextResPos takes its cached path until the first
-    /// resource search has been made.
+    /// Starts empty rather than null; GetNextResPos relies on its planet check, not on null, to
+    /// make the first resource search.
     /// </summary>
     public List<P_WorldUnitInfo_sim> AllWildResList = new List<P_WorldUnitInfo_sim>();
     /// <summary>
@@ -36,6 +36,10 @@ public class MapSearchInfo : DataModel
     /// player's planet always forces a reload.
     /// </summary>
     private int PlayerPlanetId = -1;
+    /// <summary>
+    /// Planet the resource list was fetched for, kept apart from the pirate one. -1 means none yet.
+    /// </summary>
+    private int ResPlanetId = -1;
     private int AllResIndex;
     private int CollectResIndex;
     private readonly int REFRESH_LIST_NUM = 5;
@@ -348,7 +352,7 @@ public class MapSearchInfo : DataModel
         {
             GetResourceInfo(() => //need update
             {
-                PlayerPlanetId = WorldPosition.GetPlayerPlanetId();
+                ResPlanetId = WorldPosition.GetPlayerPlanetId();
                 if (AllWildResList.Count == 0)
                 {
                     if (callback != null) callback(null);
@@ -365,7 +369,7 @@ public class MapSearchInfo : DataModel
             return;
         }
         var currentPos = WorldPosition.GetPlayerPlanetId();
-        if (PlayerPlanetId == currentPos)
+        if (ResPlanetId == currentPos)
         {
             if (AllWildResList.Count == 0)
             {
@@ -381,7 +385,7 @@ public class MapSearchInfo : DataModel
         {
             GetResourceInfo(() =>
             {
-                PlayerPlanetId = currentPos;
+                ResPlanetId = currentPos;
                 if (AllWildResList.Count == 0)
                 {
                     if (callback != null) callback(null);
@@ -389,6 +393,8 @@ public class MapSearchInfo : DataModel
                 }
 
                 callback(AllWildResList[AllResIndex++]);
+                if (AllResIndex == AllWildResList.Count)
+                    AllResIndex = 0;
             });
         }
 
