@@ -270,6 +270,7 @@ public class MissionInfo : DataModel
                 fsm.HasMission = true;
                 if (mission.IsFinished() && !fsm.Finished)
                 {
+                    fsm.Finished = true;
                     fsm.OnFinish();
                 }
             }
