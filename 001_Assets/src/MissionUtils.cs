@@ -240,6 +240,7 @@ public static class MissionUtils {
     public static void DoCustomFlow(string str, Action onFinish = null, string[] parms = null) {
         ClearCurrentFlows();
         var cfgGuideFlows = CreateFlowsByString(str, finishCall: onFinish, parmas: parms);
+        _curFlows = cfgGuideFlows;
         if (cfgGuideFlows.Count > 0) {
             cfgGuideFlows[0].Execute();
         }
