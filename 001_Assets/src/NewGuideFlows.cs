@@ -209,6 +209,11 @@ public class G_EnterScene :GuideFlow{
             }
         }
     }
+
+    public override void Delete() {
+        base.Delete();
+        EventCenter.Instance.SceneSwitch.RemoveListener(OnSceneSwitch);
+    }
 }
 
 
