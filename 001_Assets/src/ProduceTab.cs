@@ -330,7 +330,7 @@ public class ProduceTab : TabViewBase
 		}
 		this._buttonIncreaseTeam.onClick.AddListener(delegate
 		{
-			if (this._produce.AddedProduceListNum >= this._produce.MaxIncreasedTeamNum)
+			if (this._produce.AddedProduceListNum >= ((this._buildingPos == 28) ? this._produce.MaxWorkShopIncreasedTeamNum : this._produce.MaxIncreasedTeamNum))
 			{
 				MessageManager.Show(Lang.Get("当前没有空闲队列"), new object[0]);
 				return;
