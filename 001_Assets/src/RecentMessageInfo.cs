@@ -58,7 +58,7 @@ public class RecentMessageInfo : DataModel
             null,
             data =>
             {
-                Infos = data;
+                Infos = new List<P_RecentMessage>(data);
                 // The show list is copied before CheckTime runs, so messages CheckTime removes
                 // from Infos can still be shown once.
                 _infosShowList = new List<P_RecentMessage>();
@@ -73,7 +73,6 @@ public class RecentMessageInfo : DataModel
 
                     // 此处有很多的字符串如 boss名称,坐标等,不需要翻译
                     info.recentInfo.enemy_info = Lang.TranslateJsonString(str ?? "");
-                    CheckTime(info);
 
                     // Only the last fleet message and the last item message in the reply are
                     // tracked as current; AddMessageInfo later replaces them.
@@ -90,6 +89,11 @@ public class RecentMessageInfo : DataModel
                     {
                         _itemMessage = info;
                     }
+                    CheckTime(info);
+                }
+                if (callback != null)
+                {
+                    callback();
                 }
             });
     }
@@ -101,10 +105,6 @@ public class RecentMessageInfo : DataModel
         // in.
         msg.type = info.items == null ? info.type : RecentMessageType.WILD_GET_ITEMS;
         msg.recentInfo = new P_RecentInfo { enemy_info = Lang.TranslateJsonString(info.enemy_info ?? ""), arrive_ts = info.arrive_ts, end_ts = info.end_ts, items = info.items };
-        // CheckTime can call AddMessageInfo again and RemoveRecentInfo on msg before msg is added
-        // itself. For a group march that has already arrived, msg is added after being removed and
-        // stays in Infos until it is replaced.
-        CheckTime(msg);
         AddRecentInfo(msg);
         _infosShowList.Add(msg);
         if (msg.type == RecentMessageType.SHIP_ATK_SINGLE ||
@@ -132,6 +132,9 @@ public class RecentMessageInfo : DataModel
             RemoveRecentInfo(_itemMessage);
             _itemMessage = msg;
         }
+        // CheckTime can call AddMessageInfo again and RemoveRecentInfo on msg after msg is added.
+        // For a group march that has already arrived, msg is replaced by its waiting-stage message.
+        CheckTime(msg);
         return msg;
     }
 
