@@ -143,14 +143,16 @@ public class ShipShopInfo {
                     callback();
                 }
             }else{
-                // If config is not loaded yet, Init waits for CfgLoadingFinish, but the callback
-                // and broadcast still run now on old data.
+                // If config is not loaded yet, Init, the callback and the broadcast wait for
+                // CfgLoadingFinish.
                 EventCenter.Instance.CfgLoadingFinish.AddListener(()=>{
                     Init(data);
+                    if(callback != null){
+                        callback();
+                    }
+                    EventCenter.Instance.ShipShopUpdate.Broadcast();
                 });
-                if(callback != null){
-                    callback();
-                }
+                return;
             }
             EventCenter.Instance.ShipShopUpdate.Broadcast();
             
