@@ -153,12 +153,10 @@ public class WorldFleetInfo {
 						if (tempTeamID == 0) {
 							tempTeamID = actionTeamID;
 						} else {
-							// Ships from two different teams collapse the result to 10, but the
-							// break only leaves the inner loop, so later ids can still overwrite
-							// it with a single team id.
+							// Ships from two different teams collapse the result to 10, which is
+							// returned at once so later ids cannot overwrite it.
 							if (actionTeamID != tempTeamID) {
-								actionTeamID = 10;
-								break;
+								return 10;
 							}
 						}
 					}
