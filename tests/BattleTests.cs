@@ -158,7 +158,7 @@ public class BattleTests
                 "wait 5", "wait 50", "click _D_BaseRebuild(Clone)/content/Button", "click _D_JoinBattle(Clone)/__BtnClose", "wait 3")));
             string ticker = s[s.Length - 9], dialog = s[s.Length - 7], landed = s[s.Length - 3];
             Assert.Matches("Bars/Alert/Mask/Text_Warning \"<Color=#ff3333ff>\\[警报\\]</Color> Rigel\\[\\d+,\\d+\\]进攻我的基地 00:00:\\d\\d\"", ticker);
-            Assert.Contains("_D_JoinBattle(Clone)/Main/warItem/_playerBtn1 \"[联盟]Rigel\"", dialog);
+            Assert.Contains("_D_JoinBattle(Clone)/Main/warItem/_playerBtn1 \"[攻]Rigel\"", dialog);
             Assert.Contains("_D_JoinBattle(Clone)/Main/warItem/_SoldierNum1 \"900\"", dialog);
             Assert.Contains("_D_JoinBattle(Clone)/Main/warItem/_SoldierNum2 \"100\"", dialog);
             Assert.Contains("Canvas/Menu/Bars/Chat/Image [button]", landed);
@@ -185,9 +185,9 @@ public class BattleTests
             Assert.Contains("DialogRoot/_D_Top_Star(Clone)/_PD_npc_enemy/_infoMod/_textNpcName \"Vega\"", Back(15));
             Assert.Contains("AlertRoot/AlertYesNo(Clone)/AlertText \"是否在此处发起战役？\\n战役准备时间15分钟。\"", Back(13));
             Assert.Contains("AlertRoot/AlertYesNo(Clone)/_textBtnYes \"加入战役\"", Back(11));
-            Assert.Contains(R + "_playerBtn1 \"[帝国]Commander", Back(9));
+            Assert.Contains(R + "_playerBtn1 \"[攻]Commander", Back(9));
             Assert.Contains(R + "_SoldierNum1 \"0\"", Back(9));
-            Assert.Contains(R + "_playerBtn2 \"[海盗]Vega\" [button]", Back(9));
+            Assert.Contains(R + "_playerBtn2 \"[守]Vega\" [button]", Back(9));
             Assert.Contains(R + "_SoldierNum2 \"1000\"", Back(9));
             Assert.Contains(R + "_timeInfo \"14:", Back(9));
             Assert.Contains("DialogRoot/_D_FleetAction_base(Clone)/_textAdvise \"加入战役，参与进攻\"", Back(5));
@@ -262,7 +262,7 @@ public class BattleTests
                 "click Bars/Chat/Image", "wait 2"));
             const string R = "DialogRoot/_D_JoinBattle(Clone)/Main/warItem/", D = "DialogRoot/_D_Tips_CallBackup(Clone)/";
             Assert.Contains(R + "_btnCallBackup [button]", all);
-            Assert.Contains(R + "_playerBtn2 \"[联盟]Rigel\" [button]", all);
+            Assert.Contains(R + "_playerBtn2 \"[守]Rigel\" [button]", all);
             Assert.Contains(R + "_SoldierNum1 \"100\"", all);
             Assert.Contains(R + "_SoldierNum2 \"1200\"", all);
             Assert.Contains(D + "_txt_Front \"我对Rigel<color=#ffdd20ff>[", all);

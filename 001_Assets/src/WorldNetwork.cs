@@ -38,7 +38,7 @@ public class WorldNetwork{
         getLocalMapByPos(planetIds, changeMapView, callback, () => { });
     }
     /// <summary>
-    /// Ids are concatenated with no separator, so {12, 34} becomes "1234"; an empty array yields ""
+    /// Ids are joined with commas, so {12, 34} becomes "12,34"; an empty array yields ""
     /// and returns an empty list through the callback.
     /// </summary>
     public void getLocalMapByPos(int[] planetIds, bool changeMapView,
@@ -47,7 +47,7 @@ public class WorldNetwork{
         string pos_str = "";
         for (int i = 0; i < planetIds.Length; i++) {
             if (i > 0)
-                pos_str += planetIds[i].ToString();
+                pos_str += "," + planetIds[i].ToString();
             else
                 pos_str = planetIds[i].ToString();
         }
