@@ -342,7 +342,7 @@ public class _Battle
 
     public void Replay()
     {
-        OnShow(_battleLog);
+        OnShow(_battleLog, _onFinish);
     }
 
     public void Show(int owner_id, int battleReportId, Action onFinish, bool watchDefSide = false)
