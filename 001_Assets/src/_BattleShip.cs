@@ -403,8 +403,8 @@ public class _BattleShip
         {
             if (i == 0)
             {
-                // The first shot never carries onHit; with a single weapon, onHit is never called.
-                DoFire(i, defShip, null);
+                // The first shot carries onHit only when it is the ship's single weapon.
+                DoFire(i, defShip, _weapons.Length == 1 ? onHit : null);
             }
             else
             {
