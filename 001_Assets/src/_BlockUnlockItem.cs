@@ -215,7 +215,21 @@ public class _BlockUnlockItem
 
     public void SetBlockUnlocked()
     {
+        _unlockable = false;
         _block.SetActive(true);
+
+        GameObject meteorite = GetBlockMeteorite(false);
+        if (meteorite != null)
+        {
+            Object.Destroy(meteorite);
+        }
+
+        Transform fr = _block.transform.parent.FindChild(_block.name + "_fr");
+        if (fr != null)
+        {
+            RemoveClickabelEffect();
+            Object.Destroy(fr.gameObject);
+        }
     }
 
     public void SetBlockUnlockable(System.Action callback, Vector3 pos)
