@@ -499,6 +499,7 @@ public class _BuildingTab : TabViewBase {
                     cctTeam = info;
                 }
             }
+        }
             
             // The second row stays visible while a commercial build is still running, even when
             // the second team is no longer enabled. The add button then shows only while fewer
@@ -521,10 +522,9 @@ public class _BuildingTab : TabViewBase {
                 }                
             }
             
-            // This runs inside the loop, so with no team entries the rows and labels set above are
-            // not updated on this call.
+            // This runs after the loop, so the rows and labels set above are updated even with no
+            // team entries.
             RefeshTeamInfo(teamInfos);
-        }
     }
 
     // 刷新队列信息
@@ -943,11 +943,13 @@ public class _BuildingTab : TabViewBase {
         Rpc.SendWithTouchBlocking<List<P_BuildingTeamInfo>>(url, param, (data) => {
 
             var tech = Uinfo.Instance.Tech.GetCurrentTech(5000);
-            int freeSpeedTime = Cfg.Tech.GetTechData(tech.tid).tvalue;
-            MessageManager.Show(Lang.Get("免费加速{0}秒完毕"), freeSpeedTime);
+            if (tech != null) {
+                int freeSpeedTime = Cfg.Tech.GetTechData(tech.tid).tvalue;
+                MessageManager.Show(Lang.Get("免费加速{0}秒完毕"), freeSpeedTime);
 
-            if (callback != null)
-                callback(freeSpeedTime);
+                if (callback != null)
+                    callback(freeSpeedTime);
+            }
 
             Uinfo.Instance.BuildingTeam.OnRefresh(data);
 
