@@ -21,6 +21,7 @@ public class _CityMoveHelper
     float _duration = 1;
     ActionType _curActionType;
     Action _endCallback;
+    Tween _moveTween;
     public static _CityMoveHelper Instance { get; private set; }
 
     public void Update()
@@ -70,11 +71,16 @@ public class _CityMoveHelper
                 _duration = Vector3.Distance(dstPos, mainCamera.transform.position) / _speed;
                 _duration = Math.Min(1, _duration);
                 dstPos = _CityTouchMove.Instance.GetMoveFinalPos(dstPos);
-                (mainCamera.transform.DOMove(dstPos, _duration)).SetEase(Ease.OutExpo).OnKill(() =>
+                Action endCallback = _endCallback;
+                if (_moveTween != null && _moveTween.IsActive())
                 {
-                    if (_endCallback != null)
+                    _moveTween.Kill();
+                }
+                _moveTween = (mainCamera.transform.DOMove(dstPos, _duration)).SetEase(Ease.OutExpo).OnKill(() =>
+                {
+                    if (endCallback != null)
                     {
-                        _endCallback();
+                        endCallback();
                     }
                 });
             }
