@@ -383,7 +383,7 @@ public class _CityOutlineItem {
 
         // do_free is checked before other_free, so the tech-based free speed-up takes precedence
         // when both apply.
-        if (info.do_free)
+        if (info.do_free && Uinfo.Instance.Tech.GetCurrentTech(5000) != null)
         {
             Uinfo.Instance.Building.BuildSpeedUpTechFree(info, delegate
             {
@@ -754,10 +754,11 @@ public class _CityOutlineItem {
 
         if (_soldierProduceItem.other_free >= 300)
         {
+            int otherFree = _soldierProduceItem.other_free;
             Uinfo.Instance.Produce.ProduceSpeedUpFree(buildingtype,delegate
             {
-                // other_free is read when the response arrives, from the same item object.
-                MessageManager.Show(Lang.Get("免费加速{0}秒完毕"), _soldierProduceItem.other_free);
+                // other_free is read at the click, from the same item object.
+                MessageManager.Show(Lang.Get("免费加速{0}秒完毕"), otherFree);
             });
         }
         else
