@@ -63,7 +63,7 @@ public class _D_Activity: Dialog
         _activityMgr = ActivityManager.Instance;
         _activityList = _activityMgr.GetActivityList();
         _futureList = _activityMgr.GetFutureActivityList();
-        // With an empty current list _activityConfig stays unset, and InitUI dereferences it.
+        // With an empty current list _activityConfig stays unset, and InitUI shows only the menu.
         if (_activityList.Count > 0)
             _activityConfig = _activityList[0];
     }
@@ -94,6 +94,8 @@ public class _D_Activity: Dialog
     void InitUI()
     {
         InitMenu();
+        if (_activityConfig == null)
+            return;
         ShowMenuBgEffect(_activityConfig._aid);
         ShowActivity(_activityConfig);
     }
