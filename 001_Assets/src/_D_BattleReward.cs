@@ -715,9 +715,8 @@ public class _D_BattleReward : Dialog, IUpdate
                 }
             }
 
-            // The item loop starts at index, the count of ship prizes, so that many leading items
-            // are skipped.
-            for (int i = index; i < prizeItems.Length; ++i)
+            // The item loop walks every item; index keeps counting slots after the ship prizes.
+            for (int i = 0; i < prizeItems.Length; ++i)
             {
                 P_Item item = prizeItems[i];
                 // Item id 11 is shown as commander experience in its own block, not in a prize
