@@ -364,7 +364,7 @@ public class _D_BoxReward : Dialog
 							   });
 							   itemShow.transform.localEulerAngles = new Vector3(0, 90, 0);
 							   itemShow.Refresh(shipPart);
-							   itemShow.transform.DORotate(new Vector3(0f, 0, 0), 0.1f, RotateMode.LocalAxisAdd);
+							   itemShow.transform.DORotate(new Vector3(0f, -90f, 0f), 0.1f, RotateMode.LocalAxisAdd);
 						   });
 				titleAnim.Append(_shipName.DOText(Lang.Get("您已经获得此战舰，为您转换成零件"), 1f));
 				titleAnim.Append(rotateAnim2);
@@ -465,6 +465,7 @@ public class _D_BoxReward : Dialog
 		_btns.SetActive(false);
 		var itemsDict = GlobalUtils.ParseItem3(reward);
 		_prizes = new List<P_Item3>(itemsDict);
+		_hadShips.Clear();
 		_callback = ac;
 		// This overload grants the whole reward string at once, with no split for duplicate ships.
 		Uinfo.Instance.AddItem(reward);
