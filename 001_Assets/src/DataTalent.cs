@@ -20,6 +20,13 @@ public class DataTalent
         return ret;
     }
 
+    public cfg_talent FindData(int id)
+    {
+        cfg_talent ret;
+        _data.TryGetValue(id, out ret);
+        return ret;
+    }
+
     //最高级资源天赋
     public cfg_talent GetMaxResRobInfo()
     {

@@ -170,6 +170,7 @@ public class _D_BuffBot : Dialog
 		if (info.talent == 1) {
 			_main1.SetActive (true);
 			_main2.SetActive (false);
+			_txtName2.transform.parent.gameObject.SetActive (true);
 
 			DataTalent cfg = Cfg.Talent;
 			// The maximum level is the highest robot the player may take, and the level offered in
@@ -185,7 +186,7 @@ public class _D_BuffBot : Dialog
 				var curInfo = cfg.GetData (maxInfo.id);
 				// Entries of one robot kind are taken to have consecutive ids, so id + 1 is the
 				// next level; at the last config entry this lookup has nothing after it.
-				var nextInfo = cfg.GetData (maxInfo.id + 1);
+				var nextInfo = cfg.FindData (maxInfo.id + 1);
 		
 				_txtName2.text = "Lv." + curInfo.level + " " + Lang.Get ("征收机器人");
 				_txtName2.color = _ColorConfig.GetQuaColor (curInfo.qua);
@@ -193,12 +194,15 @@ public class _D_BuffBot : Dialog
 				_txtInc2.text = string.Format(Lang.Get("资源产量增加{0}%"), (curInfo.buff / 100f));
 				_imgIconQua2.sprite = SpriteConfig.GetQuaIcon (curInfo.qua);
 
-				_txtName3.text = "Lv." + nextInfo.level + " " + Lang.Get ("征收机器人");
-				_txtName3.color = _ColorConfig.GetQuaColor (nextInfo.qua);
-				_txtInc3.text = string.Format(Lang.Get("资源产量增加{0}%"), (nextInfo.buff / 100f));
-				_imgIconQua3.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
-				// The next level is unlocked by raising building 10 to building_level.
-				_txtTime3.text = "Lv." + nextInfo.building_level + " " + Cfg.Building.GetBuildingName (10) + " " + Lang.Get ("免费体验");
+				_03.SetActive (nextInfo != null);
+				if (nextInfo != null) {
+					_txtName3.text = "Lv." + nextInfo.level + " " + Lang.Get ("征收机器人");
+					_txtName3.color = _ColorConfig.GetQuaColor (nextInfo.qua);
+					_txtInc3.text = string.Format(Lang.Get("资源产量增加{0}%"), (nextInfo.buff / 100f));
+					_imgIconQua3.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
+					// The next level is unlocked by raising building 10 to building_level.
+					_txtTime3.text = "Lv." + nextInfo.building_level + " " + Cfg.Building.GetBuildingName (10) + " " + Lang.Get ("免费体验");
+				}
 
 				// The free start is offered only while the player still has a free use for the
 				// maximum level of kind 1; otherwise the same level is sold for premium currency.
@@ -257,7 +261,7 @@ public class _D_BuffBot : Dialog
 
 				var curInfo = cfg.GetData (info.id);
 				// Here the next level comes from the active id, not from the maximum id.
-				var nextInfo = cfg.GetData (info.id + 1);
+				var nextInfo = cfg.FindData (info.id + 1);
 		
 				_txtName1.text = "Lv." + curInfo.level + " " + Lang.Get ("征收机器人");
 				_txtName1.color = _ColorConfig.GetQuaColor (curInfo.qua);
@@ -266,11 +270,14 @@ public class _D_BuffBot : Dialog
 				_lastTime = info.end_ts;
 				_txtTime1.text = Lang.Get ("剩余时间") + " " + GLobal.TimeFormat (_lastTime - TimeManager.ServerTimestamp, true, true);
 
-				_txtName2.text = "Lv." + nextInfo.level + " " + Lang.Get ("征收机器人");
-				_txtName2.color = _ColorConfig.GetQuaColor (nextInfo.qua);
-				_txtInc2.text = string.Format(Lang.Get("资源产量增加{0}%"), (nextInfo.buff / 100f));
-				_imgIconQua2.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
-				_txtTime2.text = string.Format (Lang.Get ("指挥中心 {0} 级可免费体验"), nextInfo.building_level);
+				_txtName2.transform.parent.gameObject.SetActive (nextInfo != null);
+				if (nextInfo != null) {
+					_txtName2.text = "Lv." + nextInfo.level + " " + Lang.Get ("征收机器人");
+					_txtName2.color = _ColorConfig.GetQuaColor (nextInfo.qua);
+					_txtInc2.text = string.Format(Lang.Get("资源产量增加{0}%"), (nextInfo.buff / 100f));
+					_imgIconQua2.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
+					_txtTime2.text = string.Format (Lang.Get ("指挥中心 {0} 级可免费体验"), nextInfo.building_level);
+				}
 				_btnUse2.gameObject.SetActive (false);
 				_btnBuy2.gameObject.SetActive (false);
 
@@ -278,13 +285,13 @@ public class _D_BuffBot : Dialog
 				_needRef = true;
 				_01.SetActive (true);
 				_01Free.SetActive (false);
-				_03.SetActive (true);
 
 				// _curInfo is the active robot; curInfo is the maximum allowed level, offered free
 				// as an upgrade.
 				var _curInfo = cfg.GetData (info.id);
 				var curInfo = cfg.GetData (maxInfo.id);
-				var nextInfo = cfg.GetData (maxInfo.id + 1);
+				var nextInfo = cfg.FindData (maxInfo.id + 1);
+				_03.SetActive (nextInfo != null);
 
 				_txtName1.text = "Lv." + _curInfo.level + " " + Lang.Get ("征收机器人");
 				_txtName1.color = _ColorConfig.GetQuaColor (_curInfo.qua);
@@ -312,16 +319,19 @@ public class _D_BuffBot : Dialog
 					});
 				});
 
-				_txtName3.text = "Lv." + nextInfo.level + " " + Lang.Get ("征收机器人");
-				_txtName3.color = _ColorConfig.GetQuaColor (nextInfo.qua);
-				_txtInc3.text = string.Format(Lang.Get("资源产量增加{0}%"), (nextInfo.buff / 100f));
-				_imgIconQua3.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
-				_txtTime3.text = string.Format (Lang.Get ("指挥中心 {0} 级可免费体验"), nextInfo.building_level);
+				if (nextInfo != null) {
+					_txtName3.text = "Lv." + nextInfo.level + " " + Lang.Get ("征收机器人");
+					_txtName3.color = _ColorConfig.GetQuaColor (nextInfo.qua);
+					_txtInc3.text = string.Format(Lang.Get("资源产量增加{0}%"), (nextInfo.buff / 100f));
+					_imgIconQua3.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
+					_txtTime3.text = string.Format (Lang.Get ("指挥中心 {0} 级可免费体验"), nextInfo.building_level);
+				}
 			}
 
 		} else {
 			_main1.SetActive (false);
 			_main2.SetActive (true);
+			_txtName2T.transform.parent.gameObject.SetActive (true);
 
 			DataTalent cfg = Cfg.Talent;
 			cfg_talent maxInfo = cfg.GetMaxTechRobInfo ();
@@ -332,7 +342,7 @@ public class _D_BuffBot : Dialog
 				_03T.SetActive (true);
 
 				var curInfo = cfg.GetData (maxInfo.id);
-				var nextInfo = cfg.GetData (maxInfo.id + 1);
+				var nextInfo = cfg.FindData (maxInfo.id + 1);
 				
 				_txtName2T.text = "Lv." + curInfo.level + " " + Lang.Get ("智能机器人");
 				_txtName2T.color = _ColorConfig.GetQuaColor (curInfo.qua);
@@ -346,16 +356,19 @@ public class _D_BuffBot : Dialog
 				}
 				_imgIconQua2T.sprite = SpriteConfig.GetQuaIcon (curInfo.qua);
 
-				_txtName3T.text = "Lv." + nextInfo.level + " " + Lang.Get ("智能机器人");
-				_txtName3T.color = _ColorConfig.GetQuaColor (nextInfo.qua);
-				if (nextInfo.buff % 3600 == 0) {
-					_txtInc3T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时"), nextInfo.buff / 3600);
-				} else {
-					_txtInc3T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时{1}分钟"), nextInfo.buff / 3600, nextInfo.buff % 3600 / 60);
+				_03T.SetActive (nextInfo != null);
+				if (nextInfo != null) {
+					_txtName3T.text = "Lv." + nextInfo.level + " " + Lang.Get ("智能机器人");
+					_txtName3T.color = _ColorConfig.GetQuaColor (nextInfo.qua);
+					if (nextInfo.buff % 3600 == 0) {
+						_txtInc3T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时"), nextInfo.buff / 3600);
+					} else {
+						_txtInc3T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时{1}分钟"), nextInfo.buff / 3600, nextInfo.buff % 3600 / 60);
+					}
+					_imgIconQua3T.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
+					// The research robot's next level is unlocked through building 6.
+					_txtTime3T.text = "Lv." + nextInfo.building_level + " " + Cfg.Building.GetBuildingName (6) + " " + Lang.Get ("免费体验");
 				}
-				_imgIconQua3T.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
-				// The research robot's next level is unlocked through building 6.
-				_txtTime3T.text = "Lv." + nextInfo.building_level + " " + Cfg.Building.GetBuildingName (6) + " " + Lang.Get ("免费体验");
 
 				// Kind 2 here matches the research robot, as kind 1 does the resource robot.
 				if (Uinfo.Instance.Talent.HasFreeTime(2, maxInfo.id)) {
@@ -403,7 +416,7 @@ public class _D_BuffBot : Dialog
 				_03T.SetActive (false);
 
 				var curInfo = cfg.GetData (info.id);
-				var nextInfo = cfg.GetData (info.id + 1);
+				var nextInfo = cfg.FindData (info.id + 1);
 				
 				_txtName1T.text = "Lv." + curInfo.level + " " + Lang.Get ("智能机器人");
 				_txtName1T.color = _ColorConfig.GetQuaColor (curInfo.qua);
@@ -416,15 +429,18 @@ public class _D_BuffBot : Dialog
 				_lastTimeT = info.end_ts;
 				_txtTime1T.text = Lang.Get ("剩余时间") + " " + GLobal.TimeFormat (_lastTimeT - TimeManager.ServerTimestamp, true, true);
 
-				_txtName2T.text = "Lv." + nextInfo.level + " " + Lang.Get ("智能机器人");
-				_txtName2T.color = _ColorConfig.GetQuaColor (nextInfo.qua);
-				if (nextInfo.buff % 3600 == 0) {
-					_txtInc2T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时"), nextInfo.buff / 3600);
-				} else {
-					_txtInc2T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时{1}分钟"), nextInfo.buff / 3600, nextInfo.buff % 3600 / 60);
+				_txtName2T.transform.parent.gameObject.SetActive (nextInfo != null);
+				if (nextInfo != null) {
+					_txtName2T.text = "Lv." + nextInfo.level + " " + Lang.Get ("智能机器人");
+					_txtName2T.color = _ColorConfig.GetQuaColor (nextInfo.qua);
+					if (nextInfo.buff % 3600 == 0) {
+						_txtInc2T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时"), nextInfo.buff / 3600);
+					} else {
+						_txtInc2T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时{1}分钟"), nextInfo.buff / 3600, nextInfo.buff % 3600 / 60);
+					}
+					_imgIconQua2T.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
+					_txtTime2T.text = string.Format (Lang.Get ("科研中心 {0} 级可免费体验"), nextInfo.building_level);
 				}
-				_imgIconQua2T.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
-				_txtTime2T.text = string.Format (Lang.Get ("科研中心 {0} 级可免费体验"), nextInfo.building_level);
 				_btnUse2T.gameObject.SetActive (false);
 				_btnBuy2T.gameObject.SetActive (false);
 
@@ -432,11 +448,11 @@ public class _D_BuffBot : Dialog
 				_needRefT = true;
 				_01T.SetActive (true);
 				_01FreeT.SetActive (false);
-				_03T.SetActive (true);
 
 				var _curInfo = cfg.GetData (info.id);
 				var curInfo = cfg.GetData (maxInfo.id);
-				var nextInfo = cfg.GetData (maxInfo.id + 1);
+				var nextInfo = cfg.FindData (maxInfo.id + 1);
+				_03T.SetActive (nextInfo != null);
 				
 				_txtName1T.text = "Lv." + _curInfo.level + " " + Lang.Get ("智能机器人");
 				_txtName1T.color = _ColorConfig.GetQuaColor (_curInfo.qua);
@@ -471,15 +487,17 @@ public class _D_BuffBot : Dialog
 					});
 				});
 
-				_txtName3T.text = "Lv." + nextInfo.level + " " + Lang.Get ("智能机器人");
-				_txtName3T.color = _ColorConfig.GetQuaColor (nextInfo.qua);
-				if (nextInfo.buff % 3600 == 0) {
-					_txtInc3T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时"), nextInfo.buff / 3600);
-				} else {
-					_txtInc3T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时{1}分钟"), nextInfo.buff / 3600, nextInfo.buff % 3600 / 60);
+				if (nextInfo != null) {
+					_txtName3T.text = "Lv." + nextInfo.level + " " + Lang.Get ("智能机器人");
+					_txtName3T.color = _ColorConfig.GetQuaColor (nextInfo.qua);
+					if (nextInfo.buff % 3600 == 0) {
+						_txtInc3T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时"), nextInfo.buff / 3600);
+					} else {
+						_txtInc3T.text = string.Format (Lang.Get ("科技研究进度加快{0}小时{1}分钟"), nextInfo.buff / 3600, nextInfo.buff % 3600 / 60);
+					}
+					_imgIconQua3T.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
+					_txtTime3T.text = string.Format (Lang.Get ("科研中心 {0} 级可免费体验"), nextInfo.building_level);
 				}
-				_imgIconQua3T.sprite = SpriteConfig.GetQuaIcon (nextInfo.qua);
-				_txtTime3T.text = string.Format (Lang.Get ("科研中心 {0} 级可免费体验"), nextInfo.building_level);
 			}
 		}
 	}
