@@ -579,7 +579,7 @@ public class _D_BuyMallItem : Dialog
                     // With no discounted purchases left, the rising price resumes from the
                     // normal_buy purchases already made. Example: max_gold 100, reduce_buy_gold
                     // 20, gold_inc 20, normal_buy 1 leaves 4 - 1 = 3 rising-price units.
-                    int normalCount = (_data.max_gold - _data.reduce_buy_gold) / _data.gold_inc - _info.normal_buy;
+                    int normalCount = Math.Max(0, (_data.max_gold - _data.reduce_buy_gold) / _data.gold_inc - _info.normal_buy);
                     int left = count - normalCount;
                     if (left > 0)
                     {
