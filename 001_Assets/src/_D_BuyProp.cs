@@ -242,15 +242,16 @@ public class _D_BuyProp : Dialog
     }
 
     /// <summary>
-    /// Refills slots by raw position, while InitUI may have skipped hidden items; after a skip, ids
-    /// can land in slots that no longer match their buttons.
+    /// Hides every slot and repacks through InitUI, so slots and their buttons stay matched to the
+    /// visible items.
     /// </summary>
     private void RefreshUI()
     {
-        for (int i = 0; i < _itemDataList.Length; i++)
+        for (int i = 0; i < _itemList.Length; i++)
         {
-            SetItemInfo(_itemDataList[i], _itemList[i]);
+            _itemList[i].gameObject.SetActive(false);
         }
+        InitUI();
     }
 
     private void SetItemInfo(int id, GetResourcesItem item)
