@@ -104,7 +104,7 @@ public class _D_CheckPlayerInfo : Dialog
 			int castleLv = data.castle.land_lv;
 			// With no cqr the castle goes in slot 0 alone; otherwise the castle uses slot 1 and
 			// cqr[0] uses slot 2. Only the first cqr entry is shown.
-			if (data.cqr == null)
+			if (data.cqr == null || data.cqr.Length == 0)
 			{
 				//主城
 				_itemPlanets[0].gameObject.SetActive(true);
