@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 // Resources and production (issue 8), through the start and the stand-in server.
@@ -44,12 +45,16 @@ public class ProductionTests
         using (var run = Run.WithServer())
         {
             var screen = run.Client(Run.IntoCity("prod-r10", "click Btn_Next", "click Building006/0/0", "click Btn_02",
-                "click Main/Btn/Button", "click _btnYes", "click Button_QuickBuy", "click AlertYesNoWithPrompt(Clone)/_btnYes", "wait 1"));
+                "click Main/Btn/Button", "click _btnYes", "click Button_QuickBuy", "click AlertYesNoWithPrompt(Clone)/_btnYes", "wait 1",
+                "click Button_QuickBuy", "click AlertYesNoWithPrompt(Clone)/_btnYes", "wait 1", "click Button_QuickBuy", "click AlertYesNoWithPrompt(Clone)/_btnYes", "wait 1",
+                "click Button_QuickBuy", "click AlertYesNoWithPrompt(Clone)/_btnYes", "wait 1", "click Button_QuickBuy", "click AlertYesNoWithPrompt(Clone)/_btnYes", "wait 2"));
             Assert.Contains("AlertText \"Armor blueprint数量不足10,是否前去获取\"", screen);
             Assert.Contains("Content/01/TextPay \"花费30氪金直接购买\"", screen);
             Assert.Contains("Content/04/Text \"Pirates Lv.1\"", screen);
             Assert.Contains("\"购买成功\"", screen);
             Assert.Contains("TextNeedNum \"拥有数量：<color=#ff0000ff>6</color>/10\"", screen);
+            // four more buys make the ten needed, and the dialog closes
+            Assert.DoesNotContain("_D_QuickGetProp(Clone)", screen.Split("\n> ").Last(s => s.Trim().Length > 0));
             Assert.DoesNotContain("[Exception]", screen);
         }
     }

@@ -344,6 +344,8 @@ _boxCount--;
                         // s in total.
                         if (_boxCount == 0)
                         {
+                            if (_useMaterialBox.interactable && _materialBox.activeSelf)
+                            {
                             _useMaterialBox.interactable = false;
                             Sequence seq = DOTween.Sequence();
                             seq.Append(_move.DOLocalMoveX(30, 0.2f)).
@@ -356,10 +358,14 @@ _boxCount--;
                                 seq.Kill(true);
                                 seq = null;
                             });
+                            }
                         }
                         else
                         {
                             _useMaterialBox.interactable = true;
+                        _materialBoxCount.text = _boxCount.ToString();
+                        _useMaterialBox.gameObject.SetActive(_boxCount > 0);
+                        }
                             // The count is shown red while short, for example 3/5, and green once
                             // reached, for example 5/5.
                             if (nowCount < _count)
@@ -371,9 +377,6 @@ _boxCount--;
                                 _matNeedNum.text = string.Format(Lang.Get("拥有数量：") + "<color=#00ff00ff>{0}</color>/{1}", nowCount, _count);
                                 _D_QuickGetProp.instance.Close();
                             }
-                        _materialBoxCount.text = _boxCount.ToString();
-                        _useMaterialBox.gameObject.SetActive(_boxCount > 0);
-                        }
                     
                     }
                 }
