@@ -158,6 +158,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
             case ProduceType.Soldier:
                 EventCenter.Instance.ProduceTimeUpdate.RemoveListener(OnProduceTimeUpdate);
                 EventCenter.Instance.ProduceFinish.RemoveListener(OnProduceFinish);
+                EventCenter.Instance.UpdatePlayerItem.RemoveListener(RefreshUI);
                 break;
             case ProduceType.Building:
                 EventCenter.Instance.ConstructingTimeUpdate.RemoveListener(OnConstructingTimeUpdate);
@@ -296,7 +297,7 @@ public class _D_SelectSpeedUp : Dialog, IUpdate
         S_SpeedUp5MinBtn speedUp5MinBtn = new S_SpeedUp5MinBtn(_itemList[0]._btn, _type, _buildingPos);
         ExposedUI.Expose(speedUp5MinBtn);
 
-        // This listener is added on every soldier show, and Close does not remove it.
+        // This listener is added on every soldier show, and Close removes it.
         EventCenter.Instance.UpdatePlayerItem.AddListener(RefreshUI);
 
         teamInfo.ExtraUpdateTime();
