@@ -333,6 +333,7 @@ public class _D_SpaceSales : Dialog, IUpdate
 		// shipList must be non-empty, because index 0 is read straight away. It must also hold no
 		// more than the 12 tabs, or RefreshTabs indexes past the array.
 		_allShipList = Uinfo.Instance.ShipShop.DataDict[_id].shipList;
+		_index = 0;
 		_showShipId = _allShipList[0];
 	}
 	void IniUI()
@@ -670,7 +671,7 @@ public class _D_SpaceSales : Dialog, IUpdate
 	/// </summary>
 	IEnumerator _ShowShipDetail()
 	{
-		cardRect.DOMoveX(0, 0.8f);
+		cardRect.DOLocalMoveX(0, 0.8f);
 		cardRect.GetComponent<CanvasGroup>().DOFade(1, 1);
 		yield return new _WaitForSeconds(0.8f);
 		contentRect1.GetComponent<CanvasGroup>().DOFade(1, 0.2f);
