@@ -363,7 +363,11 @@ public class _D_Stages : Dialog, IUpdate
 		var rows = Cfg.Rebel.startRowRebel;
 		// Loads up to about 12 rows above the highest loaded row, capped at the last configured
 		// row and at next_mid + 6.
-		var row = AddedFirstRow + 12 < rows.Count ? AddedFirstRow + 12 : rows.Count;
+		var lastRow = Cfg.Rebel.GetRebelDugeonPos(Cfg.Rebel.MaxMid).y;
+		var row = AddedFirstRow + 12 < lastRow ? AddedFirstRow + 12 : lastRow;
+		while (!rows.ContainsKey(row)) {
+			row--;
+		}
 		int end = rows[row] > to ? to : rows[row];
 		for (var i = start; i <= end; i++) {
 			newList.Add(states[i]);
