@@ -43,8 +43,8 @@ public class _D_Top_CountryBuild : Dialog {
 				P_ResInfo res = Uinfo.Instance.Res.Info;
 				ResType resType = ResType.Metal;
 				bool enough = true;
-				// The _need values come from the last OnShow; a free build leaves them at their
-				// previous values, so this check can still see a cost.
+				// The _need values come from the last OnShow; a free build sets them to zero, so
+				// this check always passes for it.
 				if(res.num_metal < _needMetal){
 					resType = ResType.Metal;
 					enough = false;
@@ -135,6 +135,9 @@ public class _D_Top_CountryBuild : Dialog {
 		if(cfg.metal == 0 && cfg.crystal == 0 && cfg.energy == 0){
 			_costMenu.SetActive(false);
 			_freeMenu.SetActive(true);
+			_needMetal = 0;
+			_needCrystal = 0;
+			_needEnergy = 0;
 		}else{
 			_costMenu.SetActive(true);
 			_freeMenu.SetActive(false);
