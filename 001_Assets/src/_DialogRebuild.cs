@@ -112,6 +112,7 @@ public class _BagItem : ListItem
         {
             _itemDesc.rectTransform.sizeDelta = new Vector2(310, 84);
             _btnUse.gameObject.SetActive(true);
+            _btnUse.interactable = true;
             _textUse.text = Lang.Get("使用");
             
             _imaUse.sprite = _spriteUnlock;
