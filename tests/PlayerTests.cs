@@ -185,10 +185,13 @@ public class PlayerTests
     {
         using (var run = Run.WithServer("--level 40"))
         {
-            var output = run.Client(Run.IntoCity("rankup-a", "click Button_State", "wait 3", "click BtnBuild", "wait 2", "click Main_01/Btn/BtnBuild", "wait 2",
+            // first with no honour: the promotion sends for honour, the metal row being met
+            var output = run.Client(Run.IntoCity("rankup-a", "click Button_State", "wait 3", "click UserInf/Button", "wait 2", "click ScaleRoot/Button",
+                "wait 2", "click _D_JumpConfirm(Clone)/__BtnClose", "click _Dialog_MilitaryRank(Clone)/__BtnClose", "wait 1", "click BtnBuild", "wait 2", "click Main_01/Btn/BtnBuild", "wait 2",
                 "click Main_01/Btn/BtnBuild", "wait 2", "click _D_Top_CountryBuild(Clone)/__BtnClose", "wait 1", "click UserInf/Button", "wait 2", "screen",
                 "click ScaleRoot/Button", "wait 2", "click _Dialog_MilitaryRank(Clone)/__BtnClose", "wait 1"));
             const string Dlg = "DialogRoot/_Dialog_MilitaryRank(Clone)/ScaleRoot/";
+            Assert.Contains("_D_JumpConfirm(Clone)/Inf_01/Text \"指挥官，您的功勋不足！\\n商店可购买功勋\"", output);
             Assert.Contains(Dlg + "TopCotent/NextText \"下一级：Corporal\"", output);
             Assert.Contains(Dlg + "MiddleContent/Item_01/HaveText_01 \"60\"", output);
             Assert.Contains(Dlg + "MiddleContent/Item_02/DemandText_02 \"1000\"", output);

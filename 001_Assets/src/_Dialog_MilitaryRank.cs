@@ -105,6 +105,7 @@ public class _Dialog_MilitaryRank : Dialog
         }
         // Six is the number of row slots built in InitRef; requirements past the sixth get no row
         // and never affect _getCondition.
+        _getCondition = true;
         for(int i=0;i<6;i++){
             if(i<_itemIds.Count){
                 _typeText[i].text = Cfg.Item.GetItemName(_itemIds[i]);
@@ -120,15 +121,14 @@ public class _Dialog_MilitaryRank : Dialog
 
     }
     void UpdateHaveUI(){
+        _getCondition = true;
         for(int i=0;i<6;i++){
             if(i<_itemIds.Count)
                 UpdateHaveUIByIndex(i);
         }
     }
     void UpdateHaveUIByIndex(int index){
-        // Resetting here means each call judges only its own row, so after a single-row update the
-        // flag no longer covers the others.
-        _getCondition = true;
+        // The flag is reset by the callers before their row pass, so each call only clears it.
         int id =  _itemIds[index];
         int demandCount = _itemSums [index];
         long haveCount=0;
@@ -163,12 +163,19 @@ public class _Dialog_MilitaryRank : Dialog
             }
         }
     }
+    long GetHaveCount(int id){
+        if (id == 18)
+            return Uinfo.Instance.Player.Info.uface;
+        if (DataItem.IsRes (id))
+            return Uinfo.Instance.Res.GetResNum ((ResType)id);
+        return Uinfo.Instance.Bag.GetItemCount (id);
+    }
     void OnClickPromotBtn(){
-        // When short, this opens a shortcut for the first row whose bag count is below demand,
+        // When short, this opens a shortcut for the first row whose held count is below demand,
         // then returns without sending the request.
         if (!_getCondition) {
             for(int i = 0; i < _itemIds.Count; i++) {
-                if(Uinfo.Instance.Bag.GetItemCount(_itemIds[i]) < _itemSums[i]) {
+                if(GetHaveCount(_itemIds[i]) < _itemSums[i]) {
                     if(DataItem.IsRes(_itemIds[i])) {
                         DialogManager.Show<_D_JumpConfirm>().DoRes((ResType)_itemIds[i]);
                         return;
