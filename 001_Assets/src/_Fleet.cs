@@ -98,7 +98,7 @@ public class _Fleet : IUpdate
 			_reachDs = Mathf.Min( ( 0.8f * WorldConfig.UNIT_SIZE )/Vector3.Distance(pend,pstart),0.6f);
 		else
 			_reachDs = Mathf.Min( ( 0.18f * WorldConfig.UNIT_SIZE )/Vector3.Distance(pend,pstart),0.6f);
-		if(_endTs > Time.time)
+		if(_endTs > Time.time && battletype != 5)
 			_ship.gameObject.SetActive(true);
 		else
 			_ship.gameObject.SetActive(false);
