@@ -133,7 +133,7 @@ public class _FleetDefItem
         _txtName.text = Cfg.Ship.GetShipTypeName(ship.ship_id) + ' ' + Cfg.Ship.GetShipName(ship.ship_id);
         _iconShip.sprite = Cfg.Ship.GetShipIcon(ship.ship_id, ship.star_lv);
         SetShipQua(ship.qua);
-        _sliderSoldiers.value = Mathf.CeilToInt((float)ship.hp / ship.hp_max);
+        _sliderSoldiers.normalizedValue = (float)ship.hp / ship.hp_max;
         if (ship.hp < ship.hp_max)
         {
             _soilderPer.gameObject.SetActive(true);
