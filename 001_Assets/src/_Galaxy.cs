@@ -734,13 +734,14 @@ public class _Galaxy:IUpdate
     {
         if (!GLobal.IsTouchOnUI())
         {
-            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Ray ray = _planetCamera.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))
             {
-                // The hit point's x and z form the ground plane, and are converted back to world
-                // coordinates with the same center and scale used to place planets.
-                SetFocus(WorldPositionCul.LocalPosToWorldPos_Base(new Vector2() { x = hit.point.x, y = hit.point.z }, _galaxyCenter, _unitSize, COS, COS));
+                // The hit point's x and z, relative to the anchor root, form the ground plane, and are
+                // converted back to world coordinates with the same center and scale used to place planets.
+                Vector3 localHit = hit.point - _anchorRoot.position;
+                SetFocus(WorldPositionCul.LocalPosToWorldPos_Base(new Vector2() { x = localHit.x, y = localHit.z }, _galaxyCenter, _unitSize, COS, COS));
             }
         }
     }
