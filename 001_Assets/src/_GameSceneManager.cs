@@ -231,7 +231,10 @@ public class _GameSceneManager
         foreach (GameScene temp in _scenes)
         {
             temp.OnStart();
-            temp.State = GameScene.SceneState.Started;
+            if (temp.State != GameScene.SceneState.FirstShowed)
+            {
+                temp.State = GameScene.SceneState.Started;
+            }
         }
     }
 
