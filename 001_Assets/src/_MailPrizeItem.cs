@@ -78,10 +78,10 @@ public class _MailPrizeItem2 : ListItem
         }
         _imgItem.sprite = Cfg.Item.GetItemIcon(item.id);
         _imgQua.sprite = SpriteConfig.GetQuaIcon(props.qua);
-        // Both branches hide the first-kill label, so it never shows whatever isFirst is.
+        // The first-kill label shows only for a first kill of an item that is not a resource.
         if (_isFirst == 1 && !DataItem.IsRes(item.id))
         {
-            _firstKill.SetActive(false);
+            _firstKill.SetActive(true);
             return;
         }
         _firstKill.SetActive(false);
