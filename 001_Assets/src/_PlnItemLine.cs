@@ -81,9 +81,9 @@ public class _PlnItemLine
             DoClean();
             return;
         }
-        // A trailing comma yields an empty last entry, and int.Parse throws on it if it lands
-        // within the slot count.
-        var _itemArray = itemStr.Split(',');
+        // A trailing comma would yield an empty last entry, so empty entries are dropped
+        // before parsing.
+        var _itemArray = itemStr.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
         int itemId = 0;
         for (int i = 0; i < _itemIcon.Length; i++)
         {
