@@ -128,6 +128,7 @@ public class WorldTests
                 "click Btn_Battle", "wait 1", "click AlertOK(Clone)/_btn", "click Btn_Pirate", "wait 3", "click Btn_Meteorite", "wait 3"));
             var s = Screens(all);
             string battle = s[s.Length - 8], pirate = s[s.Length - 5], mine = s[s.Length - 3];
+            Assert.Contains("_QuickButtonsWorld/Button02_Busy/Bar_V/Image/Btn_StarMap [button]", all);
             Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"附近没有可加入的战斗\"", battle);
             Assert.DoesNotContain("AlertOK", pirate);
             // the view scrolls from the base [101,100] to the nearest pirate (row 98), then to the nearest free mine [101,97]

@@ -284,9 +284,9 @@ public class _QuickButtonsWorld : JDBehaviour
         if (MenuOpened != -1) return;
         MenuOpened = 0;
   
-        // The vertical bar is not activated here, so only its position moves unless it is already
-        // active.
+        // Both bars are activated here so that they are visible while they slide in.
         _barH.SetActive(true);
+        _barV.SetActive(true);
 
         _btnQuick_Busy.transform.parent.gameObject.SetActive(true);
         _btnQuick_Free.transform.parent.gameObject.SetActive(false);
