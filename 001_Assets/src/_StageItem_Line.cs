@@ -128,7 +128,7 @@ public class _StageItem_Line
         if (_posDelta != _defaultPos)
         {
             var seq = DOTween.Sequence();
-            for (int i = 0; i < _line.childCount; i++)
+            for (int i = 0; i < _line.childCount && i < _itemCount; i++)
             {
                 GameObject itemObj = _line.GetChild(i).gameObject;
                 // Only hidden dots are animated; each fades in over 0.2 seconds after the one
