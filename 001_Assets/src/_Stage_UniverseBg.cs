@@ -80,7 +80,7 @@ public class _Stage_UniverseBg
             SetSibling();
 
             // 位置
-            transform.localPosition = Vector3.up * (_bgRoot.rect.height + MinDistance);
+            transform.localPosition = Vector3.up * (t.rect.height + MinDistance);
         }
         else if (_y >= (_bgRoot.rect.height - MinDistance))
         {
