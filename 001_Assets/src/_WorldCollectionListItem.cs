@@ -122,8 +122,11 @@ public class _WorldCollectionListItem : ListItem, IUpdate
     /// </summary>
     private void GetNpcPlanetDetail()
     {
+        var requested = _collection;
         Rpc.Send<P_NpcPlanetParams>("getCastleInfo",Json.ToJsonString(_collection.planet_id),delegate (P_NpcPlanetParams data)
         {
+            if (_collection != requested)
+                return;
             _npcDetail = data;
             _enableUpdate = true;
         });
