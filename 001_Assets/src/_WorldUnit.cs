@@ -201,6 +201,7 @@ public class _WorldUnit : IUpdate
             }
         }
 
+        _showComplete = false;
         if (PlanetTypeID.GetPlanetType(this.GetPlanetInfo().land_type) == PlanetType.FarmRes)
         {
             P_FarmRes	resInfo  = Uinfo.Instance.FarmRes.GetResInfo(this.GetPlanetInfo().cqr_uid);
@@ -226,9 +227,9 @@ public class _WorldUnit : IUpdate
         for (int i = 0; i < _effectRoot.childCount; i ++) {
             effs[i] = _effectRoot.GetChild(i);
         }
-        // The bound is read again from childCount on every test, so once storing reparents
-        // children the loop stops early and can leave later effects in place.
-        for (int i = 0; i < _effectRoot.childCount; i ++) {
+        // The bound is taken from the copied array, so reparenting during storing does not
+        // shorten the loop.
+        for (int i = 0; i < effs.Length; i ++) {
             WorldObjPool.Inst.Store_EffectObj(effs[i].gameObject.name, effs[i].gameObject);
         }
 
@@ -348,6 +349,7 @@ public class _WorldUnit : IUpdate
         worldVec3.x = newPos.x;
         worldVec3.z = newPos.y;
         worldVec3.y = 0;
+        Obj.transform.localScale = Vector3.one;
 
         if (GetPlanetInfo().land_type == 13 && GetPlanetInfo().land_lv < 100)
         {
@@ -377,6 +379,9 @@ public class _WorldUnit : IUpdate
         // Focus and effects are cleared before storing so the next planet that reuses this object
         // starts without leftovers.
         SetFocus(false);
+        // A pooled unit keeps its Update registration, so the pending completion is dropped here;
+        // otherwise it fires on the stored object and shows on the next planet that reuses it.
+        _showComplete = false;
         CleanEffect();
         if (_effetManager != null) {
             _effetManager.ClearEffects();
