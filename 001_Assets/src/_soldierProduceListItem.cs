@@ -133,7 +133,8 @@ public class _soldierProduceListItem : ProduceListItem
             });
         });
 
-        // The listener is added again each time Refresh runs InitButton.
+        // Any earlier listener is removed first, so Refresh running InitButton again keeps only one.
+        EventCenter.Instance.UpdateResInfo.RemoveListener(RefreshEnergy);
         EventCenter.Instance.UpdateResInfo.AddListener(RefreshEnergy);
     }
 }
