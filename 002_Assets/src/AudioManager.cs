@@ -11,10 +11,10 @@ public enum AudioType
 	AS_BattldSkill,				// 战斗技能音
 	AS_BattleBuff,				// 战斗buf音
     /// <summary>
-    /// Marks the end of the real types; it shares the value 5 with AS_BattleBuff, so loops that
-    /// stop below it give AS_BattleBuff no source.
+    /// Marks the end of the real types; it follows AS_BattleBuff, so loops that
+    /// stop below it give every type a source.
     /// </summary>
-    AudioTypeValue = 5,
+    AudioTypeValue,
 }
 
 public class AudioManager : MonoBehaviour
@@ -369,11 +369,10 @@ public class AudioManager : MonoBehaviour
                 {
                     sourceInfo.m_volume = volume;
                     sourceInfo.m_source.clip = clip;
-                    // This path scales by the BGM scale, while the same-clip path above uses the
-                    // sound scale.
-                    sourceInfo.m_source.volume = sourceInfo.m_volume * m_bgmVolumeScale;
+                    // This path scales by the sound scale, like the same-clip path above.
+                    sourceInfo.m_source.volume = sourceInfo.m_volume * m_soundVolumeScale;
                     sourceInfo.m_source.pitch = pitch;
-                    if (m_bgmVolumeScale > 0f)
+                    if (m_soundVolumeScale > 0f)
                     {
                         sourceInfo.m_source.Play();
                     }
