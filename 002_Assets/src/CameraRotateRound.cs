@@ -10,7 +10,7 @@ public class CameraRotateRound : MonoBehaviour
         // The offset is taken in target space. The target is turned Speed*deltaTime degrees about
         // y, and the offset is mapped back out. Then the turn is undone, so only the camera
         // orbits.
-        var v = Target.InverseTransformVector(transform.position - Target.position);
+        var v = Target.InverseTransformDirection(transform.position - Target.position);
         var angal = Target.eulerAngles;
         var deltaAngel = Time.deltaTime * Speed;
         angal.y += deltaAngel;
