@@ -82,6 +82,12 @@ public class ContinuousSlider : Slider
         Set(DestValue, true);
     }
 
+    protected override void Awake()
+    {
+        base.Awake();
+        m_DestValue = m_Value;
+    }
+
     protected override void OnEnable()
     {
         base.OnEnable();
