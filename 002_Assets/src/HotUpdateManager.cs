@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,6 +9,8 @@ using UnityEngine.UI;
 public class HotUpdateManager
 {
     private static HotUpdateManager _instance;
+
+    private string[] _patchMd5s;
 
     public static HotUpdateManager Instance
     {
@@ -25,6 +28,7 @@ public class HotUpdateManager
     {
         var go = GameObject.Instantiate(JDResources.Load<GameObject>("pfb_Downloader"));
         var dw = go.GetComponent<_Downloader>();
+        var md5s = _patchMd5s;
         dw.Download(urlRoot, files, sizes, (index, r) =>
         {
             if (r.Error != null)
@@ -39,7 +43,9 @@ public class HotUpdateManager
             var relativePath = files[index];
             var filePath = FileStrategy.WritableDir+"/"+relativePath;
             var errMsg = IsInsideDir(FileStrategy.WritableDir, filePath)
-                ? CreateHotFixFile(filePath, r.Data)
+                ? (IsMd5Match(r.Data, md5s[index])
+                    ? CreateHotFixFile(filePath, r.Data)
+                    : string.Format("md5 mismatch patch[{0}]: {1}", index, relativePath))
                 : string.Format("invalid patch path[{0}]: {1}", index, relativePath);
             if (errMsg != null)
             {
@@ -59,6 +65,15 @@ public class HotUpdateManager
             }
             return true;
         });
+    }
+
+    private static bool IsMd5Match(byte[] bytes, string md5)
+    {
+        using (var hasher = MD5.Create())
+        {
+            var hash = BitConverter.ToString(hasher.ComputeHash(bytes)).Replace("-", "");
+            return string.Equals(hash, md5, StringComparison.OrdinalIgnoreCase);
+        }
     }
 
     private static bool IsInsideDir(string baseDir, string path)
@@ -181,12 +196,15 @@ public class HotUpdateManager
         var cnt = patches.Count;
         var files = new string[cnt];
         var sizes = new int[cnt];
+        var md5s = new string[cnt];
         for (int i = 0; i < cnt; ++i)
         {
             var patch = patches[i];
             files[i] = patch.Path;
             sizes[i] = patch.Size;
+            md5s[i] = patch.Md5;
         }
+        _patchMd5s = md5s;
 
         DoDownload(rootUrl, files, sizes, err =>
         {
