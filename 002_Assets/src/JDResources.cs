@@ -34,9 +34,9 @@ public class JDResources {
 
     public static AssetBundle LoadSceneAssetBundle(string sceneName)
     {
-        // The scene bundle name is used exactly as built here, without lowering the case, unlike
-        // the async variant, so callers must pass the stored casing.
-        AssetBundle bundle = LoadAssetBundle( "scenes/" + sceneName + ".unity3d");
+        // The scene name is lowered before the bundle name is built, as in the async variant,
+        // since bundle names are stored in lowercase.
+        AssetBundle bundle = LoadAssetBundle( "scenes/" + sceneName.ToLower() + ".unity3d");
 
         //load dependence
         if (mainManifest == null)
@@ -202,7 +202,7 @@ public class JDResources {
     static readonly List<MultiBundleLoader> multiBundleLoaders = new List<MultiBundleLoader>();
 
     /// <summary>
-    /// Unlike the sync path, the scene name is lowered here before the bundle name is built.
+    /// As in the sync path, the scene name is lowered here before the bundle name is built.
     /// </summary>
     public static MultiBundleLoader LoadSceneAssetBundleAsyn(string sceneName, Action onSceneLoaded)
     {
