@@ -18,7 +18,7 @@ public class JDSocket
 
     private Socket _socket;
 
-    private bool _forceExit = false;
+    private volatile bool _forceExit = false;
     private Action _onConnected;
     private Action<string> _onConnectFailed;
 
@@ -43,7 +43,7 @@ public class JDSocket
     public Action OnClose;
     public Action OnError;
     // RecvThread 可能在 Recv，可能是Send后等待服务器返回，导致主线程断线后，Recv too long，但实际上已经重连.
-    private bool _recvThreadRunning = false;
+    private volatile bool _recvThreadRunning = false;
     private float _idleTime = 0f; // 距离上次操作的网络时间
     private bool _ignoreRecvErrorOnce = false;
 
@@ -125,6 +125,13 @@ public class JDSocket
                 // the next address is tried without closing it.
                 if (_socket == null)
                 {
+                    continue;
+                }
+                if (i < addressSize - 1)
+                {
+                    // A failed socket has no receive thread yet, so it is closed here before the
+                    // next address is tried.
+                    _socket.Close();
                     continue;
                 }
                 // Close is queued to the main thread rather than called here, because Close spins
@@ -316,7 +323,8 @@ public class JDSocket
         _recvThreadRunning = true;
         while (!_forceExit)
         {
-            if (!_socket.Connected)
+            Socket socket = _socket;
+            if (socket == null || !socket.Connected)
             {
                 break;
             }
@@ -628,7 +636,7 @@ public class JDSocket
                     try
                     {
                         // Every queued action runs, even after one throws. Only the first
-                        // exception is rethrown, after the queue has been cleared.
+                        // exception is rethrown, after the run actions have been removed.
                         action();
                     }
                     catch (Exception e)
@@ -644,7 +652,7 @@ public class JDSocket
                     exception = new Exception("Can't find mainThreadAction: " + i);
                 }
             }
-            _actions.Clear();
+            _actions.RemoveRange(0, count);
         }
         if (exception != null)
         {
