@@ -31,7 +31,10 @@ public class PlaneSystem : WeaponSystem {
                         if (bullet.Attack)
                             bullet.State = PlaneState.Fire;
                         else
+                        {
                             bullet.State = PlaneState.FlyAway;
+                            bullet.Acc = bullet.Transform.forward * 30f;
+                        }
                     }
                     break;
                 case PlaneState.Fire:
@@ -54,6 +57,7 @@ public class PlaneSystem : WeaponSystem {
                         }
                     }
                     break;
+                case PlaneState.FlyAway:
                 case PlaneState.Over:
                     if (UpdateFlyAway(bullet))
                     {
