@@ -29,7 +29,10 @@ public class PlaneSystemForOp : WeaponSystem
                         if (bullet.Attack)
                             bullet.State = PlaneState.Fire;
                         else
+                        {
                             bullet.State = PlaneState.FlyAway;
+                            bullet.Acc = bullet.Transform.forward * 30f;
+                        }
                     }
                     break;
                 case PlaneState.Fire:
@@ -48,6 +51,7 @@ public class PlaneSystemForOp : WeaponSystem
                         }
                     }
                     break;
+                case PlaneState.FlyAway:
                 case PlaneState.Over:
                     if (UpdateFlyAway(bullet))
                     {
