@@ -95,9 +95,11 @@ public class _BattlePreload : MonoBehaviour {
 
 	private void OnEnable()
 	{
-		// Resets the static reference when the object is re-enabled, even though Awake already set
-		// it.
-		Instance = this;
+		// Restores the static reference when the object is re-enabled, unless another live
+		// instance already holds it.
+		if (Instance == null) {
+			Instance = this;
+		}
 	}
 
 
