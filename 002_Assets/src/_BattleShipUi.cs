@@ -62,6 +62,7 @@ public class _BattleShipUi : MonoBehaviour {
 		// StopTween kills with completion, so a running tween's OnComplete fires first, such as a
 		// fade-out disabling the text. The start state is set afterwards.
 		StopTween();
+		TextName.gameObject.SetActive(true);
 
 		TextName.transform.localPosition = new Vector3(0, 40, 0);
 		var oriColor = TextName.color;
