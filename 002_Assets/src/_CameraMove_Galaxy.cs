@@ -136,7 +136,7 @@ public class _CameraMove_Galaxy : MonoBehaviour
         pE.y += moveAngle;
         _target.eulerAngles = pE;
 
-        var worldPos = _target.TransformDirection(localPos);
+        var worldPos = _target.TransformVector(localPos);
         // Restores the target's original yaw, so only the camera ends up moved.
         pE.y -= moveAngle;
         _target.eulerAngles = pE;
