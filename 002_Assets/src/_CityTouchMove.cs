@@ -43,8 +43,7 @@ public class _CityTouchMove : MonoBehaviour
 
     public bool HasBeganDrag()
     {
-        // _moveDistance adds squared pixel deltas, so it is compared against a slop in pixels, not
-        // its square.
+        // _moveDistance adds pixel deltas, so it is compared against a slop in pixels.
         return _moveDistance > GLobal.DipToPix(TouchSlop);
     }
 
@@ -240,7 +239,7 @@ public class _CityTouchMove : MonoBehaviour
         }
         _lastTouchPosition = Input.mousePosition;
         
-        _moveDistance += v.sqrMagnitude;
+        _moveDistance += v.magnitude;
 
         Move(v);
     }
