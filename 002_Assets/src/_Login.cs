@@ -456,6 +456,7 @@ public class _Login : MonoBehaviour
     private void OnDestroy()
     {
         OnEntryGame = null;
+        MainEventCenter.Instance.RefreshServerList.RemoveListener(RefreshServerList);
     }
 
 
