@@ -14,8 +14,8 @@ public class _TextCountNumber : MonoBehaviour
 
     public void Reset(int _defaultNum)
     {
-        // Starts at 52300; the parameter is not used.
-        numCount = 52300;
+        // Starts at the given value.
+        numCount = _defaultNum;
         totalNum = numCount;
         lastNumCount = numCount;
         _text.text = numCount.ToString();
