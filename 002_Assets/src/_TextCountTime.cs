@@ -52,13 +52,13 @@ public class _TextCountTime : MonoBehaviour
             if(_dTs ==0 && _endDesc!= null)
             {
                 _text.text = _endDesc;
-                if(_endCallback!= null)
-                {
-                    _endCallback();
-                    Pause();
-                }
             }else
                 _text.text = string.Format(_timeDesc, CountTime_HMS(_dTs));
+            if(_dTs ==0 && _endCallback!= null)
+            {
+                _endCallback();
+                Pause();
+            }
         }
     }
 
