@@ -192,7 +192,7 @@ public class ChatOtherItem : ListItem
         {
             Text4Coord textMsg = t as Text4Coord;
             if (textMsg != null)
-                textMsg._CoordCallback += coord =>
+                textMsg._CoordCallback = coord =>
                 {
                     WorldTrigger.Inst.SetNextTargetPos(WorldPositionCul.WorldPosToPlanetId(coord));
                     // close chat dlg
