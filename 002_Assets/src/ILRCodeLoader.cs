@@ -1,9 +1,9 @@
 using System;
-using Mono2.Cecil.Pdb;
+using Mono.Cecil.Pdb;
 using ILRuntime.CLR.TypeSystem;
 using ILRuntime.Runtime.Enviorment;
 using ILRuntime.Runtime.Intepreter;
-using Mono2.Cecil.Cil;
+using Mono.Cecil.Cil;
 using UnityEngine;
 
 public class ILRCodeLoader: ICodeLoader

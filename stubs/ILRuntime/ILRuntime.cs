@@ -10,7 +10,7 @@ using ILRuntime.CLR.TypeSystem;
 using ILRuntime.Runtime.Debugger;
 using ILRuntime.Runtime.Intepreter;
 using ILRuntime.Runtime.Stack;
-using Mono2.Cecil.Cil;
+using Mono.Cecil.Cil;
 
 namespace ILRuntime.Runtime.Enviorment
 {
@@ -104,13 +104,3 @@ namespace ILRuntime.CLR.Utils
 namespace ILRuntime.Runtime { public static class Extensions { } }
 namespace ILRuntime.Runtime.Generated { public static class CLRBindings { } }
 namespace ILRuntime.Reflection { public class ILRuntimeType { } }
-
-namespace Mono2.Cecil.Cil
-{
-    public interface ISymbolReaderProvider { }
-}
-
-namespace Mono2.Cecil.Pdb
-{
-    public class PdbReaderProvider : Cil.ISymbolReaderProvider { }
-}
