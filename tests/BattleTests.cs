@@ -86,7 +86,7 @@ public class BattleTests
                 "click _btnJump", "wait 3", "tap 1.Vega", "tap 1.Vega", "wait 2", "click _btnAttack", "wait 1"));
             Assert.Contains("DialogRoot/_D_Top_Star(Clone)/_PD_enemy/_infoMod/_textPlayerName \"Rigel\"", screen);
             Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"指挥官不足30级，无法发起基地战\"", screen);
-            // a group battle on a neutral planet (B4) waits for level 30 too
+            // a group battle on a neutral planet waits for level 30 too
             Assert.Contains("AlertRoot/AlertOK(Clone)/AlertText \"指挥官先磨砺至30级，再发动战役吧\"", screen);
             Assert.DoesNotContain("[Exception]", screen);
         }
@@ -167,7 +167,7 @@ public class BattleTests
         }
     }
 
-    // B4: at level 30 a battle is opened on a neutral planet of no state (its preparation 15 minutes at level 1); the war
+    // at level 30 a battle is opened on a neutral planet of no state (its preparation 15 minutes at level 1); the war
     // row shows the attackers (none yet) against the garrison, the first fleet joins free to arrive at the start, and the
     // map label's row then counts its soldiers.
     [Fact]
@@ -199,7 +199,7 @@ public class BattleTests
         }
     }
 
-    // B4 at its start (--prepare 70; Altair, Lv.2, 48 s away in the next area, which map step 50 lets the map show): the first
+    // a group battle at its start (--prepare 70; Altair, Lv.2, 48 s away in the next area, which map step 50 lets the map show): the first
     // fleet's 200 soldiers lose to the garrison's 2000, the report comes by mail and the battle's label leaves the map; in a
     // second battle a fleet that would arrive after the start is refused, as its dialog warns.
     [Fact]
@@ -231,7 +231,7 @@ public class BattleTests
         }
     }
 
-    // B5 on defence (B12): the war row of a kept commander's fleet marching on the base calls for backup to defend it, three
+    // on defence: the war row of a kept commander's fleet marching on the base calls for backup to defend it, three
     // sends a march, the help request in the faction chat.
     [Fact]
     public void TheWarRowOfAKeptCommandersMarchOnTheBaseCallsForDefenceAndTheRequestShowsInTheFactionChat()
@@ -249,7 +249,7 @@ public class BattleTests
         }
     }
 
-    // B5: the attack on Rigel's base opens its battle; the map label's war row (its attackers the marching fleet's 100 soldiers,
+    // the attack on Rigel's base opens its battle; the map label's war row (its attackers the marching fleet's 100 soldiers,
     // its garrison the base's 1200) carries the backup call, which posts the help request with the note to the faction chat.
     [Fact]
     public void AtLevel30TheAttackedBasesWarRowCallsForBackupAndTheRequestShowsInTheFactionChat()

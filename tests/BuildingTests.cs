@@ -1,6 +1,6 @@
 using Xunit;
 
-// City and buildings (issue 7): open, construct, upgrade, speed up, build teams, the queue outline and records,
+// City and buildings: open, construct, upgrade, speed up, build teams, the queue outline and records,
 // through the start and the stand-in server. A building is tapped at its model: <field>/<building>/0/0.
 public class BuildingTests
 {

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Chat (issue 14): the chat bar, the history and a faction message, through the start and the stand-in server.
+// Chat: the chat bar, the history and a faction message, through the start and the stand-in server.
 public class ChatTests
 {
     [Fact]

@@ -1,13 +1,13 @@
 using System.Linq;
 using Xunit;
 
-// Ship yard and fleets (issue 9): the fleet dialog, refilling and changing a team's ship, the idle ships,
+// Ship yard and fleets: the fleet dialog, refilling and changing a team's ship, the idle ships,
 // ship details and shares, equipment, a ship made from its parts and its showcase, through the start and the stand-in server.
 public class FleetTests
 {
     const string Fleet = "DialogRoot/_D_Fleet(Clone)/Main/Fleet1/List/Viewport/Content/List_1/Busy/";
 
-    // F1, F2: a new commander has one team unlocked (techs 9001/9002 open the second and third), so team 2 refuses a ship.
+    // a new commander has one team unlocked (techs 9001/9002 open the second and third), so team 2 refuses a ship.
     [Fact]
     public void TheFleetButtonShowsTheTeamWhoseShipIsRefilledAndThenSwappedForAnIdleOne()
     {

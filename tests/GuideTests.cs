@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 using Xunit;
 
-// Guide and pushes (issue 19): the server time clock; the pushes a finished build and the auto-build crew send; the fake battle and the enter-scene step;
-// the main missions' guides through the land block (issue 7, C8) to a research.
+// Guide and pushes: the server time clock; the pushes a finished build and the auto-build crew send; the fake battle and the enter-scene step;
+// the main missions' guides through the land block to a research.
 public class GuideTests
 {
     [Fact]

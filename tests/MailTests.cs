@@ -1,6 +1,6 @@
 using Xunit;
 
-// Mail (issue 13): the inbox, reading, claiming, deleting, sharing and sending, through the start and the stand-in server.
+// Mail: the inbox, reading, claiming, deleting, sharing and sending, through the start and the stand-in server.
 public class MailTests
 {
     const string Yes = "click AlertRoot/AlertYesNo(Clone)/_btnYes";

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Missions (issue 15): the popup on push 2032 and its claim, the mission list, the task bar; the faction missions and storehouse.
+// Missions: the popup on push 2032 and its claim, the mission list, the task bar; the faction missions and storehouse.
 public class MissionTests
 {
     static string Last(string output) => output.Split("\n> ").Last(s => s.Trim().Length > 0);

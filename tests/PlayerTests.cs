@@ -81,7 +81,7 @@ public class PlayerTests
         }
     }
 
-    // CO5: the faction's planets are those the world holds for it (of the area's three Vegas, the one by the base), and the
+    // the faction's planets are those the world holds for it (of the area's three Vegas, the one by the base), and the
     // commander becomes a listed planet's lord.
     [Fact]
     public void TheFactionPlanetsAreTheWorldsHeldOnesAndOneTakesTheCommanderAsLord()

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Resources and production (issue 8), through the start and the stand-in server.
+// Resources and production, through the start and the stand-in server.
 public class ProductionTests
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Tech (issue 10), through the start and the stand-in server.
+// Tech, through the start and the stand-in server.
 public class TechTests
 {
     const string FirstTech = "DialogRoot/_D_TechCenter(Clone)/Tab_2/Study/Scroll View/Viewport/Content/0(Clone)/Busy/";

@@ -73,7 +73,7 @@ public class WorldTests
         }
     }
 
-    // W11: at map step 50 the star map opens the universe; an area tapped once is named, tapped again entered.
+    // at map step 50 the star map opens the universe; an area tapped once is named, tapped again entered.
     [Fact]
     public void AtMapStep50TheUniverseChoosesAnAreaAndTheStarMapEntersIt()
     {
@@ -93,7 +93,7 @@ public class WorldTests
         }
     }
 
-    // W4: at map step 50 the search opens its resource tab: the account's mine with its mining and recall, the free mines
+    // at map step 50 the search opens its resource tab: the account's mine with its mining and recall, the free mines
     // nearest first with no miner, and Go moves the view to one.
     [Fact]
     public void AtMapStep50TheSearchListsTheFreeMinesAndGoesToOne()
@@ -191,7 +191,7 @@ public class WorldTests
         }
     }
 
-    // W17: a new account at level 2 has icon 32 open: its first entry to the World checks the guide
+    // a new account at level 2 has icon 32 open: its first entry to the World checks the guide
     [Fact]
     public void ACommanderWhoseLevelOpenedTheBattleGuideFindsItsButtonOnTheFirstEntryToTheWorld()
     {
@@ -205,7 +205,7 @@ public class WorldTests
         }
     }
 
-    // W8 and W3: the base's page shows the new protection when opened again, and its bookmark its level.
+    // the base's page shows the new protection when opened again, and its bookmark its level.
     [Fact]
     public void TheOwnBasesShieldButtonBuysEightHoursMoreProtection()
     {
@@ -262,7 +262,7 @@ public class WorldTests
         }
     }
 
-    // W6: a random move (50 gold) keeps the base in its sector, Orion (x 101-200, y 1-100); the sector move (200 gold) takes it to the tapped cell.
+    // a random move (50 gold) keeps the base in its sector, Orion (x 101-200, y 1-100); the sector move (200 gold) takes it to the tapped cell.
     [Fact]
     public void TappingAnEmptyCellAndItsButtonMovesTheBaseThere()
     {
@@ -292,7 +292,7 @@ public class WorldTests
         }
     }
 
-    // W1: the fourth account on a server is due at [104,100], where the first account's world holds its energy mine; its base
+    // the fourth account on a server is due at [104,100], where the first account's world holds its energy mine; its base
     // starts on a free cell of its own sector, which the map shows as its own.
     [Fact]
     public void AFourthAccountsBaseStartsOnAFreeCellOfItsSector()
@@ -319,7 +319,7 @@ public class WorldMarchTests
 {
     static string[] Screens(string all) => WorldTests.Screens(all);
 
-    // B1 and W12: the pirate's page sends the first fleet; the world fleet strip counts its way there down, then back;
+    // the pirate's page sends the first fleet; the world fleet strip counts its way there down, then back;
     // the fight's report is the newest mail (one Lv.1 raider of 100 soldiers, its drop 1000 metal and crystal).
     [Fact]
     public void AttackingAPirateFromItsPageSendsTheFleetThatTheFleetStripFollows()
@@ -349,7 +349,7 @@ public class WorldMarchTests
         }
     }
 
-    // W13: a resource planet's page sends a fleet to occupy it, after the warning that the base's protection ends.
+    // a resource planet's page sends a fleet to occupy it, after the warning that the base's protection ends.
     [Fact]
     public void OccupyingAResourcePlanetFromItsPageWarnsOfTheProtectionAndSendsTheFleet()
     {
@@ -371,7 +371,7 @@ public class WorldMarchTests
         }
     }
 
-    // W3: the planet page's collect button bookmarks the cell; the collection's tab 4 lists it with Go, and the page takes it back.
+    // the planet page's collect button bookmarks the cell; the collection's tab 4 lists it with Go, and the page takes it back.
     [Fact]
     public void ABookmarkedPlanetIsListedWithGoAndThePageTakesItBack()
     {
@@ -397,7 +397,7 @@ public class WorldMarchTests
         }
     }
 
-    // W14: the state's neutral planet Vega: the commander becomes its lord for 10000 metal, its page counts the production
+    // the state's neutral planet Vega: the commander becomes its lord for 10000 metal, its page counts the production
     // down, repair and harvest show the code's own refusals (full defence, commander level 45), and the lord retires.
     [Fact]
     public void ACommanderBecomesTheNeutralPlanetsLordSeesItProduceAndRetires()
@@ -432,7 +432,7 @@ public class WorldMarchTests
         }
     }
 
-    // W14 at level 45: a harvest is refused while Vega produces (the server's --produce 20), then without honour it jumps
+    // at level 45: a harvest is refused while Vega produces (the server's --produce 20), then without honour it jumps
     // to the nation build; with its 10 honour the lord takes the production (5000 metal and crystal) and the next begins.
     // The faction's chief (the first account at level 40) became lord free, as the dialog shows: a new sign-in finds the same metal.
     [Fact]
@@ -487,7 +487,7 @@ public class WorldMarchTests
         }
     }
 
-    // W7: in a world at map step 90 the world task moves the base free to the centre area, by its state's cells there.
+    // in a world at map step 90 the world task moves the base free to the centre area, by its state's cells there.
     [Fact]
     public void AtMapStep90TheWarpButtonMovesTheBaseFreeToTheCentreAreaAndTheTaskIsClaimed()
     {
@@ -516,7 +516,7 @@ public class WorldMarchTests
         }
     }
 
-    // W15: at map step 50 the centre area holds the states' cells. A pirate cell there is warped to (the base bought a
+    // at map step 50 the centre area holds the states' cells. A pirate cell there is warped to (the base bought a
     // sector move), one beside the state's cells attacked and taken; the faction hall's election has made the account
     // its state's chief, who abandons the cell, open to attack again.
     [Fact]
@@ -552,7 +552,7 @@ public class WorldMarchTests
         }
     }
 
-    // W12: the fleet strip's buttons on a fleet under way: locate moves the view to its target, recall (an item bought
+    // the fleet strip's buttons on a fleet under way: locate moves the view to its target, recall (an item bought
     // with gold) turns it round, speed-up (bought too) halves the way home; the strip follows pushes 2015 and, home, 2016.
     [Fact]
     public void TheFleetStripLocatesRecallsAndSpeedsUpAFleetUnderWay()
@@ -585,7 +585,7 @@ public class WorldMarchTests
         }
     }
 
-    // W13: a mining fleet recalled from the strip on its way (callResBack) comes home; sent again, it takes the mine
+    // a mining fleet recalled from the strip on its way (callResBack) comes home; sent again, it takes the mine
     // (push 2018: the map shows the miner), the mine's page counts the mining down, and giving the mine up (giveUpResCastle)
     // hands over what was dug (push 2019), turns the fleet home (push 2015) and leaves the deposit smaller.
     [Fact]

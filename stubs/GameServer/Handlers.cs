@@ -120,7 +120,7 @@ public static partial class Handlers
         ["getWildBattleWinLv"] = (p, a) => 0,
         ["canFreeGotoInner"] = (p, a) => 0,
 
-        // shop, month card, activities, sign-in; payment is not possible here (notes §7)
+        // shop, month card, activities, sign-in; payment is not possible here
         ["getUserGiftInfo"] = (p, a) => new JsonObject
         {
             ["gold"] = "0,0", ["cfg_charge"] = 0, ["recharge"] = 0, ["end_ts"] = 0, ["card_end_ts"] = 0,

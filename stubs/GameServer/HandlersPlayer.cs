@@ -25,7 +25,7 @@ public static partial class Handlers
             return r;
         };
         Table["getElectionInfo"] = (p, a) => StateRules.Election(p);
-        // the offices are held from sign-in on (uchief gates calling allies, W9)
+        // the offices are held from sign-in on (uchief gates calling allies)
         var playerInfo = Table["getPlayerInfo"];
         Table["getPlayerInfo"] = (p, a) => { StateRules.Appoint(StateRules.State(p)); return playerInfo(p, a); };
         Table["getStateRankInfo"] = (p, a) => StateRules.Ranks(p);
