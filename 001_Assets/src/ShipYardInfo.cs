@@ -1060,8 +1060,8 @@ public class ShipYardInfo : DataModel {
 			foreach (string[] strs in actived) {
 				activeTemps.Add (Cfg.ShipTechClone.GetShipTechClone (shipid, int.Parse (strs [0]), int.Parse (strs [1])).id);
 			}
-			foreach (string abc in activeTemps) {
-				cfg_ship_tech_clone tech = showTech [abc];
+			foreach (string cloneId in activeTemps) {
+				cfg_ship_tech_clone tech = showTech [cloneId];
 				tech.state = TechCloneStateType.Actived;
 			}
 		}

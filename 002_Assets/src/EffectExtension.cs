@@ -48,8 +48,8 @@ public static class EffectExtension
 
         if (flit == MeshTypeFliter.SkinnedMeshRenderer || flit == MeshTypeFliter.All)
         {
-            SkinnedMeshRenderer[] _rendleders = obj.GetComponentsInChildren<SkinnedMeshRenderer>(true);
-            foreach (SkinnedMeshRenderer render in _rendleders)
+            SkinnedMeshRenderer[] _skinnedRenders = obj.GetComponentsInChildren<SkinnedMeshRenderer>(true);
+            foreach (SkinnedMeshRenderer render in _skinnedRenders)
             {
                 for (int i = 0; i < render.materials.Length; i++)
                 {
