@@ -192,26 +192,26 @@ public static class FleetRules
     public static Reply EnableAtk(Profile p, JsonArray a)
     {
         int shipId = Int(a, 0), replaceId = Int(a, 1), teamId = Int(a, 2);
-        var s2 = FindShip(p, shipId);
-        if (s2 == null || teamId is < 1 or > 3) return Reply.Fail("no such ship");
+        var ship = FindShip(p, shipId);
+        if (ship == null || teamId is < 1 or > 3) return Reply.Fail("no such ship");
         // the teams unlocked as ShipYardInfo.MaxAtkShipSlots counts them: 1, 2 with tech 9001, 3 with 9002
         if (teamId > (Researched(p, 9002) ? 3 : Researched(p, 9001) ? 2 : 1)) return Reply.Fail("该舰队尚未解锁");
         if (replaceId == 0)
         {
-            LeaveTeam(p, s2);
-            s2["seq"] = p.Ships.Count(s => I(s, "status") == 1 && I(s, "team_id") == teamId) + 1;
-            s2["team_id"] = teamId;
-            s2["status"] = 1;
+            LeaveTeam(p, ship);
+            ship["seq"] = p.Ships.Count(s => I(s, "status") == 1 && I(s, "team_id") == teamId) + 1;
+            ship["team_id"] = teamId;
+            ship["status"] = 1;
         }
         else
         {
-            var s1 = FindShip(p, replaceId);
-            if (s1 == null) return Reply.Fail("no such ship");
-            (int seq, int status) = (I(s1, "seq"), I(s1, "status"));
-            s1["seq"] = I(s2, "seq"); s1["status"] = I(s2, "status"); s1["team_id"] = I(s2, "team_id");
-            s2["seq"] = seq; s2["status"] = status; s2["team_id"] = teamId;
+            var replaced = FindShip(p, replaceId);
+            if (replaced == null) return Reply.Fail("no such ship");
+            (int seq, int status) = (I(replaced, "seq"), I(replaced, "status"));
+            replaced["seq"] = I(ship, "seq"); replaced["status"] = I(ship, "status"); replaced["team_id"] = I(ship, "team_id");
+            ship["seq"] = seq; ship["status"] = status; ship["team_id"] = teamId;
         }
-        return new JsonObject { ["new_id"] = shipId, ["replace_id"] = replaceId, ["new_info"] = Handlers.C(s2) };
+        return new JsonObject { ["new_id"] = shipId, ["replace_id"] = replaceId, ["new_info"] = Handlers.C(ship) };
     }
 
     /// <summary>battleShipToIdle [shipId] -> P_FleetChange: the ship leaves its team.</summary>

@@ -60,7 +60,7 @@ public static partial class Handlers
         int extra = MailArg(a, 1);
         if (c == null || extra < 0 || extra > 3) return Reply.Fail("no target there");
         int energy = c.Lv < 10 ? c.Lv * 100 : (int)(1.2 * Math.Pow(c.Lv, 3)), gold = new[] { 0, 10, 30, 100 }[extra];
-        if (ShopPay(p, $"3|{energy},10|{gold}", "") is { } short_) return Reply.Fail(short_);
+        if (ShopPay(p, $"3|{energy},10|{gold}", "") is { } shortOf) return Reply.Fail(shortOf);
         int level = extra + p.Techs.Where(t => Profile.MailNum(t["finished"]) == 1).Select(t => Config.Db.ExecuteScalar<int>(
             "select tlv from cfg_tech where tid = ? and ttype = 10000", (int)Profile.MailNum(t["tid"]))).DefaultIfEmpty(0).Max();
         if (c.Type == 10001 && c.Owner != p)

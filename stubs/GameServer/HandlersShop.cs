@@ -136,7 +136,7 @@ public static partial class Handlers
         if (row == null || row.usage != 3 || id is < 10001 or > 10003) return Reply.Fail("this item can't be used");
         if (count < 1) return Reply.Fail("wrong count");
         string cost = $"{id}|{count}", get = $"{id - 10000}|{(long)row.use_num * count}";
-        return ShopPay(p, cost, get) is { } short_ ? Reply.Fail(short_) : new JsonObject { ["cost_items"] = cost, ["get_items"] = get };
+        return ShopPay(p, cost, get) is { } shortOf ? Reply.Fail(shortOf) : new JsonObject { ["cost_items"] = cost, ["get_items"] = get };
     }
 
     /// <summary>P_ShipShopInfo of a pool, after its free draw came back: the lower pool's 5 a day, one every
@@ -183,7 +183,7 @@ public static partial class Handlers
             .Select(_ => Config.Db.ExecuteScalar<int>("select itemid from cfg_battle_ship where ship_id = ?", ships[Random.Shared.Next(ships.Length)]))
             .GroupBy(i => i).Select(g => (id: g.Key, count: g.Count())).ToArray();
         string draws = ShopStr(new[] { (1, 1000 * count) }.Concat(shards));
-        if (ShopPay(p, cost, draws) is { } short_) return Reply.Fail(short_);
+        if (ShopPay(p, cost, draws) is { } shortOf) return Reply.Fail(shortOf);
         if (mode == 1)
         {
             s.Free = false;
@@ -260,7 +260,7 @@ public static partial class Handlers
             _ => (null, null),
         };
         if (cost == null) return Reply.Fail("payment unavailable");
-        if (ShopPay(p, cost, get) is { } short_) return Reply.Fail(short_);
+        if (ShopPay(p, cost, get) is { } shortOf) return Reply.Fail(shortOf);
         if (g.type != 3) p.ShopSoldOut.Add(id);
         p.ShopExp += g.shop_exp * (g.type == 3 ? count : 1);
         p.ShopLevel = Math.Max(p.ShopLevel, Config.Db.ExecuteScalar<int>("select max(lv) from cfg_lv_shop where exp <= ?", p.ShopExp));
@@ -312,7 +312,7 @@ public static partial class Handlers
         int need = ShopN(pl["u_tili_buy_need_gold"]), bought = ShopN(pl["u_tili_buy_count"]);
         if (bought >= Config.Db.ExecuteScalar<int>("select tili_buy from cfg_lv_role where role_lv = ?", ShopN(pl["ulevel"])))
             return Reply.Fail("no stamina purchases left today");
-        if (ShopPay(p, $"10|{need}", "13|100") is { } short_) return Reply.Fail(short_);
+        if (ShopPay(p, $"10|{need}", "13|100") is { } shortOf) return Reply.Fail(shortOf);
         pl["u_tili_buy_count"] = bought + 1;
         pl["u_tili_buy_need_gold"] = Config.Db.ExecuteScalar<int>("select price from cfg_item_price where itemid = 13");
         return new JsonObject
@@ -329,6 +329,6 @@ public static partial class Handlers
         int id = ShopN(a[0]), count = ShopN(a[1]);
         int cost = Config.Db.ExecuteScalar<int>("select price from cfg_item_price where itemid = ?", id) * count;
         if (cost <= 0) return Reply.Fail("not for sale");
-        return ShopPay(p, $"10|{cost}", id == 13 ? "13|100" : $"{id}|{count}") is { } short_ ? Reply.Fail(short_) : cost;
+        return ShopPay(p, $"10|{cost}", id == 13 ? "13|100" : $"{id}|{count}") is { } shortOf ? Reply.Fail(shortOf) : cost;
     }
 }

@@ -411,7 +411,7 @@ public static class World
         int item = n == 0 ? 11000 : n == 1 ? 11001 : m == 3 ? 12004 : 11002;
         int to = n == 0 ? FreeNear(BaseId(p), 3 + Random.Shared.Next(5), Area(BaseId(p))) : WorldArea.Id(I(a, 2), I(a, 3));
         if (!Free(to)) return Reply.Fail("目标坐标已被占用");
-        if (Pay(p, item, m == 1) is { } no) return Reply.Fail(no);
+        if (Pay(p, item, m == 1) is { } refusal) return Reply.Fail(refusal);
         return MoveBase(p, to);
     }
 
@@ -432,7 +432,7 @@ public static class World
     {
         int hours = item == 11007 ? 8 : item == 11008 ? 24 : 0;
         if (hours == 0) return Reply.Fail("道具不足");
-        if (Pay(p, item, buy) is { } no) return Reply.Fail(no);
+        if (Pay(p, item, buy) is { } refusal) return Reply.Fail(refusal);
         long ts = Math.Max(Json.Now, World.N(p.Player["protect_ts"])) + hours * 3600;
         p.Player["protect_ts"] = ts;
         Changed(p, BaseId(p));
@@ -502,15 +502,15 @@ public static class World
     /// </summary>
     public static Reply War(Profile p, JsonArray a)
     {
-        int af = Math.Max(0, new[] { 5, 10, 20 }[Math.Clamp(I(a, 2), 1, 3) - 1] - ChiefRight(p, 4));
-        bool supply = af > 0 && FleetRules.ItemCount(p, 10034) * 5 >= af;
-        if (!supply && N(p.Player["u_tili"]) < af) return Reply.Fail("行动力不足");
+        int stamina = Math.Max(0, new[] { 5, 10, 20 }[Math.Clamp(I(a, 2), 1, 3) - 1] - ChiefRight(p, 4));
+        bool supply = stamina > 0 && FleetRules.ItemCount(p, 10034) * 5 >= stamina;
+        if (!supply && N(p.Player["u_tili"]) < stamina) return Reply.Fail("行动力不足");
         if (Find(I(a, 0)) is not { Type: 10001 } c || c.Owner == p) return Reply.Fail("无法攻击该目标");
         var fleet = TeamShips(p, S(a, 1));
         var r = Send(p, c.Id, S(a, 1), true);
         if (r.Array[0].ToString() != "1") return r;
-        if (supply) FleetRules.AddItem(p, 10034, -(af + 4) / 5);
-        else p.Player["u_tili"] = N(p.Player["u_tili"]) - af;
+        if (supply) FleetRules.AddItem(p, 10034, -(stamina + 4) / 5);
+        else p.Player["u_tili"] = N(p.Player["u_tili"]) - stamina;
         OpenGroup(p, c, Travel(BaseId(p), c.Id), (int)N(Profile.SpyReport(c, 1)["soldier"]), fleet);
         return r;
     }
@@ -538,7 +538,7 @@ public static class World
         if (kind != 5)
         {
             int item = (kind is 3 or 4 or 8 ? kind - 2 : kind) switch { 1 => 11005, 2 => 11006, _ => 12001 };
-            if (Pay(p, item, kind is 3 or 4 or 8) is { } no) return Reply.Fail(no);
+            if (Pay(p, item, kind is 3 or 4 or 8) is { } refusal) return Reply.Fail(refusal);
         }
         if (T(m, "b_type") == 5) return ResBack(p, m);
         TurnBack(p, m, now);
@@ -586,7 +586,7 @@ public static class World
         if (m == null) return Reply.Fail("舰队已抵达");
         int use = I(a, 1);
         int item = use == 5 ? 12002 : use % 2 == 1 ? 11003 : 11004;
-        if (Pay(p, item, use is 3 or 4 || use == 5 && FleetRules.ItemCount(p, 12002) == 0) is { } no) return Reply.Fail(no);
+        if (Pay(p, item, use is 3 or 4 || use == 5 && FleetRules.ItemCount(p, 12002) == 0) is { } refusal) return Reply.Fail(refusal);
         long now = Json.Now;
         string key = T(m, "finished") == 1 ? "ts_end" : "ts_arrive";
         long left = Math.Max(0, T(m, key) - now), cut = use == 5 ? left : left / 2;
@@ -1046,7 +1046,7 @@ public static class World
     {
         SummonsInfo(p);
         if (p.SummonCount >= 3) return Reply.Fail("今日召唤次数已用完");
-        if (Pay(p, 11000, a.Count > 0) is { } no) return Reply.Fail(no);
+        if (Pay(p, 11000, a.Count > 0) is { } refusal) return Reply.Fail(refusal);
         Ensure(p);
         if (Find(BaseId(p)) is { } c) { c.SmsCount = 5; c.SmsStart = Json.Now; c.SmsEnd = Json.Now + 3600; c.SmsUids.Clear(); }
         p.SummonCount++;

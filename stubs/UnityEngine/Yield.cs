@@ -43,15 +43,15 @@ namespace UnityEngine
     }
     public sealed class WaitUntil : CustomYieldInstruction
     {
-        readonly Func<bool> m_p;
-        public WaitUntil(Func<bool> predicate) { m_p = predicate; }
-        public override bool keepWaiting => !m_p();
+        readonly Func<bool> m_predicate;
+        public WaitUntil(Func<bool> predicate) { m_predicate = predicate; }
+        public override bool keepWaiting => !m_predicate();
     }
     public sealed class WaitWhile : CustomYieldInstruction
     {
-        readonly Func<bool> m_p;
-        public WaitWhile(Func<bool> predicate) { m_p = predicate; }
-        public override bool keepWaiting => m_p();
+        readonly Func<bool> m_predicate;
+        public WaitWhile(Func<bool> predicate) { m_predicate = predicate; }
+        public override bool keepWaiting => m_predicate();
     }
 
     // Completes when Engine sees isDone (polled each frame); `completed` fires on the frame loop.
