@@ -181,7 +181,7 @@ public static class Boot
                 UIInput.Type(field, sp.Length > 1 ? sp[1] : "");
                 break;
             case "key":
-                Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+                Input.PressKey(Enum.Parse<KeyCode>(arg, true));
                 break;
             case "wait":
                 Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture), realTime);

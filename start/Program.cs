@@ -25,15 +25,13 @@ static class Program
         new Thread(() => { string l; while ((l = Console.ReadLine()) != null) commands.Add(l); commands.Add("quit"); }) { IsBackground = true }.Start();
 
         Boot.Start(data, server);
-        string last = null;
         while (!Engine.QuitRequested)
         {
             Engine.Step(Boot.Step);
             Thread.Sleep((int)(Boot.Step * 1000));
             if (commands.TryTake(out var line))
             {
-                last = Boot.Command(line, true);
-                Console.WriteLine(last);
+                Console.WriteLine(Boot.Command(line, true));
                 Console.WriteLine("> ");
             }
         }

@@ -28,7 +28,7 @@ public sealed partial class Profile
         guard["hp"] = (int)guard["hp_max"] / 2;
         Ships.Add(guard);
         Ships.Add(FleetRules.NewShip(this, 10000102));
-        ((JsonObject)Soldiers[0])["soldier_count"] = 5000;
+        Soldiers[0]["soldier_count"] = 5000;
         foreach (int type in new[] { 1, 2 })
             Equips.Add(new JsonObject
             {

@@ -194,7 +194,7 @@ public static class Chat
             lock (History) old = History.Where(m => Sees(p, m)).ToArray();
             foreach (var m in old)
             {
-                var h = (JsonObject)m.DeepClone();
+                var h = m.DeepClone();
                 h["isHistory"] = 1;
                 s.Send(0, Session.OpChat, h.ToJsonString(Json.Options));
             }
