@@ -121,7 +121,7 @@ public static partial class Handlers
         if ((int)st["win_count"] == 0) return Reply.Fail("stage not cleared");
         var rw = d.ship_reward.Split(',').Select(x => x.Split('|')).ToArray();
         string[] keys = { "get_first_ship", "get_second_ship" };
-        var left = Enumerable.Range(0, Math.Min(2, rw.Length)).Where(i => (int)st[keys[i]] == 0).ToList();
+        var left = Enumerable.Range(0, Math.Min(keys.Length, rw.Length)).Where(i => (int)st[keys[i]] == 0).ToList();
         if (left.Count == 0) return Reply.Fail("all ships found");
         bool free = left.Count == rw.Length;
         int pick = left[Random.Shared.Next(left.Count)];
