@@ -13,8 +13,7 @@ public class DataTalent
 
     public cfg_talent GetData(int id)
     {
-        cfg_talent ret;
-        _data.TryGetValue(id, out ret);
+        cfg_talent ret = FindData(id);
         if (ret == null)
             throw new KeyNotFoundException("Can't find the talent data, id = " + id);
         return ret;
