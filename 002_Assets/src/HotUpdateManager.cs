@@ -10,8 +10,6 @@ public class HotUpdateManager
 {
     private static HotUpdateManager _instance;
 
-    private string[] _patchMd5s;
-
     public static HotUpdateManager Instance
     {
         get
@@ -24,11 +22,10 @@ public class HotUpdateManager
         }
     }
 
-    private void DoDownload(string urlRoot, string[] files, int[] sizes, Action<string> onAllFinish)
+    private void DoDownload(string urlRoot, string[] files, int[] sizes, string[] md5s, Action<string> onAllFinish)
     {
         var go = GameObject.Instantiate(JDResources.Load<GameObject>("pfb_Downloader"));
         var dw = go.GetComponent<_Downloader>();
-        var md5s = _patchMd5s;
         dw.Download(urlRoot, files, sizes, (index, r) =>
         {
             if (r.Error != null)
@@ -204,9 +201,8 @@ public class HotUpdateManager
             sizes[i] = patch.Size;
             md5s[i] = patch.Md5;
         }
-        _patchMd5s = md5s;
 
-        DoDownload(rootUrl, files, sizes, err =>
+        DoDownload(rootUrl, files, sizes, md5s, err =>
         {
             if (err == null)
             {
