@@ -180,8 +180,8 @@ public class BuildingTeamInfo : DataModel
                     // another started between two syncs, so both events are raised.
                     if (p_BuildingTeamInfo.building_pos != p_BuildingTeamInfo2.building_pos || p_BuildingTeamInfo.building_level != p_BuildingTeamInfo2.building_level)
                     {
-                        instance.ConstructingFinish.Broadcast(p_BuildingTeamInfo);
                         Uinfo.Instance.Building.SetBuildingLv(p_BuildingTeamInfo.building_pos, p_BuildingTeamInfo.building_level);
+                        instance.ConstructingFinish.Broadcast(p_BuildingTeamInfo);
                         instance.ConstructingStart.Broadcast(p_BuildingTeamInfo2);
                         MessageManager.Show(Lang.Get("开始建造Lv.{0}{1}"), p_BuildingTeamInfo2.building_level, Cfg.Building.GetBuildingName(p_BuildingTeamInfo2.building_type));
                     }
