@@ -21,7 +21,8 @@ public class P_MissionList
         result.mission = new List<P_Mission>();
         for (int i = 0; i < this.mission.Count; i++)
         {
-            result.mission.Add(this.mission[i]);
+            P_Mission m = this.mission[i];
+            result.mission.Add(new P_Mission { tid = m.tid, get_reward = m.get_reward, finished = m.finished, do_number = m.do_number, gtype = m.gtype, recommend = m.recommend });
         }
 
         return result;
