@@ -755,16 +755,16 @@ public class MatProduceInfo : ProduceTeamInfo
         }
 
         P_Item[] cost = GlobalUtils.ParseItem(Cfg.Mat.GetData(teamType).product_need);
-        // Here the first cost entry leads to the metal prompt and the second to crystal, the
-        // reverse of AddProduceTeam.
+        // As in AddProduceTeam, the first cost entry leads to the crystal prompt and the second to
+        // metal.
         if (cost[0].count > Uinfo.Instance.Bag.GetItemCount(cost[0].id))
         {
-            DialogManager.Show<_D_JumpConfirm>().DoRes(ResType.Metal);
+            DialogManager.Show<_D_JumpConfirm>().DoRes(ResType.Crystal);
             return;
         }
         else if (cost[1].count > Uinfo.Instance.Bag.GetItemCount(cost[1].id))
         {
-            DialogManager.Show<_D_JumpConfirm>().DoRes(ResType.Crystal);
+            DialogManager.Show<_D_JumpConfirm>().DoRes(ResType.Metal);
             return;
         }
 
