@@ -42,9 +42,11 @@ public class ProduceManager:DataModel
                 Rpc.SendWithTouchBlocking<P_ProduceItem>("techFreeTimeAcc", Json.ToJsonString(item.id),
                     delegate (P_ProduceItem data)
                     {
-                        // The tech reply holds a single entry, so passing it as the whole list
-                        // leaves Tech with only that one entry.
-                        produceTeam.OnRefresh(new System.Collections.Generic.List<P_ProduceItem>() { data });
+                        // The tech reply holds a single entry, which replaces its own entry in the
+                        // list.
+                        var infos = new System.Collections.Generic.List<P_ProduceItem>(produceTeam.Infos);
+                        infos[infos.IndexOf(item)] = data;
+                        produceTeam.OnRefresh(infos);
                         EventCenter.Instance.ProduceOtherSpeedUp.Broadcast(buildingPos);
                         if (callback != null)
                         {
