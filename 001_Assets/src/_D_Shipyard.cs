@@ -4,13 +4,13 @@ using UnityEngine.UI;
 public class _D_Shipyard : BuildingDialog
 {
     /// <summary>
-    /// Only indices 0–2 correspond to tabs registered here, in registration order, so the index
-    /// constants do not line up with those tabs.
+    /// Only indices 0–2 correspond to tabs registered here, in registration order: idle, defend,
+    /// rebuild.
     /// </summary>
     public static int LvUpPageIndex = 0;
     public static int ShareShipPageIndex = 1;
-    public static int DefendShipPageIndex = 2;
-    public static int RebuildPageIndex = 3;
+    public static int DefendShipPageIndex = 1;
+    public static int RebuildPageIndex = 2;
 
     public override bool IsFullScreen()
     {
