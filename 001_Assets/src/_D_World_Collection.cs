@@ -253,9 +253,9 @@ public class _D_World_Collection : DialogWithTabs
     private void ShowRes()
     {
         _listList[1].Clear();
-        // AddRange appends to the list object held by MapSearch, so repeated calls grow that
-        // stored list; mine entries come first.
-        List<P_WorldUnitInfo_sim> list = Uinfo.Instance.MapSearch.ResListMine;
+        // A copy of the list held by MapSearch, so AddRange leaves that stored list as it is; mine
+        // entries come first.
+        List<P_WorldUnitInfo_sim> list = new List<P_WorldUnitInfo_sim>(Uinfo.Instance.MapSearch.ResListMine);
         list.AddRange(Uinfo.Instance.MapSearch.ResList);
         _txt_ResHarvestState.text = "";
         for (int i = 0; i < list.Count; i++)
