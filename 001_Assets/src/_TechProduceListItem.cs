@@ -130,6 +130,7 @@ public class _TechProduceListItem
             case ProduceState.Wait:
                 SetBusy(true);
                 _btnSpeedUp.gameObject.SetActive(false);
+                _btnFreeSpeedUp.gameObject.SetActive(false);
                 _btnHarvest.gameObject.SetActive(false);
                 _leftTime.text = Lang.Get("等待前一队列完成");
                 _slider.normalizedValue = 0;
