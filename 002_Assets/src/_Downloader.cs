@@ -47,8 +47,8 @@ public class _Downloader : MonoBehaviour
 
     IEnumerator DoDownload(string url, Action<DownloadResult> onFinish)
     {
-        RefreSlider();
         _webRequest = UnityWebRequest.Get(url);
+        RefreSlider();
         yield return _webRequest.Send();
 
         try
