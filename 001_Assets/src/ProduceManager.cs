@@ -45,7 +45,7 @@ public class ProduceManager:DataModel
                         // The tech reply holds a single entry, which replaces its own entry in the
                         // list.
                         var infos = new System.Collections.Generic.List<P_ProduceItem>(produceTeam.Infos);
-                        infos[infos.IndexOf(item)] = data;
+                        infos[infos.FindIndex(i => i.id == item.id)] = data;
                         produceTeam.OnRefresh(infos);
                         EventCenter.Instance.ProduceOtherSpeedUp.Broadcast(buildingPos);
                         if (callback != null)
